@@ -1,0 +1,18 @@
+using Belrinia.Global.Device;
+using Belrinia.Global.Device.DAL;
+using RemoteInspection.DB;
+using ZENDATRO.Phoenix.Object.Inspection;
+using ZENDATRO.Phoenix.Object.Global;
+
+namespace RemoteInspection.DB
+{
+    /// <summary>
+    /// Has no members besides its constructor.
+    /// </summary>
+    public class FireEventDB
+    {
+        public FireEventDB()
+        {
+        }
+    }
+}

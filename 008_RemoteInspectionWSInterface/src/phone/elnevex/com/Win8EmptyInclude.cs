@@ -1,0 +1,10 @@
+namespace RemoteInspection.WSInterface.phone.elnevex.com
+{
+    /// <summary>
+    /// Has no members; nothing in these files reads or creates it.
+    /// </summary>
+    public class Win8EmptyInclude
+    {
+
+    }
+}
