@@ -47,7 +47,13 @@ namespace Belrinia.Global.Device
         /// <summary>
         /// Level five tracing.
         /// </summary>
-        Five
+        Five,
+        Normal,
+        Medium,
+        High,
+        Verbose,
+        DebugClass,
+        Exception
     }
 
     #endregion TraceWeight

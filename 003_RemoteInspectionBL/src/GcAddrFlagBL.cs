@@ -5,7 +5,7 @@ using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 namespace RemoteInspection.BL
 {
     /// <summary>

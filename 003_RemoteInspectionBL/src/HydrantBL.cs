@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using System.Data;
 using System.Data.SqlClient;
 using RemoteInspection.DB;

@@ -2,7 +2,7 @@ using System;
 
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device;
 using RemoteInspection.DB;
 

@@ -3,7 +3,7 @@ using System.Data;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Global.Helper;
 
 namespace RemoteInspection.BL

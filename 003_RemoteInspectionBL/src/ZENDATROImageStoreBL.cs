@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device.Resource;
 using Belrinia.Global.Device;
 

@@ -1,7 +1,7 @@
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using System;
 using System.Collections.Generic;
 using System.Data;

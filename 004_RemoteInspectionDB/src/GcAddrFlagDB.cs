@@ -7,7 +7,7 @@ using Belrinia.Global.Location.Locator;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.Config;
 using Belrinia.Global.Device.Config.File;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device.DB;
 using ZENDATRO.Phoenix.Object.State;

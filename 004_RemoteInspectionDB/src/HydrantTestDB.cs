@@ -5,7 +5,7 @@ using Belrinia.Global.DeviceDB;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Request;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using System.Data;
 namespace RemoteInspection.DB
 {

@@ -5,7 +5,7 @@ using ZENDATRO.Global.Helper;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.DB
 {

@@ -20,7 +20,7 @@ using Android.Provider;
 using MvvmCross.Platforms.Android.Views;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Environment = Android.OS.Environment;
 
 namespace RemoteInspection.MonoAndroid

@@ -8,7 +8,7 @@ using Android.Widget;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.OS;
 using RemoteInspection.VM;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 
 namespace RemoteInspection.MonoAndroid

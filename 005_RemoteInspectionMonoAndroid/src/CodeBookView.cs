@@ -10,7 +10,7 @@ using Android.Preferences;
 using Android.Webkit;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Collections.Generic;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Android.Graphics;
 using Android.Util;
 

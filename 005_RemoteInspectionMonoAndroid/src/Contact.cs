@@ -10,7 +10,7 @@ using Android.Net;
 using Android.Graphics;
 using Android.Content.PM;
 using RemoteInspection.BL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.Objects.Android;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Xml.Serialization;

@@ -10,7 +10,7 @@ using Android.Net;
 using RemoteInspection.VM;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Android.Locations;
 
 namespace RemoteInspection.MonoAndroid

@@ -10,7 +10,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Android.Media;
 using Android.Preferences;
 using Android.Net;

@@ -11,7 +11,7 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using Belrinia.Droid.Framework;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Utilities;
 using RemoteInspection.VM;
 using System;

@@ -10,7 +10,7 @@ using RemoteInspection.VM;
 using RemoteInspection.BL;
 using Android.Graphics;
 using Android.Text;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Android.Views.InputMethods;
 using Android.Graphics.Drawables;
 using Android.Net;

@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device.Droid.SQLite;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
 using SignatureControl;

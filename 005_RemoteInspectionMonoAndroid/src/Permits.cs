@@ -12,7 +12,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using System;
 using Android.Graphics;
 using Belrinia.Global.Device.Droid;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Android.Content.PM;
 
 namespace RemoteInspection.MonoAndroid

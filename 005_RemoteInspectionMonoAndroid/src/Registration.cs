@@ -20,7 +20,7 @@ using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Object=ZENDATRO.Phoenix.Object;
 using Java.IO;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

@@ -18,7 +18,7 @@ using Android.Preferences;
 using Android.Net;
 using Android.Runtime;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using System.Collections.Generic;
 using Android.Content.PM;
 using System.Linq;

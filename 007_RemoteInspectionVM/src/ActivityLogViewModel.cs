@@ -5,7 +5,7 @@ using System.Linq;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using MvvmCross.Commands;
 using MvvmCross;
 using MvvmCross.Navigation;

@@ -5,7 +5,7 @@ using MvvmCross.Commands;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using RemoteInspection.VM.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

@@ -4,7 +4,7 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using ZENDATRO.Phoenix.Object.Common;
 using Belrinia.Global.Device.Object;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
 
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;

@@ -2,7 +2,7 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Belrinia.Global.Device.Droid.SQLite.ORM;
 using Belrinia.Global.Device.ErrorHandling;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.Model.DataProvider;
 using RemoteInspection.Model.Interfaces;

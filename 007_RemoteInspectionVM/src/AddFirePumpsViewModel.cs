@@ -4,7 +4,7 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using MvvmCross;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 
 namespace RemoteInspection.VM

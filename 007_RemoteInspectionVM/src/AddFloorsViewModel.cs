@@ -5,7 +5,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

@@ -4,7 +4,7 @@ using MvvmCross.Commands;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Global.Helper.Utility;
 using MvvmCross;
 

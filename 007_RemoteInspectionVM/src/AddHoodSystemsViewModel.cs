@@ -11,7 +11,7 @@ using Belrinia.Data.Binding;
 using ZENDATRO.Phoenix.Object.MyShift;
 using ZENDATRO.Phoenix.Object.Common;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DeviceDB;

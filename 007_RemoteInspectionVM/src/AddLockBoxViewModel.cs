@@ -1,7 +1,7 @@
 using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Commands;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using MvvmCross.Navigation;
 

@@ -10,7 +10,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device.Droid;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

@@ -8,7 +8,7 @@ using MvvmCross.ViewModels;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Navigation;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 
 namespace RemoteInspection.VM

@@ -3,7 +3,7 @@ using MvvmCross;
 
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
 using System;

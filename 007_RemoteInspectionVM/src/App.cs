@@ -2,7 +2,7 @@ using MvvmCross.ViewModels;
 
 using System.IO;
 using System.Threading;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device.DAL;
 
 namespace RemoteInspection.VM

@@ -5,7 +5,7 @@ using ZENDATRO.Phoenix.Object.CAD;
 using ZENDATRO.Global.Helper;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 namespace RemoteInspection.VM
 {
 	public delegate void BelriniaProcessStatusDelegate();

@@ -8,7 +8,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Commands;
 using MvvmCross.Converters;
 using ZENDATRO.Global.Helper;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

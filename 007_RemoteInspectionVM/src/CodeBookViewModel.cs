@@ -9,7 +9,7 @@ using System.Diagnostics;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device.BL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using MvvmCross.Navigation;
 
 namespace RemoteInspection.VM

@@ -6,7 +6,7 @@ using RemoteInspection.WSInterface;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

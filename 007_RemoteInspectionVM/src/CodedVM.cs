@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MvvmCross;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 

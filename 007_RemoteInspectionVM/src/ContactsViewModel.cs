@@ -7,7 +7,7 @@ using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
 using MvvmCross.Views;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

@@ -2,7 +2,7 @@ using System;
 using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

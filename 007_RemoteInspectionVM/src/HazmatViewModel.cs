@@ -10,7 +10,7 @@ using static ZENDATRO.Global.Helper.CommonGlobals;
 using MvvmCross.Navigation;
 
 using static ZENDATRO.Global.Helper.GeoLocationAndLogging;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 
 

@@ -5,7 +5,7 @@ using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using static RemoteInspection.BL.Enums;
 
 namespace RemoteInspection.VM

@@ -1,5 +1,5 @@
 using System;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;

@@ -9,7 +9,7 @@ namespace RemoteInspection.VM
     using ZENDATRO.Global.DataBase;
     using RemoteInspection.BL;
     using ZENDATRO.Phoenix.Object.Inspection;
-    using Belrinia.Global.Device.State;
+    using static Belrinia.Global.Device.State;
     #endregion
 
     /// <summary>

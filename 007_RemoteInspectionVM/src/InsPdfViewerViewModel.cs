@@ -1,7 +1,7 @@
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using System;
 

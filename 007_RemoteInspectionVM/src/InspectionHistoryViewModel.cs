@@ -6,7 +6,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using MvvmCross.Logging;
 using static ZENDATRO.Global.Helper.CommonGlobals;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using static ZENDATRO.Global.Helper.GeoLocationAndLogging;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;

@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
 using static Android.Icu.Text.ListFormatter;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 namespace RemoteInspection.VM
 {
     public class InspectionReportViewModel : BaseViewModel

@@ -8,7 +8,7 @@ using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
 using System;

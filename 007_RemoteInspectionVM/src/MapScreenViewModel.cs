@@ -6,7 +6,7 @@ using RemoteInspection.BL;
 using static ZENDATRO.Global.Helper.GeoLocationAndLogging;
 using MvvmCross.Navigation;
 using static ZENDATRO.Global.Helper.CommonGlobals;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

@@ -7,7 +7,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Phoenix.Object.RMS;
 using RemoteInspection.Objects;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using System.IO;
 using Belrinia.Global.Device.DAL;
 using System.IO.Compression;

@@ -4,7 +4,7 @@ using MvvmCross.Commands;
 using Android.Content;
 using RemoteInspection.Model;
 using Android.App;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device.Services;
 using Belrinia.Global.Device.DB.Services;
 using RemoteInspection.WSInterface;

@@ -5,7 +5,7 @@ using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 
 namespace RemoteInspection.VM

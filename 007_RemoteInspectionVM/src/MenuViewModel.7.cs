@@ -2,7 +2,7 @@ using System;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Phoenix.Object.Response;
 using ZENDATRO.GlobalPhoenix.Helper.Device;
 using ZENDATRO.Phoenix.Object.Inspection;

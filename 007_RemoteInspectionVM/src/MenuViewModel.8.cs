@@ -4,7 +4,7 @@ using Android.Views.InputMethods;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using Belrinia.Global.Device.Helper;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device.Sync;
 using RemoteInspection.BL;
 using RemoteInspection.Objects;

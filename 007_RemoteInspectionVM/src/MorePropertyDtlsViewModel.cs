@@ -4,7 +4,7 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using System.Diagnostics;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using System.Linq.Expressions;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;

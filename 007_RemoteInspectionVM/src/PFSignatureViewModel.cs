@@ -7,7 +7,7 @@ using RemoteInspection.BL;
 using ZENDATRO.HelperUtils.Android;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Android.Graphics;
 using Belrinia.Global.Device.Code;
 

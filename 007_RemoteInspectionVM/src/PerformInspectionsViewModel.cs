@@ -4,7 +4,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Navigation;
 using System.Linq.Expressions;
 using RemoteInspection.BL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device;
 using MvvmCross;
 using MvvmCross.ViewModels;

@@ -5,7 +5,7 @@ using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Belrinia.Global.Device.External;
 using Belrinia.Global.Device.Object;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Global;
 using RemoteInspection.BL;
 using RemoteInspection.Objects;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using MvvmCross.Navigation;
 using ZENDATRO.Global.Helper;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using MvvmCross.ViewModels;
 using MvvmCross.Commands;
 using RemoteInspection.Objects;

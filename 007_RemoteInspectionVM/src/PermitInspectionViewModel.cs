@@ -4,7 +4,7 @@ using MvvmCross.ViewModels;
 using System.Timers;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Commands;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Global.Helper;
 using ZENDATRO.Global;
 using RemoteInspection.BL;

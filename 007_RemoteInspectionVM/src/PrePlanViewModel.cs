@@ -4,7 +4,7 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Belrinia.Global.Device.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
 

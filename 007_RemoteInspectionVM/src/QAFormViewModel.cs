@@ -6,7 +6,7 @@ using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.Action;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.DAO;
 using ZENDATRO.Phoenix.Object.Inspection;

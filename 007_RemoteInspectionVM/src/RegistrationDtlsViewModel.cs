@@ -7,7 +7,7 @@ using MvvmCross.ViewModels;
 
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.Action;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 using RemoteInspection.BL;
 using RemoteInspection.DAO;

@@ -8,7 +8,7 @@ using MvvmCross.Navigation;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM
 {

@@ -1,6 +1,6 @@
 using MvvmCross.Commands;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.Common;
 using System;

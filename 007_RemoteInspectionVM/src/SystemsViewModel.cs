@@ -1,5 +1,5 @@
 using System;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross;
 using MvvmCross.Commands;

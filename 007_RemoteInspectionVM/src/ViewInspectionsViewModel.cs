@@ -7,7 +7,7 @@ using System;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
 using RemoteInspection.BL;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
 using RemoteInspection.Objects;
 using RemoteInspection.Objects.Android;

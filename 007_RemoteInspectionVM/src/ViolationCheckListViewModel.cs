@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Global.Helper.Droid;
 using RemoteInspection.Objects.Android;
 using Belrinia.Global.Device.Droid;

@@ -4,7 +4,7 @@ using MvvmCross.ViewModels;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Global.Helper.Droid;
 
 using System;

@@ -3,7 +3,7 @@ using System;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
 using RemoteInspection.DL;

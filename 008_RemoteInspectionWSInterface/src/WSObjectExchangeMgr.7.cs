@@ -16,7 +16,7 @@ using WSInsFeeTrigger = RemoteInspection.WSInterface.Android.phone.elnevex.com.I
 using WSInsPermit = RemoteInspection.WSInterface.Android.phone.elnevex.com.InsPermit;
 using WSInsPermitDtl = RemoteInspection.WSInterface.Android.phone.elnevex.com.InsPermitDtl;
 using WSTxtAtachment = RemoteInspection.WSInterface.Android.phone.elnevex.com.TxtAttach;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.WSInterface
 {

@@ -5,7 +5,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Phoenix.Object.Common;
 using ZENDATRO.Phoenix.Object.Common.Collaboration;
 
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 
 namespace RemoteInspection.WSInterface

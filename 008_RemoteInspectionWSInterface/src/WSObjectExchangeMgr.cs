@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Ctx = ZENDATRO.Global.ClientContext;
 using Ins = ZENDATRO.Phoenix.Object.Inspection;
 using WS = RemoteInspection.WSInterface.Android.phone.elnevex.com;
-using Belrinia.Global.Device.State;
+using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.WSInterface
 {

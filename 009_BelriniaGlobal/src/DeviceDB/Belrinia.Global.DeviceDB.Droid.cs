@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Belrinia.Global.Device.DAL;
-using Android.Database.Sqlite;
-using Android.Content;
-using Android.Runtime;
 
 namespace Belrinia.Global.DeviceDB
 {
@@ -115,6 +112,17 @@ namespace Belrinia.Global.DeviceDB
 
 namespace Belrinia.Global.DeviceDB
 {
+    public class BelriniaDataTable
+    {
+        public BelriniaDataTable()
+        {
+            Columns = new List<BelriniaDataColumn>();
+            Rows = new List<BelriniaDataRow>();
+        }
+        public IList<BelriniaDataColumn> Columns { get; private set; }
+        public IList<BelriniaDataRow> Rows { get; private set; }
+    }
+
     public class BelriniaDataColumn
     {
         public BelriniaDataColumn()
