@@ -3,7 +3,7 @@ using System;
 namespace ZENDATRO.Phoenix.Object.Inspection
 {
     // BELRINIA Phoenix Table BelriniaQAAnsMaster -> C# Class, to be a setter/getter utility class.
-    public class BelriniaQAAnsMaster
+    public partial class BelriniaQAAnsMaster
     {
         #region HTTPPOST Model Class (variables have the name approraiately so as to map to ModelBinding format)
         // This is the getter/setter class to reference and convert variables to viable data.
@@ -13,7 +13,6 @@ namespace ZENDATRO.Phoenix.Object.Inspection
         /// check exists here, so callers have to compare against MinValue themselves.
         /// </summary>
         public long QASectionID { get; set; } = long.MinValue;
-        public int JurisID { get; set; } = int.MinValue;
         /// <summary>
         /// The string properties have no initializer and start as null.
         /// </summary>

@@ -6,7 +6,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
     /// Answer sheet header for one filled-in form. It holds the score total, the lock state and
     /// audit stamps, with the same MinValue and null empty markers as the other records.
     /// </summary>
-    public class BelriniaQAAnsMaster
+    public partial class BelriniaQAAnsMaster
     {
         private long _AnsMasterID;
         private int _JurisID;

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDATRO.Melnoro.Object.Inspection
+namespace ZENDATRO.Phoenix.Object.Inspection
 {
 	/// <summary>
 	/// Holds one kitchen hood record; every value-type field starts at its type's MinValue and

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDATRO.Melnoro.Object.Inspection
+namespace ZENDATRO.Phoenix.Object.Inspection
 {
 	/// <summary>
 	/// Stores an inspector assigned to an inspection

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-namespace ZENDATRO.Melnoro.Object.Inspection
+namespace ZENDATRO.Phoenix.Object.Inspection
 {
 	/// <summary>
 	/// This class is used to store list of InsInspector records at any given point of time.

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDATRO.Melnoro.Object.Inspection
+namespace ZENDATRO.Phoenix.Object.Inspection
 {
 	/// <summary>
 	/// Holds one lockbox record; unset values use MinValue or null, and each has an IsNull property

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ZENDATRO.Melnoro.Object.Inspection
+namespace ZENDATRO.Phoenix.Object.Inspection
 {	
 	/// <summary>
 	/// This class is used to store list of InsLockbox records at any given point of time.
