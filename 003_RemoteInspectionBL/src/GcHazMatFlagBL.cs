@@ -3,10 +3,7 @@ using System.Linq;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
 using System.Data;
-using System.Data.SqlClient;
 using RemoteInspection.DB;
-using RemoteInspection.DB.BaseTypes;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 

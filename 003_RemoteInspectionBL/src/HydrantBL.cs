@@ -4,10 +4,7 @@ using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
 using static Belrinia.Global.Device.State;
 using System.Data;
-using System.Data.SqlClient;
 using RemoteInspection.DB;
-using RemoteInspection.DB.BaseTypes;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 

@@ -1,7 +1,6 @@
 using System;
 using Belrinia.Global.Device;
 using ZENDATRO.Global.Helper;
-using System.Data.SqlClient;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 

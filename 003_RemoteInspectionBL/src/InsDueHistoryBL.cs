@@ -1,4 +1,3 @@
-using CommonLibrary;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
@@ -6,7 +5,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 
 using System;
 using System.Data;
-using ZENDATRO.Global.Object;
 
 namespace RemoteInspection.BL
 {

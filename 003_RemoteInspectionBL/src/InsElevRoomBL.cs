@@ -1,11 +1,8 @@
 using System;
-using CommonLibrary;
 using RemoteInspection.DB;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Global.Object;
-using ZENDATRO.Phoenix.Object.Control;
 
 namespace RemoteInspection.BL
 {

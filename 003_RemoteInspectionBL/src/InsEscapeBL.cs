@@ -1,5 +1,4 @@
 using System;
-using CommonLibrary;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -1,8 +1,6 @@
-using CommonLibrary;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
-using ZENDATRO.Phoenix.Object.Control;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System;
 

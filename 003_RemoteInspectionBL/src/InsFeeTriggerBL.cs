@@ -1,9 +1,6 @@
-using CommonLibrary;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Control;
-using ZENDATRO.Phoenix.Object.Service;
 using System;
 using System.Data;
 using RemoteInspection.DB;

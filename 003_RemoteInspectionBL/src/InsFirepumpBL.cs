@@ -1,12 +1,9 @@
 using System.Data;
 using System;
 using RemoteInspection.DB;
-using CommonLibrary;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Global.Object;
-using ZENDATRO.Phoenix.Object.Control;
 
 
 namespace RemoteInspection.BL

@@ -2,7 +2,6 @@ using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device.DAL;
 using static Belrinia.Global.Device.State;
-using Belrinia.Global.Device.Resource;
 using Belrinia.Global.Device;
 using RemoteInspection.DB;
 

@@ -2,7 +2,6 @@ using System;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
-using Belrinia.Global.Device.Resource;
 using Belrinia.Global.Device;
 using RemoteInspection.DB;
 namespace RemoteInspection.BL

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Belrinia.Global.Device.DAL;
 using static Belrinia.Global.Device.State;
-using Belrinia.Global.Device.Resource;
 using Belrinia.Global.Device;
 
 using ZENDATRO.Phoenix.Object.Inspection;
