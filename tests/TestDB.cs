@@ -1,0 +1,35 @@
+using System.IO;
+using Belrinia.Global.Device.DAL;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RemoteInspection.Tests
+{
+    /// <summary>
+    /// A fresh device database on a temp file, made through the code's own path (DALUtil.DeviceDBName,
+    /// DALUtil.InitializeDB) and, once 004 ships it, the device database schema.
+    /// </summary>
+    public static class TestDB
+    {
+        public static readonly string Root = FindRoot();
+
+        public static string Create()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db");
+            DALUtil.DeviceDBName = path;
+            DALUtil.InitializeDB();
+            // DALUtil keeps one static connection: close it so the next DALUtil opens the new file.
+            new DALUtil().Close(true);
+            string schema = Path.Combine(Root, "004_RemoteInspectionDB", "Schema", "DeviceDB.sql");
+            if (File.Exists(schema))
+                new DALUtil().Execute(File.ReadAllText(schema));
+            return path;
+        }
+
+        private static string FindRoot([System.Runtime.CompilerServices.CallerFilePath] string thisFile = "")
+        {
+            return Path.GetDirectoryName(Path.GetDirectoryName(thisFile));
+        }
+    }
+}
