@@ -2,7 +2,6 @@ using System;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using Belrinia.Global.Device.Droid;
 
 namespace RemoteInspection.WSInterface
 {

@@ -1,4 +1,4 @@
-namespace RemoteInspection.WSInterface.phone.elnevex.com
+namespace RemoteInspection.WSInterface.Android.phone.elnevex.com
 {
     /// <summary>
     /// Has no members; nothing in these files reads or creates it.
