@@ -19,13 +19,13 @@ namespace RemoteInspection.BL
         /// Passed to CodedDB only by SelectCodedValue. The other lookups ignore it.
         /// </summary>
         bool _FireCFS;
-        ActiveCoded _objIsActive = ActiveCoded.True;
+        ActiveCoded _objIsActive = ActiveCoded.OnlyIsActive;
         /// <summary>
-        /// Same state as CodedBL(ActiveCoded.True), with both flags false.
+        /// Same state as CodedBL(ActiveCoded.OnlyIsActive), with both flags false.
         /// </summary>
         public CodedBL()
         {
-            _objIsActive = ActiveCoded.True;
+            _objIsActive = ActiveCoded.OnlyIsActive;
         }
         public CodedBL(ActiveCoded objIsActive)
         {
@@ -215,38 +215,38 @@ namespace RemoteInspection.BL
             try
             {
                 // Inactive codes for incident units only. Both flags go to CodedDB.
-                if (_objIsActive == ActiveCoded.False && _IncidentUnits == true && _FireCFS == false)
+                if (_objIsActive == ActiveCoded.Both && _IncidentUnits == true && _FireCFS == false)
                 {
-                    objCodedDB = new CodedDB(ActiveCoded.False, _IncidentUnits, _FireCFS);
+                    objCodedDB = new CodedDB(ActiveCoded.Both, _IncidentUnits, _FireCFS);
                 }
-                else if (_objIsActive == ActiveCoded.False && _IncidentUnits == false && _FireCFS == true)
+                else if (_objIsActive == ActiveCoded.Both && _IncidentUnits == false && _FireCFS == true)
                 {
-                    objCodedDB = new CodedDB(ActiveCoded.False, _IncidentUnits, _FireCFS);
+                    objCodedDB = new CodedDB(ActiveCoded.Both, _IncidentUnits, _FireCFS);
                 }
-                else if (_objIsActive == ActiveCoded.False)
+                else if (_objIsActive == ActiveCoded.Both)
                 {
-                    objCodedDB = new CodedDB(ActiveCoded.False);
+                    objCodedDB = new CodedDB(ActiveCoded.Both);
                 }
                 else if (_IncidentUnits == true)
                 {
-                    if (_objIsActive == ActiveCoded.False)
+                    if (_objIsActive == ActiveCoded.Both)
                     {
-                        objCodedDB = new CodedDB(ActiveCoded.False, _IncidentUnits, _FireCFS);
+                        objCodedDB = new CodedDB(ActiveCoded.Both, _IncidentUnits, _FireCFS);
                     }
                     else
                     {
-                        objCodedDB = new CodedDB(ActiveCoded.True, _IncidentUnits, _FireCFS);
+                        objCodedDB = new CodedDB(ActiveCoded.OnlyIsActive, _IncidentUnits, _FireCFS);
                     }
                 }
                 else if (_FireCFS == true)
                 {
-                    if (_objIsActive == ActiveCoded.False)
+                    if (_objIsActive == ActiveCoded.Both)
                     {
-                        objCodedDB = new CodedDB(ActiveCoded.False, _IncidentUnits, _FireCFS);
+                        objCodedDB = new CodedDB(ActiveCoded.Both, _IncidentUnits, _FireCFS);
                     }
                     else
                     {
-                        objCodedDB = new CodedDB(ActiveCoded.True, _IncidentUnits, _FireCFS);
+                        objCodedDB = new CodedDB(ActiveCoded.OnlyIsActive, _IncidentUnits, _FireCFS);
                     }
                 }
                 else

@@ -186,7 +186,7 @@ namespace RemoteInspection.BL
                 {
                     // The transaction is begun before the insert so that the insert and the commit
                     // that follows cover a single unit of work.
-                    objDALUtil.BeginTransaction();
+                    objDALUtil.Begin();
                     long HydrantTestID = objHydrantTestDB.DeviceInsert(ref objDALUtil, objHydrantTest);
                     objDALUtil.Commit();
                     // The ID is returned only after Commit succeeds. If Commit throws, the caller

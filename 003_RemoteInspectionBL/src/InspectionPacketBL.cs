@@ -279,12 +279,13 @@ namespace RemoteInspection.BL
             InspectionPacketDB objInspectionPacketDB = new InspectionPacketDB();
             try
             {
-                // The using block disposes the DALUtil when the DB call returns or throws, before
+                // The finally closes the DALUtil when the DB call returns or throws, before
                 // the catch blocks run.
-                using (DALUtil objDALUtil = new DALUtil())
+                DALUtil objDALUtil = new DALUtil(); try
                 {
                     objInspectionPacketDB.ManageDelete(ref objDALUtil, InsRegID, IncludeRegData, Is2018);
                 }
+                finally { objDALUtil.Close(); }
             }
             catch (ZENDATROException objZENDATROException)
             {
@@ -332,10 +333,11 @@ namespace RemoteInspection.BL
             InspectionPacketDB objInspectionPacketDB = new InspectionPacketDB();
             try
             {
-                using (DALUtil objDALUtil = new DALUtil())
+                DALUtil objDALUtil = new DALUtil(); try
                 {
                     objInspectionPacketDB.ResetHydrantData(ref objDALUtil, RefID);
                 }
+                finally { objDALUtil.Close(); }
             }
             catch (ZENDATROException objZENDATROException)
             {
@@ -356,10 +358,11 @@ namespace RemoteInspection.BL
             InspectionPacketDB objInspectionPacketDB = new InspectionPacketDB();
             try
             {
-                using (DALUtil objDALUtil = new DALUtil())
+                DALUtil objDALUtil = new DALUtil(); try
                 {
                     objInspectionPacketDB.ManageReset(ref objDALUtil, InsRegID, Is2018);
                 }
+                finally { objDALUtil.Close(); }
             }
             catch (ZENDATROException objZENDATROException)
             {
@@ -379,10 +382,11 @@ namespace RemoteInspection.BL
             InspectionPacketDB objInspectionPacketDB = new InspectionPacketDB();
             try
             {
-                using (DALUtil objDALUtil = new DALUtil())
+                DALUtil objDALUtil = new DALUtil(); try
                 {
                     objInspectionPacketDB.ManageDeleteInspector(ref objDALUtil, InsHistoryID);
                 }
+                finally { objDALUtil.Close(); }
             }
             catch (ZENDATROException objZENDATROException)
             {
@@ -844,10 +848,11 @@ namespace RemoteInspection.BL
             try
             {
                 // DeleteReg and Is2018 are passed on together with the registration ID.
-                using (DALUtil objDALUtil = new DALUtil())
+                DALUtil objDALUtil = new DALUtil(); try
                 {
                     objInspectionPacketDB.ManageDeleteRegistration(ref objDALUtil, InsRegID, DeleteReg, Is2018);
                 }
+                finally { objDALUtil.Close(); }
             }
             catch (ZENDATROException objZENDATROException)
             {
