@@ -1,0 +1,208 @@
+// Stand-in for the Android platform: the device side that Android itself runs (no Android type of that
+// name exists). It keeps the activity stack, starts and finishes activities with their lifecycle, keeps
+// the UI queue that RunOnUiThread and the UI synchronization context post to, and what dialogs and toasts
+// were shown. The device host (stubs/DeviceHost) drives it.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using Android.Content;
+using Android.OS;
+
+namespace Android.App
+{
+    public static class Host
+    {
+        static readonly List<KeyValuePair<DateTime, Action>> queue = new List<KeyValuePair<DateTime, Action>>();
+        static int uiThreadId = Thread.CurrentThread.ManagedThreadId;
+
+        /// <summary>The activities started and not finished, the current one last.</summary>
+        public static readonly List<Activity> Activities = new List<Activity>();
+
+        /// <summary>Dialogs shown and not dismissed, the top one last.</summary>
+        public static readonly List<Dialog> Dialogs = new List<Dialog>();
+
+        /// <summary>Toast texts shown since the host last took them.</summary>
+        public static readonly List<string> Toasts = new List<string>();
+
+        /// <summary>The app's assembly: its class Resource names the ids, its folder holds Resources/.</summary>
+        public static Assembly AppAssembly;
+
+        /// <summary>Called with each new activity before its OnCreate (an MVVM layer may hand it its view model).</summary>
+        public static event Action<Activity, Intent> ActivityCreated;
+
+        public static Activity Current { get { lock (Activities) return Activities.Count > 0 ? Activities[Activities.Count - 1] : null; } }
+
+        public static bool IsUiThread { get { return Thread.CurrentThread.ManagedThreadId == uiThreadId; } }
+
+        /// <summary>Makes the calling thread the UI thread, with a synchronization context that posts to the UI queue.</summary>
+        public static void PrepareUiThread()
+        {
+            uiThreadId = Thread.CurrentThread.ManagedThreadId;
+            SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
+        }
+
+        public static void Post(Action action, long delayMillis = 0)
+        {
+            lock (queue)
+            {
+                queue.Add(new KeyValuePair<DateTime, Action>(DateTime.UtcNow.AddMilliseconds(delayMillis), action));
+                Monitor.PulseAll(queue);
+            }
+        }
+
+        /// <summary>Runs on the UI thread: at once when called there, else posted.</summary>
+        public static void RunOnUi(Action action)
+        {
+            if (IsUiThread) action(); else Post(action);
+        }
+
+        static void Send(Action action)
+        {
+            if (IsUiThread) { action(); return; }
+            using (var done = new ManualResetEventSlim())
+            {
+                Exception error = null;
+                Post(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                done.Wait();
+                if (error != null) throw new TargetInvocationException(error);
+            }
+        }
+
+        /// <summary>Runs the posted work that is due; returns how many items ran.</summary>
+        public static int RunPending()
+        {
+            int ran = 0;
+            while (true)
+            {
+                Action next = null;
+                lock (queue)
+                {
+                    var now = DateTime.UtcNow;
+                    int i = queue.FindIndex(p => p.Key <= now);
+                    if (i >= 0) { next = queue[i].Value; queue.RemoveAt(i); }
+                }
+                if (next == null) return ran;
+                next();
+                ran++;
+            }
+        }
+
+        /// <summary>Runs posted work until none has come for quietMillis, or timeoutMillis have passed.</summary>
+        public static void RunUntilIdle(int quietMillis, int timeoutMillis)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
+            var quietSince = DateTime.UtcNow;
+            while (DateTime.UtcNow < end)
+            {
+                if (RunPending() > 0) { quietSince = DateTime.UtcNow; continue; }
+                if ((DateTime.UtcNow - quietSince).TotalMilliseconds >= quietMillis) return;
+                lock (queue) Monitor.Wait(queue, 20);
+            }
+        }
+
+        /// <summary>Creates the activity the intent names and runs it to resumed; the one below is paused and stopped.</summary>
+        public static Activity StartActivity(Intent intent, Activity caller, int requestCode)
+        {
+            if (!IsUiThread) { Post(() => StartActivity(intent, caller, requestCode)); return null; }
+            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
+                return null; // an outside app (viewer, camera, mail): nothing to start here
+            var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+            activity.Intent = intent;
+            activity.caller = caller;
+            activity.requestCode = requestCode;
+            var below = Current;
+            ActivityCreated?.Invoke(activity, intent);
+            lock (Activities) Activities.Add(activity);
+            activity.OnCreate(null);
+            if (activity.IsFinishing) return activity;
+            activity.OnStart();
+            activity.OnResume();
+            if (below != null && !below.IsFinishing) { below.OnPause(); below.OnStop(); }
+            return activity;
+        }
+
+        /// <summary>Takes a finished activity off the stack; the caller gets its result and the one below resumes.</summary>
+        internal static void Finished(Activity activity)
+        {
+            bool wasTop = activity == Current;
+            lock (Activities) { if (!Activities.Remove(activity)) return; }
+            if (activity.resumed) activity.OnPause();
+            if (activity.started) activity.OnStop();
+            activity.OnDestroy();
+            if (activity.caller != null && activity.requestCode >= 0 && Activities.Contains(activity.caller))
+                activity.caller.OnActivityResult(activity.requestCode, activity.resultCode, activity.resultData);
+            var top = Current;
+            if (wasTop && top != null && !top.resumed) { top.OnRestart(); top.OnStart(); top.OnResume(); }
+        }
+
+        /// <summary>The back key: closes the top dialog, or tells the current activity.</summary>
+        public static void Back()
+        {
+            Dialog dialog = null;
+            lock (Dialogs) if (Dialogs.Count > 0) dialog = Dialogs[Dialogs.Count - 1];
+            if (dialog != null) { if (dialog.cancelable) dialog.Cancel(); return; }
+            Current?.OnBackPressed();
+        }
+
+        static Dictionary<int, KeyValuePair<string, string>> names;
+
+        /// <summary>The kind (Layout, Id, String, ...) and name of a resource id, from the app's class Resource.</summary>
+        public static bool TryGetResourceName(int id, out string kind, out string name)
+        {
+            if (names == null)
+            {
+                var map = new Dictionary<int, KeyValuePair<string, string>>();
+                foreach (var resource in AppTypes("Resource"))
+                    foreach (var nested in resource.GetNestedTypes())
+                        foreach (var field in nested.GetFields(BindingFlags.Public | BindingFlags.Static))
+                            if (field.FieldType == typeof(int))
+                                map[(int)field.GetValue(null)] = new KeyValuePair<string, string>(nested.Name, field.Name);
+                names = map;
+            }
+            KeyValuePair<string, string> found;
+            bool ok = names.TryGetValue(id, out found);
+            kind = found.Key; name = found.Value;
+            return ok;
+        }
+
+        /// <summary>The id of a named resource of a kind (Id, Layout, ...), or 0.</summary>
+        public static int GetResourceId(string kind, string name)
+        {
+            foreach (var resource in AppTypes("Resource"))
+            {
+                var field = resource.GetNestedType(kind)?.GetField(name);
+                if (field != null) return (int)field.GetValue(null);
+            }
+            return 0;
+        }
+
+        /// <summary>The folder holding the app's Resources/ (next to the app assembly).</summary>
+        public static string ResourcesDirectory
+        {
+            get
+            {
+                var asm = AppAssembly ?? Assembly.GetEntryAssembly();
+                return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(asm.Location), "Resources");
+            }
+        }
+
+        static IEnumerable<Type> AppTypes(string name)
+        {
+            if (AppAssembly == null) yield break;
+            Type[] types;
+            try { types = AppAssembly.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+            foreach (var t in types)
+                if (t != null && t.Name == name && !t.IsNested) yield return t;
+        }
+
+        class UiSynchronizationContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { Host.Post(() => d(state)); }
+
+            public override void Send(SendOrPostCallback d, object state) { Host.Send(() => d(state)); }
+
+            public override SynchronizationContext CreateCopy() { return this; }
+        }
+    }
+}
