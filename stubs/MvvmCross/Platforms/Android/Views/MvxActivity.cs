@@ -1,0 +1,33 @@
+// Stand-in for MvvmCross: the activity of a view model. OnCreate takes the view model that navigation made
+// for this activity (or makes one, as when the device starts the MainLauncher) and calls OnViewModelSet.
+using System;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+
+namespace MvvmCross.Platforms.Android.Views
+{
+    public class MvxActivity<TViewModel> : Activity, IMvxAndroidView where TViewModel : MvxViewModel
+    {
+        public TViewModel ViewModel { get; set; }
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            MvxViewModel.MainThreadDispatcher = RunOnUiThread;
+            ViewModel = (TViewModel)MvxNavigationService.TakeViewModel(GetType()) ?? (TViewModel)Activator.CreateInstance(typeof(TViewModel));
+            OnViewModelSet();
+        }
+
+        protected virtual void OnViewModelSet()
+        {
+        }
+
+        public View BindingInflate(int resourceId, ViewGroup viewGroup)
+        {
+            return LayoutInflater.Inflate(resourceId, viewGroup);
+        }
+    }
+}
