@@ -79,7 +79,7 @@ namespace RemoteInspection.DB
 
             objWhrLst = new DALWhereList();
             // Only the one row with this id is changed; if no row matches, nothing is updated.
-            objWhrLst.Add("BelriniaActPFID", Operator.Equals, objBelriniaActPF.BelriniaActPFID);
+            objWhrLst.Add("BelriniaActPFID", Operator.EQ, objBelriniaActPF.BelriniaActPFID);
             objDAL.Update("BelriniaActPF", objPrmLst, objWhrLst);
          }
          catch (ZENDATROException knex) { throw knex; }
@@ -94,7 +94,7 @@ namespace RemoteInspection.DB
          try
          {
             objWhrLst = new DALWhereList();
-            objWhrLst.Add("BelriniaActPFID", Operator.Equals, BelriniaActPFID);
+            objWhrLst.Add("BelriniaActPFID", Operator.EQ, BelriniaActPFID);
             objDAL.Delete("BelriniaActPF", objWhrLst);
          }
          catch (ZENDATROException knex) { throw knex; }
@@ -117,7 +117,7 @@ namespace RemoteInspection.DB
             // held by a caller's DALUtil.
             DALUtil dalUtil = new DALUtil();
             DALWhereList objWhrLst = new DALWhereList();
-            objWhrLst.Add("BelriniaActPFID", Operator.Equals, BelriniaActPFID);
+            objWhrLst.Add("BelriniaActPFID", Operator.EQ, BelriniaActPFID);
 
             objReader = dalUtil.GetCursor("BelriniaActPF", commaSeperatedColumnList, objWhrLst);
             if (objReader != null && objReader.Read())
@@ -213,7 +213,7 @@ namespace RemoteInspection.DB
             objPrmLst.Add("EndTime", objBelriniaActPF.EndTime.ToString());
             // The where value is the activity id as text, so every BelriniaActPF row of that activity
             // gets the same PFID, hours and times, not just one staff row.
-            objWhrLst.Add("BelriniaActivityID", Operator.Equals, ActivityID.ToString());
+            objWhrLst.Add("BelriniaActivityID", Operator.EQ, ActivityID.ToString());
             objDAL.Update("BelriniaActPF", objPrmLst, objWhrLst);
          }
          catch (ZENDATROException knex) { throw knex; }
@@ -236,7 +236,7 @@ namespace RemoteInspection.DB
          try
          {
             DALWhereList objWhrLst = new DALWhereList();
-            objWhrLst.Add("BelriniaActivityID", Operator.Equals, ActivityID);
+            objWhrLst.Add("BelriniaActivityID", Operator.EQ, ActivityID);
             objDAL.Delete("BelriniaActPF", objWhrLst);
          }
          catch (ZENDATROException knex) { throw knex; }

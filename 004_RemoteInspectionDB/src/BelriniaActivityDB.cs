@@ -32,7 +32,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("JurisID", objBelriniaActivity.JurisID, objBelriniaActivity.JurisIDIsNull);
                 objParamList.Add("ActivityNo", objBelriniaActivity.ActivityNo, objBelriniaActivity.ActivityNoIsNull);
                 objParamList.Add("ReportedPFID", objBelriniaActivity.ReportedPFID, objBelriniaActivity.ReportedPFIDIsNull);
-                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ActivityStatus", objBelriniaActivity.ActivityStatus, objBelriniaActivity.ActivityStatusIsNull);
                 objParamList.Add("VehID", objBelriniaActivity.VehID, objBelriniaActivity.VehIDIsNull);
                 objParamList.Add("JMBuildID", objBelriniaActivity.JMBuildID, objBelriniaActivity.JMBuildIDIsNull);
@@ -43,13 +43,13 @@ namespace RemoteInspection.DB
                 objParamList.Add("Category", objBelriniaActivity.Category, objBelriniaActivity.CategoryIsNull);
                 objParamList.Add("SubCategory", objBelriniaActivity.SubCategory, objBelriniaActivity.SubCategoryIsNull);
                 objParamList.Add("ActivityType", objBelriniaActivity.ActivityType, objBelriniaActivity.ActivityTypeIsNull);
-                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Priority", objBelriniaActivity.Priority, objBelriniaActivity.PriorityIsNull);
                 objParamList.Add("Subject", objBelriniaActivity.Subject, objBelriniaActivity.SubjectIsNull);
-                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("RefType", objBelriniaActivity.RefType, objBelriniaActivity.RefTypeIsNull);
                 objParamList.Add("RefNbr", objBelriniaActivity.RefNbr, objBelriniaActivity.RefNbrIsNull);
-                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("CurMileage", objBelriniaActivity.CurMileage, objBelriniaActivity.CurMileageIsNull);
                 objParamList.Add("Hours", objBelriniaActivity.Hours, objBelriniaActivity.HoursIsNull);
                 objParamList.Add("IsCms", objBelriniaActivity.IsCms, objBelriniaActivity.IsCmsIsNull);
@@ -58,16 +58,16 @@ namespace RemoteInspection.DB
                 objParamList.Add("CreatedPFID", objBelriniaActivity.CreatedPFID);
                 // Creation time and modification time come from two separate DateTime.Now calls in
                 // device local time. They can differ by a few ticks.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objBelriniaActivity.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("UnitID", objBelriniaActivity.UnitID, objBelriniaActivity.UnitIDIsNull);
                 objParamList.Add("RefID", objBelriniaActivity.RefID, objBelriniaActivity.RefIDIsNull);
                 objParamList.Add("RecType", objBelriniaActivity.RecType, objBelriniaActivity.RecTypeIsNull);
                 objParamList.Add("IsAllDays", objBelriniaActivity.IsAllDays, objBelriniaActivity.IsAllDaysIsNull);
                 objParamList.Add("IsCalendar", objBelriniaActivity.IsCalendar, objBelriniaActivity.IsCalendarIsNull);
                 objParamList.Add("AssignedToPFID", objBelriniaActivity.AssignedToPFID, objBelriniaActivity.AssignedToPFIDIsNull);
-                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Division", objBelriniaActivity.Division, objBelriniaActivity.DivisionIsNull);
                 objParamList.Add("Sections", objBelriniaActivity.Sections, objBelriniaActivity.SectionsIsNull);
                 objParamList.Add("Squad", objBelriniaActivity.Squad, objBelriniaActivity.SquadIsNull);
@@ -80,8 +80,8 @@ namespace RemoteInspection.DB
                 objParamList.Add("ChildCnt", objBelriniaActivity.ChildCnt, objBelriniaActivity.ChildCntIsNull);
                 objParamList.Add("MaintainHrs", objBelriniaActivity.MaintainHrs, objBelriniaActivity.MaintainHrsIsNull);
                 objParamList.Add("IsSchAllDays", objBelriniaActivity.IsSchAllDays, objBelriniaActivity.IsSchAllDaysIsNull);
-                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ResourceID", objBelriniaActivity.ResourceID, objBelriniaActivity.ResourceIDIsNull);
                 objParamList.Add("IsActive", objBelriniaActivity.IsActive, objBelriniaActivity.IsActiveIsNull);
                 // Column names in the list must match the BelriniaActivity table, since DALUtil inserts
@@ -121,7 +121,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("JurisID", objBelriniaActivity.JurisID, objBelriniaActivity.JurisIDIsNull);
                 objParamList.Add("ActivityNo", objBelriniaActivity.ActivityNo, objBelriniaActivity.ActivityNoIsNull);
                 objParamList.Add("ReportedPFID", objBelriniaActivity.ReportedPFID, objBelriniaActivity.ReportedPFIDIsNull);
-                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ActivityStatus", objBelriniaActivity.ActivityStatus, objBelriniaActivity.ActivityStatusIsNull);
                 objParamList.Add("VehID", objBelriniaActivity.VehID, objBelriniaActivity.VehIDIsNull);
                 objParamList.Add("JMBuildID", objBelriniaActivity.JMBuildID, objBelriniaActivity.JMBuildIDIsNull);
@@ -132,27 +132,27 @@ namespace RemoteInspection.DB
                 objParamList.Add("Category", objBelriniaActivity.Category, objBelriniaActivity.CategoryIsNull);
                 objParamList.Add("SubCategory", objBelriniaActivity.SubCategory, objBelriniaActivity.SubCategoryIsNull);
                 objParamList.Add("ActivityType", objBelriniaActivity.ActivityType, objBelriniaActivity.ActivityTypeIsNull);
-                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Priority", objBelriniaActivity.Priority, objBelriniaActivity.PriorityIsNull);
                 objParamList.Add("Subject", objBelriniaActivity.Subject, objBelriniaActivity.SubjectIsNull);
-                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("RefType", objBelriniaActivity.RefType, objBelriniaActivity.RefTypeIsNull);
                 objParamList.Add("RefNbr", objBelriniaActivity.RefNbr, objBelriniaActivity.RefNbrIsNull);
-                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("CurMileage", objBelriniaActivity.CurMileage, objBelriniaActivity.CurMileageIsNull);
                 objParamList.Add("Hours", objBelriniaActivity.Hours, objBelriniaActivity.HoursIsNull);
                 objParamList.Add("IsCms", objBelriniaActivity.IsCms, objBelriniaActivity.IsCmsIsNull);
                 // Update does not touch CreatedPFID, CreatedDttm or ModifiedPFID. The creation
                 // stamp and the stored modifier stay as they were, and only ModifiedDttm is
                 // refreshed.
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("UnitID", objBelriniaActivity.UnitID, objBelriniaActivity.UnitIDIsNull);
                 objParamList.Add("RefID", objBelriniaActivity.RefID, objBelriniaActivity.RefIDIsNull);
                 objParamList.Add("RecType", objBelriniaActivity.RecType, objBelriniaActivity.RecTypeIsNull);
                 objParamList.Add("IsAllDays", objBelriniaActivity.IsAllDays, objBelriniaActivity.IsAllDaysIsNull);
                 objParamList.Add("IsCalendar", objBelriniaActivity.IsCalendar, objBelriniaActivity.IsCalendarIsNull);
                 objParamList.Add("AssignedToPFID", objBelriniaActivity.AssignedToPFID, objBelriniaActivity.AssignedToPFIDIsNull);
-                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Division", objBelriniaActivity.Division, objBelriniaActivity.DivisionIsNull);
                 objParamList.Add("Sections", objBelriniaActivity.Sections, objBelriniaActivity.SectionsIsNull);
                 objParamList.Add("Squad", objBelriniaActivity.Squad, objBelriniaActivity.SquadIsNull);
@@ -165,13 +165,13 @@ namespace RemoteInspection.DB
                 objParamList.Add("ChildCnt", objBelriniaActivity.ChildCnt, objBelriniaActivity.ChildCntIsNull);
                 objParamList.Add("MaintainHrs", objBelriniaActivity.MaintainHrs, objBelriniaActivity.MaintainHrsIsNull);
                 objParamList.Add("IsSchAllDays", objBelriniaActivity.IsSchAllDays, objBelriniaActivity.IsSchAllDaysIsNull);
-                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ResourceID", objBelriniaActivity.ResourceID, objBelriniaActivity.ResourceIDIsNull);
                 objParamList.Add("IsActive", objBelriniaActivity.IsActive, objBelriniaActivity.IsActiveIsNull);
                 // The row is chosen by the object's BelriniaActivityID. An ID with no row updates
                 // nothing.
-                objWhereList.Add("BelriniaActivityID", Operator.Equal, objBelriniaActivity.BelriniaActivityID);
+                objWhereList.Add("BelriniaActivityID", Operator.EQ, objBelriniaActivity.BelriniaActivityID);
                 // This runs on the caller's DALUtil, so any transaction it holds covers this
                 // update.
                 objDAL.Update("BelriniaActivity", objParamList, objWhereList);
@@ -203,7 +203,7 @@ namespace RemoteInspection.DB
             try
             {
                 // Deletes by key only. A key with no row deletes nothing.
-                objWhereList.Add("BelriniaActivityID",Operator.Equal, BelriniaActivityID);
+                objWhereList.Add("BelriniaActivityID",Operator.EQ, BelriniaActivityID);
                 objDAL.Delete("BelriniaActivity", objWhereList);
             }
             catch (ZENDATROException ex)
@@ -240,7 +240,7 @@ namespace RemoteInspection.DB
             {
 
                 objWhereList = new DALWhereList();
-                objWhereList.Add("BelriniaActivityID", Operator.Equal, BelriniaActivityID);
+                objWhereList.Add("BelriniaActivityID", Operator.EQ, BelriniaActivityID);
                 objReader = objDAL.GetCursor("BelriniaActivity", objCommandText.ToString(), objWhereList);
                 if (objReader != null)
                 {
@@ -352,7 +352,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("JurisID", objBelriniaActivity.JurisID, objBelriniaActivity.JurisIDIsNull);
                 objParamList.Add("ActivityNo", objBelriniaActivity.ActivityNo, objBelriniaActivity.ActivityNoIsNull);
                 objParamList.Add("ReportedPFID", objBelriniaActivity.ReportedPFID, objBelriniaActivity.ReportedPFIDIsNull);
-                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ActivityStatus", objBelriniaActivity.ActivityStatus, objBelriniaActivity.ActivityStatusIsNull);
                 objParamList.Add("VehID", objBelriniaActivity.VehID, objBelriniaActivity.VehIDIsNull);
                 objParamList.Add("JMBuildID", objBelriniaActivity.JMBuildID, objBelriniaActivity.JMBuildIDIsNull);
@@ -363,27 +363,27 @@ namespace RemoteInspection.DB
                 objParamList.Add("Category", objBelriniaActivity.Category, objBelriniaActivity.CategoryIsNull);
                 objParamList.Add("SubCategory", objBelriniaActivity.SubCategory, objBelriniaActivity.SubCategoryIsNull);
                 objParamList.Add("ActivityType", objBelriniaActivity.ActivityType, objBelriniaActivity.ActivityTypeIsNull);
-                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Priority", objBelriniaActivity.Priority, objBelriniaActivity.PriorityIsNull);
                 objParamList.Add("Subject", objBelriniaActivity.Subject, objBelriniaActivity.SubjectIsNull);
-                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("RefType", objBelriniaActivity.RefType, objBelriniaActivity.RefTypeIsNull);
                 objParamList.Add("RefNbr", objBelriniaActivity.RefNbr, objBelriniaActivity.RefNbrIsNull);
-                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("CurMileage", objBelriniaActivity.CurMileage, objBelriniaActivity.CurMileageIsNull);
                 objParamList.Add("Hours", objBelriniaActivity.Hours, objBelriniaActivity.HoursIsNull);
                 objParamList.Add("IsCms", objBelriniaActivity.IsCms, objBelriniaActivity.IsCmsIsNull);
                 objParamList.Add("CreatedPFID", objBelriniaActivity.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objBelriniaActivity.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("UnitID", objBelriniaActivity.UnitID, objBelriniaActivity.UnitIDIsNull);
                 objParamList.Add("RefID", objBelriniaActivity.RefID, objBelriniaActivity.RefIDIsNull);
                 objParamList.Add("RecType", objBelriniaActivity.RecType, objBelriniaActivity.RecTypeIsNull);
                 objParamList.Add("IsAllDays", objBelriniaActivity.IsAllDays, objBelriniaActivity.IsAllDaysIsNull);
                 objParamList.Add("IsCalendar", objBelriniaActivity.IsCalendar, objBelriniaActivity.IsCalendarIsNull);
                 objParamList.Add("AssignedToPFID", objBelriniaActivity.AssignedToPFID, objBelriniaActivity.AssignedToPFIDIsNull);
-                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Division", objBelriniaActivity.Division, objBelriniaActivity.DivisionIsNull);
                 objParamList.Add("Sections", objBelriniaActivity.Sections, objBelriniaActivity.SectionsIsNull);
                 objParamList.Add("Squad", objBelriniaActivity.Squad, objBelriniaActivity.SquadIsNull);
@@ -396,8 +396,8 @@ namespace RemoteInspection.DB
                 objParamList.Add("ChildCnt", objBelriniaActivity.ChildCnt, objBelriniaActivity.ChildCntIsNull);
                 objParamList.Add("MaintainHrs", objBelriniaActivity.MaintainHrs, objBelriniaActivity.MaintainHrsIsNull);
                 objParamList.Add("IsSchAllDays", objBelriniaActivity.IsSchAllDays, objBelriniaActivity.IsSchAllDaysIsNull);
-                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ResourceID", objBelriniaActivity.ResourceID, objBelriniaActivity.ResourceIDIsNull);
                 objParamList.Add("IsActive", objBelriniaActivity.IsActive, objBelriniaActivity.IsActiveIsNull);
                 
@@ -442,7 +442,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("JurisID", objBelriniaActivity.JurisID, objBelriniaActivity.JurisIDIsNull);
                 objParamList.Add("ActivityNo", objBelriniaActivity.ActivityNo, objBelriniaActivity.ActivityNoIsNull);
                 objParamList.Add("ReportedPFID", objBelriniaActivity.ReportedPFID, objBelriniaActivity.ReportedPFIDIsNull);
-                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("EntryDttm", objBelriniaActivity.EntryDttm, objBelriniaActivity.EntryDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ActivityStatus", objBelriniaActivity.ActivityStatus, objBelriniaActivity.ActivityStatusIsNull);
                 objParamList.Add("VehID", objBelriniaActivity.VehID, objBelriniaActivity.VehIDIsNull);
                 objParamList.Add("JMBuildID", objBelriniaActivity.JMBuildID, objBelriniaActivity.JMBuildIDIsNull);
@@ -453,25 +453,25 @@ namespace RemoteInspection.DB
                 objParamList.Add("Category", objBelriniaActivity.Category, objBelriniaActivity.CategoryIsNull);
                 objParamList.Add("SubCategory", objBelriniaActivity.SubCategory, objBelriniaActivity.SubCategoryIsNull);
                 objParamList.Add("ActivityType", objBelriniaActivity.ActivityType, objBelriniaActivity.ActivityTypeIsNull);
-                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityDttm", objBelriniaActivity.ActivityDttm, objBelriniaActivity.ActivityDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Priority", objBelriniaActivity.Priority, objBelriniaActivity.PriorityIsNull);
                 objParamList.Add("Subject", objBelriniaActivity.Subject, objBelriniaActivity.SubjectIsNull);
-                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DueDttm", objBelriniaActivity.DueDttm, objBelriniaActivity.DueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("RefType", objBelriniaActivity.RefType, objBelriniaActivity.RefTypeIsNull);
                 objParamList.Add("RefNbr", objBelriniaActivity.RefNbr, objBelriniaActivity.RefNbrIsNull);
-                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("CompletedDttm", objBelriniaActivity.CompletedDttm, objBelriniaActivity.CompletedDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("CurMileage", objBelriniaActivity.CurMileage, objBelriniaActivity.CurMileageIsNull);
                 objParamList.Add("Hours", objBelriniaActivity.Hours, objBelriniaActivity.HoursIsNull);
                 objParamList.Add("IsCms", objBelriniaActivity.IsCms, objBelriniaActivity.IsCmsIsNull);
                 // The creation columns are left untouched, as in Update.
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("UnitID", objBelriniaActivity.UnitID, objBelriniaActivity.UnitIDIsNull);
                 objParamList.Add("RefID", objBelriniaActivity.RefID, objBelriniaActivity.RefIDIsNull);
                 objParamList.Add("RecType", objBelriniaActivity.RecType, objBelriniaActivity.RecTypeIsNull);
                 objParamList.Add("IsAllDays", objBelriniaActivity.IsAllDays, objBelriniaActivity.IsAllDaysIsNull);
                 objParamList.Add("IsCalendar", objBelriniaActivity.IsCalendar, objBelriniaActivity.IsCalendarIsNull);
                 objParamList.Add("AssignedToPFID", objBelriniaActivity.AssignedToPFID, objBelriniaActivity.AssignedToPFIDIsNull);
-                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("ActivityToDttm", objBelriniaActivity.ActivityToDttm, objBelriniaActivity.ActivityToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("Division", objBelriniaActivity.Division, objBelriniaActivity.DivisionIsNull);
                 objParamList.Add("Sections", objBelriniaActivity.Sections, objBelriniaActivity.SectionsIsNull);
                 objParamList.Add("Squad", objBelriniaActivity.Squad, objBelriniaActivity.SquadIsNull);
@@ -484,8 +484,8 @@ namespace RemoteInspection.DB
                 objParamList.Add("ChildCnt", objBelriniaActivity.ChildCnt, objBelriniaActivity.ChildCntIsNull);
                 objParamList.Add("MaintainHrs", objBelriniaActivity.MaintainHrs, objBelriniaActivity.MaintainHrsIsNull);
                 objParamList.Add("IsSchAllDays", objBelriniaActivity.IsSchAllDays, objBelriniaActivity.IsSchAllDaysIsNull);
-                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("SchFrmDttm", objBelriniaActivity.SchFrmDttm, objBelriniaActivity.SchFrmDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("SchToDttm", objBelriniaActivity.SchToDttm, objBelriniaActivity.SchToDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ResourceID", objBelriniaActivity.ResourceID, objBelriniaActivity.ResourceIDIsNull);
                 objParamList.Add("IsActive", objBelriniaActivity.IsActive, objBelriniaActivity.IsActiveIsNull);
                 objParamList.Add("DeviceDB", objBelriniaActivity.IsDeviceDB, objBelriniaActivity.IsDeviceDBIsNull);
@@ -493,7 +493,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("Custom2", objBelriniaActivity.ScreenID, objBelriniaActivity.ScreenIDIsNull);              
                 // Matches the row by the object's own key, which is also rewritten in the set list
                 // above.
-                objWhereList.Add("BelriniaActivityID", Operator.Equal, objBelriniaActivity.BelriniaActivityID);
+                objWhereList.Add("BelriniaActivityID", Operator.EQ, objBelriniaActivity.BelriniaActivityID);
                 objDAL.Update("BelriniaActivity", objParamList, objWhereList);
             }
             catch (ZENDATROException ex)

@@ -45,9 +45,9 @@ namespace RemoteInspection.DB
 			objParams.Add("CreatedPFID", objBelriniaQAAns.CreatedPFID);
 			// On insert both CreatedDttm and ModifiedDttm take the device's local clock. Each call
 			// to DateTime.Now reads the clock again, so the two values can differ slightly.
-			objParams.Add("CreatedDttm", DateTime.Now,DALDBType.DateTime);
+			objParams.Add("CreatedDttm", DateTime.Now,DALDBType.DateTime, 0);
 			objParams.Add("ModifiedPFID", objBelriniaQAAns.ModifiedPFID);
-			objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);		
+			objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);		
 			 // DeviceDB is written from isDeviceDB. Update does not write this column, so it keeps
 			 // the value set at insert.
 			 objParams.Add("DeviceDB", objBelriniaQAAns.isDeviceDB, objBelriniaQAAns.SuperCmtIsNull);
@@ -88,9 +88,9 @@ namespace RemoteInspection.DB
             objParams.Add("Txt", objBelriniaQAAns.Txt, objBelriniaQAAns.TxtIsNull);
 			objParams.Add("SuperCmt", objBelriniaQAAns.SuperCmt, objBelriniaQAAns.SuperCmtIsNull);
 			objParams.Add("ModifiedPFID", objBelriniaQAAns.ModifiedPFID);
-			objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);	 
+			objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);	 
             DALWhereList objWhere = new DALWhereList();
-                  objWhere.Add("AnsID", Operator.Equal, objBelriniaQAAns.AnsID ); 
+                  objWhere.Add("AnsID", Operator.EQ, objBelriniaQAAns.AnsID ); 
                   
 			objDAL.Update("BelriniaQAAns", objParams, objWhere); 
         }    
@@ -118,7 +118,7 @@ namespace RemoteInspection.DB
         DALWhereList objWhere = new DALWhereList(); 
         try 
         { 
-            objWhere.Add("AnsID", Operator.Equal, AnsID ); 
+            objWhere.Add("AnsID", Operator.EQ, AnsID ); 
             objDAL.Delete("BelriniaQAAns", objWhere); 
         }    
         catch(ZENDATROException objZENDATROEx) 
@@ -158,7 +158,7 @@ namespace RemoteInspection.DB
         DALWhereList objWhere = new DALWhereList();
         try 
         {            
-            objWhere.Add("AnsID", Operator.Equal, AnsID);
+            objWhere.Add("AnsID", Operator.EQ, AnsID);
             objReader = objDAL.GetCursor("BelriniaQAAns", strSQL.ToString(), objWhere); 
 
             if (objReader!=null)
@@ -372,7 +372,7 @@ namespace RemoteInspection.DB
     	DALWhereList objWhere = new DALWhereList();
     	try
     	{   
-            objWhere.Add("AnsMasterID", Operator.Equal, AnsMasterID);
+            objWhere.Add("AnsMasterID", Operator.EQ, AnsMasterID);
             objDAL.Delete("BelriniaQAAns", objWhere); 
     	}
     	catch(ZENDATROException objZENDATROEx)
@@ -481,7 +481,7 @@ namespace RemoteInspection.DB
     	DALWhereList objWhere = new DALWhereList();
     	try
     	{   
-            objWhere.Add("AnsID", Operator.Equal, AnsID);
+            objWhere.Add("AnsID", Operator.EQ, AnsID);
             objDAL.Delete("BelriniaQAAns", objWhere); 
     	}
     	catch(ZENDATROException objZENDATROEx)
@@ -508,7 +508,7 @@ namespace RemoteInspection.DB
              DALWhereList objWhere = new DALWhereList();
              try
              {
-                 objWhere.Add("AnsMasterID", Operator.Equal, AnsMasterID);
+                 objWhere.Add("AnsMasterID", Operator.EQ, AnsMasterID);
                  objDAL.Delete("BelriniaQAAns", objWhere);
              }
              catch (ZENDATROException objZENDATROEx)

@@ -37,9 +37,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("CreatedPFID", objBelriniaQAAnsMaster.CreatedPFID);
                 // The value is marked as a DB function, so the DAL decides what is written;
                 // DateTime.Now is passed alongside that marker.
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALInsertUpdateValueType.DBFunction);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objBelriniaQAAnsMaster.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALInsertUpdateValueType.DBFunction);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDAL.Insert("BelriniaQAAnsMaster", objDALParamList);
             }
@@ -79,9 +79,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("LockedPFID", objBelriniaQAAnsMaster.LockedPFID, objBelriniaQAAnsMaster.LockedPFIDIsNull);
                 objDALParamList.Add("LockedDttm", objBelriniaQAAnsMaster.LockedDttm, objBelriniaQAAnsMaster.LockedDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("CreatedPFID", objBelriniaQAAnsMaster.CreatedPFID);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALInsertUpdateValueType.DBFunction);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objBelriniaQAAnsMaster.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALInsertUpdateValueType.DBFunction);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 // Only this insert path writes the DeviceDB column; rows written through Insert
                 // carry no DeviceDB value from this class.
@@ -122,12 +122,12 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("LockedPFID", objBelriniaQAAnsMaster.LockedPFID, objBelriniaQAAnsMaster.LockedPFIDIsNull);
                 objDALParamList.Add("LockedDttm", objBelriniaQAAnsMaster.LockedDttm, objBelriniaQAAnsMaster.LockedDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("ModifiedPFID", objBelriniaQAAnsMaster.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALInsertUpdateValueType.DBFunction);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 DALWhereList objDALWhereList = new DALWhereList();
                 // Rows are matched on AnsMasterID alone; JurisID is written but plays no part in
                 // which row changes.
-                objDALWhereList.Add("AnsMasterID", Operator.Equal, objBelriniaQAAnsMaster.AnsMasterID);
+                objDALWhereList.Add("AnsMasterID", Operator.EQ, objBelriniaQAAnsMaster.AnsMasterID);
                 objDAL.Update("BelriniaQAAnsMaster", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException exp)
@@ -148,7 +148,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("AnsMasterID", Operator.Equal, AnsMasterID);
+                objDALWhereList.Add("AnsMasterID", Operator.EQ, AnsMasterID);
                 objDAL.Delete("BelriniaQAAnsMaster", objDALWhereList);
             }
             catch (ZENDATROException exp)
@@ -266,7 +266,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
 
-                objDALWhereList.Add("AnsMasterID", Operator.Equal, AnsMasterID);
+                objDALWhereList.Add("AnsMasterID", Operator.EQ, AnsMasterID);
                 objDR = objDAL.GetCursor("BelriniaQAAnsMaster", strQuery.ToString(), objDALWhereList);
 
                 if (objDR != null && objDR.Read())
@@ -635,7 +635,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("RefID", Operator.Equal, RefID);
+                objDALWhereList.Add("RefID", Operator.EQ, RefID);
                 objDAL.Delete("BelriniaQAAnsMaster", objDALWhereList);
             }
             catch (ZENDATROException exp)

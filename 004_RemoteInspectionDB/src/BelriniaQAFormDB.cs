@@ -33,8 +33,8 @@ namespace RemoteInspection.DB
                 List.Add("IsShowReason", objBelriniaQAForm.IsShowReason, objBelriniaQAForm.IsShowReasonIsNull);
                 // Creation and modification times are stamped together, so a new row starts with
                 // both equal.
-                List.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALCompType.None);
-                List.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALCompType.None);
+                List.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                List.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 List.Add("IsLockOnSave", objBelriniaQAForm.IsLockOnSave, objBelriniaQAForm.IsLockOnSaveIsNull);
                 List.Add("IsShared", objBelriniaQAForm.IsShared, objBelriniaQAForm.IsSharedIsNull);
                 List.Add("IsMultiple", objBelriniaQAForm.IsMultiple, objBelriniaQAForm.IsMultipleIsNull);
@@ -69,14 +69,14 @@ namespace RemoteInspection.DB
                 List.Add("IsScore", objBelriniaQAForm.IsScore, objBelriniaQAForm.IsScoreIsNull);
                 List.Add("IsGetResponse", objBelriniaQAForm.IsGetResponse, objBelriniaQAForm.IsGetResponseIsNull);
                 List.Add("IsShowReason", objBelriniaQAForm.IsShowReason, objBelriniaQAForm.IsShowReasonIsNull);
-                List.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALCompType.None);
+                List.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 List.Add("IsLockOnSave", objBelriniaQAForm.IsLockOnSave, objBelriniaQAForm.IsLockOnSaveIsNull);
                 List.Add("IsShared", objBelriniaQAForm.IsShared, objBelriniaQAForm.IsSharedIsNull);
                 List.Add("IsMultiple", objBelriniaQAForm.IsMultiple, objBelriniaQAForm.IsMultipleIsNull);
                 DALWhereList whereParams = new DALWhereList();
                 // The key comes from the same object as the values, so a QAFormID that matches no
                 // row updates nothing.
-                whereParams.Add("QAFormID", Operator.Equals, objBelriniaQAForm.QAFormID);
+                whereParams.Add("QAFormID", Operator.EQ, objBelriniaQAForm.QAFormID);
                 objDAL.Update("BelriniaQAForm", List, whereParams);
             }
             catch (ZENDATROException ex)
@@ -98,7 +98,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList Where = new DALWhereList();
-				Where.Add("QAFormID", Operator.Equals, QAFormID);
+				Where.Add("QAFormID", Operator.EQ, QAFormID);
 				objDAL.Delete("BelriniaQAForm", Where);
 			}
 			catch (ZENDATROException ex)
@@ -127,7 +127,7 @@ namespace RemoteInspection.DB
 			{
 				DALUtil objDAL = new DALUtil();
 				DALWhereList Where = new DALWhereList();
-				Where.Add("QAFormID", Operator.Equals, QAFormID);
+				Where.Add("QAFormID", Operator.EQ, QAFormID);
 				dr = objDAL.GetCursor("BelriniaQAForm", Columns, Where);
 				if ((dr != null) && dr.Read())
 				{

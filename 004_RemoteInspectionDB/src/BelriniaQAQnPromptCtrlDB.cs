@@ -52,7 +52,7 @@ namespace RemoteInspection.DB
                 List.Add("IsShowHide", objBelriniaQAQnPromptCtrl.IsShowHide, objBelriniaQAQnPromptCtrl.IsShowHideIsNull);
                 List.Add("QnID", objBelriniaQAQnPromptCtrl.QnID, objBelriniaQAQnPromptCtrl.QnIDIsNull);
                 DALWhereList whereParams = new DALWhereList();
-                whereParams.Add("QnPromptCtrlID", Operator.Equals, objBelriniaQAQnPromptCtrl.QnPromptCtrlID);
+                whereParams.Add("QnPromptCtrlID", Operator.EQ, objBelriniaQAQnPromptCtrl.QnPromptCtrlID);
                 objDAL.Update("BelriniaQAQnPromptCtrl", List, whereParams);
             }
             catch (ZENDATROException ex)
@@ -69,7 +69,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList Where = new DALWhereList();
-                Where.Add("QnPromptCtrlID", Operator.Equals, QnPromptCtrlID);
+                Where.Add("QnPromptCtrlID", Operator.EQ, QnPromptCtrlID);
                 objDAL.Delete("BelriniaQAQnPromptCtrl", Where);
             }
             catch (ZENDATROException ex)
@@ -94,7 +94,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList Where = new DALWhereList();
-                Where.Add("QnPromptCtrlID", Operator.Equals, QnPromptCtrlID);
+                Where.Add("QnPromptCtrlID", Operator.EQ, QnPromptCtrlID);
                 dr = objDAL.GetCursor("BelriniaQAQnPromptCtrl", Columns, Where);
                 if ((dr != null) && dr.Read())
                 {
@@ -127,8 +127,8 @@ namespace RemoteInspection.DB
             string Columns = "";
             DALUtil objDAL = new DALUtil();
             DALWhereList Where = new DALWhereList();
-            Where.Add("QnPromptID", Operator.Equals, QnPromptID);
-            Where.Add("QnID", Operator.Equals, QnID);
+            Where.Add("QnPromptID", Operator.EQ, QnPromptID);
+            Where.Add("QnID", Operator.EQ, QnID);
             return objDAL.GetCursor("BelriniaQAQnPromptCtrl", Columns, Where);
         }
 	    

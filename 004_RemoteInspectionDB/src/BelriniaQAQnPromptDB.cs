@@ -69,7 +69,7 @@ namespace RemoteInspection.DB
                 
                 DALWhereList objDALWhereList = new DALWhereList();
 
-				objDALWhereList.Add("QnPromptID", Operator.Equals, objBelriniaQAQnPrompt.QnPromptID );
+				objDALWhereList.Add("QnPromptID", Operator.EQ, objBelriniaQAQnPrompt.QnPromptID );
 						
                 objDAL.Update("BelriniaQAQnPrompt", objDALParamList, objDALWhereList);                    
             }
@@ -89,7 +89,7 @@ namespace RemoteInspection.DB
             
             try
             {
-                objDALWhereList.Add("QnPromptID", Operator.Equals, QnPromptID );
+                objDALWhereList.Add("QnPromptID", Operator.EQ, QnPromptID );
 						
                 objDAL.Delete("BelriniaQAQnPrompt", objDALWhereList);
             }
@@ -115,7 +115,7 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
 				DALWhereList objDALWhereList = new DALWhereList();
 
-				objDALWhereList.Add("QnPromptID", Operator.Equals, QnPromptID );
+				objDALWhereList.Add("QnPromptID", Operator.EQ, QnPromptID );
 						
 			    objSqlDataReader = objDAL.GetCursor("BelriniaQAQnPrompt", DelimitedFields, objDALWhereList);
 				            
@@ -174,7 +174,7 @@ namespace RemoteInspection.DB
             DALUtil objDAL = new DALUtil();
 			DALWhereList objDALWhereList = new DALWhereList();
 
-			objDALWhereList.Add("QnID", Operator.Equals, QnID );
+			objDALWhereList.Add("QnID", Operator.EQ, QnID );
 						
 			return objDAL.GetCursor("BelriniaQAQnPrompt", DelimitedFields, objDALWhereList);
         }

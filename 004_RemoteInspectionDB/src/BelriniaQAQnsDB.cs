@@ -30,9 +30,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("QASectionID", objBelriniaQAQns.QASectionID , objBelriniaQAQns.QASectionIDIsNull);           
                 objDALParamList.Add("QnDisplayAs", objBelriniaQAQns.QnDisplayAs , objBelriniaQAQns.QnDisplayAsIsNull);           
                 objDALParamList.Add("CreatedPFID", objBelriniaQAQns.CreatedPFID);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objBelriniaQAQns.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDAL.Insert("BelriniaQAQns", objDALParamList);                    
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -69,11 +69,11 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("QASectionID", objBelriniaQAQns.QASectionID , objBelriniaQAQns.QASectionIDIsNull);           
                 objDALParamList.Add("QnDisplayAs", objBelriniaQAQns.QnDisplayAs , objBelriniaQAQns.QnDisplayAsIsNull);           
                 objDALParamList.Add("ModifiedPFID", objBelriniaQAQns.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 DALWhereList objDALWhereList = new DALWhereList();
 
-                objDALWhereList.Add("QnID", Operator.Equals, objBelriniaQAQns.QnID);                
+                objDALWhereList.Add("QnID", Operator.EQ, objBelriniaQAQns.QnID);                
                 objDAL.Update("BelriniaQAQns", objDALParamList, objDALWhereList);                    
 			}
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -97,7 +97,7 @@ namespace RemoteInspection.DB
             
             try
             {
-                objDALWhereList.Add("QnID", Operator.Equals, QnID);						
+                objDALWhereList.Add("QnID", Operator.EQ, QnID);						
                 objDAL.Delete("BelriniaQAQns", objDALWhereList);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -125,7 +125,7 @@ namespace RemoteInspection.DB
 		    try
             {
                 DALUtil objDAL = new DALUtil();
-                objDALWhereList.Add("QnID", Operator.Equals, QnID);						
+                objDALWhereList.Add("QnID", Operator.EQ, QnID);						
 			    objSqlDataReader = objDAL.GetCursor("BelriniaQAQns", builder.ToString(), objDALWhereList);
 				            
                 if (objSqlDataReader != null && objSqlDataReader.Read())

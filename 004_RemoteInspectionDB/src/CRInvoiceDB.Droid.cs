@@ -57,9 +57,9 @@ namespace RemoteInspection.DB
                 objParam.Add("CreatedPFID", objCRInvoice.CreatedPFID);
                 // Both audit stamps come from DateTime.Now, so one insert gets two reads of the
                 // local clock, which can differ by a tick.
-                objParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, PropertyIsNull.True);
+                objParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParam.Add("ModifiedPFID", objCRInvoice.ModifiedPFID);
-                objParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, PropertyIsNull.True);
+                objParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParam.Add("Custom1", objCRInvoice.Custom1, objCRInvoice.Custom1IsNull);
                 objParam.Add("Custom2", objCRInvoice.Custom2, objCRInvoice.Custom2IsNull);
 
@@ -116,13 +116,13 @@ namespace RemoteInspection.DB
                 objParam.Add("IsDedicated", objCRInvoice.IsDedicated, objCRInvoice.IsDedicatedIsNull);
                 objParam.Add("ModifiedPFID", objCRInvoice.ModifiedPFID);
                 // ModifiedDttm always comes from the device clock, whatever the object holds.
-                objParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, PropertyIsNull.True);
+                objParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParam.Add("Custom1", objCRInvoice.Custom1, objCRInvoice.Custom1IsNull);
                 objParam.Add("Custom2", objCRInvoice.Custom2, objCRInvoice.Custom2IsNull);
                 
                 // If no row has this InvoiceID, nothing is updated. No new row is inserted in that
                 // case.
-                objWhere.Add("InvoiceID", Operator.Equal, objCRInvoice.InvoiceID);
+                objWhere.Add("InvoiceID", Operator.EQ, objCRInvoice.InvoiceID);
                 objDAL.Update("CRInvoice", objParam, objWhere);
             }
             catch (ZENDATROException ZENDATRO_ex)
@@ -154,8 +154,8 @@ namespace RemoteInspection.DB
             DALWhereList objWhereList = new DALWhereList();
             try
             {
-                objWhereList.Add("RefID", Operator.Equal, ViolationID);
-                objWhereList.Add("DeviceDB", Operator.Equal, 1);
+                objWhereList.Add("RefID", Operator.EQ, ViolationID);
+                objWhereList.Add("DeviceDB", Operator.EQ, 1);
                 objDAL.Delete("CRInvoice", objWhereList);
             }
             catch (ZENDATROException ex) { throw; }
@@ -176,7 +176,7 @@ namespace RemoteInspection.DB
             DALWhereList objWhereList = new DALWhereList();
             try
             {
-                objWhereList.Add("InvoiceID", Operator.Equal, InvoiceID);
+                objWhereList.Add("InvoiceID", Operator.EQ, InvoiceID);
                 objDAL.Delete("CRInvoice", objWhereList);
             }
             catch (ZENDATROException ex) { throw; }
@@ -201,7 +201,7 @@ namespace RemoteInspection.DB
             DALWhereList objWhereList = new DALWhereList();
             try
             {
-                objWhereList.Add("RegID", Operator.Equal, RegID);
+                objWhereList.Add("RegID", Operator.EQ, RegID);
                 objDAL.Delete("CRInvoice", objWhereList);
             }
             catch (ZENDATROException ex) { throw; }
@@ -229,7 +229,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALUtil objDAL = new DALUtil();
-                objWhereList.Add("InvoiceID", Belrinia.Global.Device.DAL.Operator.Equal, InvoiceID);
+                objWhereList.Add("InvoiceID", Belrinia.Global.Device.DAL.Operator.EQ, InvoiceID);
                 // Returns null when the reader is null or no row matches. Callers must check for
                 // null before using the result.
                 objDR = objDAL.GetCursor("CRInvoice", sbColumn.ToString(), objWhereList);    
@@ -438,9 +438,9 @@ namespace RemoteInspection.DB
                 objParam.Add("PaidAmt", objCRInvoice.PaidAmt, objCRInvoice.PaidAmtIsNull);
                 objParam.Add("IsDedicated", objCRInvoice.IsDedicated, objCRInvoice.IsDedicatedIsNull);
                 objParam.Add("CreatedPFID", objCRInvoice.CreatedPFID);
-                objParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, PropertyIsNull.True);
+                objParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParam.Add("ModifiedPFID", objCRInvoice.ModifiedPFID);
-                objParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, PropertyIsNull.True);
+                objParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParam.Add("Custom1", objCRInvoice.Custom1, objCRInvoice.Custom1IsNull);
                 objParam.Add("Custom2", objCRInvoice.Custom2, objCRInvoice.Custom2IsNull);
                 // Unlike Insert, this writes DeviceDB from IsDeviceDB. Delete and

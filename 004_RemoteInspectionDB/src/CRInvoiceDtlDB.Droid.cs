@@ -66,9 +66,9 @@ namespace RemoteInspection.DB
                 // CreatedDttm and ModifiedDttm are passed with FunctionType.SystemDateTime, and
                 // DateTime.Now travels with them. Both stamps are set at insert time, not taken
                 // from the object.
-                objpara.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objpara.Add("ModifiedPFID", objCRInvoiceDtl.ModifiedPFID);
-                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDAL.Insert("CRInvoiceDtl", objpara);
             }
             catch (ZENDATROException ex)
@@ -111,12 +111,12 @@ namespace RemoteInspection.DB
                 // Update leaves out CreatedPFID and CreatedDttm, so the creation stamp set at
                 // insert is kept. ModifiedDttm is refreshed on every call.
                 objpara.Add("ModifiedPFID", objCRInvoiceDtl.ModifiedPFID);
-                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 DALWhereList objWhere = new DALWhereList();
                 // Matches on the object's own InvoiceDtlID, which is also written back as a column
                 // value above. The key therefore has to be set before calling. If it matches no
                 // row, nothing changes.
-                objWhere.Add("InvoiceDtlID", Operator.Equal, objCRInvoiceDtl.InvoiceDtlID);
+                objWhere.Add("InvoiceDtlID", Operator.EQ, objCRInvoiceDtl.InvoiceDtlID);
                 objDAL.Update("CRInvoiceDtl", objpara, objWhere);
             }
             catch (ZENDATROException ex)
@@ -144,7 +144,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhere = new DALWhereList();
                 // Deletes at most the lines carrying this InvoiceDtlID. An id with no row deletes
                 // nothing and raises nothing here.
-                objWhere.Add("InvoiceDtlID", Operator.Equal, InvoiceDtlID);
+                objWhere.Add("InvoiceDtlID", Operator.EQ, InvoiceDtlID);
                 objDAL.Delete("CRInvoiceDtl", objWhere);
             }
             catch (ZENDATROException ex)
@@ -165,7 +165,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhere = new DALWhereList();
                 // Removes every line belonging to the invoice, whatever its DeviceDB value. When
                 // nothing matches, it deletes nothing.
-                objWhere.Add("InvoiceID", Operator.Equal, InvoiceID);
+                objWhere.Add("InvoiceID", Operator.EQ, InvoiceID);
                 objDAL.Delete("CRInvoiceDtl", objWhere);
             }
             catch (ZENDATROException ex)
@@ -187,11 +187,11 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("InvoiceID", Operator.Equal, InvoiceID);
+                objWhere.Add("InvoiceID", Operator.EQ, InvoiceID);
                 // DeviceDB = 1 restricts the delete to lines whose DeviceDB equals exactly 1. The
                 // listing above selects any DeviceDB above zero, so the two filters differ for
                 // larger values.
-                objWhere.Add("DeviceDB", Operator.Equal, 1);
+                objWhere.Add("DeviceDB", Operator.EQ, 1);
                 objDAL.Delete("CRInvoiceDtl", objWhere);
             }
             catch (ZENDATROException ex)
@@ -231,7 +231,7 @@ namespace RemoteInspection.DB
                 // This DALUtil is created per call and is not closed in this method.
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("InvoiceDtlID", Operator.Equal, InvoiceDtlID);
+                objWhere.Add("InvoiceDtlID", Operator.EQ, InvoiceDtlID);
                 objDataReader = objDAL.GetCursor("CRInvoiceDtl", strColumn, objWhere);
                 if ((objDataReader) != null)
                 {
@@ -379,9 +379,9 @@ namespace RemoteInspection.DB
                 objpara.Add("PenaltyType", objCRInvoiceDtl.PenaltyType, objCRInvoiceDtl.PenaltyTypeIsNull);
                 objpara.Add("PenaltyStopDttm", objCRInvoiceDtl.PenaltyStopDttm, objCRInvoiceDtl.PenaltyStopDttmIsNull, DALDBType.DateTime);
                 objpara.Add("CreatedPFID", objCRInvoiceDtl.CreatedPFID);
-                objpara.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objpara.Add("ModifiedPFID", objCRInvoiceDtl.ModifiedPFID);
-                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 // Only this insert writes the DeviceDB column. Insert leaves it out, so rows from
                 // that path keep whatever the table gives them. DeleteByList and
                 // GetInspectionCompletedCRInvoiceDtlList both filter on DeviceDB, so the value

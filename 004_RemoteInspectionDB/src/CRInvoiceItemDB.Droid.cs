@@ -48,9 +48,9 @@ namespace RemoteInspection.DB
                 objpara.Add("CreatedPFID", objCRInvoiceItem.CreatedPFID);
                 // Both timestamps use SystemDateTime at insert, so CreatedDttm and ModifiedDttm
                 // start equal. The object's own Created and Modified dates are ignored.
-                objpara.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objpara.Add("ModifiedPFID", objCRInvoiceItem.ModifiedPFID);
-                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 // Custom1 is the last column written and read for this table, and it follows the
                 // same IsNull convention as the other optional fields.
                 objpara.Add("Custom1", objCRInvoiceItem.Custom1, objCRInvoiceItem.Custom1IsNull);
@@ -94,11 +94,11 @@ namespace RemoteInspection.DB
                 // CreatedPFID and CreatedDttm are not sent, so an update keeps the original
                 // creation stamp. ModifiedDttm is reset to the current time on each call.
                 objpara.Add("ModifiedPFID", objCRInvoiceItem.ModifiedPFID);
-                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, FunctionType.SystemDateTime);
+                objpara.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objpara.Add("Custom1", objCRInvoiceItem.Custom1, objCRInvoiceItem.Custom1IsNull);
                 // Rows are matched on the object's InvoiceItemID. The same value is also rewritten
                 // as a column, so the key itself never changes through this method.
-                objWhere.Add("InvoiceItemID", Operator.Equal, objCRInvoiceItem.InvoiceItemID);
+                objWhere.Add("InvoiceItemID", Operator.EQ, objCRInvoiceItem.InvoiceItemID);
                 objDAL.Update("CRInvoiceItem", objpara, objWhere);
             }
             catch (ZENDATROException)
@@ -129,7 +129,7 @@ namespace RemoteInspection.DB
             DALWhereList objWhere = new DALWhereList();
             try
             {
-                objWhere.Add("InvoiceItemID", Operator.Equal, InvoiceItemID);
+                objWhere.Add("InvoiceItemID", Operator.EQ, InvoiceItemID);
                 objDAL.Delete("CRInvoiceItem", objWhere);
             }
             catch (ZENDATROException)
@@ -170,7 +170,7 @@ namespace RemoteInspection.DB
             DALWhereList objWhere = new DALWhereList();
             try
             {
-                objWhere.Add("InvoiceItemID", Operator.Equal, InvoiceItemID);
+                objWhere.Add("InvoiceItemID", Operator.EQ, InvoiceItemID);
                 objDataReader = objDAL.GetCursor("CRInvoiceItem", sbColumn.ToString(), objWhere);
                 if (objDataReader != null)
                 {

@@ -45,9 +45,9 @@ namespace RemoteInspection.DB
                 // CreatedDttm and ModifiedDttm both use the device's local clock with an
                 // unspecified kind, so a new row starts with both audit times equal. They come
                 // from two separate Now calls, so they can differ by a tick.
-                objParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, DateTimeKind.Unspecified);
+                objParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objCRItemCode.ModifiedPFID);
-                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, DateTimeKind.Unspecified);
+                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
 
                 objParams.Add("Custom1", objCRItemCode.Custom1, objCRItemCode.Custom1IsNull);
                 objParams.Add("QAFormID", objCRItemCode.QAFormID, objCRItemCode.QAFormIDIsNull);
@@ -96,14 +96,14 @@ namespace RemoteInspection.DB
                 objParams.Add("ModifiedPFID", objCRItemCode.ModifiedPFID);
                 // ModifiedDttm is always stamped with the device's current local time. Any value
                 // set on the object is ignored.
-                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, DateTimeKind.Unspecified);
+                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objCRItemCode.Custom1, objCRItemCode.Custom1IsNull);
                 objParams.Add("QAFormID", objCRItemCode.QAFormID, objCRItemCode.QAFormIDIsNull);
                 objParams.Add("IsRegReq", objCRItemCode.IsRegReq, objCRItemCode.IsRegReqIsNull);
                 // The row is matched on the object's own ItemCodeID, which is also in the column
                 // list. A changed ID therefore targets a different row and does not rename this
                 // one.
-                objWhere.Add("ItemCodeID", Operator.Equal, objCRItemCode.ItemCodeID);
+                objWhere.Add("ItemCodeID", Operator.EQ, objCRItemCode.ItemCodeID);
                 objDAL.Update("CRItemCode", objParams, objWhere);
             }
             catch (ZENDATROException e)
@@ -132,7 +132,7 @@ namespace RemoteInspection.DB
 
             try
             {
-                objWhere.Add("ItemCodeID", Operator.Equal, ItemCodeID);
+                objWhere.Add("ItemCodeID", Operator.EQ, ItemCodeID);
                 objDAL.Delete("CRItemCode", objWhere);
             }
             catch (ZENDATROException)
@@ -167,7 +167,7 @@ namespace RemoteInspection.DB
 
             try
             {
-                objWhere.Add("ItemCodeID", Operator.Equal, ItemCodeID);
+                objWhere.Add("ItemCodeID", Operator.EQ, ItemCodeID);
                 dR = objDAL.GetCursor("CRItemCode", sbSelect.ToString(), objWhere);
                 if (dR != null)
                 {

@@ -39,9 +39,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("ItemTo", objCRItemCodeDtl.ItemTo, objCRItemCodeDtl.ItemToIsNull);
                 objDALParamList.Add("ItemAmt", objCRItemCodeDtl.ItemAmt, objCRItemCodeDtl.ItemAmtIsNull);
                 objDALParamList.Add("CreatedPFID", objCRItemCodeDtl.CreatedPFID);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objCRItemCodeDtl.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objCRItemCodeDtl.Custom1, objCRItemCodeDtl.Custom1IsNull);
                 objDAL.Insert("CRItemCodeDtl", objDALParamList);
             }
@@ -77,11 +77,11 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("ItemTo", objCRItemCodeDtl.ItemTo, objCRItemCodeDtl.ItemToIsNull);
                 objDALParamList.Add("ItemAmt", objCRItemCodeDtl.ItemAmt, objCRItemCodeDtl.ItemAmtIsNull);
                 objDALParamList.Add("ModifiedPFID", objCRItemCodeDtl.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objCRItemCodeDtl.Custom1, objCRItemCodeDtl.Custom1IsNull);
                 // The key is also in the SET list with its IsNull flag, so the value used in the
                 // WHERE clause must be the real stored ID.
-                objDALWhereList.Add("ItemCodeDtlID", Operator.Equal, objCRItemCodeDtl.ItemCodeDtlID);
+                objDALWhereList.Add("ItemCodeDtlID", Operator.EQ, objCRItemCodeDtl.ItemCodeDtlID);
                 objDAL.Update("CRItemCodeDtl", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException)
@@ -108,7 +108,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("ItemCodeDtlID", Operator.Equal, ItemCodeDtlID);
+                objDALWhereList.Add("ItemCodeDtlID", Operator.EQ, ItemCodeDtlID);
                 objDAL.Delete("CRItemCodeDtl", objDALWhereList);
             }
             catch (ZENDATROException)
@@ -142,7 +142,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("ItemCodeDtlID", Operator.Equal, ItemCodeDtlID);
+                objDALWhereList.Add("ItemCodeDtlID", Operator.EQ, ItemCodeDtlID);
                 dr = objDAL.GetCursor("CRItemCodeDtl", ColumnNames.ToString(), objDALWhereList);
                 if (dr != null && dr.Read())
                 {

@@ -33,9 +33,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("PermitInsType", objCRItemInspection.PermitInsType, objCRItemInspection.PermitInsTypeIsNull);
                 objDALParamList.Add("InsDueDays", objCRItemInspection.InsDueDays, objCRItemInspection.InsDueDaysIsNull);
                 objDALParamList.Add("CreatedPFID", objCRItemInspection.CreatedPFID);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objCRItemInspection.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objCRItemInspection.Custom1, objCRItemInspection.Custom1IsNull);
                 objDALParamList.Add("ReInsDays", objCRItemInspection.ReInspectDays, objCRItemInspection.ReInspectDaysIsNull);
                 objDAL.Insert("CRItemInspection", objDALParamList);
@@ -71,14 +71,14 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("PermitInsType", objCRItemInspection.PermitInsType, objCRItemInspection.PermitInsTypeIsNull);
                 objDALParamList.Add("InsDueDays", objCRItemInspection.InsDueDays, objCRItemInspection.InsDueDaysIsNull);
                 objDALParamList.Add("CreatedPFID", objCRItemInspection.CreatedPFID);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objCRItemInspection.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objCRItemInspection.Custom1, objCRItemInspection.Custom1IsNull);
                 objDALParamList.Add("ReInsDays", objCRItemInspection.ReInspectDays, objCRItemInspection.ReInspectDaysIsNull);
                 // The WHERE value is taken from ItemCodeID even though the column it is compared
                 // against is ItemInsID.
-                objDALWhereList.Add("ItemInsID", Operator.Equal, objCRItemInspection.ItemCodeID);
+                objDALWhereList.Add("ItemInsID", Operator.EQ, objCRItemInspection.ItemCodeID);
                 objDAL.Update("CRItemInspection", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -102,7 +102,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("ItemInsID", Operator.Equal, ItemInsID);
+                objDALWhereList.Add("ItemInsID", Operator.EQ, ItemInsID);
                 objDAL.Delete("CRItemInspection", objDALWhereList);
             }
             catch (ZENDATROException)
@@ -136,7 +136,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("ItemInsID", Operator.Equal, ItemCodeID);
+                objDALWhereList.Add("ItemInsID", Operator.EQ, ItemCodeID);
                 dr = objDAL.GetCursor("CRItemInspection", ColumnNames.ToString(), objDALWhereList);
                 if (dr != null && dr.Read())
                 {

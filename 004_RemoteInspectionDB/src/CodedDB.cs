@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using System.Text;
@@ -126,28 +125,28 @@ namespace RemoteInspection.DB
 					objCodedList = new CodedList();
 
 					// start building the where clause
-					objDALWhereList.Add("JurisID", Operator.Equal, JurisID);
-					objDALWhereList.Add("CodeID", Operator.Equal, CodeID);
+					objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
+					objDALWhereList.Add("CodeID", Operator.EQ, CodeID);
 					// Always filters on IsActive = "1" here, whatever _objIsActive says. The
 					// active/all setting only reaches the TableDB branch.
-					objDALWhereList.Add("IsActive", Operator.Equal, "1");
+					objDALWhereList.Add("IsActive", Operator.EQ, "1");
 
 					if (!string.IsNullOrEmpty(CodeValue))
 					{
 						// CodeValue is a prefix match: "AB" finds "AB", "ABC" and so on.
 						// Description is a contains match: "fire" finds "Structure fire alarm".
-						objDALWhereList.Add("CodeValue", Operator.Like, CodeValue + "%");
+						objDALWhereList.Add("CodeValue", Operator.LIKE, CodeValue + "%");
 					}
 
 					if (!string.IsNullOrEmpty(Desc))
 					{
-						objDALWhereList.Add("Description", Operator.Like, "%" + Desc + "%");
+						objDALWhereList.Add("Description", Operator.LIKE, "%" + Desc + "%");
 					}
 
 					if (!string.IsNullOrEmpty(Flag))
 					{
 						// Flag is matched exactly against Miscellaneous, not with LIKE.
-						objDALWhereList.Add("Miscellaneous", Operator.Equal, Flag);
+						objDALWhereList.Add("Miscellaneous", Operator.EQ, Flag);
 					}
 
 					// If we don't have anything in the where clause, we will copy null to the object
@@ -799,8 +798,8 @@ namespace RemoteInspection.DB
                 if (CodeID != int.MinValue)
                 {
                     objDALWhereList = new DALWhereList();
-                    objDALWhereList.Add("CodeID", Operator.Equal, CodeID);
-                    objDALWhereList.Add("JurisID", Operator.Equal, JurisID);
+                    objDALWhereList.Add("CodeID", Operator.EQ, CodeID);
+                    objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
 
                     objDataReader = objDAL.GetCursor("Coded", strSQL.ToString(), objDALWhereList, "SortSeqNo");
                 }

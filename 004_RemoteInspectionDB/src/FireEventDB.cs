@@ -2,7 +2,6 @@ using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Global;
 
 namespace RemoteInspection.DB
 {

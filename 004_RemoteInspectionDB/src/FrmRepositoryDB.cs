@@ -36,7 +36,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("FrmCat", objFrmRepository.FrmCat, objFrmRepository.FrmCatIsNull);
                 objDALParamList.Add("IsSys", objFrmRepository.IsSys, objFrmRepository.IsSysIsNull);
                 objDALParamList.Add("IsActive", objFrmRepository.IsActive, objFrmRepository.IsActiveIsNull);
-                objDALParamList.Add("InActiveDttm", objFrmRepository.InActiveDttm, objFrmRepository.InActiveDttmIsNull, DALDBType.DATETIME);
+                objDALParamList.Add("InActiveDttm", objFrmRepository.InActiveDttm, objFrmRepository.InActiveDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("IsMenu", objFrmRepository.IsMenu, objFrmRepository.IsMenuIsNull);
                 objDALParamList.Add("ReportID", objFrmRepository.ReportID, objFrmRepository.ReportIDIsNull);
                 objDALParamList.Add("FrmTable", objFrmRepository.FrmTable, objFrmRepository.FrmTableIsNull);
@@ -51,9 +51,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("CreatedPFID", objFrmRepository.CreatedPFID);
                 // Both timestamps come from the device clock in local time. DateTime.Now is read
                 // twice, so CreatedDttm and ModifiedDttm can differ by a few ticks.
-                objDALParamList.Add("CreatedDttm", System.DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParamList.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objFrmRepository.CreatedPFID);
-                objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("IsMainDB", objFrmRepository.IsMainDB, objFrmRepository.IsMainDBIsNull);
                 objDALParamList.Add("PrinterName", objFrmRepository.PrinterName, objFrmRepository.PrinterNameIsNull);
                 objDALParamList.Add("IsAttachRpt", objFrmRepository.IsAttachRpt, objFrmRepository.IsAttachRptIsNull);
@@ -100,7 +100,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("FrmCat", objFrmRepository.FrmCat, objFrmRepository.FrmCatIsNull);
                 objDALParamList.Add("IsSys", objFrmRepository.IsSys, objFrmRepository.IsSysIsNull);
                 objDALParamList.Add("IsActive", objFrmRepository.IsActive, objFrmRepository.IsActiveIsNull);
-                objDALParamList.Add("InActiveDttm", objFrmRepository.InActiveDttm, objFrmRepository.InActiveDttmIsNull, DALDBType.DATETIME);
+                objDALParamList.Add("InActiveDttm", objFrmRepository.InActiveDttm, objFrmRepository.InActiveDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("IsMenu", objFrmRepository.IsMenu, objFrmRepository.IsMenuIsNull);
                 objDALParamList.Add("ReportID", objFrmRepository.ReportID, objFrmRepository.ReportIDIsNull);
                 objDALParamList.Add("FrmTable", objFrmRepository.FrmTable, objFrmRepository.FrmTableIsNull);
@@ -113,7 +113,7 @@ namespace RemoteInspection.DB
                 // Only the modifier is taken from the object; the modification time is always the
                 // device's current local time.
                 objDALParamList.Add("ModifiedPFID", objFrmRepository.ModifiedPFID);
-                objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("IsMainDB", objFrmRepository.IsMainDB, objFrmRepository.IsMainDBIsNull);
                 objDALParamList.Add("PrinterName", objFrmRepository.PrinterName, objFrmRepository.PrinterNameIsNull);
                 objDALParamList.Add("IsAttachRpt", objFrmRepository.IsAttachRpt, objFrmRepository.IsAttachRptIsNull);
@@ -137,8 +137,8 @@ namespace RemoteInspection.DB
                 // Both key parts are required; matching on FormID alone could touch the same form
                 // in other JurisID rows.
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("FormID", Operator.EqualTo, objFrmRepository.FormID);
-                objDALWhereList.Add("JurisID", Operator.EqualTo, objFrmRepository.JurisID);
+                objDALWhereList.Add("FormID", Operator.EQ, objFrmRepository.FormID);
+                objDALWhereList.Add("JurisID", Operator.EQ, objFrmRepository.JurisID);
 
                 objDAL.Update("FrmRepository", objDALParamList, objDALWhereList);
             }
@@ -154,8 +154,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("FormID", Operator.EqualTo, FormID);
-                objDALWhereList.Add("JurisID", Operator.EqualTo, JurisID);
+                objDALWhereList.Add("FormID", Operator.EQ, FormID);
+                objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
 
                 objDAL.Delete("FrmRepository", objDALWhereList);
             }
@@ -183,8 +183,8 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
 
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("FormID", Operator.EqualTo, FormID);
-                objDALWhereList.Add("JurisID", Operator.EqualTo, JurisID);
+                objDALWhereList.Add("FormID", Operator.EQ, FormID);
+                objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
 
                 objIDR = objDAL.GetCursor("FrmRepository", selectColumns, objDALWhereList);
 

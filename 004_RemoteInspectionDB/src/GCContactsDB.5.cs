@@ -5,9 +5,6 @@ using System.Data;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Global.Helper;
-using Android.Util;
-using Android.App;
-using Android.Content;
 
 namespace RemoteInspection.DB
 {

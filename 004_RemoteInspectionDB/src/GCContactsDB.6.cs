@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Global.Helper;
-using RemoteInspection.Objects.Helper;
 using ZENDATRO.Phoenix.Object;
 
 

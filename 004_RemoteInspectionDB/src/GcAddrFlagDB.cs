@@ -2,33 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using ZENDATRO.Global.Define;
-using Belrinia.Global.Location.Locator;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.Config;
-using Belrinia.Global.Device.Config.File;
 using static Belrinia.Global.Device.State;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.DB;
-using ZENDATRO.Phoenix.Object.State;
-using PhoenixList = ZENDATRO.Phoenix.Object.List;
-using StateListLib = ZENDATRO.Global.ZENDATROState.List;
-using ZENDATROInspectionState = ZENDATRO.Global.ZENDATROState.Inspection;
-using ZENDATRO.Global.ZENDATROState.Inspection.AppState.Version;
-using ZENDATRO.Global.ZENDATROState.Inspection.AppState.Config;
-using ZENDATRO.Global.ZENDATROState.Inspection;
-using ZENDATRO.Global.ZENDATROState.Inspection.AppState.User;
-using ZENDATRO.Global.Object;
-using ZENDATRO.Global.ZENDATROState.Inspection.AppState;
 using ZENDATRO.Global.Helper;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.List.Inspection;
-using ZENDATRO.Global.Helper.Inspection;
-using ZENDATRO.Common.Device.Disk;
-using ZENDATRO.Global.ZENDATROState;
-using ZENDATRO.Phoenix.List.Inspection;
-using ZENDATRO.Global.ZENDATROState.Inspection.List;
-using ZENDATRO.Global.ZENDATROState.Inspection.AppState.List;
 using System.ComponentModel;
 using ZENDATROInspection = ZENDATRO.Phoenix.Object.Inspection;
 
@@ -61,8 +39,8 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("GeoX", objGcAddrFlag.GeoX, objGcAddrFlag.GeoXIsNull);
                 objDALParamList.Add("GeoY", objGcAddrFlag.GeoY, objGcAddrFlag.GeoYIsNull);
                 objDALParamList.Add("TextID", objGcAddrFlag.TextID, objGcAddrFlag.TextIDIsNull);
-                objDALParamList.Add("DelDttm", objGcAddrFlag.DelDttm, objGcAddrFlag.DelDttmIsNull, DALDBType.DATETIME);
-                objDALParamList.Add("BegDttm", objGcAddrFlag.BegDttm, objGcAddrFlag.BegDttmIsNull, DALDBType.DATETIME);
+                objDALParamList.Add("DelDttm", objGcAddrFlag.DelDttm, objGcAddrFlag.DelDttmIsNull, DALDBType.DateTime);
+                objDALParamList.Add("BegDttm", objGcAddrFlag.BegDttm, objGcAddrFlag.BegDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("GcType", objGcAddrFlag.GcType, objGcAddrFlag.GcTypeIsNull);
                 objDALParamList.Add("StreetID", objGcAddrFlag.StreetID, objGcAddrFlag.StreetIDIsNull);
                 objDALParamList.Add("IntStreetID", objGcAddrFlag.IntStreetID, objGcAddrFlag.IntStreetIDIsNull);
@@ -80,7 +58,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("CreatedPFID", objGcAddrFlag.CreatedPFID);
                 // CreatedDttm always takes the device clock at the time of the insert; any value
                 // already on the object is not used.
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objGcAddrFlag.Custom1, objGcAddrFlag.Custom1IsNull);
                 objDALParamList.Add("Custom2", objGcAddrFlag.Custom2, objGcAddrFlag.Custom2IsNull);
                 objDALParamList.Add("DisplayCond", objGcAddrFlag.DisplayCond, objGcAddrFlag.DisplayCondIsNull);
@@ -130,8 +108,8 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("GeoX", objGcAddrFlag.GeoX, objGcAddrFlag.GeoXIsNull);
                 objDALParamList.Add("GeoY", objGcAddrFlag.GeoY, objGcAddrFlag.GeoYIsNull);
                 objDALParamList.Add("TextID", objGcAddrFlag.TextID, objGcAddrFlag.TextIDIsNull);
-                objDALParamList.Add("DelDttm", objGcAddrFlag.DelDttm, objGcAddrFlag.DelDttmIsNull, DALDBType.DATETIME);
-                objDALParamList.Add("BegDttm", objGcAddrFlag.BegDttm, objGcAddrFlag.BegDttmIsNull, DALDBType.DATETIME);
+                objDALParamList.Add("DelDttm", objGcAddrFlag.DelDttm, objGcAddrFlag.DelDttmIsNull, DALDBType.DateTime);
+                objDALParamList.Add("BegDttm", objGcAddrFlag.BegDttm, objGcAddrFlag.BegDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("GcType", objGcAddrFlag.GcType, objGcAddrFlag.GcTypeIsNull);
                 objDALParamList.Add("StreetID", objGcAddrFlag.StreetID, objGcAddrFlag.StreetIDIsNull);
                 objDALParamList.Add("IntStreetID", objGcAddrFlag.IntStreetID, objGcAddrFlag.IntStreetIDIsNull);
@@ -146,7 +124,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("ToPremiseR", objGcAddrFlag.ToPremiseR, objGcAddrFlag.ToPremiseRIsNull);
                 objDALParamList.Add("ModifiedPFID", objGcAddrFlag.ModifiedPFID);
                 // ModifiedDttm always takes the device clock at the time of the update.
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objGcAddrFlag.Custom1, objGcAddrFlag.Custom1IsNull);
                 objDALParamList.Add("Custom2", objGcAddrFlag.Custom2, objGcAddrFlag.Custom2IsNull);
                 objDALParamList.Add("DisplayCond", objGcAddrFlag.DisplayCond, objGcAddrFlag.DisplayCondIsNull);
@@ -160,7 +138,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
                 // Only the row with this AddrFlagID is changed. Txt, TextName and Description are
                 // not in the update list, so those columns keep their stored values.
-                objDALWhereList.Add("AddrFlagID", Operator.Equal, objGcAddrFlag.AddrFlagID);
+                objDALWhereList.Add("AddrFlagID", Operator.EQ, objGcAddrFlag.AddrFlagID);
                 objDAL.Update("GcAddrFlag", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException zendatroEx)
@@ -191,7 +169,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("AddrFlagID", Operator.Equal, AddrFlagID);
+                objDALWhereList.Add("AddrFlagID", Operator.EQ, AddrFlagID);
                 objDAL.Delete("GcAddrFlag", objDALWhereList);
             }
             catch (ZENDATROException zendatroEx)
@@ -310,7 +288,7 @@ namespace RemoteInspection.DB
             sqlString.Append(" And  GF.JurisID = " + JurisID.ToString() + " and GF.AddrFlagID= " + AddrFlagID.ToString());
             try
             {
-                objDALParamList.Add("AddrFlagID", Operator.Equal, AddrFlagID);
+                objDALParamList.Add("AddrFlagID", Operator.EQ, AddrFlagID);
                 objIDataReader = objDAL.GetCursor("GcAddrFlag", sqlString.ToString(), objDALParamList);
 
                 if (objIDataReader != null)
@@ -568,8 +546,8 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("GeoX", objGcAddrFlag.GeoX, objGcAddrFlag.GeoXIsNull);
                 objDALParamList.Add("GeoY", objGcAddrFlag.GeoY, objGcAddrFlag.GeoYIsNull);
                 objDALParamList.Add("TextID", objGcAddrFlag.TextID, objGcAddrFlag.TextIDIsNull);
-                objDALParamList.Add("DelDttm", objGcAddrFlag.DelDttm, objGcAddrFlag.DelDttmIsNull, DALDBType.DATETIME);
-                objDALParamList.Add("BegDttm", objGcAddrFlag.BegDttm, objGcAddrFlag.BegDttmIsNull, DALDBType.DATETIME);
+                objDALParamList.Add("DelDttm", objGcAddrFlag.DelDttm, objGcAddrFlag.DelDttmIsNull, DALDBType.DateTime);
+                objDALParamList.Add("BegDttm", objGcAddrFlag.BegDttm, objGcAddrFlag.BegDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("GcType", objGcAddrFlag.GcType, objGcAddrFlag.GcTypeIsNull);
                 objDALParamList.Add("StreetID", objGcAddrFlag.StreetID, objGcAddrFlag.StreetIDIsNull);
                 objDALParamList.Add("IntStreetID", objGcAddrFlag.IntStreetID, objGcAddrFlag.IntStreetIDIsNull);
@@ -583,7 +561,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("FrmPremiseR", objGcAddrFlag.FrmPremiseR, objGcAddrFlag.FrmPremiseRIsNull);
                 objDALParamList.Add("ToPremiseR", objGcAddrFlag.ToPremiseR, objGcAddrFlag.ToPremiseRIsNull);
                 objDALParamList.Add("CreatedPFID", objGcAddrFlag.CreatedPFID);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objGcAddrFlag.Custom1, objGcAddrFlag.Custom1IsNull);
                 objDALParamList.Add("Custom2", objGcAddrFlag.Custom2, objGcAddrFlag.Custom2IsNull);
                 objDALParamList.Add("DisplayCond", objGcAddrFlag.DisplayCond, objGcAddrFlag.DisplayCondIsNull);

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Text;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.Tools;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.DB
@@ -37,7 +36,7 @@ namespace RemoteInspection.DB
                 // CreatedPFID is passed without a null flag, so it is always written with the
                 // object's value.
                 pList.Add("CreatedPFID", objGcContRelation.CreatedPFID);
-                pList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+                pList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDAL.Insert("GcContRelation", pList);
             }
             catch (ZENDATROException e)
@@ -67,7 +66,7 @@ namespace RemoteInspection.DB
                 DALWhereList wList = new DALWhereList();
                 // The key is also in the set list, so a changed GcContRelationID on the object
                 // only locates the row by its new value.
-                wList.Add("GcContRelationID", Operator.Equal, objGcContRelation.GcContRelationID);
+                wList.Add("GcContRelationID", Operator.EQ, objGcContRelation.GcContRelationID);
                 objDAL.Update("GcContRelation", pList, wList);
             }
             catch (ZENDATROException e)
@@ -90,7 +89,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList wList = new DALWhereList();
-                wList.Add("GcContRelationID", Operator.Equal, GcContRelationID);
+                wList.Add("GcContRelationID", Operator.EQ, GcContRelationID);
                 objDAL.Delete("GcContRelation", wList);
             }
             catch (ZENDATROException e)
@@ -116,7 +115,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList wList = new DALWhereList();
-                wList.Add("GcContRelationID", Operator.Equal, GcContRelationID);
+                wList.Add("GcContRelationID", Operator.EQ, GcContRelationID);
                 dr = objDAL.GetCursor("GcContRelation", strColList, wList);
                 if (dr != null)
                 {
@@ -266,7 +265,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList wList = new DALWhereList();
-                wList.Add("GCContactID", Operator.Equal, GCContactID);
+                wList.Add("GCContactID", Operator.EQ, GCContactID);
                 objDAL.Delete("GcContRelation", wList);
             }
             catch (ZENDATROException e)

@@ -5,7 +5,6 @@ using System.Text;
 
 using Belrinia.Global.Device.DAL;
 
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.DB

@@ -3,10 +3,7 @@ namespace RemoteInspection.DB
 	using System;
 	using System.Data;
 	using System.Data.SqlClient;
-	using Belrinia.Global.Device.Common;
 	using Belrinia.Global.Device.DAL;
-	using ZENDATRO.Global.Helper.Device;
-	using ZENDATRO.Phoenix.Object.Common;
 	using ZENDATRO.Phoenix.Object.Inspection;
 	using ZENDATRO.Global.Helper;
 

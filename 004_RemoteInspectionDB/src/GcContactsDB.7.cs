@@ -3,7 +3,6 @@ using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using System;
 using System.Data;
-using ZENDATRO.Phoenix.Object.InspectionSearch;
 
 namespace RemoteInspection.DB
 {

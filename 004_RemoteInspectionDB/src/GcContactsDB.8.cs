@@ -5,7 +5,6 @@ using System.Text;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.Tools;
 
 namespace RemoteInspection.DB
 {

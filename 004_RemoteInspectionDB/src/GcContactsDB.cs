@@ -122,8 +122,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList WhereList = new DALWhereList();
-                WhereList.Add("GCContactID", Operator.Equal, objContacts.GCContactID);
-                WhereList.Add("JurisID", Operator.Equal, objContacts.JurisID);
+                WhereList.Add("GCContactID", Operator.EQ, objContacts.GCContactID);
+                WhereList.Add("JurisID", Operator.EQ, objContacts.JurisID);
 
                 DALParamList ParamList = new DALParamList();
                 ParamList.Add("ProductID", objContacts.ProductID, objContacts.IsProductIDNull);
@@ -189,8 +189,8 @@ namespace RemoteInspection.DB
 
             try
             {
-                WhereList.Add("GCContactID", Operator.Equal, objContacts.GCContactID);
-                WhereList.Add("JurisID", Operator.Equal, objContacts.JurisID);
+                WhereList.Add("GCContactID", Operator.EQ, objContacts.GCContactID);
+                WhereList.Add("JurisID", Operator.EQ, objContacts.JurisID);
 
                 ParamList.Add("Relation", objContacts.Relation, objContacts.IsRelationNull);
                 ParamList.Add("RelationDescr", objContacts.RelationDescription, objContacts.IsRelationDescriptionNull);
@@ -252,8 +252,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList WhereList = new DALWhereList();
-                WhereList.Add("PhoneID", Operator.Equal, objGcPhoneNumber.PhoneID);
-                WhereList.Add("JurisID", Operator.Equal, objGcPhoneNumber.JurisID);
+                WhereList.Add("PhoneID", Operator.EQ, objGcPhoneNumber.PhoneID);
+                WhereList.Add("JurisID", Operator.EQ, objGcPhoneNumber.JurisID);
                 DALParamList ParamList = new DALParamList();
                 ParamList.Add("AssocType", objGcPhoneNumber.AssocType, objGcPhoneNumber.AssocTypeIsNull);
                 ParamList.Add("AssocID", objGcPhoneNumber.AssocID, objGcPhoneNumber.AssocIDIsNull);
@@ -329,8 +329,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList WhereList = new DALWhereList();
-                WhereList.Add("PhoneID", Operator.Equal, objGcPhoneNumber.PhoneID);
-                WhereList.Add("JurisID", Operator.Equal, objGcPhoneNumber.JurisID);
+                WhereList.Add("PhoneID", Operator.EQ, objGcPhoneNumber.PhoneID);
+                WhereList.Add("JurisID", Operator.EQ, objGcPhoneNumber.JurisID);
                 DALParamList ParamList = new DALParamList();
                 ParamList.Add("AssocType", objGcPhoneNumber.AssocType, objGcPhoneNumber.AssocTypeIsNull);
                 ParamList.Add("AssocID", objGcPhoneNumber.AssocID, objGcPhoneNumber.AssocIDIsNull);
@@ -396,8 +396,8 @@ namespace RemoteInspection.DB
             try
             {
                 Where = new DALWhereList();
-                Where.Add("PhoneID", Operator.Equal, objGcPhoneNumber.PhoneID);
-                Where.Add("JurisID", Operator.Equal, objGcPhoneNumber.JurisID);
+                Where.Add("PhoneID", Operator.EQ, objGcPhoneNumber.PhoneID);
+                Where.Add("JurisID", Operator.EQ, objGcPhoneNumber.JurisID);
 
                 Param = new Belrinia.Global.Device.DAL.DALParamList();
                 Param.Add("AssocType", objGcPhoneNumber.AssocType, objGcPhoneNumber.AssocTypeIsNull);

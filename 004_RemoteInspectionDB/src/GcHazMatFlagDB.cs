@@ -27,8 +27,8 @@ namespace RemoteInspection.DB
             {
                 objParamList.Add("HazMatFlagID", objGcHazMatFlag.HazMatFlagID, objGcHazMatFlag.HazMatFlagIDIsNull);
                 objParamList.Add("JurisID", objGcHazMatFlag.JurisID, objGcHazMatFlag.JurisIDIsNull);
-                objParamList.Add("DelDttm", objGcHazMatFlag.DelDttm, objGcHazMatFlag.DelDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("BegDttm", objGcHazMatFlag.BegDttm, objGcHazMatFlag.BegDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DelDttm", objGcHazMatFlag.DelDttm, objGcHazMatFlag.DelDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("BegDttm", objGcHazMatFlag.BegDttm, objGcHazMatFlag.BegDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("GcType", objGcHazMatFlag.GcType, objGcHazMatFlag.GcTypeIsNull);
                 objParamList.Add("StreetID", objGcHazMatFlag.StreetID, objGcHazMatFlag.StreetIDIsNull);
                 objParamList.Add("IntStreetID", objGcHazMatFlag.IntStreetID, objGcHazMatFlag.IntStreetIDIsNull);
@@ -43,7 +43,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("CreatedPFID", objGcHazMatFlag.CreatedPFID);
                 // CreatedDttm is always the device's local time at insert, whatever the object
                 // holds.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objGcHazMatFlag.Custom1, objGcHazMatFlag.Custom1IsNull);
                 objParamList.Add("Custom2", objGcHazMatFlag.Custom2, objGcHazMatFlag.Custom2IsNull);
                 objParamList.Add("ContType", objGcHazMatFlag.ContType, objGcHazMatFlag.ContTypeIsNull);
@@ -91,8 +91,8 @@ namespace RemoteInspection.DB
 
                 objParamList.Add("HazMatFlagID", objGcHazMatFlag.HazMatFlagID, objGcHazMatFlag.HazMatFlagIDIsNull);
                 objParamList.Add("JurisID", objGcHazMatFlag.JurisID, objGcHazMatFlag.JurisIDIsNull);
-                objParamList.Add("DelDttm", objGcHazMatFlag.DelDttm, objGcHazMatFlag.DelDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("BegDttm", objGcHazMatFlag.BegDttm, objGcHazMatFlag.BegDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DelDttm", objGcHazMatFlag.DelDttm, objGcHazMatFlag.DelDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("BegDttm", objGcHazMatFlag.BegDttm, objGcHazMatFlag.BegDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("GcType", objGcHazMatFlag.GcType, objGcHazMatFlag.GcTypeIsNull);
                 objParamList.Add("StreetID", objGcHazMatFlag.StreetID, objGcHazMatFlag.StreetIDIsNull);
                 objParamList.Add("IntStreetID", objGcHazMatFlag.IntStreetID, objGcHazMatFlag.IntStreetIDIsNull);
@@ -104,7 +104,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("LocationCode", objGcHazMatFlag.LocationCode, objGcHazMatFlag.LocationCodeIsNull);
                 objParamList.Add("DisplayCond", objGcHazMatFlag.DisplayCond, objGcHazMatFlag.DisplayCondIsNull);
                 objParamList.Add("CreatedPFID", objGcHazMatFlag.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objGcHazMatFlag.Custom1, objGcHazMatFlag.Custom1IsNull);
                 objParamList.Add("Custom2", objGcHazMatFlag.Custom2, objGcHazMatFlag.Custom2IsNull);
                 objParamList.Add("ContType", objGcHazMatFlag.ContType, objGcHazMatFlag.ContTypeIsNull);
@@ -145,8 +145,8 @@ namespace RemoteInspection.DB
             {
                 objParamList.Add("HazMatFlagID", objGcHazMatFlag.HazMatFlagID, objGcHazMatFlag.HazMatFlagIDIsNull);
                 objParamList.Add("JurisID", objGcHazMatFlag.JurisID, objGcHazMatFlag.JurisIDIsNull);
-                objParamList.Add("DelDttm", objGcHazMatFlag.DelDttm, objGcHazMatFlag.DelDttmIsNull, DALDBType.DATETIME);
-                objParamList.Add("BegDttm", objGcHazMatFlag.BegDttm, objGcHazMatFlag.BegDttmIsNull, DALDBType.DATETIME);
+                objParamList.Add("DelDttm", objGcHazMatFlag.DelDttm, objGcHazMatFlag.DelDttmIsNull, DALDBType.DateTime);
+                objParamList.Add("BegDttm", objGcHazMatFlag.BegDttm, objGcHazMatFlag.BegDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("GcType", objGcHazMatFlag.GcType, objGcHazMatFlag.GcTypeIsNull);
                 objParamList.Add("StreetID", objGcHazMatFlag.StreetID, objGcHazMatFlag.StreetIDIsNull);
                 objParamList.Add("IntStreetID", objGcHazMatFlag.IntStreetID, objGcHazMatFlag.IntStreetIDIsNull);
@@ -160,7 +160,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("CreatedPFID", objGcHazMatFlag.CreatedPFID);
                 // CreatedDttm is reset to the current time on every update, so it records the last
                 // save rather than creation. ModifiedPFID and ModifiedDttm are not written.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objGcHazMatFlag.Custom1, objGcHazMatFlag.Custom1IsNull);
                 objParamList.Add("Custom2", objGcHazMatFlag.Custom2, objGcHazMatFlag.Custom2IsNull);
                 objParamList.Add("ContType", objGcHazMatFlag.ContType, objGcHazMatFlag.ContTypeIsNull);
@@ -176,7 +176,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhrList = new DALWhereList();
                 // The where clause uses the ID even when HazMatFlagIDIsNull is set, so an unset ID
                 // updates whatever row has its default value.
-                objWhrList.Add("HazMatFlagID", Operator.Equal, objGcHazMatFlag.HazMatFlagID);
+                objWhrList.Add("HazMatFlagID", Operator.EQ, objGcHazMatFlag.HazMatFlagID);
                 objDAL.Update("GcHazMatFlag", objParamList, objWhrList);
             }
             catch (ZENDATROException ex)
@@ -203,7 +203,7 @@ namespace RemoteInspection.DB
             DALWhereList objWhrList = new DALWhereList();
             try
             {
-                objWhrList.Add("HazMatFlagID", Operator.Equal, HazMatFlagID);
+                objWhrList.Add("HazMatFlagID", Operator.EQ, HazMatFlagID);
                 objDAL.Delete("GcHazMatFlag", objWhrList);
             }
             catch (ZENDATROException ex)
@@ -348,7 +348,7 @@ namespace RemoteInspection.DB
                 // does not take part in a caller's transaction.
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhrList = new DALWhereList();
-                objWhrList.Add("HazMatFlagID", Operator.Equal, HazMatFlagID);
+                objWhrList.Add("HazMatFlagID", Operator.EQ, HazMatFlagID);
                 objCursor = objDAL.GetCursor("GcHazMatFlag", strColList, objWhrList);
                 if (objCursor != null)
                 {

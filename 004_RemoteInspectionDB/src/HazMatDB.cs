@@ -37,7 +37,7 @@ namespace RemoteInspection.DB
 			     objParamList.Add("DotGuide", objHazMat.DotGuide, objHazMat.DotGuideIsNull);
 			     objParamList.Add("Cmt", objHazMat.Cmt, objHazMat.CmtIsNull);
 			     objParamList.Add("CreatedPFID", objHazMat.CreatedPFID, objHazMat.CreatedPFIDIsNull);
-			     objParamList.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DBTimestamp, 0);
+			     objParamList.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
 			     objParamList.Add("Custom1", objHazMat.Custom1, objHazMat.Custom1IsNull);
 			     objParamList.Add("Custom2", objHazMat.Custom2, objHazMat.Custom2IsNull);
 			     objParamList.Add("CameoLink", objHazMat.CameoLink, objHazMat.CameoLinkIsNull);
@@ -81,14 +81,14 @@ namespace RemoteInspection.DB
 			    objParamList.Add("DotID", objHazMat.DotID, objHazMat.DotIDIsNull);
 			    objParamList.Add("DotGuide", objHazMat.DotGuide, objHazMat.DotGuideIsNull);
 			    objParamList.Add("Cmt", objHazMat.Cmt, objHazMat.CmtIsNull);
-			    objParamList.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DBTimestamp, 0);
+			    objParamList.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
 			    objParamList.Add("Custom1", objHazMat.Custom1, objHazMat.Custom1IsNull);
 			    objParamList.Add("Custom2", objHazMat.Custom2, objHazMat.Custom2IsNull);
 			    objParamList.Add("CameoLink", objHazMat.CameoLink, objHazMat.CameoLinkIsNull);
                 objParamList.Add("IsSystem", objHazMat.IsSystem, objHazMat.IsSystemIsNull);
 
 			    DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("HazMatID", Belrinia.Global.Device.DAL.Operator.Equal, objHazMat.HazMatID);
+                objWhereList.Add("HazMatID", Belrinia.Global.Device.DAL.Operator.EQ, objHazMat.HazMatID);
 
 			    objDAL.Update("HazMat", objParamList, objWhereList);		
 		    }
@@ -131,7 +131,7 @@ namespace RemoteInspection.DB
 			     objParamList.Add("DotGuide", objHazMat.DotGuide, objHazMat.DotGuideIsNull);
 			     objParamList.Add("Cmt", objHazMat.Cmt, objHazMat.CmtIsNull);
 			     objParamList.Add("CreatedPFID", objHazMat.CreatedPFID, objHazMat.CreatedPFIDIsNull);
-			     objParamList.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DBTimestamp, 0);
+			     objParamList.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
 			     objParamList.Add("Custom1", objHazMat.Custom1, objHazMat.Custom1IsNull);
 			     objParamList.Add("Custom2", objHazMat.Custom2, objHazMat.Custom2IsNull);
 			     objParamList.Add("CameoLink", objHazMat.CameoLink, objHazMat.CameoLinkIsNull);
@@ -169,7 +169,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("HazMatID", Belrinia.Global.Device.DAL.Operator.Equal, HazMatID);
+                objWhereList.Add("HazMatID", Belrinia.Global.Device.DAL.Operator.EQ, HazMatID);
                 objDAL.Delete("HazMat", objWhereList);
             }
 
@@ -195,7 +195,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("HazMatID", Belrinia.Global.Device.DAL.Operator.Equal, HazMatID);
+                objWhereList.Add("HazMatID", Belrinia.Global.Device.DAL.Operator.EQ, HazMatID);
 
                 iReader = objDAL.GetCursor("HazMat", strSQL, objWhereList);
 

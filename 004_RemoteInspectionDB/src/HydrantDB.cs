@@ -38,9 +38,9 @@ namespace RemoteInspection.DB
                 lstParams.Add("Longitude", objHydrant.Longitude, objHydrant.LongitudeIsNull);
                 lstParams.Add("Latitude", objHydrant.Latitude, objHydrant.LatitudeIsNull);
                 lstParams.Add("IsMarker", objHydrant.IsMarker, objHydrant.IsMarkerIsNull);
-                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateString);
+                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("UtilityComp", objHydrant.UtilityComp, objHydrant.UtilityCompIsNull);
                 lstParams.Add("AltWater", objHydrant.AltWater, objHydrant.AltWaterIsNull);
                 lstParams.Add("IsRestrict", objHydrant.IsRestrict, objHydrant.IsRestrictIsNull);
@@ -55,20 +55,20 @@ namespace RemoteInspection.DB
                 lstParams.Add("OutletSize", objHydrant.OutletSize, objHydrant.OutletSizeIsNull);
                 lstParams.Add("Model", objHydrant.Model, objHydrant.ModelIsNull);
                 lstParams.Add("Color", objHydrant.Color, objHydrant.ColorIsNull);
-                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateString);
+                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("ValveLoc", objHydrant.ValveLoc, objHydrant.ValveLocIsNull);
                 lstParams.Add("InspectZone", objHydrant.InspectZone, objHydrant.InspectZoneIsNull);
                 lstParams.Add("BaseMonth", objHydrant.BaseMonth, objHydrant.BaseMonthIsNull);
                 lstParams.Add("RegAmt", objHydrant.RegAmt, objHydrant.RegAmtIsNull);
                 lstParams.Add("TestCycle", objHydrant.TestCycle, objHydrant.TestCycleIsNull);
-                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateString);
-                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateString);
+                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("CreatedPFID", objHydrant.CreatedPFID, objHydrant.CreatedPFIDIsNull);
                 // Created and modified stamps come from DateTime.Now, the device's local time,
                 // stored as date strings.
-                lstParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateString);
+                lstParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 lstParams.Add("ModifiedPFID", objHydrant.ModifiedPFID, objHydrant.ModifiedPFIDIsNull);
-                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateString);
+                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 lstParams.Add("Custom1", objHydrant.Custom1, objHydrant.Custom1IsNull);
                 lstParams.Add("Custom2", objHydrant.Custom2, objHydrant.Custom2IsNull);
                 lstParams.Add("NextHydrantNbr", objHydrant.NextHydrantNbr, objHydrant.NextHydrantNbrIsNull);
@@ -127,9 +127,9 @@ namespace RemoteInspection.DB
                 lstParams.Add("Longitude", objHydrant.Longitude, objHydrant.LongitudeIsNull);
                 lstParams.Add("Latitude", objHydrant.Latitude, objHydrant.LatitudeIsNull);
                 lstParams.Add("IsMarker", objHydrant.IsMarker, objHydrant.IsMarkerIsNull);
-                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateString);
+                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("UtilityComp", objHydrant.UtilityComp, objHydrant.UtilityCompIsNull);
                 lstParams.Add("AltWater", objHydrant.AltWater, objHydrant.AltWaterIsNull);
                 lstParams.Add("IsRestrict", objHydrant.IsRestrict, objHydrant.IsRestrictIsNull);
@@ -144,16 +144,16 @@ namespace RemoteInspection.DB
                 lstParams.Add("OutletSize", objHydrant.OutletSize, objHydrant.OutletSizeIsNull);
                 lstParams.Add("Model", objHydrant.Model, objHydrant.ModelIsNull);
                 lstParams.Add("Color", objHydrant.Color, objHydrant.ColorIsNull);
-                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateString);
+                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("ValveLoc", objHydrant.ValveLoc, objHydrant.ValveLocIsNull);
                 lstParams.Add("InspectZone", objHydrant.InspectZone, objHydrant.InspectZoneIsNull);
                 lstParams.Add("BaseMonth", objHydrant.BaseMonth, objHydrant.BaseMonthIsNull);
                 lstParams.Add("RegAmt", objHydrant.RegAmt, objHydrant.RegAmtIsNull);
                 lstParams.Add("TestCycle", objHydrant.TestCycle, objHydrant.TestCycleIsNull);
-                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateString);
-                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateString);
+                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("ModifiedPFID", objHydrant.ModifiedPFID, objHydrant.ModifiedPFIDIsNull);
-                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateString);
+                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 lstParams.Add("Custom1", objHydrant.Custom1, objHydrant.Custom1IsNull);
                 lstParams.Add("Custom2", objHydrant.Custom2, objHydrant.Custom2IsNull);
                 lstParams.Add("NextHydrantNbr", objHydrant.NextHydrantNbr, objHydrant.NextHydrantNbrIsNull);
@@ -180,7 +180,7 @@ namespace RemoteInspection.DB
                 lstParams.Add("DeviceDB", objHydrant.IsDeviceDB, objHydrant.IsDeviceDBIsNull);
                 
                 DALWhereList lstWhere = new DALWhereList();
-                lstWhere.Add("HydrantID", Operator.Equals, objHydrant.HydrantID);
+                lstWhere.Add("HydrantID", Operator.EQ, objHydrant.HydrantID);
 
                 objDAL.Update("Hydrant", lstParams, lstWhere);
             }
@@ -204,7 +204,7 @@ namespace RemoteInspection.DB
             {
 
                 DALWhereList lstWhere = new DALWhereList();
-                lstWhere.Add("HydrantID", Operator.Equals, HydrantID);
+                lstWhere.Add("HydrantID", Operator.EQ, HydrantID);
 
                 objDAL.Delete("Hydrant", lstWhere);
             }
@@ -233,7 +233,7 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
                 
                 DALWhereList lstWhere = new DALWhereList();
-                lstWhere.Add("HydrantID", Operator.Equals, HydrantID);
+                lstWhere.Add("HydrantID", Operator.EQ, HydrantID);
 
                 dr = objDAL.GetCursor("Hydrant", sColumns, lstWhere);
                 if (dr != null)
@@ -538,9 +538,9 @@ namespace RemoteInspection.DB
                 lstParams.Add("Longitude", objHydrant.Longitude, objHydrant.LongitudeIsNull);
                 lstParams.Add("Latitude", objHydrant.Latitude, objHydrant.LatitudeIsNull);
                 lstParams.Add("IsMarker", objHydrant.IsMarker, objHydrant.IsMarkerIsNull);
-                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateString);
+                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("UtilityComp", objHydrant.UtilityComp, objHydrant.UtilityCompIsNull);
                 lstParams.Add("AltWater", objHydrant.AltWater, objHydrant.AltWaterIsNull);
                 lstParams.Add("IsRestrict", objHydrant.IsRestrict, objHydrant.IsRestrictIsNull);
@@ -555,16 +555,16 @@ namespace RemoteInspection.DB
                 lstParams.Add("OutletSize", objHydrant.OutletSize, objHydrant.OutletSizeIsNull);
                 lstParams.Add("Model", objHydrant.Model, objHydrant.ModelIsNull);
                 lstParams.Add("Color", objHydrant.Color, objHydrant.ColorIsNull);
-                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateString);
+                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("ValveLoc", objHydrant.ValveLoc, objHydrant.ValveLocIsNull);
                 lstParams.Add("InspectZone", objHydrant.InspectZone, objHydrant.InspectZoneIsNull);
                 lstParams.Add("BaseMonth", objHydrant.BaseMonth, objHydrant.BaseMonthIsNull);
                 lstParams.Add("RegAmt", objHydrant.RegAmt, objHydrant.RegAmtIsNull);
                 lstParams.Add("TestCycle", objHydrant.TestCycle, objHydrant.TestCycleIsNull);
-                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateString);
-                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateString);
+                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("ModifiedPFID", objHydrant.ModifiedPFID, objHydrant.ModifiedPFIDIsNull);
-                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateString);
+                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 lstParams.Add("Custom1", objHydrant.Custom1, objHydrant.Custom1IsNull);
                 lstParams.Add("Custom2", objHydrant.Custom2, objHydrant.Custom2IsNull);
                 lstParams.Add("NextHydrantNbr", objHydrant.NextHydrantNbr, objHydrant.NextHydrantNbrIsNull);
@@ -589,7 +589,7 @@ namespace RemoteInspection.DB
                 lstParams.Add("DeviceDB", objHydrant.IsDeviceDB, objHydrant.IsDeviceDBIsNull);
                 lstParams.Add("Comments", objHydrant.Comments, objHydrant.CommentsIsNull);
                 DALWhereList lstWhere = new DALWhereList();
-                lstWhere.Add("HydrantID", Operator.Equals, objHydrant.HydrantID);
+                lstWhere.Add("HydrantID", Operator.EQ, objHydrant.HydrantID);
 
                 objDAL.Update("Hydrant", lstParams, lstWhere);
             }
@@ -617,7 +617,7 @@ namespace RemoteInspection.DB
                 lstParams.Add("Color", objHydrantTest.Color, objHydrantTest.ColorIsNull);
                 lstParams.Add("MeasureFlow", objHydrantTest.MeasureFlow, objHydrantTest.MeasureFlowIsNull);
                 DALWhereList lstWhere = new DALWhereList();
-                lstWhere.Add("HydrantID", Operator.Equals, objHydrantTest.HydrantID);
+                lstWhere.Add("HydrantID", Operator.EQ, objHydrantTest.HydrantID);
 
                 objDAL.Update("Hydrant", lstParams, lstWhere);
             }
@@ -1659,9 +1659,9 @@ namespace RemoteInspection.DB
                 lstParams.Add("Longitude", objHydrant.Longitude, objHydrant.LongitudeIsNull);
                 lstParams.Add("Latitude", objHydrant.Latitude, objHydrant.LatitudeIsNull);
                 lstParams.Add("IsMarker", objHydrant.IsMarker, objHydrant.IsMarkerIsNull);
-                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateString);
-                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateString);
+                lstParams.Add("InstallDttm", objHydrant.InstallDttm, objHydrant.InstallDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitFrmDttm", objHydrant.PermitFrmDttm, objHydrant.PermitFrmDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("PermitToDttm", objHydrant.PermitToDttm, objHydrant.PermitToDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("UtilityComp", objHydrant.UtilityComp, objHydrant.UtilityCompIsNull);
                 lstParams.Add("AltWater", objHydrant.AltWater, objHydrant.AltWaterIsNull);
                 lstParams.Add("IsRestrict", objHydrant.IsRestrict, objHydrant.IsRestrictIsNull);
@@ -1676,18 +1676,18 @@ namespace RemoteInspection.DB
                 lstParams.Add("OutletSize", objHydrant.OutletSize, objHydrant.OutletSizeIsNull);
                 lstParams.Add("Model", objHydrant.Model, objHydrant.ModelIsNull);
                 lstParams.Add("Color", objHydrant.Color, objHydrant.ColorIsNull);
-                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateString);
+                lstParams.Add("PaintDttm", objHydrant.PaintDttm, objHydrant.PaintDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("ValveLoc", objHydrant.ValveLoc, objHydrant.ValveLocIsNull);
                 lstParams.Add("InspectZone", objHydrant.InspectZone, objHydrant.InspectZoneIsNull);
                 lstParams.Add("BaseMonth", objHydrant.BaseMonth, objHydrant.BaseMonthIsNull);
                 lstParams.Add("RegAmt", objHydrant.RegAmt, objHydrant.RegAmtIsNull);
                 lstParams.Add("TestCycle", objHydrant.TestCycle, objHydrant.TestCycleIsNull);
-                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateString);
-                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateString);
+                lstParams.Add("TestDttm", objHydrant.TestDttm, objHydrant.TestDttmIsNull, DALDBType.DateTime);
+                lstParams.Add("NextTestDttm", objHydrant.NextTestDttm, objHydrant.NextTestDttmIsNull, DALDBType.DateTime);
                 lstParams.Add("CreatedPFID", objHydrant.CreatedPFID, objHydrant.CreatedPFIDIsNull);
-                lstParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateString);
+                lstParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 lstParams.Add("ModifiedPFID", objHydrant.ModifiedPFID, objHydrant.ModifiedPFIDIsNull);
-                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateString);
+                lstParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 lstParams.Add("Custom1", objHydrant.Custom1, objHydrant.Custom1IsNull);
                 lstParams.Add("Custom2", objHydrant.Custom2, objHydrant.Custom2IsNull);
                 lstParams.Add("NextHydrantNbr", objHydrant.NextHydrantNbr, objHydrant.NextHydrantNbrIsNull);

@@ -4,7 +4,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.DeviceDB;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using ZENDATRO.Phoenix.Object.Request;
 using static Belrinia.Global.Device.State;
 using System.Data;
 namespace RemoteInspection.DB
@@ -58,9 +57,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("CreatedPFID", objHydrantTest.CreatedPFID, objHydrantTest.CreatedPFIDIsNull);
                 // Created and modified times come from the device clock at insert. Any values on
                 // the entity are ignored for these two columns.
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objHydrantTest.ModifiedPFID, objHydrantTest.ModifiedPFIDIsNull);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("MeasureFlow", objHydrantTest.MeasureFlow, objHydrantTest.MeasureFlowIsNull);
                 objDALParamList.Add("CalculatedFlow", objHydrantTest.CalculatedFlow, objHydrantTest.CalculatedFlowIsNull);
                 objDALParamList.Add("AvailFlow", objHydrantTest.AvailFlow, objHydrantTest.AvailFlowIsNull);
@@ -115,7 +114,7 @@ namespace RemoteInspection.DB
                 // Update leaves CreatedPFID and CreatedDttm untouched, and it always overwrites
                 // ModifiedDttm with the current time.
                 objDALParamList.Add("ModifiedPFID", objHydrantTest.ModifiedPFID, objHydrantTest.ModifiedPFIDIsNull);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("MeasureFlow", objHydrantTest.MeasureFlow, objHydrantTest.MeasureFlowIsNull);
                 objDALParamList.Add("CalculatedFlow", objHydrantTest.CalculatedFlow, objHydrantTest.CalculatedFlowIsNull);
                 objDALParamList.Add("AvailFlow", objHydrantTest.AvailFlow, objHydrantTest.AvailFlowIsNull);
@@ -124,7 +123,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
                 // The row is matched on the entity's HydrantTestID. An ID that matches no row
                 // changes nothing.
-                objDALWhereList.Add("HydrantTestID", Operator.EqualTo, objHydrantTest.HydrantTestID);
+                objDALWhereList.Add("HydrantTestID", Operator.EQ, objHydrantTest.HydrantTestID);
                 objDAL.Update("HydrantTest", objDALParamList, objDALWhereList);
 
             }
@@ -153,7 +152,7 @@ namespace RemoteInspection.DB
 
                 // Removes exactly the one test with this ID. No due or history rows are touched
                 // here; QuitHydrant handles those.
-                objDALWhereList.Add("HydrantTestID", Operator.EqualTo, HydrantTestID);
+                objDALWhereList.Add("HydrantTestID", Operator.EQ, HydrantTestID);
 
                 objDAL.Delete("HydrantTest", objDALWhereList);
 
@@ -187,7 +186,7 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
 
-                objDALWhereList.Add("HydrantTestID", Operator.EqualTo, HydrantTestID);
+                objDALWhereList.Add("HydrantTestID", Operator.EQ, HydrantTestID);
 
                 objIDataReader = objDAL.GetCursor("HydrantTest", strColumnList, objDALWhereList);
                 // The object is created only when a row is found, so null is returned for an
@@ -575,9 +574,9 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("Custom9", objHydrantTest.Custom9, objHydrantTest.Custom9IsNull);
                 objDALParamList.Add("Custom10", objHydrantTest.Custom10, objHydrantTest.Custom10IsNull);
                 objDALParamList.Add("CreatedPFID", objHydrantTest.CreatedPFID, objHydrantTest.CreatedPFIDIsNull);
-                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("ModifiedPFID", objHydrantTest.ModifiedPFID, objHydrantTest.ModifiedPFIDIsNull);
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("MeasureFlow", objHydrantTest.MeasureFlow, objHydrantTest.MeasureFlowIsNull);
                 objDALParamList.Add("CalculatedFlow", objHydrantTest.CalculatedFlow, objHydrantTest.CalculatedFlowIsNull);
                 objDALParamList.Add("AvailFlow", objHydrantTest.AvailFlow, objHydrantTest.AvailFlowIsNull);

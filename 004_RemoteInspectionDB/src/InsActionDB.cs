@@ -45,7 +45,7 @@ namespace RemoteInspection.DB
                 objParams.Add(InsAction.fld_IsActive, objInsAction.IsActive, objInsAction.IsActiveIsNull);
                 // InActiveDttm is stored in string form, which the DateTimeString type requests.
                 // Readers then get it back with GetDateTime.
-                objParams.Add(InsAction.fld_InActiveDttm, objInsAction.InActiveDttm, objInsAction.InActiveDttmIsNull, DALDBType.DateTimeString);
+                objParams.Add(InsAction.fld_InActiveDttm, objInsAction.InActiveDttm, objInsAction.InActiveDttmIsNull, DALDBType.DateTime);
 				objParams.Add(InsAction.fld_ViolCodeID, objInsAction.ViolCodeID, objInsAction.ViolCodeIDIsNull);
                 // The PFID fields are added without a null flag, so they are always written with
                 // whatever value the object holds.
@@ -53,9 +53,9 @@ namespace RemoteInspection.DB
                 // The created and modified stamps ignore the object's own values. Both take the
                 // device clock at insert time, kept to milliseconds, so a new row starts with
                 // equal created and modified times.
-                objParams.Add(InsAction.fld_CreatedDttm, DateTime.Now, DALDBType.DateTimeString, DALDateTimeLength.Milliseconds);
+                objParams.Add(InsAction.fld_CreatedDttm, DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add(InsAction.fld_ModifiedPFID, objInsAction.ModifiedPFID);
-                objParams.Add(InsAction.fld_ModifiedDttm, DateTime.Now, DALDBType.DateTimeString, DALDateTimeLength.Milliseconds);
+                objParams.Add(InsAction.fld_ModifiedDttm, DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add(InsAction.fld_Custom1, objInsAction.Custom1, objInsAction.Custom1IsNull);
 
 
@@ -111,7 +111,7 @@ namespace RemoteInspection.DB
 
                 DALUtil objDAL = new DALUtil();
 
-                objWhereParams.Add(ZENDATRO.Phoenix.Object.Inspection.InsAction.fld_ActionID, Operator.NotSet, ActionID);
+                objWhereParams.Add(ZENDATRO.Phoenix.Object.Inspection.InsAction.fld_ActionID, Operator.EQ, ActionID);
 
                 objIDataReader = objDAL.GetCursor("InsAction", sbQuery.ToString(), objWhereParams);
 

@@ -53,9 +53,9 @@ namespace RemoteInspection.DB
                 paramList.Add("CreatedPFID", objInsAlarm.CreatedPFID);
                 // Both timestamps come from the device clock at call time, not from objInsAlarm. A
                 // value set on the object for these fields is ignored.
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("ModifiedPFID", objInsAlarm.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsAlarm.Custom1, objInsAlarm.Custom1IsNull);
                 paramList.Add("Custom2", objInsAlarm.Custom2, objInsAlarm.Custom2IsNull);
                 paramList.Add("LastInsDttm", objInsAlarm.LastInsDttm, objInsAlarm.LastInsDttmIsNull, DALDBType.DateTime);
@@ -120,9 +120,9 @@ namespace RemoteInspection.DB
                 paramList.Add("CoverageArea", objInsAlarm.CoverageArea, objInsAlarm.CoverageAreaIsNull);
                 paramList.Add("LastTestDttm", objInsAlarm.LastTestDttm, objInsAlarm.LastTestDttmIsNull, DALDBType.DateTime);
                 paramList.Add("CreatedPFID", objInsAlarm.CreatedPFID);
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("ModifiedPFID", objInsAlarm.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsAlarm.Custom1, objInsAlarm.Custom1IsNull);
                 paramList.Add("Custom2", objInsAlarm.Custom2, objInsAlarm.Custom2IsNull);
                 paramList.Add("LastInsDttm", objInsAlarm.LastInsDttm, objInsAlarm.LastInsDttmIsNull, DALDBType.DateTime);
@@ -186,9 +186,9 @@ namespace RemoteInspection.DB
                 paramList.Add("CreatedPFID", objInsAlarm.CreatedPFID);
                 // CreatedDttm is reset to the current time on every update, alongside
                 // ModifiedDttm.
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("ModifiedPFID", objInsAlarm.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsAlarm.Custom1, objInsAlarm.Custom1IsNull);
                 paramList.Add("Custom2", objInsAlarm.Custom2, objInsAlarm.Custom2IsNull);
                 paramList.Add("LastInsDttm", objInsAlarm.LastInsDttm, objInsAlarm.LastInsDttmIsNull, DALDBType.DateTime);
@@ -206,7 +206,7 @@ namespace RemoteInspection.DB
                 paramList.Add("BaseMonth", objInsAlarm.BaseMonth, objInsAlarm.BaseMonthIsNull);
 
                 // The match is on AlarmID alone; JurisID is not part of it.
-                whereList.Add("AlarmID", Operator.Equal, objInsAlarm.AlarmID);
+                whereList.Add("AlarmID", Operator.EQ, objInsAlarm.AlarmID);
 
                 objDAL.Update("InsAlarm", paramList, whereList);
             }
@@ -248,9 +248,9 @@ namespace RemoteInspection.DB
                 paramList.Add("AnnucLocation", objInsAlarm.AnnucLocation, objInsAlarm.AnnucLocationIsNull);
                 paramList.Add("CoverageArea", objInsAlarm.CoverageArea, objInsAlarm.CoverageAreaIsNull);
                 paramList.Add("CreatedPFID", objInsAlarm.CreatedPFID);
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("ModifiedPFID", objInsAlarm.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALConstant.AddDTToSQLColon);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsAlarm.Custom1, objInsAlarm.Custom1IsNull);
                 paramList.Add("Custom2", objInsAlarm.Custom2, objInsAlarm.Custom2IsNull);
                 paramList.Add("IsInsReq", objInsAlarm.IsInsReq, objInsAlarm.IsInsReqIsNull);
@@ -266,7 +266,7 @@ namespace RemoteInspection.DB
                 paramList.Add("IsTestRecords", objInsAlarm.IsTestRecords, objInsAlarm.IsTestRecordsIsNull);
                 paramList.Add("BaseMonth", objInsAlarm.BaseMonth, objInsAlarm.BaseMonthIsNull);
 
-                whereList.Add("AlarmID", Operator.Equal, objInsAlarm.AlarmID);
+                whereList.Add("AlarmID", Operator.EQ, objInsAlarm.AlarmID);
 
                 objDAL.Update("InsAlarm", paramList, whereList);
             }
@@ -302,7 +302,7 @@ namespace RemoteInspection.DB
 
             try
             {
-                whereList.Add("AlarmID", Operator.Equal, AlarmID);
+                whereList.Add("AlarmID", Operator.EQ, AlarmID);
 
                 objDAL.Delete("InsAlarm", whereList);
             }

@@ -41,9 +41,9 @@ namespace RemoteInspection.DB
 				objDALParams.Add("CreatedPFID", objInsAtrium.CreatedPFID);
 				// Created and Modified stamps come from the device clock at insert time, and both
 				// get the same local time. Any timestamps set on the object are ignored.
-				objDALParams.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+				objDALParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objDALParams.Add("ModifiedPFID", objInsAtrium.ModifiedPFID);
-				objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+				objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objDALParams.Add("Custom1", objInsAtrium.Custom1, objInsAtrium.Custom1IsNull);
 				objDALParams.Add("Custom2", objInsAtrium.Custom2, objInsAtrium.Custom2IsNull);
 			    objDALParams.Add("DeviceDB", objInsAtrium.IsDeviceDB, objInsAtrium.IsDeviceDBIsNull);
@@ -73,9 +73,9 @@ namespace RemoteInspection.DB
                 objDALParams.Add("AtriumLoction", objInsAtrium.AtriumLoction, objInsAtrium.AtriumLoctionIsNull);
                 objDALParams.Add("Comments", objInsAtrium.Comments, objInsAtrium.CommentsIsNull);
                 objDALParams.Add("CreatedPFID", objInsAtrium.CreatedPFID);
-                objDALParams.Add("CreatedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParams.Add("ModifiedPFID", objInsAtrium.ModifiedPFID);
-                objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+                objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParams.Add("Custom1", objInsAtrium.Custom1, objInsAtrium.Custom1IsNull);
                 objDALParams.Add("Custom2", objInsAtrium.Custom2, objInsAtrium.Custom2IsNull);
                 objDALParams.Add("DeviceDB", objInsAtrium.IsDeviceDB, objInsAtrium.IsDeviceDBIsNull);
@@ -186,7 +186,7 @@ namespace RemoteInspection.DB
 				objDALParams.Add("AtriumLoction", objInsAtrium.AtriumLoction, objInsAtrium.AtriumLoctionIsNull);
 				objDALParams.Add("Comments", objInsAtrium.Comments, objInsAtrium.CommentsIsNull);
 				objDALParams.Add("ModifiedPFID", objInsAtrium.ModifiedPFID);
-				objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME, 0);
+				objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objDALParams.Add("Custom1", objInsAtrium.Custom1, objInsAtrium.Custom1IsNull);
 				objDALParams.Add("Custom2", objInsAtrium.Custom2, objInsAtrium.Custom2IsNull);
 				objDALParams.Add("DeviceDB", objInsAtrium.IsDeviceDB, objInsAtrium.IsDeviceDBIsNull);
@@ -194,7 +194,7 @@ namespace RemoteInspection.DB
 				DALWhereList objDALWhereList = new DALWhereList();
 				// The row is matched only by AtriumID. RegID and JurisID are overwritten from the
 				// object rather than used as a filter.
-				objDALWhereList.Add("AtriumID", Operator.EqualTo, objInsAtrium.AtriumID);
+				objDALWhereList.Add("AtriumID", Operator.EQ, objInsAtrium.AtriumID);
 				objDAL.Update("InsAtrium", objDALParams, objDALWhereList);
 			}
 			catch(ZENDATROException exp)
@@ -218,7 +218,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList objDALWhereList = new DALWhereList();
-				objDALWhereList.Add("AtriumID", Operator.EqualTo, AtriumID);
+				objDALWhereList.Add("AtriumID", Operator.EQ, AtriumID);
 				objDAL.Delete("InsAtrium", objDALWhereList);
 			}
 			catch(ZENDATROException exp)
@@ -264,7 +264,7 @@ namespace RemoteInspection.DB
 			{	
 				DALUtil objDAL = new DALUtil();
 				DALWhereList objDALWhereList = new DALWhereList();
-				objDALWhereList.Add("AtriumID", Operator.EqualTo, AtriumID);
+				objDALWhereList.Add("AtriumID", Operator.EQ, AtriumID);
 				dr = objDAL.GetCursor("InsAtrium", strColumns, objDALWhereList);
 				if(dr != null)
 				{

@@ -39,7 +39,7 @@ namespace RemoteInspection.DB
 
                 DALUtil objDALUtil = new DALUtil();
 
-                objDALWhereList.Add("CheckListCatID", Operator.Equal, CheckListCatID);
+                objDALWhereList.Add("CheckListCatID", Operator.EQ, CheckListCatID);
 
                 objIDRCheckListCat = objDALUtil.GetCursor("InsCheckListCat", strSQL.ToString(), objDALWhereList);
 
@@ -556,8 +556,8 @@ namespace RemoteInspection.DB
             {
                 if (CheckListID != Int64.MinValue && JurisID != Int32.MinValue)
                 {
-                    objDALWhere.Add("CheckListID", Operator.Equal, CheckListID);
-                    objDALWhere.Add("JurisID", Operator.Equal, JurisID);
+                    objDALWhere.Add("CheckListID", Operator.EQ, CheckListID);
+                    objDALWhere.Add("JurisID", Operator.EQ, JurisID);
                     objDAL.Delete("InsCheckListCat", objDALWhere);
                     bDeleted = true;
                 }

@@ -34,7 +34,7 @@ namespace RemoteInspection.DB
                 DALUtil objDALUtil = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
 
-                objDALWhereList.Add("CheckListID", Operator.Equal, CheckListID);
+                objDALWhereList.Add("CheckListID", Operator.EQ, CheckListID);
 
                 objIDRCheck = objDALUtil.GetCursor("InsCheckList", strSQL, objDALWhereList);
 

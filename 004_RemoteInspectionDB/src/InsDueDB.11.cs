@@ -8,7 +8,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.DB
 {
-    public class InsDueDB
+    public partial class InsDueDB
     {                
 
         /// <summary>

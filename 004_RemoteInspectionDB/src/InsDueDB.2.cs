@@ -29,7 +29,7 @@ namespace RemoteInspection.DB
                 dalUtil = new DALUtil();
 
                 whereList = new DALWhereList();
-                whereList.Add("InsDueID", Operator.Equal, InsDueID);
+                whereList.Add("InsDueID", Operator.EQ, InsDueID);
 
                 dbReader = dalUtil.GetCursor("InsDue", colSelect.ToString(), whereList);
 

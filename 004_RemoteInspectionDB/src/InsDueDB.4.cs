@@ -6,7 +6,6 @@ using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Global.Helper;
-using Android.Util;
 
 namespace RemoteInspection.DB
 {

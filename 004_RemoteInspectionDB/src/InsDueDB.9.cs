@@ -131,7 +131,7 @@ namespace RemoteInspection.DB
 				objDALParam.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
 				// The update is keyed by InsDueID alone, and it runs on the caller's DALUtil so it
 				// joins that caller's connection or transaction.
-				objDALWhere.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
+				objDALWhere.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
 				objDAL.Update("InsDue", objDALParam, objDALWhere);
 			}
 			catch (ZENDATROException zendatroEx)
@@ -159,11 +159,11 @@ namespace RemoteInspection.DB
 			DALWhereList objDALWhere = new DALWhereList();
 			try
 			{
-				objDALWhere.Add("JurisID", Operator.Equal, JurisID);
-				objDALWhere.Add("RegID", Operator.Equal, RegID);
-				objDALWhere.Add("InsType", Operator.Equal, InsType);
-				objDALWhere.Add("IsInspected", Operator.Equal, "0");
-				objDALWhere.Add("InsSysType", Operator.Equal, InsSysType);
+				objDALWhere.Add("JurisID", Operator.EQ, JurisID);
+				objDALWhere.Add("RegID", Operator.EQ, RegID);
+				objDALWhere.Add("InsType", Operator.EQ, InsType);
+				objDALWhere.Add("IsInspected", Operator.EQ, "0");
+				objDALWhere.Add("InsSysType", Operator.EQ, InsSysType);
 				objDAL.Delete("InsDue", objDALWhere);
 			}
 			catch (ZENDATROException zendatroEx)
@@ -200,9 +200,9 @@ namespace RemoteInspection.DB
 				objDALParam.Add("CreatedPFID", objInsDue.CreatedPFID);
 				// Created and modified times both take the device's local clock at insert, not the
 				// values on the object.
-				objDALParam.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime);
+				objDALParam.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
 				objDALParam.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-				objDALParam.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime);
+				objDALParam.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
 				objDALParam.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
 				objDALParam.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
 				objDALParam.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -241,9 +241,9 @@ namespace RemoteInspection.DB
 				objDALParam.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
 				objDALParam.Add("InsDueDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, DALDBType.DateTime);
 				objDALParam.Add("CreatedPFID", objInsDue.CreatedPFID);
-				objDALParam.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime);
+				objDALParam.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
 				objDALParam.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-				objDALParam.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime);
+				objDALParam.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
 				// Custom1 is written as an empty string instead of the object's value, though its
 				// null flag still applies.
 				objDALParam.Add("Custom1", "", objInsDue.Custom1IsNull);
@@ -284,7 +284,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				objDALParam.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
-				objDALWhere.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
+				objDALWhere.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
 				objDAL.Update("InsDue", objDALParam, objDALWhere);
 			}
 			catch (Exception ex)
@@ -306,9 +306,9 @@ namespace RemoteInspection.DB
 			{
 				// This resets IsInspected to 0 for one due record in one jurisdiction, using the
 				// caller's DALUtil.
-				objDALParam.Add("IsInspected", 0, DALDBType.Int,1);
-				objDALWhere.Add("InsDueID", Operator.Equal, InsDueID);
-				objDALWhere.Add("JurisID", Operator.Equal, JurisID);
+				objDALParam.Add("IsInspected", 0, DALDBType.Integer,1);
+				objDALWhere.Add("InsDueID", Operator.EQ, InsDueID);
+				objDALWhere.Add("JurisID", Operator.EQ, JurisID);
 				objDAL.Update("InsDue", objDALParam, objDALWhere);
 			}
 			catch (Exception ex)

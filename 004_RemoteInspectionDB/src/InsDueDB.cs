@@ -13,7 +13,7 @@ namespace RemoteInspection.DB
     /// takes a caller-owned DALUtil, so several calls can share one connection, or creates its own
     /// DALUtil for reads.
     /// </summary>
-    public class InsDueDB
+    public partial class InsDueDB
     {
         public InsDueDB()
         { }
@@ -45,9 +45,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("CreatedPFID", objInsDue.CreatedPFID);
                 // Both timestamps take the device's local clock at insert time, not any value on
                 // the object.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 objParamList.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -96,9 +96,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
                 objParamList.Add("InsDueDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("CreatedPFID", objInsDue.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 objParamList.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -144,9 +144,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
                 objParamList.Add("InsDueDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("CreatedPFID", objInsDue.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 objParamList.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -203,7 +203,7 @@ namespace RemoteInspection.DB
                 // CreatedPFID and CreatedDttm are never part of an update, so creation details
                 // survive edits.
                 objParamList.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 objParamList.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -215,7 +215,7 @@ namespace RemoteInspection.DB
                 objWhereList = new DALWhereList();
                 // Exactly the row whose InsDueID matches is updated. If no row matches, nothing
                 // changes.
-                objWhereList.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
+                objWhereList.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
 
                 objDAL.Update("InsDue", objParamList, objWhereList);
             }
@@ -257,7 +257,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
                 objParamList.Add("InsDueDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 objParamList.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -270,7 +270,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("NotAssignedDue", objInsDue.NotAssignedDueIsLatest, objInsDue.NotAssignedDueIsLatestIsNull);
                 objParamList.Add("IsInsCancelled", objInsDue.IsInsCancelled, objInsDue.IsInsCancelledIsNull);
                 objWhereList = new DALWhereList();
-                objWhereList.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
+                objWhereList.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
 
                 objDAL.Update("InsDue", objParamList, objWhereList);
             }
@@ -309,7 +309,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
                 objParamList.Add("InsDueDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("ModifiedPFID", objInsDue.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsDue.Custom1, objInsDue.Custom1IsNull);
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 objParamList.Add("InsSysType", objInsDue.InsSysType, objInsDue.InsSysTypeIsNull);
@@ -321,7 +321,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("InsHistoryID", objInsDue.InsHistoryID, objInsDue.InsHistoryIDNull);
                 objParamList.Add("NotAssignedDue", objInsDue.NotAssignedDueIsLatest, objInsDue.NotAssignedDueIsLatestIsNull);
                 objWhereList = new DALWhereList();
-                objWhereList.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
+                objWhereList.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
 
                 objDAL.Update("InsDueTemp", objParamList, objWhereList);
             }
@@ -682,9 +682,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("RefID", objInsDue.RefID, objInsDue.RefIDIsNull);
                 // If AssignedPFIDIsNull is set, the assigned inspector is cleared to NULL.
                 objParamList.Add("AssignedPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objWhereList = new DALWhereList();
-                objWhereList.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
+                objWhereList.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
 
                 objDAL.Update("InsDue", objParamList, objWhereList);
             }
@@ -719,7 +719,7 @@ namespace RemoteInspection.DB
                 // touched.
                 objParamList.Add("AssignedPFID", PFID);
                 objWhereList = new DALWhereList();
-                objWhereList.Add("RefID", Operator.Equal, RefID);
+                objWhereList.Add("RefID", Operator.EQ, RefID);
                 objDAL.Update("InsDue", objParamList, objWhereList);
             }
             catch (ZENDATROException objEx)
@@ -755,7 +755,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("DeviceDB", 1);
                 objWhereList = new DALWhereList();
                 // If no due has this RefID, nothing is changed and no error arises here.
-                objWhereList.Add("RefID", Operator.Equal, RefID);
+                objWhereList.Add("RefID", Operator.EQ, RefID);
                 objDAL.Update("InsDue", objParamList, objWhereList);
             }
             catch (ZENDATROException objEx)
@@ -787,7 +787,7 @@ namespace RemoteInspection.DB
             {
                 objWhereList = new DALWhereList();
                 // A missing InsDueID deletes nothing.
-                objWhereList.Add("InsDueID", Operator.Equal, InsDueID);
+                objWhereList.Add("InsDueID", Operator.EQ, InsDueID);
 
                 objDAL.Delete("InsDue", objWhereList);
             }

@@ -81,7 +81,7 @@ namespace RemoteInspection.DB {
                 DALWhereList objWhereList = new DALWhereList(); ;
                 // The row is matched on InsDueHistID alone; an ID that matches no row updates
                 // nothing here.
-                objWhereList.Add("InsDueHistID", Operator.Equal, objInsDueHistory.InsDueHistID);
+                objWhereList.Add("InsDueHistID", Operator.EQ, objInsDueHistory.InsDueHistID);
                 objDAL.Update("InsDueHistory", objParamList, objWhereList);
             }
             catch (ZENDATROException e) {
@@ -99,7 +99,7 @@ namespace RemoteInspection.DB {
         public void Delete(ref DALUtil objDAL, Int64 InsDueHistID) {
             try {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("InsDueHistID", Operator.Equal, InsDueHistID);
+                objWhereList.Add("InsDueHistID", Operator.EQ, InsDueHistID);
                 objDAL.Delete("InsDueHistory", objWhereList);
             }
             catch (ZENDATROException e) {
@@ -137,7 +137,7 @@ namespace RemoteInspection.DB {
                 DALUtil objDAL = new DALUtil();
 
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("InsDueHistID", Operator.Equal, InsDueHistID);
+                objWhereList.Add("InsDueHistID", Operator.EQ, InsDueHistID);
                 // The cursor is opened on a new DALUtil made here, not on a caller's connection,
                 // so a read does not see rows written through a caller's DALUtil unless that
                 // connection has made them visible.

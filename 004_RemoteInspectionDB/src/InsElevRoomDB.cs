@@ -34,9 +34,9 @@ namespace RemoteInspection.DB
                 // Audit user ids are passed without a null flag, so they are always written with
                 // their current value.
                 objDALParam.Add("CreatedPFID", objInsElevRoom.CreatedPFID);
-                objDALParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParam.Add("ModifiedPFID", objInsElevRoom.ModifiedPFID);
-                objDALParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParam.Add("Custom1", objInsElevRoom.Custom1, objInsElevRoom.Custom1IsNull);
                 objDALParam.Add("Custom2", objInsElevRoom.Custom2, objInsElevRoom.Custom2IsNull);
                 objDALParam.Add("DeviceDB", objInsElevRoom.IsDeviceDB, objInsElevRoom.IsDeviceDBIsNull);
@@ -68,9 +68,9 @@ namespace RemoteInspection.DB
                 objDALParam.Add("RoomLocation", objInsElevRoom.RoomLocation, objInsElevRoom.RoomLocationIsNull);
                 objDALParam.Add("KeyLocation", objInsElevRoom.KeyLocation, objInsElevRoom.KeyLocationIsNull);
                 objDALParam.Add("CreatedPFID", objInsElevRoom.CreatedPFID);
-                objDALParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParam.Add("ModifiedPFID", objInsElevRoom.ModifiedPFID);
-                objDALParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParam.Add("Custom1", objInsElevRoom.Custom1, objInsElevRoom.Custom1IsNull);
                 objDALParam.Add("Custom2", objInsElevRoom.Custom2, objInsElevRoom.Custom2IsNull);
                 objDALParam.Add("DeviceDB", objInsElevRoom.IsDeviceDB, objInsElevRoom.IsDeviceDBIsNull);
@@ -106,12 +106,12 @@ namespace RemoteInspection.DB
                 objDALParam.Add("ModifiedPFID", objInsElevRoom.ModifiedPFID);
                 // The modification stamp is refreshed to local time on every update; CreatedPFID
                 // and CreatedDttm are left as first inserted.
-                objDALParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParam.Add("Custom1", objInsElevRoom.Custom1, objInsElevRoom.Custom1IsNull);
                 objDALParam.Add("Custom2", objInsElevRoom.Custom2, objInsElevRoom.Custom2IsNull);
                 objDALParam.Add("DeviceDB", objInsElevRoom.IsDeviceDB, objInsElevRoom.IsDeviceDBIsNull);
                 DALWhereList objDALWhere = new DALWhereList();
-                objDALWhere.Add("ElevRoomID", Operator.Equal, objInsElevRoom.ElevRoomID);
+                objDALWhere.Add("ElevRoomID", Operator.EQ, objInsElevRoom.ElevRoomID);
                 objDAL.Update("InsElevRoom", objDALParam, objDALWhere);
             }
             catch (ZENDATROException err)
@@ -139,7 +139,7 @@ namespace RemoteInspection.DB
                 objDALParam.Add("KeyLocation", objInsElevRoom.KeyLocation ?? "");
                 objDALParam.Add("DeviceDB", objInsElevRoom.IsDeviceDB);
                 DALWhereList objDALWhere = new DALWhereList();
-                objDALWhere.Add("ElevRoomID", Operator.Equal, objInsElevRoom.ElevRoomID);
+                objDALWhere.Add("ElevRoomID", Operator.EQ, objInsElevRoom.ElevRoomID);
                 objDAL.Update("InsElevRoom", objDALParam, objDALWhere);
             }
             catch (ZENDATROException err)
@@ -206,7 +206,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhere = new DALWhereList();
-                objDALWhere.Add("ElevRoomID", Operator.Equal, ElevRoomID);
+                objDALWhere.Add("ElevRoomID", Operator.EQ, ElevRoomID);
                 objDAL.Delete("InsElevRoom", objDALWhere);
             }
             catch (ZENDATROException err)
@@ -228,7 +228,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhere = new DALWhereList();
-                objDALWhere.Add("RegID", Operator.Equal, RegID);
+                objDALWhere.Add("RegID", Operator.EQ, RegID);
                 objDAL.Delete("InsElevRoom", objDALWhere);
 
             }
@@ -278,7 +278,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhere = new DALWhereList();
-                objDALWhere.Add("ElevRoomID", Operator.Equal, ElevRoomID);
+                objDALWhere.Add("ElevRoomID", Operator.EQ, ElevRoomID);
 
                 objCursor = objDAL.GetCursor("InsElevRoom", strColumns, objDALWhere);
 

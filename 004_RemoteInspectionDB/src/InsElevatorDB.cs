@@ -44,9 +44,9 @@ namespace RemoteInspection.DB
                 l_objDALParamList.Add("CreatedPFID", objInsElevator.CreatedPFID);
                 // Created and modified stamps come from two separate DateTime.Now calls in local
                 // device time. They can therefore differ by a few ticks.
-                l_objDALParamList.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime);
+                l_objDALParamList.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 l_objDALParamList.Add("ModifiedPFID", objInsElevator.ModifiedPFID);
-                l_objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime);
+                l_objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 l_objDALParamList.Add("Custom1", objInsElevator.Custom1, objInsElevator.Custom1IsNull);
                 l_objDALParamList.Add("Custom2", objInsElevator.Custom2, objInsElevator.Custom2IsNull);
                 l_objDALParamList.Add("Notes", objInsElevator.Notes, objInsElevator.NotesIsNull);
@@ -87,9 +87,9 @@ namespace RemoteInspection.DB
                 l_objDALParamList.Add("ElevRoomID", objInsElevator.ElevRoomID, objInsElevator.ElevRoomIDIsNull);
 
                 l_objDALParamList.Add("CreatedPFID", objInsElevator.CreatedPFID);
-                l_objDALParamList.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime);
+                l_objDALParamList.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 l_objDALParamList.Add("ModifiedPFID", objInsElevator.ModifiedPFID);
-                l_objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime);
+                l_objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 l_objDALParamList.Add("Custom1", objInsElevator.Custom1, objInsElevator.Custom1IsNull);
                 l_objDALParamList.Add("Custom2", objInsElevator.Custom2, objInsElevator.Custom2IsNull);
                 l_objDALParamList.Add("Notes", objInsElevator.Notes, objInsElevator.NotesIsNull);
@@ -130,7 +130,7 @@ namespace RemoteInspection.DB
                 l_objDALParamList.Add("SprinkSystem", objInsElevator.SprinkSystem, objInsElevator.SprinkSystemIsNull);
                 l_objDALParamList.Add("ElevRoomID", objInsElevator.ElevRoomID, objInsElevator.ElevRoomIDIsNull);
                 l_objDALParamList.Add("ModifiedPFID", objInsElevator.ModifiedPFID);
-                l_objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime);
+                l_objDALParamList.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 l_objDALParamList.Add("Custom1", objInsElevator.Custom1, objInsElevator.Custom1IsNull);
                 l_objDALParamList.Add("Custom2", objInsElevator.Custom2, objInsElevator.Custom2IsNull);
                 l_objDALParamList.Add("Notes", objInsElevator.Notes, objInsElevator.NotesIsNull);
@@ -138,7 +138,7 @@ namespace RemoteInspection.DB
                 DALWhereList l_objDALWhereParamList = new DALWhereList();
                 // The row is matched only by ElevatorID. An ID with no matching row changes
                 // nothing.
-                l_objDALWhereParamList.Add("ElevatorID", Operator.Equal, objInsElevator.ElevatorID);
+                l_objDALWhereParamList.Add("ElevatorID", Operator.EQ, objInsElevator.ElevatorID);
                 objDAL.Update("InsElevator", l_objDALParamList, l_objDALWhereParamList);
 
 
@@ -168,7 +168,7 @@ namespace RemoteInspection.DB
                 l_objDALParamList.Add("SprinkType", objInsElevator.SprinkType ?? "");
                 // No IsNull flags are passed, so the current values of the date, flag and room ID
                 // properties are written whatever their null state.
-                l_objDALParamList.Add("InsLastDttm", objInsElevator.InsLastDttm, DALDBType.DateTime);
+                l_objDALParamList.Add("InsLastDttm", objInsElevator.InsLastDttm, DALDBType.DateTime, 0);
                 l_objDALParamList.Add("IsStandBy", objInsElevator.IsStandBy);
                 l_objDALParamList.Add("IsRecall", objInsElevator.IsRecall);
                 l_objDALParamList.Add("ElevRegNbr", objInsElevator.ElevRegNbr ?? "");
@@ -178,7 +178,7 @@ namespace RemoteInspection.DB
                 l_objDALParamList.Add("Notes", objInsElevator.Notes ?? "");
                 l_objDALParamList.Add("DeviceDB", objInsElevator.IsDeviceDB);
                 DALWhereList l_objDALWhereParamList = new DALWhereList();
-                l_objDALWhereParamList.Add("ElevatorID", Operator.Equal, objInsElevator.ElevatorID);
+                l_objDALWhereParamList.Add("ElevatorID", Operator.EQ, objInsElevator.ElevatorID);
                 objDAL.Update("InsElevator", l_objDALParamList, l_objDALWhereParamList);
         
             }
@@ -244,7 +244,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList l_objDALWhereParamList = new DALWhereList();
-                l_objDALWhereParamList.Add("ElevatorID", Operator.Equal, ElevatorID);
+                l_objDALWhereParamList.Add("ElevatorID", Operator.EQ, ElevatorID);
                 objDAL.Delete("InsElevator", l_objDALWhereParamList);
             }
             catch (ZENDATROException KPIex)
@@ -266,7 +266,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList l_objDALWhereParamList = new DALWhereList();
-                l_objDALWhereParamList.Add("RegID", Operator.Equal, RegID);
+                l_objDALWhereParamList.Add("RegID", Operator.EQ, RegID);
                 objDAL.Delete("InsElevator", l_objDALWhereParamList);
             }
             catch (ZENDATROException KPIex)
@@ -421,7 +421,7 @@ namespace RemoteInspection.DB
                 DALUtil l_objDAL = new DALUtil();
                 DALWhereList l_objDALWhereParamList = new DALWhereList();
 
-                l_objDALWhereParamList.Add("ElevatorID", Operator.Equal, ElevatorID);
+                l_objDALWhereParamList.Add("ElevatorID", Operator.EQ, ElevatorID);
                 reader = l_objDAL.GetCursor("InsElevator", l_strColumnList, l_objDALWhereParamList);
                 if (reader != null)
                 {

@@ -5,7 +5,6 @@ using System.Data;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Global.Helper.Droid;
 
 namespace RemoteInspection.DB
 {
@@ -42,9 +41,9 @@ namespace RemoteInspection.DB
                 objDALparam.Add("CreatedPFID", objInsEscape.CreatedPFID);
                 // Created and modified times are both taken from the device clock at insert time;
                 // any CreatedDttm or ModifiedDttm already on the object is not used.
-                objDALparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALparam.Add("ModifiedPFID", objInsEscape.ModifiedPFID);
-                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDALparam.Add("Custom1", objInsEscape.Custom1, objInsEscape.Custom1IsNull);
                 objDALparam.Add("Custom2", objInsEscape.Custom2, objInsEscape.Custom2IsNull);
@@ -95,9 +94,9 @@ namespace RemoteInspection.DB
                 objDALparam.Add("Comments", objInsEscape.Comments, objInsEscape.CommentsIsNull);
 
                 objDALparam.Add("CreatedPFID", objInsEscape.CreatedPFID);
-                objDALparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALparam.Add("ModifiedPFID", objInsEscape.ModifiedPFID);
-                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDALparam.Add("Custom1", objInsEscape.Custom1, objInsEscape.Custom1IsNull);
                 objDALparam.Add("Custom2", objInsEscape.Custom2, objInsEscape.Custom2IsNull);
@@ -146,9 +145,9 @@ namespace RemoteInspection.DB
                 objDALparam.Add("Comments", objInsEscape.Comments, objInsEscape.CommentsIsNull);
 
                 objDALparam.Add("CreatedPFID", objInsEscape.CreatedPFID);
-                objDALparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALparam.Add("ModifiedPFID", objInsEscape.ModifiedPFID);
-                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDALparam.Add("Custom1", objInsEscape.Custom1, objInsEscape.Custom1IsNull);
                 objDALparam.Add("Custom2", objInsEscape.Custom2, objInsEscape.Custom2IsNull);
@@ -331,7 +330,7 @@ namespace RemoteInspection.DB
                 objDALparam.Add("ModifiedPFID", objInsEscape.ModifiedPFID);
                 // ModifiedDttm is always the device time of this call, not the value on the
                 // object.
-                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+                objDALparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDALparam.Add("Custom1", objInsEscape.Custom1, objInsEscape.Custom1IsNull);
                 objDALparam.Add("Custom2", objInsEscape.Custom2, objInsEscape.Custom2IsNull);
@@ -343,7 +342,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
                 // The row is matched on EscapeID only; if no row has that EscapeID nothing is
                 // changed.
-                objDALWhereList.Add("EscapeID", Operator.Equal_To, objInsEscape.EscapeID);
+                objDALWhereList.Add("EscapeID", Operator.EQ, objInsEscape.EscapeID);
                 objDAL.Update("InsEscape", objDALparam, objDALWhereList);
             }
             catch (ZENDATROException exp)
@@ -370,7 +369,7 @@ namespace RemoteInspection.DB
             {
                 DALWhereList objDALWhereList = new DALWhereList();
                 // Removes at most the row with this EscapeID; an unknown EscapeID deletes nothing.
-                objDALWhereList.Add("EscapeID", Operator.Equal_To, EscapeID);
+                objDALWhereList.Add("EscapeID", Operator.EQ, EscapeID);
                 objDAL.Delete("InsEscape", objDALWhereList);
             }
             catch (ZENDATROException exp)
@@ -397,7 +396,7 @@ namespace RemoteInspection.DB
             {
                 DALWhereList objDALWhereList = new DALWhereList();
                 // Removes every escape entry of the registration, across all jurisdictions.
-                objDALWhereList.Add("RegID", Operator.Equal_To, RegID);
+                objDALWhereList.Add("RegID", Operator.EQ, RegID);
                 objDAL.Delete("InsEscape", objDALWhereList);
             }
             catch (ZENDATROException exp)
@@ -459,7 +458,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("EscapeID", Operator.Equal_To, EscapeID);
+                objDALWhereList.Add("EscapeID", Operator.EQ, EscapeID);
 
                 IDR = objDAL.GetCursor("InsEscape", QRY, objDALWhereList);
                 if (IDR != null)

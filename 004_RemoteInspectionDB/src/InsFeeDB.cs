@@ -45,8 +45,8 @@ namespace RemoteInspection.DB
                 // CreatedPFID and both timestamps are written exactly as given; the caller has to
                 // fill them, because nothing here defaults them.
                 l_objParamList.Add("CreatedPFID", objInsFee.CreatedPFID);
-                l_objParamList.Add("CreatedDttm", objInsFee.CreatedDttm, DALDBType.DateTime);
-                l_objParamList.Add("ModifiedDttm", objInsFee.ModifiedDttm, DALDBType.DateTime);
+                l_objParamList.Add("CreatedDttm", objInsFee.CreatedDttm, DALDBType.DateTime, 0);
+                l_objParamList.Add("ModifiedDttm", objInsFee.ModifiedDttm, DALDBType.DateTime, 0);
                 l_objParamList.Add("ModifiedPFID", objInsFee.ModifiedPFID);
 
                 objDAL.Insert("InsFee", l_objParamList);
@@ -86,12 +86,12 @@ namespace RemoteInspection.DB
                 // ModifiedDttm is stamped with device local time and ignores
                 // objInsFee.ModifiedDttm. CreatedPFID and CreatedDttm are left out, so an update
                 // never changes the creation data.
-                l_objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                l_objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 l_objParamList.Add("ModifiedPFID", objInsFee.ModifiedPFID);
 
                 // The row is matched on the object's FeeID; a FeeID with no row updates nothing
                 // and raises no error here.
-                l_objWhereList.Add("FeeID", Operator.Equal, objInsFee.FeeID);
+                l_objWhereList.Add("FeeID", Operator.EQ, objInsFee.FeeID);
                 objDAL.Update("InsFee", l_objParamList, l_objWhereList);
 
             }
@@ -118,7 +118,7 @@ namespace RemoteInspection.DB
 
                 // Removes only the InsFee row. InsFeeTrigger rows for this FeeID stay;
                 // DeleteFeeByReg is the method that removes both.
-                l_objWhereList.Add("FeeID", Operator.Equal, FeeID);
+                l_objWhereList.Add("FeeID", Operator.EQ, FeeID);
 
                 objDAL.Delete("InsFee", l_objWhereList);
 
@@ -152,7 +152,7 @@ namespace RemoteInspection.DB
                 DALUtil l_objDAL = new DALUtil();
 
                 DALWhereList l_objWhereList = new DALWhereList();
-                l_objWhereList.Add("FeeID", Operator.Equal, FeeID);
+                l_objWhereList.Add("FeeID", Operator.EQ, FeeID);
 
                 l_reader = l_objDAL.GetCursor("InsFee", l_Where, l_objWhereList);
 
@@ -207,7 +207,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList l_objWhereList = new DALWhereList();
-                l_objWhereList.Add("FeeID", Operator.Equal, FeeID);
+                l_objWhereList.Add("FeeID", Operator.EQ, FeeID);
 
                 l_reader = objDAL.GetCursor("InsFee", l_Where, l_objWhereList);
 
@@ -405,7 +405,7 @@ namespace RemoteInspection.DB
                         objDAL.Execute("Delete from InsFeeTrigger where FeeID = " + feeIdList[i]);
                 }
 
-                l_objWhereList.Add("RegID", Operator.Equal, RegID);
+                l_objWhereList.Add("RegID", Operator.EQ, RegID);
                 objDAL.Delete("InsFee", l_objWhereList);
 
             }

@@ -38,7 +38,7 @@ namespace RemoteInspection.DB
                 l_objParamList.Add("TriggerCode", objInsFeeTrigger.TriggerCode, objInsFeeTrigger.TriggerCodeIsNull);
                 // The creation fields are written only on insert; Update leaves them unchanged.
                 l_objParamList.Add("CreatedPFID", objInsFeeTrigger.CreatedPFID);
-                l_objParamList.Add("CreatedDttm", objInsFeeTrigger.CreatedDttm, DALDBType.DateTime);
+                l_objParamList.Add("CreatedDttm", objInsFeeTrigger.CreatedDttm, DALDBType.DateTime, 0);
 
                 objDAL.Insert("InsFeeTrigger", l_objParamList);
 
@@ -72,7 +72,7 @@ namespace RemoteInspection.DB
 
                 // The row is matched on FeeTriggerID, so an update can move a trigger to another
                 // FeeID or change its code.
-                l_objWhereList.Add("FeeTriggerID", Operator.Equal, objInsFeeTrigger.FeeTriggerID);
+                l_objWhereList.Add("FeeTriggerID", Operator.EQ, objInsFeeTrigger.FeeTriggerID);
                 objDAL.Update("InsFeeTrigger", l_objParamList, l_objWhereList);
 
             }
@@ -97,7 +97,7 @@ namespace RemoteInspection.DB
             {
                 DALWhereList l_objWhereList = new DALWhereList();
 
-                l_objWhereList.Add("FeeTriggerID", Operator.Equal, FeeTriggerID);
+                l_objWhereList.Add("FeeTriggerID", Operator.EQ, FeeTriggerID);
 
                 objDAL.Delete("InsFeeTrigger", l_objWhereList);
 
@@ -130,7 +130,7 @@ namespace RemoteInspection.DB
                 DALUtil l_objDAL = new DALUtil();
 
                 DALWhereList l_objWhereList = new DALWhereList();
-                l_objWhereList.Add("FeeTriggerID", Operator.Equal, FeeTriggerID);
+                l_objWhereList.Add("FeeTriggerID", Operator.EQ, FeeTriggerID);
 
                 l_reader = l_objDAL.GetCursor("InsFeeTrigger", l_Where, l_objWhereList);
 

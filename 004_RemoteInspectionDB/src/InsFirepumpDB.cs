@@ -172,7 +172,7 @@ namespace RemoteInspection.DB
                 objInParams.Add("InsCycle", objInsFirepump.InsCycle, objInsFirepump.InsCycleIsNull);
                 objInParams.Add("BaseMonth", objInsFirepump.BaseMonth, objInsFirepump.BaseMonthIsNull);
                 objInParams.Add("IsTestRecords", objInsFirepump.IsTestRecords, objInsFirepump.IsTestRecordsIsNull);
-                objWhere.Add("FirepumpID", Operator.Equal, objInsFirepump.FirepumpID);
+                objWhere.Add("FirepumpID", Operator.EQ, objInsFirepump.FirepumpID);
 
                 objDAL.Update("InsFirepump", objInParams, objWhere);
             }
@@ -222,7 +222,7 @@ namespace RemoteInspection.DB
                 objInParams.Add("IsInsReq", objInsFirepump.IsInsReq, objInsFirepump.IsInsReqIsNull);
                 objInParams.Add("DeviceDB", objInsFirepump.IsDeviceDB, objInsFirepump.IsDeviceDBIsNull);
                 objInParams.Add("IsTestRecords", objInsFirepump.IsTestRecords, objInsFirepump.IsTestRecordsIsNull);
-                objWhere.Add("FirepumpID", Operator.Equal, objInsFirepump.FirepumpID);
+                objWhere.Add("FirepumpID", Operator.EQ, objInsFirepump.FirepumpID);
 
                 objDAL.Update("InsFirepump", objInParams, objWhere);
             }
@@ -251,7 +251,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("FirepumpID", Operator.Equal, FirepumpID);
+                objWhere.Add("FirepumpID", Operator.EQ, FirepumpID);
                 objDAL.Delete("InsFirepump", objWhere);
             }
             catch (ZENDATROException kpEx)

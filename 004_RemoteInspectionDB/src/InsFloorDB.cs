@@ -127,7 +127,7 @@ namespace RemoteInspection.DB
 				objDALParamList.Add("IsIncludeTotal", objInsFloor.IsIncludeTotal, objInsFloor.IsIncludeTotalIsNull);
 				DALWhereList objDALWhereList = new DALWhereList();
 				// The match is on FloorID alone. A FloorID with no matching row updates nothing.
-				objDALWhereList.Add("FloorID", Operator.EqualTo, objInsFloor.FloorID);
+				objDALWhereList.Add("FloorID", Operator.EQ, objInsFloor.FloorID);
 				objDAL.Update("InsFloor", objDALParamList, objDALWhereList);
 			}
 			catch (ZENDATROException ex)
@@ -151,7 +151,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList objDALWhereList = new DALWhereList();
-				objDALWhereList.Add("FloorID", Operator.EqualTo, FloorID);
+				objDALWhereList.Add("FloorID", Operator.EQ, FloorID);
 				objDAL.Delete("InsFloor", objDALWhereList);
 			}
 			catch (ZENDATROException KExp)
@@ -182,7 +182,7 @@ namespace RemoteInspection.DB
 			{
 				DALUtil objDAL = new DALUtil();
 				DALWhereList objDALWhereList = new DALWhereList();
-				objDALWhereList.Add("FloorID", Operator.EqualTo, FloorID);
+				objDALWhereList.Add("FloorID", Operator.EQ, FloorID);
 				dr = objDAL.GetCursor("InsFloor", strFieldList, objDALWhereList);
 				if (dr != null)
 				{
@@ -841,7 +841,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("TotalGPM", objInsFloor.TotalGPM, objInsFloor.TotalGPMIsNull);
                 DALWhereList objDALWhereList = new DALWhereList();
 
-                objDALWhereList.Add("FloorID", Operator.EqualTo, objInsFloor.FloorID);
+                objDALWhereList.Add("FloorID", Operator.EQ, objInsFloor.FloorID);
                 objDAL.Update("InsFloor", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException exp)

@@ -57,14 +57,14 @@ namespace RemoteInspection.DB
                 objParams.Add("BaseMonth", objInsGenerator.BaseMonth, objInsGenerator.BaseMonthIsNull);
                 // NextInsDttm and LastInsDttm are sent as DATETIME. CreatedDttm and ModifiedDttm
                 // are sent as DATE_WITH_TIME.
-                objParams.Add("NextInsDttm", objInsGenerator.NextInsDttm, objInsGenerator.NextInsDttmIsNull, DALDBType.DATETIME);
-                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DATETIME);
+                objParams.Add("NextInsDttm", objInsGenerator.NextInsDttm, objInsGenerator.NextInsDttmIsNull, DALDBType.DateTime);
+                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("CreatedPFID", objInsGenerator.CreatedPFID);
                 // Both timestamps come from the device clock at insert time, in local time. Any
                 // CreatedDttm or ModifiedDttm already on the object is ignored.
-                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DATE_WITH_TIME);
+                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objInsGenerator.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE_WITH_TIME);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsGenerator.Custom1, objInsGenerator.Custom1IsNull);
                 objParams.Add("Custom2", objInsGenerator.Custom2, objInsGenerator.Custom2IsNull);
                 objParams.Add("RegID", objInsGenerator.RegID, objInsGenerator.RegIDIsNull);
@@ -125,13 +125,13 @@ namespace RemoteInspection.DB
                 objParams.Add("IsInsReq", objInsGenerator.IsInsReq, objInsGenerator.IsInsReqIsNull);
                 objParams.Add("InsCycle", objInsGenerator.InsCycle, objInsGenerator.InsCycleIsNull);
                 objParams.Add("BaseMonth", objInsGenerator.BaseMonth, objInsGenerator.BaseMonthIsNull);
-                objParams.Add("NextInsDttm", objInsGenerator.NextInsDttm, objInsGenerator.NextInsDttmIsNull, DALDBType.DATETIME);
-                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DATETIME);
+                objParams.Add("NextInsDttm", objInsGenerator.NextInsDttm, objInsGenerator.NextInsDttmIsNull, DALDBType.DateTime);
+                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("CreatedPFID", objInsGenerator.CreatedPFID);
                 // As in Insert, both timestamps are the device's current local time.
-                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DATE_WITH_TIME);
+                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objInsGenerator.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE_WITH_TIME);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsGenerator.Custom1, objInsGenerator.Custom1IsNull);
                 objParams.Add("Custom2", objInsGenerator.Custom2, objInsGenerator.Custom2IsNull);
                 objParams.Add("RegID", objInsGenerator.RegID, objInsGenerator.RegIDIsNull);
@@ -196,12 +196,12 @@ namespace RemoteInspection.DB
                 objParams.Add("IsInsReq", objInsGenerator.IsInsReq, objInsGenerator.IsInsReqIsNull);
                 objParams.Add("InsCycle", objInsGenerator.InsCycle, objInsGenerator.InsCycleIsNull);
                 objParams.Add("BaseMonth", objInsGenerator.BaseMonth, objInsGenerator.BaseMonthIsNull);
-                objParams.Add("NextInsDttm", objInsGenerator.NextInsDttm, objInsGenerator.NextInsDttmIsNull, DALDBType.DATETIME);
-                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DATETIME);
+                objParams.Add("NextInsDttm", objInsGenerator.NextInsDttm, objInsGenerator.NextInsDttmIsNull, DALDBType.DateTime);
+                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("ModifiedPFID", objInsGenerator.CreatedPFID);
                 // ModifiedDttm is always the current device time. CreatedDttm is not in the list,
                 // so the original creation time is kept.
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE_WITH_TIME);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsGenerator.Custom1, objInsGenerator.Custom1IsNull);
                 objParams.Add("Custom2", objInsGenerator.Custom2, objInsGenerator.Custom2IsNull);
                 objParams.Add("RegID", objInsGenerator.RegID, objInsGenerator.RegIDIsNull);
@@ -211,7 +211,7 @@ namespace RemoteInspection.DB
                 objParams.Add("IsTestRecords", objInsGenerator.IsTestRecords, objInsGenerator.IsTestRecordsIsNull);
                 // GeneratorID is both written and used as the match. If no row has this key,
                 // nothing is changed.
-                objWhere.Add("GeneratorID", Operator.Equal, objInsGenerator.GeneratorID);
+                objWhere.Add("GeneratorID", Operator.EQ, objInsGenerator.GeneratorID);
 
                 objDAL.Update("InsGenerator", objParams, objWhere);
             }
@@ -253,16 +253,16 @@ namespace RemoteInspection.DB
                 objParams.Add("ModifiedPFID", objInsGenerator.CreatedPFID);
                 // The modification time is taken from the device clock at the moment of the
                 // update.
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE_WITH_TIME);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsGenerator.Custom1, objInsGenerator.Custom1IsNull);
                 objParams.Add("Custom2", objInsGenerator.Custom2, objInsGenerator.Custom2IsNull);
                 objParams.Add("RegID", objInsGenerator.RegID, objInsGenerator.RegIDIsNull);
-                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DATETIME);
+                objParams.Add("LastInsDttm", objInsGenerator.LastInsDttm, objInsGenerator.LastInsDttmIsNull, DALDBType.DateTime);
 
                 objParams.Add("DeviceDB", objInsGenerator.IsDeviceDB, objInsGenerator.IsDeviceDBIsNull);
                 objParams.Add("IsTestRecords", objInsGenerator.IsTestRecords, objInsGenerator.IsTestRecordsIsNull);
                 // The row is matched only on GeneratorID.
-                objWhere.Add("GeneratorID", Operator.Equal, objInsGenerator.GeneratorID);
+                objWhere.Add("GeneratorID", Operator.EQ, objInsGenerator.GeneratorID);
 
                 objDAL.Update("InsGenerator", objParams, objWhere);
             }
@@ -296,7 +296,7 @@ namespace RemoteInspection.DB
                 objWhere = new DALWhereList();
 
                 // Matching on the key alone means at most one row is removed.
-                objWhere.Add("GeneratorID", Operator.Equal, GeneratorID);
+                objWhere.Add("GeneratorID", Operator.EQ, GeneratorID);
                 
                 objDAL.Delete("InsGenerator", objWhere);
             }
@@ -582,10 +582,10 @@ namespace RemoteInspection.DB
 
 
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("RegID", Operator.Equal, RegID);
+                objWhere.Add("RegID", Operator.EQ, RegID);
                 // 1 is the value of IsInsReq that marks a generator as requiring inspection. Rows
                 // holding any other value, or NULL, are skipped.
-                objWhere.Add("IsInsReq", Operator.Equal, 1);
+                objWhere.Add("IsInsReq", Operator.EQ, 1);
 
                 // Ordering by SeqNo and reading one row is what makes the result the first due
                 // generator. For example, with due SeqNo values 3 and 1, the row with 1 is

@@ -59,8 +59,8 @@ namespace RemoteInspection.DB
 
                 // Both begin and end times are passed with StringDateTimeWithNull, so the DAL
                 // converts them as date strings and writes NULL when the IsNull flag is set.
-                oPL.Add("InsBeginDttm", objInsHistory.InsBeginDttm, objInsHistory.InsBeginDttmIsNull, DALDBType.StringDateTimeWithNull);
-                oPL.Add("InsEndDttm", objInsHistory.InsEndDttm, objInsHistory.InsEndDttmIsNull, DALDBType.StringDateTimeWithNull);
+                oPL.Add("InsBeginDttm", objInsHistory.InsBeginDttm, objInsHistory.InsBeginDttmIsNull, DALDBType.DateTime);
+                oPL.Add("InsEndDttm", objInsHistory.InsEndDttm, objInsHistory.InsEndDttmIsNull, DALDBType.DateTime);
 
                 oPL.Add("TotalMin", objInsHistory.TotalMin, objInsHistory.TotalMinIsNull);
                 oPL.Add("IsNoViolation", objInsHistory.IsNoViolation, objInsHistory.IsNoViolationIsNull);
@@ -140,8 +140,8 @@ namespace RemoteInspection.DB
                 oPL.Add("CreatedDttm", objInsHistory.CreatedDttm, objInsHistory.CreatedDttmIsNull);
                 oPL.Add("CreatedPFID", objInsHistory.CreatedPFID, objInsHistory.CreatedPFIDIsNull);
                 oPL.Add("FireStationID", objInsHistory.FireStationID, objInsHistory.FireStationIDIsNull);
-                oPL.Add("InsBeginDttm", objInsHistory.InsBeginDttm, objInsHistory.InsBeginDttmIsNull, DALDBType.StringDateTimeWithNull);
-                oPL.Add("InsEndDttm", objInsHistory.InsEndDttm, objInsHistory.InsEndDttmIsNull, DALDBType.StringDateTimeWithNull);
+                oPL.Add("InsBeginDttm", objInsHistory.InsBeginDttm, objInsHistory.InsBeginDttmIsNull, DALDBType.DateTime);
+                oPL.Add("InsEndDttm", objInsHistory.InsEndDttm, objInsHistory.InsEndDttmIsNull, DALDBType.DateTime);
                 oPL.Add("TotalMin", objInsHistory.TotalMin, objInsHistory.TotalMinIsNull);
                 oPL.Add("IsNoViolation", objInsHistory.IsNoViolation, objInsHistory.IsNoViolationIsNull);
                 oPL.Add("IsNoEntry", objInsHistory.IsNoEntry, objInsHistory.IsNoEntryIsNull);
@@ -228,8 +228,8 @@ namespace RemoteInspection.DB
                 oPL.Add("CreatedPFID", objInsHistory.CreatedPFID, objInsHistory.CreatedPFIDIsNull);
                 oPL.Add("FireStationID", objInsHistory.FireStationID, objInsHistory.FireStationIDIsNull);
 
-                oPL.Add("InsBeginDttm", objInsHistory.InsBeginDttm, objInsHistory.InsBeginDttmIsNull, DALDBType.StringDateTimeWithNull);
-                oPL.Add("InsEndDttm", objInsHistory.InsEndDttm, objInsHistory.InsEndDttmIsNull, DALDBType.StringDateTimeWithNull);
+                oPL.Add("InsBeginDttm", objInsHistory.InsBeginDttm, objInsHistory.InsBeginDttmIsNull, DALDBType.DateTime);
+                oPL.Add("InsEndDttm", objInsHistory.InsEndDttm, objInsHistory.InsEndDttmIsNull, DALDBType.DateTime);
 
                 oPL.Add("TotalMin", objInsHistory.TotalMin, objInsHistory.TotalMinIsNull);
                 oPL.Add("IsNoViolation", objInsHistory.IsNoViolation, objInsHistory.IsNoViolationIsNull);
@@ -265,7 +265,7 @@ namespace RemoteInspection.DB
                 oPL.Add("DeviceDB", objInsHistory.IsDeviceDB, objInsHistory.IsDeviceDBIsNull);
                 // The match is on InsHistoryID alone. JurisID is not part of the condition.
                 oWL = new DALWhereList();
-                oWL.Add("InsHistoryID", Operator.Equal, objInsHistory.InsHistoryID);
+                oWL.Add("InsHistoryID", Operator.EQ, objInsHistory.InsHistoryID);
                 objDAL.Update("InsHistory", oPL, oWL);
 
             } catch (ZENDATROException objEx) {
@@ -294,7 +294,7 @@ namespace RemoteInspection.DB
             try
             {
                 objWhereList = new DALWhereList();
-                objWhereList.Add("InsHistoryID", Operator.Equal, InsHistoryID);
+                objWhereList.Add("InsHistoryID", Operator.EQ, InsHistoryID);
                 objDAL.Delete("InsHistory", objWhereList);
             }
             catch (ZENDATROException objEx) {
@@ -337,7 +337,7 @@ namespace RemoteInspection.DB
                 // does not join a caller's transaction.
                 DALUtil objDALUtil = new DALUtil();
                 objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsHistoryID", Operator.Equal, InsHistoryID);
+                objDALWhereList.Add("InsHistoryID", Operator.EQ, InsHistoryID);
                 objDR = objDALUtil.GetCursor("InsHistory", objSB.ToString(), objDALWhereList);
                 // Only the first row is read. InsHistoryID is expected to be unique.
                 if (((objDR != null)) && ((objDR.Read())))
@@ -464,11 +464,11 @@ namespace RemoteInspection.DB
             try
             {
                 objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("RegID", Operator.Equal, RegID);
-                objDALWhereList.Add("JurisID", Operator.Equal, JurisID);
+                objDALWhereList.Add("RegID", Operator.EQ, RegID);
+                objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
                 // IsLatest = 1 marks the current row. If several rows carry the flag, only the
                 // first one returned is used.
-                objDALWhereList.Add("IsLatest", Operator.Equal, 1);
+                objDALWhereList.Add("IsLatest", Operator.EQ, 1);
 
                 objDR = objDALUtil.GetCursor("InsHistory", objSB.ToString(), objDALWhereList);
 
@@ -629,9 +629,9 @@ namespace RemoteInspection.DB
                                        "IsAllowSelf, IsFPB, IsManual, Remarks, ReInsDttm, InsCycle, InsType, BuildStatus," +
                                        "IsPrintCode, NoticeToID,IsGenInvoice,IsBatchPrint,IsPrintRemarks,RepresSignature,RepresName,DeviceDB");
 
-                objDALWhereList.Add("RegID", Operator.Equal, RegID);
-                objDALWhereList.Add("JurisID", Operator.Equal, JurisID);
-                objDALWhereList.Add("IsLatest", Operator.Equal, 1);
+                objDALWhereList.Add("RegID", Operator.EQ, RegID);
+                objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
+                objDALWhereList.Add("IsLatest", Operator.EQ, 1);
                 objDR = objDALUtil.GetCursor("InsHistory", objSB.ToString(), objDALWhereList);
 
 
@@ -969,7 +969,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("EndLatitude", objInsHistory.EndLatitude, objInsHistory.EndLatitudeIsNull);
                 objParamList.Add("EndLongitude", objInsHistory.EndLongitude, objInsHistory.EndLongitudeIsNull);
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("InsHistoryID", Operator.Equal, objInsHistory.InsHistoryID);
+                objWhereList.Add("InsHistoryID", Operator.EQ, objInsHistory.InsHistoryID);
                 objDAL.Update("InsHistory", objParamList, objWhereList);
 
             }

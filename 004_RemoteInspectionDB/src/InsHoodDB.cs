@@ -46,9 +46,9 @@ namespace RemoteInspection.DB
                 objparam.Add("CreatedPFID", objInsHood.CreatedPFID);
                 // CreatedDttm and ModifiedDttm both take the device clock at insert time, so they
                 // start out equal. Any values already on the object are ignored.
-                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("ModifiedPFID", objInsHood.ModifiedPFID);
-                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("Custom1", objInsHood.Custom1, objInsHood.Custom1IsNull);
                 objparam.Add("Custom2", objInsHood.Custom2, objInsHood.Custom2IsNull);
 
@@ -110,9 +110,9 @@ namespace RemoteInspection.DB
 
                 objparam.Add("Comments", objInsHood.Comments, objInsHood.CommentsIsNull);
                 objparam.Add("CreatedPFID", objInsHood.CreatedPFID);
-                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("ModifiedPFID", objInsHood.ModifiedPFID);
-                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("Custom1", objInsHood.Custom1, objInsHood.Custom1IsNull);
                 objparam.Add("Custom2", objInsHood.Custom2, objInsHood.Custom2IsNull);
 
@@ -171,9 +171,9 @@ namespace RemoteInspection.DB
                 objparam.Add("CreatedPFID", objInsHood.CreatedPFID);
                 // CreatedDttm is reset to the current time on every update, just like
                 // ModifiedDttm, so the original creation time is not kept by this method.
-                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("ModifiedPFID", objInsHood.ModifiedPFID);
-                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("Custom1", objInsHood.Custom1, objInsHood.Custom1IsNull);
                 objparam.Add("Custom2", objInsHood.Custom2, objInsHood.Custom2IsNull);
 
@@ -189,7 +189,7 @@ namespace RemoteInspection.DB
 
                 objwhere = new DALWhereList();
 
-                objwhere.Add("HoodID", Operator.EqualTo, objInsHood.HoodID);
+                objwhere.Add("HoodID", Operator.EQ, objInsHood.HoodID);
 
                 objDAL.Update("InsHood", objparam, objwhere);
 
@@ -233,9 +233,9 @@ namespace RemoteInspection.DB
 
                 objparam.Add("Comments", objInsHood.Comments, objInsHood.CommentsIsNull);
                 objparam.Add("CreatedPFID", objInsHood.CreatedPFID);
-                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("ModifiedPFID", objInsHood.ModifiedPFID);
-                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objparam.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objparam.Add("Custom1", objInsHood.Custom1, objInsHood.Custom1IsNull);
                 objparam.Add("Custom2", objInsHood.Custom2, objInsHood.Custom2IsNull);
 
@@ -250,7 +250,7 @@ namespace RemoteInspection.DB
 
                 objwhere = new DALWhereList();
 
-                objwhere.Add("HoodID", Operator.EqualTo, objInsHood.HoodID);
+                objwhere.Add("HoodID", Operator.EQ, objInsHood.HoodID);
 
                 objDAL.Update("InsHood", objparam, objwhere);
 
@@ -281,7 +281,7 @@ namespace RemoteInspection.DB
             {
                 objwhere = new DALWhereList();
 
-                objwhere.Add("HoodID", Operator.EqualTo, HoodID);
+                objwhere.Add("HoodID", Operator.EQ, HoodID);
 
                 objDAL.Delete("InsHood", objwhere);
 

@@ -49,7 +49,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("CreatedPFID", objInsInspector.CreatedPFID);
                 // The creation time is always the device clock at the moment of insert. Any
                 // CreatedDttm already set on the object is ignored.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType._date, 0);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDAL.Insert("InsInspector", objParamList);
             }
@@ -157,7 +157,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhereList = new DALWhereList();
                 // InspectorID is both written and used as the key. Changing it on the object
                 // cannot move the row to a new ID.
-                objWhereList.Add("InspectorID", Operator.Equal, objInsInspector.InspectorID);
+                objWhereList.Add("InspectorID", Operator.EQ, objInsInspector.InspectorID);
                 objDAL.Update("InsInspector", objParamList, objWhereList);
             }
             catch (ZENDATROException ex)
@@ -178,7 +178,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("InspectorID", Operator.Equal, InspectorID);
+                objWhereList.Add("InspectorID", Operator.EQ, InspectorID);
                 objDAL.Delete("InsInspector", objWhereList);
             }
             catch (ZENDATROException ex)
@@ -204,7 +204,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("InspectorID", Operator.Equal, InspectorID);
+                objWhereList.Add("InspectorID", Operator.EQ, InspectorID);
                 objReader = objDAL.GetCursor("InsInspector", cmdText, objWhereList);
                 if (objReader != null)
                 {
@@ -283,7 +283,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("InsHistoryID", Operator.Equal, HistoryID);
+                objWhereList.Add("InsHistoryID", Operator.EQ, HistoryID);
                 objDAL.Delete("InsInspector", objWhereList);
             }
             catch (ZENDATROException ex)
@@ -304,7 +304,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RefID", Operator.Equal, InsRefID);
+                objWhereList.Add("RefID", Operator.EQ, InsRefID);
                 objDAL.Delete("InsInspector", objWhereList);
             }
             catch (ZENDATROException ex)

@@ -40,9 +40,9 @@ namespace RemoteInspection.DB
 				objParams.Add("SeqNo",objInsLockbox.SeqNo,objInsLockbox.SeqNoIsNull);
 				objParams.Add("LockBox",objInsLockbox.LockBox,objInsLockbox.LockBoxIsNull);
 				objParams.Add("CreatedPFID",objInsLockbox.CreatedPFID);
-				objParams.Add("CreatedDttm",DateTime.Now,DALDBType.DateTime);
+				objParams.Add("CreatedDttm",DateTime.Now,DALDBType.DateTime, 0);
 				objParams.Add("ModifiedPFID",objInsLockbox.ModifiedPFID);
-				objParams.Add("ModifiedDttm",DateTime.Now,DALDBType.DateTime);
+				objParams.Add("ModifiedDttm",DateTime.Now,DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsLockbox.Custom1, objInsLockbox.Custom1IsNull);
                 objParams.Add("Custom2", objInsLockbox.Custom2, objInsLockbox.Custom2IsNull);
                 // Only the value 1 adds Manufacturer, IsAlarmed, InstalledDttm, SerialNbr and
@@ -90,9 +90,9 @@ namespace RemoteInspection.DB
                 objParams.Add("SeqNo", objInsLockbox.SeqNo, objInsLockbox.SeqNoIsNull);
                 objParams.Add("LockBox", objInsLockbox.LockBox, objInsLockbox.LockBoxIsNull);
                 objParams.Add("CreatedPFID", objInsLockbox.CreatedPFID);
-                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objInsLockbox.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsLockbox.Custom1, objInsLockbox.Custom1IsNull);
                 objParams.Add("Custom2", objInsLockbox.Custom2, objInsLockbox.Custom2IsNull);
                 if (Is2018 == 1)
@@ -243,7 +243,7 @@ namespace RemoteInspection.DB
 				objParams.Add("SeqNo",objInsLockbox.SeqNo,objInsLockbox.SeqNoIsNull);
 				objParams.Add("LockBox",objInsLockbox.LockBox,objInsLockbox.LockBoxIsNull);
 				objParams.Add("ModifiedPFID",objInsLockbox.ModifiedPFID);
-				objParams.Add("ModifiedDttm",DateTime.Now,DALDBType.DateTime);
+				objParams.Add("ModifiedDttm",DateTime.Now,DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsLockbox.Custom1, objInsLockbox.Custom1IsNull);
                 objParams.Add("Custom2", objInsLockbox.Custom2, objInsLockbox.Custom2IsNull);
                 // Same rule as Insert: the 2018 columns are updated only when Is2018 is 1, and
@@ -259,7 +259,7 @@ namespace RemoteInspection.DB
                 objParams.Add("DeviceDB", objInsLockbox.IsDeviceDB, objInsLockbox.IsDeviceDBIsNull);
 				// The key is also in the SET list with the same value, so the row's ID is
 				// unchanged.
-				objWhere.Add("InsLockboxID",Operator.Equal,objInsLockbox.InsLockboxID);
+				objWhere.Add("InsLockboxID",Operator.EQ,objInsLockbox.InsLockboxID);
 				objDAL.Update("InsLockbox",objParams,objWhere);
 			}
 			
@@ -292,7 +292,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				objWhere=new DALWhereList();
-				objWhere.Add("InsLockboxID",Operator.Equal,InsLockboxID);
+				objWhere.Add("InsLockboxID",Operator.EQ,InsLockboxID);
 				objDAL.Delete("InsLockbox",objWhere);
 			}
 			catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -346,7 +346,7 @@ namespace RemoteInspection.DB
 		
 			try
 			{
-				objWhere.Add("InsLockboxID",Operator.Equal,InsLockboxID);
+				objWhere.Add("InsLockboxID",Operator.EQ,InsLockboxID);
 				oReader=DALUtil.GetCursor("InsLockbox",strCols.ToString(),objWhere);
 				if (oReader != null)
 				{

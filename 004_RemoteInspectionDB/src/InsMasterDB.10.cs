@@ -1,5 +1,3 @@
-using ZENDATRO.Phoenix.Object.Billing;
-using ZENDATRO.Phoenix.Object.Common;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System;
 using System.Data;
@@ -736,7 +734,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RegID", Operator.Eq, RegID);
+                objWhereList.Add("RegID", Operator.EQ, RegID);
                 reader = objDAL.GetCursor("InsMaster", strcol.ToString(), objWhereList);
                 if (reader != null)
                 {
@@ -881,7 +879,7 @@ namespace RemoteInspection.DB
             DALWhereList whereList = new DALWhereList();
             try
             {
-                whereList.Add("RefID", Operator.Eq, RegID);
+                whereList.Add("RefID", Operator.EQ, RegID);
                 // Removes every InsMore row whose RefID is RegID, using the caller's DALUtil and
                 // connection.
                 objDAL.Delete("InsMore", whereList);
@@ -917,7 +915,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RefID", Operator.Eq, RegID);
+                objWhereList.Add("RefID", Operator.EQ, RegID);
                 reader = objDAL.GetCursor("InsMore", strcol.ToString(), objWhereList);
 
                 if (reader != null)
@@ -1024,7 +1022,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RefID", Operator.Eq, RefID);
+                objWhereList.Add("RefID", Operator.EQ, RefID);
                 reader = objDAL.GetCursor("InsMore", strcol.ToString(), objWhereList);
 
                 if (reader != null)

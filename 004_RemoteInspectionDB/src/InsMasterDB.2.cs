@@ -1,9 +1,6 @@
-using ZENDATRO.Global.Android.Helper;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.DB.Global;
-using Belrinia.Global.Device.Droid;
 using System;
 using System.Data;
 using System.Text;
@@ -29,7 +26,7 @@ namespace RemoteInspection.DB
             {                
                 DALUtil DALUtil = new DALUtil();
                 var DALWhere = new DALWhereList();
-                DALWhere.Add("RegID", Operator.Equals, RegID);
+                DALWhere.Add("RegID", Operator.EQ, RegID);
                 // Filters on RegID only, so at most the first matching row is used.
                 IDataReader = DALUtil.GetCursor("InsMaster", ColumnList.ToString(), DALWhere);                
                                
@@ -325,7 +322,7 @@ namespace RemoteInspection.DB
                 DALUtil DALUtil = new DALUtil();
                 var DALWhere = new DALWhereList();
 
-                DALWhere.Add("RegID", Operator.Equals, RegID);
+                DALWhere.Add("RegID", Operator.EQ, RegID);
 
                 IDataReader = DALUtil.GetCursor("InsMaster", ColumnList.ToString(), DALWhere);
 

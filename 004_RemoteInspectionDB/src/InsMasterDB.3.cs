@@ -31,20 +31,20 @@ namespace RemoteInspection.DB
 			DALWhereList objWhere = new DALWhereList();
 			try
 			{
-				objWhere.Add("StreetID",Operator.ValueIsEqualTo, StreetID);
-				objWhere.Add("JurisID",Operator.ValueIsEqualTo, JurisID);
+				objWhere.Add("StreetID",Operator.EQ, StreetID);
+				objWhere.Add("JurisID",Operator.EQ, JurisID);
 				// A null or empty Premise adds no premise filter, so the search widens to the
 				// whole street. The trimmed value is matched as a substring: "12" also matches
 				// "112" and "1200".
 				if(Premise != string.Empty && Premise != null)
 				{
-					objWhere.Add("Premise",Operator.ValueIsLike, "%" + Premise.Trim() + "%");
+					objWhere.Add("Premise",Operator.LIKE, "%" + Premise.Trim() + "%");
 				}
 				// Unlike Premise, the unit must match exactly. A null or empty AptNo leaves units
 				// unfiltered.
 				if(AptNo != string.Empty && AptNo != null)
 				{
-					objWhere.Add("AptNo",Operator.ValueIsEqualTo, AptNo);
+					objWhere.Add("AptNo",Operator.EQ, AptNo);
 				}
 
 				objDataReader	= objDAL.GetCursor("InsMaster", objSQL.ToString(), objWhere);
@@ -153,12 +153,12 @@ namespace RemoteInspection.DB
             {
             	// LastInsDttm takes the due date, not the end date. The actual finish time goes to
             	// InspectedDttm.
-            	objParams.Add("LastInsDttm", InsDueDttm, DALDBType.Datetime, DALDataAccess.InsertUpdate);
-            	objParams.Add("InspectedDttm", InsEndDttm, DALDBType.Datetime, DALDataAccess.InsertUpdate);
+            	objParams.Add("LastInsDttm", InsDueDttm, DALDBType.DateTime, 0);
+            	objParams.Add("InspectedDttm", InsEndDttm, DALDBType.DateTime, 0);
             	// ModifiedDttm uses the device's local clock.
-            	objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.Datetime, DALDataAccess.InsertUpdate);
+            	objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("RegID", Operator.ValueIsEqualTo, RegID);
+                objWhere.Add("RegID", Operator.EQ, RegID);
                 // This runs on the caller's DALUtil, so it joins the sync transaction and is
                 // undone if that transaction rolls back.
                 objDAL.Update("InsMaster", objParams, objWhere);
@@ -188,11 +188,11 @@ namespace RemoteInspection.DB
             DALWhereList objWhere = new DALWhereList();
             try
             {
-            	objParams.Add("LastInsDttm", DateTime.Now, DALDBType.Datetime, DALDataAccess.InsertUpdate);
-            	objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.Datetime, DALDataAccess.InsertUpdate);
-                objWhere.Add("RegID", Operator.ValueIsEqualTo, RegID);
-                objWhere.Add("IsInsReq", Operator.ValueIsEqualTo, 1, DALDBType.Bit);
-                objWhere.Add("IsDeleted", Operator.ValueIsEqualTo, 0, DALDBType.Bit);
+            	objParams.Add("LastInsDttm", DateTime.Now, DALDBType.DateTime, 0);
+            	objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                objWhere.Add("RegID", Operator.EQ, RegID);
+                objWhere.Add("IsInsReq", Operator.EQ, 1, DALDBType.SmallInt);
+                objWhere.Add("IsDeleted", Operator.EQ, 0, DALDBType.SmallInt);
                 // Each system type maps to its own table: 1 alarm, 2 hood, 3 sprinkler, 4 fire
                 // pump, 5 standpipe, 6 other, 8 hydrant flow. Any other value updates nothing and
                 // raises no error.
@@ -251,7 +251,7 @@ namespace RemoteInspection.DB
                 // by RegID alone.
                 objParams.Add("JurisID", JurisID);
             	objParams.Add("NextInsDttm", NextDueTime);
-                objWhere.Add("RegID", Operator.ValueIsEqualTo, RegID);
+                objWhere.Add("RegID", Operator.EQ, RegID);
                 objDAL.Update("InsMaster", objParams, objWhere);
                 return;
             }

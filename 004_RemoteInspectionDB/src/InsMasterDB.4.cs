@@ -2,7 +2,6 @@ using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device.Helper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +15,7 @@ namespace RemoteInspection.DB
     /// InsMasterDB reads registration records for buildings from the InsMaster table in the local
     /// database and maps each row onto an InsMaster object.
     /// </summary>
-    public class InsMasterDB
+    public partial class InsMasterDB
     {
 
         #region Object List

@@ -13,7 +13,7 @@ namespace RemoteInspection.DB
     /// Reads one inspection registration from the local database into an InsMaster for the
     /// field-inspection app.
     /// </summary>
-    public class InsMasterDB
+    public partial class InsMasterDB
     {
         #region Method (1)
 

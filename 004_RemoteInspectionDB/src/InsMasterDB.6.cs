@@ -1,15 +1,9 @@
-using Belrinia.Global.Device.Common;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.DevicePortable.DAL;
 using System;
 using System.Data;
 using System.Text;
 
-using ZENDATRO.Phoenix.Object.Common;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Complaint;
-using ZENDATRO.Global.Common;
-using Belrinia.Global.Device.Common.Abstract;
 
 namespace RemoteInspection.DB
 {
@@ -17,7 +11,7 @@ namespace RemoteInspection.DB
     /// Reads the stored registration record of one inspected property from the local database and
     /// maps each column onto an InsMaster.
     /// </summary>
-    public  class InsMasterDB
+    public  partial class InsMasterDB
     {
         /// <summary>
         /// This method is used to get all Completed insMaster list from the database

@@ -4,7 +4,6 @@ using System.Text;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Administration;
 [assembly: Belrinia.Global.Device.ClassVersion("RemoteInspection.DB.InsMasterDB", Version = 1.1)] 
 namespace RemoteInspection.DB
 {

@@ -2,10 +2,7 @@ using System;
 using System.Text;
 using Belrinia.Global.Device.DAL;
 using System.Data;
-using ZENDATRO.Phoenix.Object.Assessment;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.Forms;
-using Android.Util;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.DB
@@ -431,7 +428,7 @@ namespace RemoteInspection.DB
                 objDALWhereList = new DALWhereList();
                 // Only RegID limits the update, unlike the read, which also filters on JurisID.
                 // Every row with this RegID is changed.
-                objDALWhereList.Add("RegID", Operator.Equal, objInsMaster.RegID);
+                objDALWhereList.Add("RegID", Operator.EQ, objInsMaster.RegID);
 
                 objDAL.Update("InsMaster", objDALParamList, objDALWhereList);
 
@@ -556,7 +553,7 @@ namespace RemoteInspection.DB
 
                 // As in UpdateRegistration, only RegID is matched. JurisID is written but does not
                 // restrict which rows change.
-                objDALWhereList.Add("RegID", Operator.Equal, objInsMaster.RegID);
+                objDALWhereList.Add("RegID", Operator.EQ, objInsMaster.RegID);
              
                 objDAL.Update("InsMaster", objDALParamList, objDALWhereList);
             }

@@ -12,7 +12,7 @@ namespace RemoteInspection.DB
     /// Reads InsMaster rows from the device database into InsMaster objects, and looks up the
     /// street of a registration.
     /// </summary>
-    public class InsMasterDB
+    public partial class InsMasterDB
     {
         /// <summary>
         /// Select the regID and set the contents in insmaster object
@@ -31,11 +31,11 @@ namespace RemoteInspection.DB
             try
             {
                 DALUtil dalUtil = new DALUtil();
-                whereList.Add("RegID", Operator.Equal, RegID);
+                whereList.Add("RegID", Operator.EQ, RegID);
                 // The record is matched only when its DeviceDB column equals 2 as well as the
                 // RegID, so a RegID stored with any other DeviceDB value yields no row and the
                 // method returns null.
-                whereList.Add("DeviceDB", Operator.Equal, 2);
+                whereList.Add("DeviceDB", Operator.EQ, 2);
                 insMasterReader = dalUtil.GetCursor("InsMaster", columnSB.ToString(), whereList);
                 // Only the first row is used. If no row matches, or GetCursor returns null,
                 // insMasterObj stays null and the caller gets null rather than an empty InsMaster.

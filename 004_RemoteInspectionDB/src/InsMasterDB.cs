@@ -4,7 +4,7 @@ namespace RemoteInspection.DB
     using Belrinia.Global.Device;
     using System;
 
-    public class InsMasterDB
+    public partial class InsMasterDB
     {
         /// <summary>
         /// Adds one full InsMaster row built from every mapped property. Each value is paired with
@@ -23,14 +23,14 @@ namespace RemoteInspection.DB
                 item.Add("RegNo", objInsMaster.RegNo, objInsMaster.RegNoIsNull);
                 item.Add("RegNbr", objInsMaster.RegNbr, objInsMaster.RegNbrIsNull);
                 item.Add("BuildStatus", objInsMaster.BuildStatus, objInsMaster.BuildStatusIsNull);
-                // Date columns pass DALDBType.Date so the DAL stores them as dates. NextDueDttm
+                // Date columns pass DALDBType.DateTime so the DAL stores them as dates. NextDueDttm
                 // and ValidCODttm further down are added without that type.
-                item.Add("RegDttm", objInsMaster.RegDttm, objInsMaster.RegDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("RegDttm", objInsMaster.RegDttm, objInsMaster.RegDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 item.Add("Location", objInsMaster.Location, objInsMaster.LocationIsNull);
                 item.Add("NameID", objInsMaster.NameID, objInsMaster.NameIDIsNull);
                 item.Add("InsZone", objInsMaster.InsZone, objInsMaster.InsZoneIsNull);
-                item.Add("LastInsDttm", objInsMaster.LastInsDttm, objInsMaster.LastInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
-                item.Add("NextInsDttm", objInsMaster.NextInsDttm, objInsMaster.NextInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("LastInsDttm", objInsMaster.LastInsDttm, objInsMaster.LastInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
+                item.Add("NextInsDttm", objInsMaster.NextInsDttm, objInsMaster.NextInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 item.Add("RegAmt", objInsMaster.RegAmt, objInsMaster.RegAmtIsNull);
                 item.Add("InsCycle", objInsMaster.InsCycle, objInsMaster.InsCycleIsNull);
                 item.Add("BaseMonth", objInsMaster.BaseMonth, objInsMaster.BaseMonthIsNull);
@@ -62,9 +62,9 @@ namespace RemoteInspection.DB
                 // Both timestamps come from DateTime.Now, which is local device time, so the
                 // created and modified stamps of a new row match to within the few calls between
                 // them.
-                item.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
                 item.Add("ModifiedPFID", objInsMaster.ModifiedPFID);
-                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
                 item.Add("Custom1", objInsMaster.Custom1, objInsMaster.Custom1IsNull);
                 item.Add("Custom2", objInsMaster.Custom2, objInsMaster.Custom2IsNull);
                 item.Add("IsEmailNotice", objInsMaster.IsEmailNotice, objInsMaster.IsEmailNoticeIsNull);
@@ -73,7 +73,7 @@ namespace RemoteInspection.DB
                 item.Add("OtherMonth", objInsMaster.OtherMonth, objInsMaster.OtherMonthIsNull);
                 item.Add("XRef1", objInsMaster.XRef1, objInsMaster.XRef1IsNull);
                 item.Add("XRef2", objInsMaster.XRef2, objInsMaster.XRef2IsNull);
-                item.Add("InspectedDttm", objInsMaster.InspectedDttm, objInsMaster.InspectedDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("InspectedDttm", objInsMaster.InspectedDttm, objInsMaster.InspectedDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 item.Add("TrussRoof", objInsMaster.TrussRoof, objInsMaster.TrussRoofIsNull);
                 item.Add("City", objInsMaster.City, objInsMaster.CityIsNull);
                 item.Add("State", objInsMaster.State, objInsMaster.StateIsNull);
@@ -105,7 +105,7 @@ namespace RemoteInspection.DB
                 item.Add("IsSeasonal", objInsMaster.IsSeasonal, objInsMaster.IsSeasonalIsNull);
                 item.Add("FloorConstruction", objInsMaster.FloorConstruction, objInsMaster.FloorConstructionIsNull);
                 item.Add("BOCAGroup", objInsMaster.BOCAGroup, objInsMaster.BOCAGroupIsNull);
-                item.Add("RegClosedDttm", objInsMaster.RegClosedDttm, objInsMaster.RegClosedDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("RegClosedDttm", objInsMaster.RegClosedDttm, objInsMaster.RegClosedDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 item.Add("AdditionalDetails", objInsMaster.AdditionalDetails, objInsMaster.AdditionalDetailsIsNull);
                 item.Add("ExitDoors", objInsMaster.ExitDoors, objInsMaster.ExitDoorsIsNull);
                 item.Add("TotalGPM", objInsMaster.TotalGPM, objInsMaster.TotalGPMIsNull);
@@ -198,9 +198,9 @@ namespace RemoteInspection.DB
                 item.Add("RefMoreID", objInsMore.RefID, objInsMore.RefIDIsNull);
 
                 item.Add("CreatedPFID", objInsMore.CreatedPFID);
-                item.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
                 item.Add("ModifiedPFID", objInsMore.ModifiedPFID);
-                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
 
                 item.Add("Custom1", objInsMore.Custom1, objInsMore.Custom1IsNull);
                 item.Add("DeviceDB", objInsMore.IsDeviceDB, objInsMore.IsDeviceDBIsNull);
@@ -258,9 +258,9 @@ namespace RemoteInspection.DB
                 item.Add("RefMoreID", objInsMore.RefID, objInsMore.RefIDIsNull);
 
                 item.Add("CreatedPFID", objInsMore.CreatedPFID);
-                item.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("CreatedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
                 item.Add("ModifiedPFID", objInsMore.ModifiedPFID);
-                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
 
                 item.Add("Custom1", objInsMore.Custom1, objInsMore.Custom1IsNull);
                 item.Add("DeviceDB", objInsMore.IsDeviceDB, objInsMore.IsDeviceDBIsNull);
@@ -299,7 +299,7 @@ namespace RemoteInspection.DB
                 item.Add("RegNo", objInsMaster.RegNo, objInsMaster.RegNoIsNull);
                 item.Add("RegNbr", objInsMaster.RegNbr, objInsMaster.RegNbrIsNull);
                 item.Add("BuildStatus", objInsMaster.BuildStatus, objInsMaster.BuildStatusIsNull);
-                item.Add("RegDttm", objInsMaster.RegDttm, objInsMaster.RegDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("RegDttm", objInsMaster.RegDttm, objInsMaster.RegDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 item.Add("Location", objInsMaster.Location, objInsMaster.LocationIsNull);
                
                 item.Add("StreetID", objInsMaster.StreetID, objInsMaster.StreetIDIsNull);
@@ -308,9 +308,9 @@ namespace RemoteInspection.DB
 
                 item.Add("NameID", objInsMaster.NameID, objInsMaster.NameIDIsNull);
                 item.Add("InsZone", objInsMaster.InsZone, objInsMaster.InsZoneIsNull);
-                item.Add("LastInsDttm", objInsMaster.LastInsDttm, objInsMaster.LastInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
-                item.Add("NextInsDttm", objInsMaster.NextInsDttm, objInsMaster.NextInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
-                item.Add("InspectedDttm", objInsMaster.InspectedDttm, objInsMaster.InspectedDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("LastInsDttm", objInsMaster.LastInsDttm, objInsMaster.LastInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
+                item.Add("NextInsDttm", objInsMaster.NextInsDttm, objInsMaster.NextInsDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
+                item.Add("InspectedDttm", objInsMaster.InspectedDttm, objInsMaster.InspectedDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 item.Add("RegAmt", objInsMaster.RegAmt, objInsMaster.RegAmtIsNull);
                 item.Add("InsCycle", objInsMaster.InsCycle, objInsMaster.InsCycleIsNull);
                 item.Add("BaseMonth", objInsMaster.BaseMonth, objInsMaster.BaseMonthIsNull);
@@ -343,7 +343,7 @@ namespace RemoteInspection.DB
                 item.Add("ModifiedPFID", objInsMaster.ModifiedPFID);
                 // ModifiedDttm is taken from the device clock at the moment of the update and not
                 // from the object, so any modified date set by the caller is ignored.
-                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.Date, 0);
+                item.Add("ModifiedDttm", DateTime.Now, Belrinia.Global.Device.DAL.DALDBType.DateTime, 0);
                 item.Add("Custom1", objInsMaster.Custom1, objInsMaster.Custom1IsNull);
                 item.Add("Custom2", objInsMaster.Custom2, objInsMaster.Custom2IsNull);
                 item.Add("IsEmailNotice", objInsMaster.IsEmailNotice, objInsMaster.IsEmailNoticeIsNull);
@@ -374,7 +374,7 @@ namespace RemoteInspection.DB
                 // The row is chosen only by RegID, so objInsMaster.RegID must be the key of the
                 // stored row. The RegID column set above receives that same value, which leaves
                 // the key as it was.
-                list2.Add("RegID", Belrinia.Global.Device.DAL.Operator.Equal, objInsMaster.RegID);
+                list2.Add("RegID", Belrinia.Global.Device.DAL.Operator.EQ, objInsMaster.RegID);
                 objDAL.Update("InsMaster", item, list2);
             }
             catch (Belrinia.Global.Device.ZENDATROException ZENDATROEx)
@@ -404,10 +404,10 @@ namespace RemoteInspection.DB
             try
             {
                 item.Add("JurisID", objInsDue.JurisID, objInsDue.JurisIDIsNull);
-                item.Add("NextInsDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.Date);
+                item.Add("NextInsDttm", objInsDue.InsDueDttm, objInsDue.InsDueDttmIsNull, Belrinia.Global.Device.DAL.DALDBType.DateTime);
                 // RefID on the due record is used as the register key here. Passing a due record
                 // that points at something other than a register would change the wrong row.
-                list2.Add("RegID", Belrinia.Global.Device.DAL.Operator.Equal, objInsDue.RefID);
+                list2.Add("RegID", Belrinia.Global.Device.DAL.Operator.EQ, objInsDue.RefID);
                 objDAL.Update("InsMaster", item, list2);
             }
             catch (Belrinia.Global.Device.ZENDATROException ZENDATROEx)
@@ -434,7 +434,7 @@ namespace RemoteInspection.DB
             Belrinia.Global.Device.DAL.DALWhereList list = new Belrinia.Global.Device.DAL.DALWhereList();
             try
             {
-                list.Add("RegID", Belrinia.Global.Device.DAL.Operator.Equal, RegID);
+                list.Add("RegID", Belrinia.Global.Device.DAL.Operator.EQ, RegID);
                 objDAL.Delete("InsMaster", list);
             }
             catch (Belrinia.Global.Device.ZENDATROException ZENDATROEx)
@@ -460,7 +460,7 @@ namespace RemoteInspection.DB
             try
             {
                 Belrinia.Global.Device.DAL.DALWhereList list = new Belrinia.Global.Device.DAL.DALWhereList();
-                list.Add("InsMoreID", Belrinia.Global.Device.DAL.Operator.Equal, LHUID);
+                list.Add("InsMoreID", Belrinia.Global.Device.DAL.Operator.EQ, LHUID);
                 objDAL.Delete("InsMore", list);
             }
             catch (Belrinia.Global.Device.ZENDATROException ZENDATROEx)

@@ -35,9 +35,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("CreatedPFID", objInsOccupancy.CreatedPFID);
                 // Both creation and modification stamps take the device clock at insert time. The
                 // two calls can differ by a few ticks.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objInsOccupancy.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsOccupancy.Custom1, objInsOccupancy.Custom1IsNull);
                 objParamList.Add("Custom2", objInsOccupancy.Custom2, objInsOccupancy.Custom2IsNull);
                 objParamList.Add("OccupancyType", objInsOccupancy.OccupancyType, objInsOccupancy.OccupancyTypeIsNull);
@@ -75,9 +75,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("Room", objInsOccupancy.Room, objInsOccupancy.RoomIsNull);
                 objParamList.Add("Occupants", objInsOccupancy.Occupants, objInsOccupancy.OccupantsIsNull);
                 objParamList.Add("CreatedPFID", objInsOccupancy.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objInsOccupancy.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsOccupancy.Custom1, objInsOccupancy.Custom1IsNull);
                 objParamList.Add("Custom2", objInsOccupancy.Custom2, objInsOccupancy.Custom2IsNull);
                 objParamList.Add("OccupancyType", objInsOccupancy.OccupancyType, objInsOccupancy.OccupancyTypeIsNull);
@@ -116,7 +116,7 @@ namespace RemoteInspection.DB
 
                 objParamList.Add("Room", objInsOccupancy.Room, objInsOccupancy.RoomIsNull);
                 objParamList.Add("ModifiedPFID", objInsOccupancy.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);                
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);                
                 objParamList.Add("OccupancySpace", objInsOccupancy.OccupancySpace, objInsOccupancy.OccupancySpaceIsNull);
                 objParamList.Add("Occupants", objInsOccupancy.Occupants, objInsOccupancy.OccupantsIsNull);
                 objParamList.Add("OccupancyType", objInsOccupancy.OccupancyType, objInsOccupancy.OccupancyTypeIsNull);
@@ -129,7 +129,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhereList = new DALWhereList();
                 // The where clause takes OccupancyID without its IsNull flag, so the object must
                 // carry the key of an existing row. Otherwise no row matches and nothing changes.
-                objWhereList.Add("OccupancyID", Operator.Equal, objInsOccupancy.OccupancyID);
+                objWhereList.Add("OccupancyID", Operator.EQ, objInsOccupancy.OccupancyID);
                 objDAL.Update("InsOccupancy", objParamList, objWhereList);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -158,9 +158,9 @@ namespace RemoteInspection.DB
                 objParamList.Add("Room", objInsOccupancy.Room, objInsOccupancy.RoomIsNull);
                 objParamList.Add("Occupants", objInsOccupancy.Occupants, objInsOccupancy.OccupantsIsNull);
                 objParamList.Add("CreatedPFID", objInsOccupancy.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("ModifiedPFID", objInsOccupancy.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsOccupancy.Custom1, objInsOccupancy.Custom1IsNull);
                 objParamList.Add("Custom2", objInsOccupancy.Custom2, objInsOccupancy.Custom2IsNull);
                 objParamList.Add("OccupancyType", objInsOccupancy.OccupancyType, objInsOccupancy.OccupancyTypeIsNull);
@@ -173,7 +173,7 @@ namespace RemoteInspection.DB
 
                 DALWhereList objWhereList = new DALWhereList();
                 // Keyed the same way as DeviceUpdate: one row per OccupancyID.
-                objWhereList.Add("OccupancyID", Operator.Equal, objInsOccupancy.OccupancyID);
+                objWhereList.Add("OccupancyID", Operator.EQ, objInsOccupancy.OccupancyID);
                 objDAL.Update("InsOccupancy", objParamList, objWhereList);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -195,7 +195,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RegID", Operator.Equal, regID);
+                objWhereList.Add("RegID", Operator.EQ, regID);
                 objDAL.Delete("InsOccupancy", objWhereList);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -244,7 +244,7 @@ namespace RemoteInspection.DB
             {
                 Belrinia.Global.Device.DAL.DALUtil objDAL = new Belrinia.Global.Device.DAL.DALUtil();
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("OccupancyID", Operator.Equal, OccupancyID);
+                objWhereList.Add("OccupancyID", Operator.EQ, OccupancyID);
 
                 // Columns are read by position below. The order in strSQL must stay in step with
                 // the indexes 0 to 11.

@@ -48,9 +48,9 @@ namespace RemoteInspection.DB
 				objParamList.Add("CreatedPFID",objInsOther.CreatedPFID);
                 // CreatedDttm and ModifiedDttm both come from the device's local clock at insert
                 // time. Any OtherID, CreatedDttm or ModifiedDttm on the object is ignored.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objParamList.Add("ModifiedPFID",objInsOther.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsOther.Custom1, objInsOther.Custom1IsNull);
 				objParamList.Add("Custom2",objInsOther.Custom2,objInsOther.Custom2IsNull);
 				objParamList.Add("LastInsDttm",objInsOther.LastInsDttm,objInsOther.LastInsDttmIsNull,DALDBType.DateTime);
@@ -104,9 +104,9 @@ namespace RemoteInspection.DB
 				objParamList.Add("Comments",objInsOther.Comments,objInsOther.CommentsIsNull); 
 				objParamList.Add("InsCycle",objInsOther.InsCycle,objInsOther.InsCycleIsNull); 
 				objParamList.Add("CreatedPFID",objInsOther.CreatedPFID);
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objParamList.Add("ModifiedPFID",objInsOther.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsOther.Custom1, objInsOther.Custom1IsNull);
 				objParamList.Add("Custom2",objInsOther.Custom2,objInsOther.Custom2IsNull);
 				objParamList.Add("LastInsDttm",objInsOther.LastInsDttm,objInsOther.LastInsDttmIsNull,DALDBType.DateTime);
@@ -155,7 +155,7 @@ namespace RemoteInspection.DB
 				objParamList.Add("ModifiedPFID",objInsOther.ModifiedPFID);
 				// ModifiedDttm is always reset to the device's local time. CreatedPFID and
 				// CreatedDttm are not in this list, so an update leaves them as they are.
-				objParamList.Add("ModifiedDttm",DateTime.Now,DALDBType.DateTime);
+				objParamList.Add("ModifiedDttm",DateTime.Now,DALDBType.DateTime, 0);
 				objParamList.Add("Custom1",objInsOther.Custom1,objInsOther.Custom1IsNull);
 				objParamList.Add("Custom2",objInsOther.Custom2,objInsOther.Custom2IsNull);
 				objParamList.Add("LastInsDttm",objInsOther.LastInsDttm,objInsOther.LastInsDttmIsNull,DALDBType.DateTime);  
@@ -173,7 +173,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhereList = new DALWhereList();
 				// Only the row with this exact OtherID is changed. If no row matches, the DAL is
 				// called with the same arguments and nothing is written.
-				objWhereList.Add("OtherID",Operator.Equals,objInsOther.OtherID);
+				objWhereList.Add("OtherID",Operator.EQ,objInsOther.OtherID);
 				objDAL.Update("InsOther",objParamList,objWhereList);
 			}
 			catch(Exception ex)
@@ -204,7 +204,7 @@ namespace RemoteInspection.DB
 				objParamList.Add("MaintCompanyID",objInsOther.MaintCompanyID,objInsOther.MaintCompanyIDIsNull);
 				objParamList.Add("Comments",objInsOther.Comments,objInsOther.CommentsIsNull); 
 				objParamList.Add("ModifiedPFID",objInsOther.ModifiedPFID);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParamList.Add("Custom1", objInsOther.Custom1, objInsOther.Custom1IsNull);
 				objParamList.Add("Custom2",objInsOther.Custom2,objInsOther.Custom2IsNull);
 				objParamList.Add("LastInsDttm",objInsOther.LastInsDttm,objInsOther.LastInsDttmIsNull,DALDBType.DateTime);  
@@ -216,7 +216,7 @@ namespace RemoteInspection.DB
 				DALWhereList objWhereList = new DALWhereList();
 				// The match is on OtherID alone. The object must carry the key assigned by
 				// DeviceInsert or loaded by a select.
-				objWhereList.Add("OtherID",Operator.Equals,objInsOther.OtherID);
+				objWhereList.Add("OtherID",Operator.EQ,objInsOther.OtherID);
 				objDAL.Update("InsOther",objParamList,objWhereList);
 			}
 			catch(Exception ex)
@@ -240,7 +240,7 @@ namespace RemoteInspection.DB
 				DALWhereList objWhereList = new DALWhereList();
 				// Removes the single row with this OtherID. No code value or vendor name that the
 				// selects join to is touched.
-				objWhereList.Add("OtherID",Operator.Equals, OtherID);
+				objWhereList.Add("OtherID",Operator.EQ, OtherID);
 				objDAL.Delete("InsOther",objWhereList);
 			}
 			catch(Exception ex)

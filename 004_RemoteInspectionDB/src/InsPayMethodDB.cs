@@ -89,7 +89,7 @@ namespace RemoteInspection.DB
                 DALWhereList _DalWhere = new DALWhereList();
                 // The row is chosen by PayMethodID alone. Every other column in the list above is
                 // overwritten, including values set to NULL by their flags.
-                _DalWhere.Add("PayMethodID", Operator.Equal, objInsPayMethod.PayMethodID);
+                _DalWhere.Add("PayMethodID", Operator.EQ, objInsPayMethod.PayMethodID);
 
                 objDAL.Update("InsPayMethod", _DalParam, _DalWhere);
             }
@@ -112,7 +112,7 @@ namespace RemoteInspection.DB
             {
                 //Delete FROM Table using DAL Utility
                 DALWhereList _DalWhere = new DALWhereList();
-                _DalWhere.Add("PayMethodID", Operator.Equal, PayMethodID);
+                _DalWhere.Add("PayMethodID", Operator.EQ, PayMethodID);
                 objDAL.Delete("InsPayMethod", _DalWhere);
             }
             catch (ZENDATROException kpiex)
@@ -138,7 +138,7 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
                 DALWhereList _DalWhere = new DALWhereList();
 
-                _DalWhere.Add("PayMethodID", Operator.Equal, PayMethodID);
+                _DalWhere.Add("PayMethodID", Operator.EQ, PayMethodID);
                 dr = objDAL.GetCursor("InsPayMethod", strColNames, _DalWhere);
                 // Returns null when no row has this PayMethodID. Otherwise unset columns keep the
                 // defaults of a new InsPayMethod.

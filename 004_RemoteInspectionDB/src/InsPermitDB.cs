@@ -44,8 +44,8 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("NameID", objInsPermit.NameID, objInsPermit.NameIDIsNull);
                 objDALParamList.Add("PermitTypeID", objInsPermit.PermitTypeID, objInsPermit.PermitTypeIDIsNull);
                 objDALParamList.Add("Quantity", objInsPermit.Quantity, objInsPermit.QuantityIsNull);
-                objDALParamList.Add("EffectDttm", objInsPermit.EffectDttm, objInsPermit.EffectDttmIsNull, DALDBType.Date);
-                objDALParamList.Add("ExpireDttm", objInsPermit.ExpireDttm, objInsPermit.ExpireDttmIsNull, DALDBType.Date);
+                objDALParamList.Add("EffectDttm", objInsPermit.EffectDttm, objInsPermit.EffectDttmIsNull, DALDBType.DateTime);
+                objDALParamList.Add("ExpireDttm", objInsPermit.ExpireDttm, objInsPermit.ExpireDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("IsInsReq", objInsPermit.IsInsReq, objInsPermit.IsInsReqIsNull);
                 objDALParamList.Add("Munic", objInsPermit.Munic, objInsPermit.MunicIsNull);
                 objDALParamList.Add("ItemCodeID", objInsPermit.ItemCodeID, objInsPermit.ItemCodeIDIsNull);
@@ -111,14 +111,14 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("NameID", objInsPermit.NameID, objInsPermit.NameIDIsNull);
                 objDALParamList.Add("PermitTypeID", objInsPermit.PermitTypeID, objInsPermit.PermitTypeIDIsNull);
                 objDALParamList.Add("Quantity", objInsPermit.Quantity, objInsPermit.QuantityIsNull);
-                objDALParamList.Add("EffectDttm", objInsPermit.EffectDttm, objInsPermit.EffectDttmIsNull, DALDBType.Date);
-                objDALParamList.Add("ExpireDttm", objInsPermit.ExpireDttm, objInsPermit.ExpireDttmIsNull, DALDBType.Date);
+                objDALParamList.Add("EffectDttm", objInsPermit.EffectDttm, objInsPermit.EffectDttmIsNull, DALDBType.DateTime);
+                objDALParamList.Add("ExpireDttm", objInsPermit.ExpireDttm, objInsPermit.ExpireDttmIsNull, DALDBType.DateTime);
                 objDALParamList.Add("IsInsReq", objInsPermit.IsInsReq, objInsPermit.IsInsReqIsNull);
                 objDALParamList.Add("Munic", objInsPermit.Munic, objInsPermit.MunicIsNull);
                 objDALParamList.Add("ModifiedPFID", objInsPermit.ModifiedPFID, objInsPermit.ModifiedPFIDIsNull);
                 // ModifiedDttm is stamped with the device's local time at each update, not taken
                 // from the object.
-                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.Date, DALParamValueType.NullAsDBNull);
+                objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objInsPermit.Custom1, objInsPermit.Custom1IsNull);
                 objDALParamList.Add("Custom2", objInsPermit.Custom2, objInsPermit.Custom2IsNull);
                 objDALParamList.Add("StreetID", objInsPermit.StreetID, objInsPermit.StreetIDIsNull);
@@ -128,7 +128,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("InsPermitCloseAmt", objInsPermit.InsPermitCloseAmt, objInsPermit.InsPermitCloseAmtIsNull);
 
                 //Add where into objDALWhereList
-                objDALWhereList.Add("PermitID", Operator.Equal, objInsPermit.PermitID);
+                objDALWhereList.Add("PermitID", Operator.EQ, objInsPermit.PermitID);
 
                 //update a row in to the database
                 objDAL.Update("InsPermit", objDALParamList, objDALWhereList);
@@ -158,7 +158,7 @@ namespace RemoteInspection.DB
             try
             {
                 //Add where into objDALWhereList
-                objDALWhereList.Add("PermitID", Operator.Equal, PermitID);
+                objDALWhereList.Add("PermitID", Operator.EQ, PermitID);
 
                 //delete a row from the database
                 objDAL.Delete("InsPermit", objDALWhereList);
@@ -207,7 +207,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
 
                 //Add value into objDALWhereList
-                objDALWhereList.Add("PermitID", Operator.Equal, PermitID);
+                objDALWhereList.Add("PermitID", Operator.EQ, PermitID);
 
                 //get data from the database to cursor
                 dreDataReader = objDAL.GetCursor("InsPermit", sbColumn.ToString(), objDALWhereList);

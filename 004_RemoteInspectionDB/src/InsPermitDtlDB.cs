@@ -35,12 +35,12 @@ namespace RemoteInspection.DB
                 paramList.Add("IsGroupUpt",objInsPermitDtl.IsGroupUpt,objInsPermitDtl.IsGroupUptIsNull);
                 paramList.Add("IsInspected",objInsPermitDtl.IsInspected,objInsPermitDtl.IsInspectedIsNull);
                 paramList.Add("InsPFID",objInsPermitDtl.InsPFID,objInsPermitDtl.InsPFIDIsNull);
-                paramList.Add("InsDttm",objInsPermitDtl.InsDttm,objInsPermitDtl.InsDttmIsNull, DALDBType.DATETIME);
+                paramList.Add("InsDttm",objInsPermitDtl.InsDttm,objInsPermitDtl.InsDttmIsNull, DALDBType.DateTime);
                 paramList.Add("IsAppReq",objInsPermitDtl.IsAppReq,objInsPermitDtl.IsAppReqIsNull);
                 paramList.Add("IsApproved",objInsPermitDtl.IsApproved,objInsPermitDtl.IsApprovedIsNull);
                 paramList.Add("AppPFID",objInsPermitDtl.AppPFID,objInsPermitDtl.AppPFIDIsNull);
-                paramList.Add("AppDttm",objInsPermitDtl.AppDttm,objInsPermitDtl.AppDttmIsNull, DALDBType.DATETIME);
-                // EffectDttm and ExpireDttm are passed without DALDBType.DATETIME, unlike InsDttm
+                paramList.Add("AppDttm",objInsPermitDtl.AppDttm,objInsPermitDtl.AppDttmIsNull, DALDBType.DateTime);
+                // EffectDttm and ExpireDttm are passed without DALDBType.DateTime, unlike InsDttm
                 // and AppDttm, so their storage type is left to DALParamList's default.
                 paramList.Add("EffectDttm", objInsPermitDtl.EffectDttm, objInsPermitDtl.EffectDttmIsNull);
                 paramList.Add("ExpireDttm", objInsPermitDtl.ExpireDttm, objInsPermitDtl.ExpireDttmIsNull);
@@ -80,20 +80,20 @@ namespace RemoteInspection.DB
                 paramList.Add("IsGroupUpt",objInsPermitDtl.IsGroupUpt,objInsPermitDtl.IsGroupUptIsNull);
                 paramList.Add("IsInspected",objInsPermitDtl.IsInspected,objInsPermitDtl.IsInspectedIsNull);
                 paramList.Add("InsPFID",objInsPermitDtl.InsPFID,objInsPermitDtl.InsPFIDIsNull);
-                paramList.Add("InsDttm",objInsPermitDtl.InsDttm,objInsPermitDtl.InsDttmIsNull, DALDBType.DATETIME);
+                paramList.Add("InsDttm",objInsPermitDtl.InsDttm,objInsPermitDtl.InsDttmIsNull, DALDBType.DateTime);
                 paramList.Add("IsAppReq",objInsPermitDtl.IsAppReq,objInsPermitDtl.IsAppReqIsNull);
                 paramList.Add("IsApproved",objInsPermitDtl.IsApproved,objInsPermitDtl.IsApprovedIsNull);
                 paramList.Add("AppPFID",objInsPermitDtl.AppPFID,objInsPermitDtl.AppPFIDIsNull);
-                paramList.Add("AppDttm",objInsPermitDtl.AppDttm,objInsPermitDtl.AppDttmIsNull, DALDBType.DATETIME);
+                paramList.Add("AppDttm",objInsPermitDtl.AppDttm,objInsPermitDtl.AppDttmIsNull, DALDBType.DateTime);
                 paramList.Add("ModifiedPFID",objInsPermitDtl.ModifiedPFID,objInsPermitDtl.ModifiedPFIDIsNull);
                 // ModifiedDttm is always stamped with the device's local time. No value from the
                 // object is used, and CreatedPFID and CreatedDttm are never written here.
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DATETIME);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1",objInsPermitDtl.Custom1,objInsPermitDtl.Custom1IsNull);
                 paramList.Add("Custom2",objInsPermitDtl.Custom2,objInsPermitDtl.Custom2IsNull);
 
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("PermitDtlID",Operator.Equal,objInsPermitDtl.PermitDtlID);
+                whereList.Add("PermitDtlID",Operator.EQ,objInsPermitDtl.PermitDtlID);
 
 
                 objDAL.Update("InsPermitDtl",paramList,whereList);
@@ -121,7 +121,7 @@ namespace RemoteInspection.DB
                 paramList.Add("JurisID", objInsDue.JurisID, objInsDue.JurisIDIsNull);
                 paramList.Add("InsPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("PermitDtlID",Operator.Equal,objInsDue.RefID);
+                whereList.Add("PermitDtlID",Operator.EQ,objInsDue.RefID);
 
 
                 objDAL.Update("InsPermitDtl",paramList,whereList);
@@ -145,7 +145,7 @@ namespace RemoteInspection.DB
                 paramList.Add("InsPFID", objInsDue.AssignedPFID, objInsDue.AssignedPFIDIsNull);
                 paramList.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("PermitDtlID",Operator.Equal,iPermitDtlID);
+                whereList.Add("PermitDtlID",Operator.EQ,iPermitDtlID);
 
 
                 objDAL.Update("InsPermitDtl",paramList,whereList);
@@ -170,8 +170,8 @@ namespace RemoteInspection.DB
                 // stored as 0, not NULL.
                 paramList.Add("RecAmt", RecAmt);
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("PermitDtlID", Operator.Equal, PermitDtlID);
-                whereList.Add("JurisID", Operator.Equal, JurisID);
+                whereList.Add("PermitDtlID", Operator.EQ, PermitDtlID);
+                whereList.Add("JurisID", Operator.EQ, JurisID);
 
                 objDAL.Update("InsPermitDtl", paramList, whereList);
             }
@@ -188,7 +188,7 @@ namespace RemoteInspection.DB
                 DALWhereList whereList = new DALWhereList();
                 // Rows are matched on PermitID using the value passed in, so every detail line
                 // whose PermitID equals it is removed, not only one line.
-                whereList.Add("PermitID",Operator.Equal,PermitDtlID);
+                whereList.Add("PermitID",Operator.EQ,PermitDtlID);
 
                 objDAL.Delete("InsPermitDtl",whereList);
             }
@@ -242,7 +242,7 @@ namespace RemoteInspection.DB
                 // any transaction the caller holds.
                 DALUtil objDAL = new DALUtil();
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("PermitDtlID",Operator.Equal,PermitDtlID);
+                whereList.Add("PermitDtlID",Operator.EQ,PermitDtlID);
 
 
                 objIDR = objDAL.GetCursor("InsPermitDtl",strColumns,whereList);
@@ -406,8 +406,8 @@ namespace RemoteInspection.DB
                 DALWhereList whereList = new DALWhereList();
                 // Both conditions are needed because the same permit number can occur in more than
                 // one jurisdiction.
-                whereList.Add("PermitNo", Operator.Equal, PermitNo);
-                whereList.Add("JurisID", Operator.Equal, JurisID);
+                whereList.Add("PermitNo", Operator.EQ, PermitNo);
+                whereList.Add("JurisID", Operator.EQ, JurisID);
 
 
                 objIDR = objDAL.GetCursor("InsPermitDtl", strColumns, whereList);
@@ -466,17 +466,17 @@ namespace RemoteInspection.DB
                 paramList.Add("IsGroupUpt", objInsPermitDtl.IsGroupUpt, objInsPermitDtl.IsGroupUptIsNull);
                 paramList.Add("IsInspected", objInsPermitDtl.IsInspected, objInsPermitDtl.IsInspectedIsNull);
                 paramList.Add("InsPFID", objInsPermitDtl.InsPFID, objInsPermitDtl.InsPFIDIsNull);
-                paramList.Add("InsDttm", objInsPermitDtl.InsDttm, objInsPermitDtl.InsDttmIsNull, DALDBType.DATETIME);
+                paramList.Add("InsDttm", objInsPermitDtl.InsDttm, objInsPermitDtl.InsDttmIsNull, DALDBType.DateTime);
                 paramList.Add("IsAppReq", objInsPermitDtl.IsAppReq, objInsPermitDtl.IsAppReqIsNull);
                 paramList.Add("IsApproved", objInsPermitDtl.IsApproved, objInsPermitDtl.IsApprovedIsNull);
                 paramList.Add("AppPFID", objInsPermitDtl.AppPFID, objInsPermitDtl.AppPFIDIsNull);
-                paramList.Add("AppDttm", objInsPermitDtl.AppDttm, objInsPermitDtl.AppDttmIsNull, DALDBType.DATETIME);
+                paramList.Add("AppDttm", objInsPermitDtl.AppDttm, objInsPermitDtl.AppDttmIsNull, DALDBType.DateTime);
 
                 DALWhereList whereList = new DALWhereList();
                 // Matches on PermitID rather than PermitDtlID, so these approval and inspection
                 // values are written to every detail line of the permit in one statement.
                 // Identity, number, jurisdiction and custom columns are left as they are.
-                whereList.Add("PermitID", Operator.Equal, objInsPermitDtl.PermitID);
+                whereList.Add("PermitID", Operator.EQ, objInsPermitDtl.PermitID);
 
                 objDAL.Update("InsPermitDtl", paramList, whereList);
             }

@@ -4,9 +4,7 @@ using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
-using RemoteInspection.Objects;
 using ZENDATRO.Global.Helper;
-using Belrinia.Global.DeviceDB.DB;
 
 namespace RemoteInspection.DB
 {
@@ -46,9 +44,9 @@ namespace RemoteInspection.DB
 				paramList.Add("CreatedPFID", objInsPermitInsReason.CreatedPFID, objInsPermitInsReason.CreatedPFIDIsNull);
                 // CreatedDttm and ModifiedDttm both take the same local time here, so a new row
                 // starts with equal creation and modification stamps.
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.Date);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				paramList.Add("ModifiedPFID", objInsPermitInsReason.ModifiedPFID, objInsPermitInsReason.ModifiedPFIDIsNull);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.Date);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 // DeviceDB is written only on insert; Update leaves it unchanged.
                 paramList.Add("DeviceDB", objInsPermitInsReason.IsDeviceDB, objInsPermitInsReason.IsDeviceDBIsNull);
 
@@ -81,12 +79,12 @@ namespace RemoteInspection.DB
 				paramList.Add("Reason", objInsPermitInsReason.Reason, objInsPermitInsReason.ReasonIsNull);
 				paramList.Add("Notes", objInsPermitInsReason.Notes, objInsPermitInsReason.NotesIsNull);
 				paramList.Add("ModifiedPFID", objInsPermitInsReason.ModifiedPFID, objInsPermitInsReason.ModifiedPFIDIsNull);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.Date); 
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0); 
 				// Custom1 is written here but not by Insert, so a new row gets Custom1 only
 				// through a later Update.
 				paramList.Add("Custom1", objInsPermitInsReason.Custom1, objInsPermitInsReason.Custom1IsNull);			
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("PermitInsReasonID", Operator.Equal, objInsPermitInsReason.PermitInsReasonID);
+				whereList.Add("PermitInsReasonID", Operator.EQ, objInsPermitInsReason.PermitInsReasonID);
 				
                 objDAL.Update("InsPermitInsReason", paramList, whereList);
 			}
@@ -109,7 +107,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("PermitInspectionID", Operator.Equal, PermitInspectionID);
+				whereList.Add("PermitInspectionID", Operator.EQ, PermitInspectionID);
 			    objDAL.Delete("InsPermitInsReason", whereList);
 			}
 			catch (ZENDATROException kEx)
@@ -136,7 +134,7 @@ namespace RemoteInspection.DB
 			{
 				DALUtil objDAL = new DALUtil();
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("PermitInsReasonID", Operator.Equal, PermitInsReasonID); 
+				whereList.Add("PermitInsReasonID", Operator.EQ, PermitInsReasonID); 
 				dr = objDAL.GetCursor("InsPermitInsReason", selectCls, whereList);
 				
 				// When no row matches, insPermitInsReason stays null and is returned as null.
@@ -231,7 +229,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("PermitInspectionID", Operator.Equal, PermitInspectionID); 
+                whereList.Add("PermitInspectionID", Operator.EQ, PermitInspectionID); 
                 dr = objDAL.GetCursor("InsPermitInsReason", selectCls, whereList); 
                 // The list is created before the loop, so an inspection with no reasons gives an
                 // empty list, not null.

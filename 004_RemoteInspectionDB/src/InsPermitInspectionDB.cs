@@ -57,12 +57,12 @@ namespace RemoteInspection.DB
                 objParams.Add("EndDttm", objInsPermitInspection.EndDttm, objInsPermitInspection.EndDttmIsNull, DALDBType.DateTime);
                 objParams.Add("IsPass", objInsPermitInspection.IsPass, objInsPermitInspection.IsPassIsNull);
                 objParams.Add("Notes", objInsPermitInspection.Notes, objInsPermitInspection.NotesIsNull);
-                objParams.Add("CreatedDttm", DateTime.Now,DALDBType.DateTime);
+                objParams.Add("CreatedDttm", DateTime.Now,DALDBType.DateTime, 0);
                 // ModifiedPFID and CreatedPFID are added without a null flag, so they are always
                 // written as values.
                 objParams.Add("ModifiedPFID", objInsPermitInspection.ModifiedPFID);
                 objParams.Add("CreatedPFID", objInsPermitInspection.CreatedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsPermitInspection.Custom1, objInsPermitInspection.Custom1IsNull);
                 objParams.Add("InsName", objInsPermitInspection.InsName, objInsPermitInspection.InsNameIsNull);
                 objParams.Add("Reason", objInsPermitInspection.Reason, objInsPermitInspection.ReasonIsNull);
@@ -117,7 +117,7 @@ namespace RemoteInspection.DB
                 objParams.Add("IsPass", objInsPermitInspection.IsPass, objInsPermitInspection.IsPassIsNull);
                 objParams.Add("Notes", objInsPermitInspection.Notes, objInsPermitInspection.NotesIsNull);
                 objParams.Add("ModifiedPFID", objInsPermitInspection.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsPermitInspection.Custom1, objInsPermitInspection.Custom1IsNull);
                 objParams.Add("InsName", objInsPermitInspection.InsName, objInsPermitInspection.InsNameIsNull);
                 objParams.Add("Reason", objInsPermitInspection.Reason, objInsPermitInspection.ReasonIsNull);
@@ -125,7 +125,7 @@ namespace RemoteInspection.DB
                 objParams.Add("ReInsDttm", objInsPermitInspection.ReInsDttm, objInsPermitInspection.ReInsDttmIsNull);
 
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PermitInspectionID", Operator.Equals, objInsPermitInspection.PermitInspectionID);
+                objWheres.Add("PermitInspectionID", Operator.EQ, objInsPermitInspection.PermitInspectionID);
                 objDAL.Update("InsPermitInspection", objParams, objWheres);
 
             }
@@ -160,7 +160,7 @@ namespace RemoteInspection.DB
                 objParams.Add("IsPass", objInsPermitInspection.IsPass, objInsPermitInspection.IsPassIsNull);
                 objParams.Add("Notes", objInsPermitInspection.Notes, objInsPermitInspection.NotesIsNull);
                 objParams.Add("ModifiedPFID", objInsPermitInspection.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Reason", objInsPermitInspection.Reason, objInsPermitInspection.ReasonIsNull);
                 // The device flag is saved with the result. GetCompletedPermitInsListByRefID
                 // returns only rows whose DeviceDB is 1.
@@ -170,7 +170,7 @@ namespace RemoteInspection.DB
                 objParams.Add("ReInsDttm", objInsPermitInspection.ReInsDttm, objInsPermitInspection.ReInsDttmIsNull);
 
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PermitInspectionID", Operator.Equals, objInsPermitInspection.PermitInspectionID);
+                objWheres.Add("PermitInspectionID", Operator.EQ, objInsPermitInspection.PermitInspectionID);
                 objDAL.Update("InsPermitInspection", objParams, objWheres);
 
                 // Fresh lists are needed here. Reusing the old param list would carry the
@@ -191,7 +191,7 @@ namespace RemoteInspection.DB
                 // InsDue rows are linked to the inspection by RefID, which holds the
                 // PermitInspectionID. Every due row with that RefID is updated, and if there is
                 // none the statement changes nothing.
-                objWheres.Add("RefID", Operator.Equals, objInsPermitInspection.PermitInspectionID);
+                objWheres.Add("RefID", Operator.EQ, objInsPermitInspection.PermitInspectionID);
                 objDAL.Update("InsDue", objParams, objWheres);
 
             }
@@ -218,7 +218,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PermitInspectionID", Operator.Equals, PermitInspectionID);
+                objWheres.Add("PermitInspectionID", Operator.EQ, PermitInspectionID);
 
 
                 //delete rows from database table InsPermitInspection

@@ -4,10 +4,7 @@ using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
-using RemoteInspection.Objects;
 using ZENDATRO.Global.Helper;
-using Belrinia.Global.DeviceDB.DB;
-using RemoteInspection.Objects.Permit;
 
 namespace RemoteInspection.DB
 {
@@ -65,7 +62,7 @@ namespace RemoteInspection.DB
 				paramList.Add("RptFile", objInsReport.RptFile, objInsReport.RptFileIsNull);
 				paramList.Add("CreatedDttm", objInsReport.CreatedDttm, objInsReport.CreatedDttmIsNull);
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("InsHistoryID", Operator.Equal, objInsReport.InsHistoryID);
+				whereList.Add("InsHistoryID", Operator.EQ, objInsReport.InsHistoryID);
 				
                 objDAL.Update("InsReport", paramList, whereList);
 			}
@@ -87,7 +84,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("InsHistoryID", Operator.Equal, InsHistoryID);
+				whereList.Add("InsHistoryID", Operator.EQ, InsHistoryID);
                 objDAL.Delete("InsReport", whereList);
 			}
 			catch (ZENDATROException kEx)
@@ -113,7 +110,7 @@ namespace RemoteInspection.DB
 			{
 				DALUtil objDAL = new DALUtil();
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("InsHistoryID", Operator.Equal, InsHistoryID); 
+				whereList.Add("InsHistoryID", Operator.EQ, InsHistoryID); 
 				dr = objDAL.GetCursor("InsReport", selectCls, whereList);
 				
 				if (dr != null && dr.Read())

@@ -49,26 +49,26 @@ namespace RemoteInspection.DB
                 alParams.Add("ValveLocation", objInsSprinkler.ValveLocation, objInsSprinkler.ValveLocationIsNull);
                 alParams.Add("SuperType", objInsSprinkler.SuperType, objInsSprinkler.SuperTypeIsNull);
                 alParams.Add("CompanyID", objInsSprinkler.CompanyID, objInsSprinkler.CompanyIDIsNull);
-                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DATE);
-                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DATE);
+                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DateTime);
                 alParams.Add("CreatedPFID", objInsSprinkler.CreatedPFID);
                 // Created and modified stamps come from two separate DateTime.Now calls in local
                 // device time, so they can differ by a few ticks on the same new row. Code
                 // comparing them for equality to spot unedited rows should allow for that.
-                alParams.Add("CreatedDttm", DateTime.Now, DALDBType.DATE);
+                alParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 alParams.Add("ModifiedPFID", objInsSprinkler.ModifiedPFID);
-                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE);
+                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 // Custom1 and Custom2 are passed through unchanged with their own null flags. This
                 // layer puts no meaning on them.
                 alParams.Add("Custom1", objInsSprinkler.Custom1, objInsSprinkler.Custom1IsNull);
                 alParams.Add("Custom2", objInsSprinkler.Custom2, objInsSprinkler.Custom2IsNull);
-                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DATE);
-                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DATE);
+                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DateTime);
                 alParams.Add("IsInsReq", objInsSprinkler.IsInsReq, objInsSprinkler.IsInsReqIsNull);
                 alParams.Add("IsDeleted", objInsSprinkler.IsDeleted, objInsSprinkler.IsDeletedIsNull);
                 alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleIsNull);
@@ -131,23 +131,23 @@ namespace RemoteInspection.DB
                 alParams.Add("ValveLocation", objInsSprinkler.ValveLocation, objInsSprinkler.ValveLocationIsNull);
                 alParams.Add("SuperType", objInsSprinkler.SuperType, objInsSprinkler.SuperTypeIsNull);
                 alParams.Add("CompanyID", objInsSprinkler.CompanyID, objInsSprinkler.CompanyIDIsNull);
-                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DATE);
-                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DATE);
+                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DateTime);
                 alParams.Add("CreatedPFID", objInsSprinkler.CreatedPFID);
                 // Both stamps use the device clock at insert time, the same as in Insert, so a
                 // device-created row reads as modified at the moment it was created.
-                alParams.Add("CreatedDttm", DateTime.Now, DALDBType.DATE);
+                alParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 alParams.Add("ModifiedPFID", objInsSprinkler.ModifiedPFID);
-                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE);
+                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 alParams.Add("Custom1", objInsSprinkler.Custom1, objInsSprinkler.Custom1IsNull);
                 alParams.Add("Custom2", objInsSprinkler.Custom2, objInsSprinkler.Custom2IsNull);
-                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DATE);
-                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DATE);
+                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DateTime);
                 alParams.Add("IsInsReq", objInsSprinkler.IsInsReq, objInsSprinkler.IsInsReqIsNull);
                 alParams.Add("IsDeleted", objInsSprinkler.IsDeleted, objInsSprinkler.IsDeletedIsNull);
                 alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleIsNull);
@@ -197,23 +197,23 @@ namespace RemoteInspection.DB
                 alParams.Add("ValveLocation", objInsSprinkler.ValveLocation, objInsSprinkler.ValveLocationIsNull);
                 alParams.Add("SuperType", objInsSprinkler.SuperType, objInsSprinkler.SuperTypeIsNull);
                 alParams.Add("CompanyID", objInsSprinkler.CompanyID, objInsSprinkler.CompanyIDIsNull);
-                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DATE);
-                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DATE);
+                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DateTime);
                 // Only the modified-by user and time are refreshed here. The created pair is left
                 // out on purpose so that an update never changes who created the row or when.
                 alParams.Add("ModifiedPFID", objInsSprinkler.ModifiedPFID);
                 // ModifiedDttm is always the device's current time, regardless of any ModifiedDttm
                 // value set on the object.
-                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE);
+                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 alParams.Add("Custom1", objInsSprinkler.Custom1, objInsSprinkler.Custom1IsNull);
                 alParams.Add("Custom2", objInsSprinkler.Custom2, objInsSprinkler.Custom2IsNull);
-                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DATE);
-                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DATE);
+                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DateTime);
                 alParams.Add("IsInsReq", objInsSprinkler.IsInsReq, objInsSprinkler.IsInsReqIsNull);
                 alParams.Add("IsDeleted", objInsSprinkler.IsDeleted, objInsSprinkler.IsDeletedIsNull);
                 alParams.Add("DeviceDB", objInsSprinkler.IsDeviceDB, objInsSprinkler.IsDeviceDBIsNull);
@@ -230,7 +230,7 @@ namespace RemoteInspection.DB
                 // The row is chosen by SprinklerID alone; RegID and JurisID are not part of the
                 // filter. SprinklerID therefore has to be unique across the whole table for this
                 // to touch a single row.
-                alWhere.Add("SprinklerID", Belrinia.Global.Device.DAL.Operator.Equallity, objInsSprinkler.SprinklerID);
+                alWhere.Add("SprinklerID", Belrinia.Global.Device.DAL.Operator.EQ, objInsSprinkler.SprinklerID);
                 objDAL.Update("InsSprinkler", alParams, alWhere);
             }
             catch (Belrinia.Global.Device.ZENDATROException pnxex)
@@ -267,23 +267,23 @@ namespace RemoteInspection.DB
                 alParams.Add("ValveLocation", objInsSprinkler.ValveLocation, objInsSprinkler.ValveLocationIsNull);
                 alParams.Add("SuperType", objInsSprinkler.SuperType, objInsSprinkler.SuperTypeIsNull);
                 alParams.Add("CompanyID", objInsSprinkler.CompanyID, objInsSprinkler.CompanyIDIsNull);
-                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DATE);
-                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DATE);
-                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DATE);
+                alParams.Add("InsDttm", objInsSprinkler.InsDttm, objInsSprinkler.InsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("TripTestDttm", objInsSprinkler.TripTestDttm, objInsSprinkler.TripTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("FlowTestDttm", objInsSprinkler.FlowTestDttm, objInsSprinkler.FlowTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("StaticTestDttm", objInsSprinkler.StaticTestDttm, objInsSprinkler.StaticTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("IntPipeTestDttm", objInsSprinkler.IntPipeTestDttm, objInsSprinkler.IntPipeTestDttmIsNull, DALDBType.DateTime);
+                alParams.Add("AntiTestDttm", objInsSprinkler.AntiTestDttm, objInsSprinkler.AntiTestDttmIsNull, DALDBType.DateTime);
                 alParams.Add("ModifiedPFID", objInsSprinkler.ModifiedPFID);
                 // Same modified-stamp rule as Update: device time at the moment of the call.
-                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DATE);
+                alParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 alParams.Add("Custom1", objInsSprinkler.Custom1, objInsSprinkler.Custom1IsNull);
                 alParams.Add("Custom2", objInsSprinkler.Custom2, objInsSprinkler.Custom2IsNull);
-                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DATE);
-                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DATE);
+                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DateTime);
+                alParams.Add("NextInsDttm", objInsSprinkler.NextInsDttm, objInsSprinkler.NextInsDttmIsNull, DALDBType.DateTime);
                 alParams.Add("IsInsReq", objInsSprinkler.IsInsReq, objInsSprinkler.IsInsReqIsNull);
                 alParams.Add("IsDeleted", objInsSprinkler.IsDeleted, objInsSprinkler.IsDeletedIsNull);
-                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DATE);
+                alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DateTime);
                 alParams.Add("BaseMonth", objInsSprinkler.BaseMonth, objInsSprinkler.BaseMonthIsNull);
                 alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleDescIsNull);
                 alParams.Add("IsFull", objInsSprinkler.IsFull, objInsSprinkler.IsFullIsNull);
@@ -297,7 +297,7 @@ namespace RemoteInspection.DB
                 DALWhereList alWhere = new DALWhereList();
                 // Matches on SprinklerID only, the same as Update. If no row has this ID, the
                 // update has no row to change.
-                alWhere.Add("SprinklerID", Belrinia.Global.Device.DAL.Operator.Equallity, objInsSprinkler.SprinklerID);
+                alWhere.Add("SprinklerID", Belrinia.Global.Device.DAL.Operator.EQ, objInsSprinkler.SprinklerID);
                 objDAL.Update("InsSprinkler", alParams, alWhere);
             }
             catch (Belrinia.Global.Device.ZENDATROException pnxex)
@@ -321,7 +321,7 @@ namespace RemoteInspection.DB
                 DALWhereList alWhere = new DALWhereList();
                 // SprinklerID is compared for equality only. A value that matches no row means
                 // nothing is deleted.
-                alWhere.Add("SprinklerID", Belrinia.Global.Device.DAL.Operator.Equallity, SprinklerID);
+                alWhere.Add("SprinklerID", Belrinia.Global.Device.DAL.Operator.EQ, SprinklerID);
                 objDAL.Delete("InsSprinkler",  alWhere);
             }
             catch (Belrinia.Global.Device.ZENDATROException pnxex)

@@ -57,19 +57,19 @@ namespace RemoteInspection.DB
                 objParams.Add("IsPressure", objInsStandpipe.IsPressure, objInsStandpipe.IsPressureIsNull);
                 objParams.Add("IsValve", objInsStandpipe.IsValve, objInsStandpipe.IsValveIsNull);
                 objParams.Add("ValveLocation", objInsStandpipe.ValveLocation, objInsStandpipe.ValveLocationIsNull);
-                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DateTime);
+                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DateTime);
                 objParams.Add("CreatedPFID", objInsStandpipe.CreatedPFID);
                 // Both timestamps come from the device clock in local time. Each one reads
                 // DateTime.Now separately, so CreatedDttm and ModifiedDttm can differ by a few
                 // ticks.
-                objParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DbDateTime, 0);
+                objParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objInsStandpipe.ModifiedPFID);
-                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DbDateTime, 0);
+                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsStandpipe.Custom1, objInsStandpipe.Custom1IsNull);
                 objParams.Add("Custom2", objInsStandpipe.Custom2, objInsStandpipe.Custom2IsNull);
-                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("NextInsDttm", objInsStandpipe.NextInsDttm, objInsStandpipe.NextInsDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DateTime);
+                objParams.Add("NextInsDttm", objInsStandpipe.NextInsDttm, objInsStandpipe.NextInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("IsInsReq", objInsStandpipe.IsInsReq, objInsStandpipe.IsInsReqIsNull);
                 objParams.Add("IsDeleted", objInsStandpipe.IsDeleted, objInsStandpipe.IsDeletedIsNull);
                 objParams.Add("InsCycle", objInsStandpipe.InsCycle, objInsStandpipe.InsCycleIsNull);
@@ -125,16 +125,16 @@ namespace RemoteInspection.DB
                 objParams.Add("IsPressure", objInsStandpipe.IsPressure, objInsStandpipe.IsPressureIsNull);
                 objParams.Add("IsValve", objInsStandpipe.IsValve, objInsStandpipe.IsValveIsNull);
                 objParams.Add("ValveLocation", objInsStandpipe.ValveLocation, objInsStandpipe.ValveLocationIsNull);
-                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DateTime);
+                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DateTime);
                 objParams.Add("CreatedPFID", objInsStandpipe.CreatedPFID);
-                objParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DbDateTime, 0);
+                objParams.Add("CreatedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objInsStandpipe.ModifiedPFID);
-                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DbDateTime, 0);
+                objParams.Add("ModifiedDttm", System.DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsStandpipe.Custom1, objInsStandpipe.Custom1IsNull);
                 objParams.Add("Custom2", objInsStandpipe.Custom2, objInsStandpipe.Custom2IsNull);
-                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("NextInsDttm", objInsStandpipe.NextInsDttm, objInsStandpipe.NextInsDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DateTime);
+                objParams.Add("NextInsDttm", objInsStandpipe.NextInsDttm, objInsStandpipe.NextInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("IsInsReq", objInsStandpipe.IsInsReq, objInsStandpipe.IsInsReqIsNull);
                 objParams.Add("IsDeleted", objInsStandpipe.IsDeleted, objInsStandpipe.IsDeletedIsNull);
                 objParams.Add("InsCycle", objInsStandpipe.InsCycle, objInsStandpipe.InsCycleIsNull);
@@ -187,16 +187,16 @@ namespace RemoteInspection.DB
                 objParams.Add("IsPressure", objInsStandpipe.IsPressure, objInsStandpipe.IsPressureIsNull);
                 objParams.Add("IsValve", objInsStandpipe.IsValve, objInsStandpipe.IsValveIsNull);
                 objParams.Add("ValveLocation", objInsStandpipe.ValveLocation, objInsStandpipe.ValveLocationIsNull);
-                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DateTime);
+                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DateTime);
                 objParams.Add("ModifiedPFID", objInsStandpipe.ModifiedPFID);
                 // The modified time is always taken from the device clock here. Any ModifiedDttm
                 // already set on the object is not used.
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DbDateTime, 0);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsStandpipe.Custom1, objInsStandpipe.Custom1IsNull);
                 objParams.Add("Custom2", objInsStandpipe.Custom2, objInsStandpipe.Custom2IsNull);
-                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("NextInsDttm", objInsStandpipe.NextInsDttm, objInsStandpipe.NextInsDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DateTime);
+                objParams.Add("NextInsDttm", objInsStandpipe.NextInsDttm, objInsStandpipe.NextInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("IsInsReq", objInsStandpipe.IsInsReq, objInsStandpipe.IsInsReqIsNull);
                 objParams.Add("IsDeleted", objInsStandpipe.IsDeleted, objInsStandpipe.IsDeletedIsNull);
                 objParams.Add("DeviceDB", objInsStandpipe.IsDeviceDB, objInsStandpipe.IsDeviceDBIsNull);
@@ -208,7 +208,7 @@ namespace RemoteInspection.DB
                 // Only rows with this exact StandpipeID are touched. If no row matches, nothing is
                 // changed.
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("StandpipeID", Operator.Equal, objInsStandpipe.StandpipeID);
+                objWhere.Add("StandpipeID", Operator.EQ, objInsStandpipe.StandpipeID);
 
 
                 // The DALUtil is the caller's, so this update runs on the caller's connection.
@@ -252,13 +252,13 @@ namespace RemoteInspection.DB
                 objParams.Add("IsPressure", objInsStandpipe.IsPressure, objInsStandpipe.IsPressureIsNull);
                 objParams.Add("IsValve", objInsStandpipe.IsValve, objInsStandpipe.IsValveIsNull);
                 objParams.Add("ValveLocation", objInsStandpipe.ValveLocation, objInsStandpipe.ValveLocationIsNull);
-                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DbDateTime);
-                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("HydroTestDttm", objInsStandpipe.HydroTestDttm, objInsStandpipe.HydroTestDttmIsNull, DALDBType.DateTime);
+                objParams.Add("FlowTestDttm", objInsStandpipe.FlowTestDttm, objInsStandpipe.FlowTestDttmIsNull, DALDBType.DateTime);
                 objParams.Add("ModifiedPFID", objInsStandpipe.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DbDateTime, 0);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsStandpipe.Custom1, objInsStandpipe.Custom1IsNull);
                 objParams.Add("Custom2", objInsStandpipe.Custom2, objInsStandpipe.Custom2IsNull);
-                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DbDateTime);
+                objParams.Add("LastInsDttm", objInsStandpipe.LastInsDttm, objInsStandpipe.LastInsDttmIsNull, DALDBType.DateTime);
                 objParams.Add("IsDeleted", objInsStandpipe.IsDeleted, objInsStandpipe.IsDeletedIsNull);
                 objParams.Add("DeviceDB", objInsStandpipe.IsDeviceDB, objInsStandpipe.IsDeviceDBIsNull);
                 objParams.Add("IsInsReq", objInsStandpipe.IsInsReq, objInsStandpipe.IsInsReqIsNull);
@@ -268,7 +268,7 @@ namespace RemoteInspection.DB
                 objParams.Add("IsFDCConnection", objInsStandpipe.IsFDCConnection, objInsStandpipe.IsFDCConnectionIsNull);
 
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("StandpipeID", Operator.Equal, objInsStandpipe.StandpipeID);
+                objWhere.Add("StandpipeID", Operator.EQ, objInsStandpipe.StandpipeID);
 
 
                 objDAL.Update("InsStandpipe", objParams, objWhere);
@@ -299,7 +299,7 @@ namespace RemoteInspection.DB
             {
                 DALWhereList objWhere = new DALWhereList();
 
-                objWhere.Add("StandpipeID", Operator.Equal, StandpipeID);
+                objWhere.Add("StandpipeID", Operator.EQ, StandpipeID);
 
                 objDAL.Delete("InsStandpipe", objWhere);
             }

@@ -70,7 +70,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
                 // The row is matched on the InsTimeID value alone. If no row has that ID, nothing
                 // changes.
-                objDALWhereList.Add("InsTimeID", Operator.Equal, objInsTime.InsTimeID);
+                objDALWhereList.Add("InsTimeID", Operator.EQ, objInsTime.InsTimeID);
                 objDAL.Update("InsTime", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -92,7 +92,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsTimeID", Operator.Equal, InsTimeID);
+                objDALWhereList.Add("InsTimeID", Operator.EQ, InsTimeID);
                 objDAL.Delete("InsTime", objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -120,7 +120,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsTimeID", Operator.Equal, InsTimeID);
+                objDALWhereList.Add("InsTimeID", Operator.EQ, InsTimeID);
                 objCursor = objDAL.GetCursor("InsTime", strCols, objDALWhereList);
                 if ((objCursor != null) && objCursor.Read())
                 {

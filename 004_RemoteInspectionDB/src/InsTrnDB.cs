@@ -82,7 +82,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
                 // Only InsTrnID is matched here, unlike the RecAmt and PayStatus overload, which
                 // also requires JurisID.
-                objDALWhereList.Add("InsTrnID", Operator.Equal, objInsTrn.InsTrnID);
+                objDALWhereList.Add("InsTrnID", Operator.EQ, objInsTrn.InsTrnID);
                 objDAL.Update("InsTrn", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -103,7 +103,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsTrnID", Operator.Equal, InsTrnID);
+                objDALWhereList.Add("InsTrnID", Operator.EQ, InsTrnID);
                 objDAL.Delete("InsTrn", objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -131,7 +131,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsTrnID", Operator.Equal, InsTrnID);
+                objDALWhereList.Add("InsTrnID", Operator.EQ, InsTrnID);
                 objCursor = objDAL.GetCursor("InsTrn", strCols, objDALWhereList);
                 if ((objCursor != null) && objCursor.Read())
                 {
@@ -187,8 +187,8 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("RecAmt", RecAmt);
                 objDALParamList.Add("PayStatus", PayStatus);
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsTrnID", Operator.Equal, InsTrnID);
-                objDALWhereList.Add("JurisID", Operator.Equal, JurisID);
+                objDALWhereList.Add("InsTrnID", Operator.EQ, InsTrnID);
+                objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
                 objDAL.Update("InsTrn", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)

@@ -60,7 +60,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("RecAmt", objInsTrnDtl.RecAmt, objInsTrnDtl.RecAmtIsNull);
                 objDALParamList.Add("Custom1", objInsTrnDtl.Custom1, objInsTrnDtl.Custom1IsNull);
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("TrnDtlID", Operator.Equal, objInsTrnDtl.TrnDtlID);
+                objDALWhereList.Add("TrnDtlID", Operator.EQ, objInsTrnDtl.TrnDtlID);
                 objDAL.Update("InsTrnDtl", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -81,7 +81,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("TrnDtlID", Operator.Equal, TrnDtlID);
+                objDALWhereList.Add("TrnDtlID", Operator.EQ, TrnDtlID);
                 objDAL.Delete("InsTrnDtl", objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -108,7 +108,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("TrnDtlID", Operator.Equal, TrnDtlID);
+                objDALWhereList.Add("TrnDtlID", Operator.EQ, TrnDtlID);
                 objCursor = objDAL.GetCursor("InsTrnDtl", strCols, objDALWhereList);
                 if ((objCursor != null) && objCursor.Read())
                 {

@@ -40,9 +40,9 @@ namespace RemoteInspection.DB
                 paramList.Add("CreatedPFID", objInsUtility.CreatedPFID);
                 // CreatedDttm and ModifiedDttm both take the device's local clock at insert time,
                 // so a new row starts with the two stamps about equal.
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("ModifiedPFID", objInsUtility.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsUtility.Custom1, objInsUtility.Custom1IsNull);
                 paramList.Add("Custom2", objInsUtility.Custom2, objInsUtility.Custom2IsNull);
                 paramList.Add("DeviceDB", objInsUtility.IsDeviceDB, objInsUtility.IsDeviceDBIsNull);
@@ -76,9 +76,9 @@ namespace RemoteInspection.DB
                 paramList.Add("CompanyIDDesc", objInsUtility.SCompanyDescr, objInsUtility.CompanyIDIsNull);
                 paramList.Add("Comments", objInsUtility.Comments, objInsUtility.CommentsIsNull);
                 paramList.Add("CreatedPFID", objInsUtility.CreatedPFID);
-                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("ModifiedPFID", objInsUtility.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsUtility.Custom1, objInsUtility.Custom1IsNull);
                 paramList.Add("Custom2", objInsUtility.Custom2, objInsUtility.Custom2IsNull);
                 paramList.Add("DeviceDB", objInsUtility.IsDeviceDB, objInsUtility.IsDeviceDBIsNull);
@@ -107,14 +107,14 @@ namespace RemoteInspection.DB
                 paramList.Add("CompanyID", objInsUtility.CompanyID, objInsUtility.CompanyIDIsNull);                
                 paramList.Add("Comments", objInsUtility.Comments, objInsUtility.CommentsIsNull);
                 paramList.Add("ModifiedPFID", objInsUtility.ModifiedPFID);
-                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 paramList.Add("Custom1", objInsUtility.Custom1, objInsUtility.Custom1IsNull);
                 paramList.Add("Custom2", objInsUtility.Custom2, objInsUtility.Custom2IsNull);
                 paramList.Add("DeviceDB", objInsUtility.IsDeviceDB, objInsUtility.IsDeviceDBIsNull);
                 DALWhereList wherelist = new DALWhereList();
                 // UtilityID also appears in the SET list with the value it is matched on, so the
                 // key is written back unchanged.
-                wherelist.Add("UtilityID", Operator.Equal, objInsUtility.UtilityID );
+                wherelist.Add("UtilityID", Operator.EQ, objInsUtility.UtilityID );
                 objDAL.Update("InsUtility", paramList, wherelist);
             }
             catch (ZENDATROException exc) { throw exc; }
@@ -126,7 +126,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList wherelist = new DALWhereList();
-                wherelist.Add("UtilityID", Operator.Equal, UtilityID);                
+                wherelist.Add("UtilityID", Operator.EQ, UtilityID);                
                 objDAL.Delete("InsUtility", wherelist);
             }
             catch (ZENDATROException exc) { throw exc; }

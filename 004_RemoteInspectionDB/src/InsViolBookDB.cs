@@ -42,9 +42,9 @@ namespace RemoteInspection.DB
                 // always written. Both times come from the same local-clock call pattern, which
                 // makes them nearly equal on insert.
                 objParams.Add("CreatedPFID", objInsViolBook.CreatedPFID);
-                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("ModifiedPFID", objInsViolBook.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objDAL.Insert("InsViolBook", objParams);
             }
@@ -84,12 +84,12 @@ namespace RemoteInspection.DB
                 // CreatedPFID and CreatedDttm are left out so an update never changes who created
                 // the row or when.
                 objParams.Add("ModifiedPFID", objInsViolBook.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 DALWhereList objWhere = new DALWhereList();
                 // ViolBookID is both a SET column and the WHERE key. The row is matched on the
                 // object's own ID, so updating a book does not move it to another ID.
-                objWhere.Add("ViolBookID", Belrinia.Global.Device.DAL.Operator.Equal, objInsViolBook.ViolBookID);
+                objWhere.Add("ViolBookID", Belrinia.Global.Device.DAL.Operator.EQ, objInsViolBook.ViolBookID);
 
                 objDAL.Update("InsViolBook", objParams, objWhere);
             }
@@ -110,7 +110,7 @@ namespace RemoteInspection.DB
                 DALWhereList objWhere = new DALWhereList();
                 // Only the row with this ViolBookID is removed. An ID with no row is passed to the
                 // DAL unchanged.
-                objWhere.Add("ViolBookID", Belrinia.Global.Device.DAL.Operator.Equal, ViolBookID);
+                objWhere.Add("ViolBookID", Belrinia.Global.Device.DAL.Operator.EQ, ViolBookID);
 
                 objDAL.Delete("InsViolBook", objWhere);
             }
@@ -137,7 +137,7 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
 
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("ViolBookID", Belrinia.Global.Device.DAL.Operator.Equal, ViolBookID);
+                objWhere.Add("ViolBookID", Belrinia.Global.Device.DAL.Operator.EQ, ViolBookID);
 
                 objReader = objDAL.GetCursor("InsViolBook", strColumns, objWhere);
 

@@ -43,8 +43,8 @@ namespace RemoteInspection.DB
 				// Creation and modification times come from the device clock at the moment of the
 				// call, never from the object. Any CreatedDttm or ModifiedDttm set on the object
 				// by the caller is ignored here.
-				objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALCParamType.SystemGenerate);
-				objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALCParamType.SystemGenerate);
+				objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+				objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objParamList.Add("Custom1", objInsViolCode.Custom1, objInsViolCode.Custom1IsNull);
 				objParamList.Add("PenaltyAmt", objInsViolCode.PenaltyAmt, objInsViolCode.PenaltyAmtIsNull);
 				objParamList.Add("AddPenaltyAmt", objInsViolCode.AddPenaltyAmt, objInsViolCode.AddPenaltyAmtIsNull);
@@ -101,7 +101,7 @@ namespace RemoteInspection.DB
 				objParamList.Add("InActiveDttm", objInsViolCode.InActiveDttm, objInsViolCode.InActiveDttmIsNull, DALDBType.DateTime);
 				// CreatedDttm is left out of the update list so the original creation time
 				// survives every update; only ModifiedDttm is refreshed.
-				objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALCParamType.SystemGenerate);
+				objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objParamList.Add("Custom1", objInsViolCode.Custom1, objInsViolCode.Custom1IsNull);
 				objParamList.Add("PenaltyAmt", objInsViolCode.PenaltyAmt, objInsViolCode.PenaltyAmtIsNull);
 				objParamList.Add("AddPenaltyAmt", objInsViolCode.AddPenaltyAmt, objInsViolCode.AddPenaltyAmtIsNull);
@@ -128,7 +128,7 @@ namespace RemoteInspection.DB
 				// The row is matched on ViolCodeID alone. ViolCodeID also appears in the set list
 				// with the same value, so the key itself is not changed by an update.
 				DALWhereList objWhere = new DALWhereList();
-				objWhere.Add("ViolCodeID", Operator.EqualsTo, objInsViolCode.ViolCodeID);
+				objWhere.Add("ViolCodeID", Operator.EQ, objInsViolCode.ViolCodeID);
 
 				objDAL.Update("InsViolCode", objParamList, objWhere);
 			}
@@ -152,7 +152,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList objWhere = new DALWhereList();
-				objWhere.Add("ViolCodeID", Operator.EqualsTo, ViolCodeID);
+				objWhere.Add("ViolCodeID", Operator.EQ, ViolCodeID);
 
 				// Only the row with this exact ID is removed. Rows whose ParentID points at it are
 				// not touched by this call.
@@ -191,7 +191,7 @@ namespace RemoteInspection.DB
 				DALUtil objDAL = new DALUtil();
 
 				DALWhereList objWhere = new DALWhereList();
-				objWhere.Add("ViolCodeID", Operator.EqualsTo, ViolCodeID);
+				objWhere.Add("ViolCodeID", Operator.EQ, ViolCodeID);
 
 				// The query text built above is what runs; the DAL's where list is not passed to
 				// GetCursor.

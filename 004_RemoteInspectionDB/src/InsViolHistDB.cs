@@ -101,8 +101,8 @@ namespace RemoteInspection.DB
                 // The row is matched on both keys, taken from the same object. The two key columns
                 // in the set list are therefore written back with the values they already hold.
                 DALWhereList dalWList = new DALWhereList();
-                dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.Equal,  objInsViolHist.ViolHistID);
-                dalWList.Add("ViolationID",   Belrinia.Global.Device.DAL.Operator.Equal,  objInsViolHist.ViolationID);
+                dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.EQ,  objInsViolHist.ViolHistID);
+                dalWList.Add("ViolationID",   Belrinia.Global.Device.DAL.Operator.EQ,  objInsViolHist.ViolationID);
                 objDAL.Update("InsViolHist", dalPList, dalWList);
             }
             catch (Belrinia.Global.Device.ZENDATROException k)
@@ -124,8 +124,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList dalWList = new DALWhereList();
-                dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.Equal,  ViolHistID);
-                dalWList.Add("ViolationID",   Belrinia.Global.Device.DAL.Operator.Equal,  ViolationID);
+                dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.EQ,  ViolHistID);
+                dalWList.Add("ViolationID",   Belrinia.Global.Device.DAL.Operator.EQ,  ViolationID);
                 objDAL.Delete("InsViolHist", dalWList);
             }
             catch (Belrinia.Global.Device.ZENDATROException k)
@@ -151,8 +151,8 @@ namespace RemoteInspection.DB
                 // not run on a caller's DAL.
                 DALUtil objDAL = new DALUtil();
                 DALWhereList dalWList = new DALWhereList();
-                dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.Equal,  ViolHistID);
-                dalWList.Add("ViolationID",   Belrinia.Global.Device.DAL.Operator.Equal,  ViolationID);
+                dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.EQ,  ViolHistID);
+                dalWList.Add("ViolationID",   Belrinia.Global.Device.DAL.Operator.EQ,  ViolationID);
                 dbReader = objDAL.GetCursor("InsViolHist", Fields, dalWList);
                 // When no row matches both keys, nothing is built and the method returns null.
                 if (dbReader != null)
@@ -240,7 +240,7 @@ namespace RemoteInspection.DB
             string Fields = "ViolHistID, ViolationID, JurisID, SeqNo, InsNo, InsType, RefID, ViolLocation, Floor, ViolSectID, ActRequired, IsAbated, AbateDttm, PenaltyAmt, AddPenaltyAmt, Reason, InsPFID, InsDttm";
             DALUtil objDAL = new DALUtil();
             DALWhereList dalWList = new DALWhereList();
-            dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.Equal,  ViolHistID);
+            dalWList.Add("ViolHistID",   Belrinia.Global.Device.DAL.Operator.EQ,  ViolHistID);
             return objDAL.GetCursor("InsViolHist", Fields, dalWList);
         }
 

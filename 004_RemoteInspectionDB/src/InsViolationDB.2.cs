@@ -53,8 +53,8 @@ namespace  RemoteInspection.DB
 				objParams.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.DateTime);
 				// CreatedDttm and ModifiedDttm are both set to the device's local time on every
 				// update. CreatedDttm is therefore overwritten, not kept from the insert.
-				objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALParamDirection.Input);
-				objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALParamDirection.Input);
+				objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+				objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				objParams.Add("Custom1", objInsViolation.Custom1, objInsViolation.Custom1IsNull);
 				objParams.Add("Custom2", objInsViolation.Custom2, objInsViolation.Custom2IsNull);
 				objParams.Add("InsNo", objInsViolation.InsNo, objInsViolation.InsNoIsNull);
@@ -93,7 +93,7 @@ namespace  RemoteInspection.DB
 				DALWhereList objWhere = new DALWhereList();
 				// ViolationID is also in the SET list, where it is written back with its own
 				// value. A null ViolationID matches no row, so nothing is updated.
-				objWhere.Add("ViolationID", Operator.Equal, objInsViolation.ViolationID);
+				objWhere.Add("ViolationID", Operator.EQ, objInsViolation.ViolationID);
 				objDAL.Update("InsViolation", objParams, objWhere);
 				
 			}
@@ -142,8 +142,8 @@ namespace  RemoteInspection.DB
                 objParams.Add("IsApproved", objInsViolation.IsApproved, objInsViolation.IsApprovedIsNull);
                 objParams.Add("AppPFID", objInsViolation.AppPFID, objInsViolation.AppPFIDIsNull);
                 objParams.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.DateTime);
-                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, DALParamDirection.Input);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, DALParamDirection.Input);
+                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Custom1", objInsViolation.Custom1, objInsViolation.Custom1IsNull);
                 objParams.Add("Custom2", objInsViolation.Custom2, objInsViolation.Custom2IsNull);
                 objParams.Add("InsNo", objInsViolation.InsNo, objInsViolation.InsNoIsNull);
@@ -178,7 +178,7 @@ namespace  RemoteInspection.DB
 
 
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("ViolationID", Operator.Equal, objInsViolation.ViolationID);
+                objWhere.Add("ViolationID", Operator.EQ, objInsViolation.ViolationID);
                 objDAL.Update("InsViolation", objParams, objWhere);
 
             }
@@ -340,7 +340,7 @@ namespace  RemoteInspection.DB
                
 
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("ViolationID", Operator.Equal, objInsDue.RefID);
+                objWhere.Add("ViolationID", Operator.EQ, objInsDue.RefID);
 
                 objDAL.Update("InsViolation", objParams, objWhere);
 
@@ -369,8 +369,8 @@ namespace  RemoteInspection.DB
                 objParams.Add("RecAmt", RecAmt);
 
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("ViolationID", Operator.Equal, ViolationID);
-                objWhere.Add("JurisID", Operator.Equal, JurisID);
+                objWhere.Add("ViolationID", Operator.EQ, ViolationID);
+                objWhere.Add("JurisID", Operator.EQ, JurisID);
                 objDAL.Update("InsViolation", objParams, objWhere);
 
             }
@@ -394,7 +394,7 @@ namespace  RemoteInspection.DB
          try
          {
             DALWhereList objWhere = new DALWhereList();
-            objWhere.Add("RegID", Operator.Equal, RegID);
+            objWhere.Add("RegID", Operator.EQ, RegID);
 
             objDAL.Delete("InsViolation", objWhere);
 

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
-using ZENDATRO.Global.Helpers;
 
 namespace RemoteInspection.DB
 {
@@ -11,7 +10,7 @@ namespace RemoteInspection.DB
     /// Reads one InsViolation row together with the descriptions looked up from the coded table for
     /// its floor, category, location, inspection type and severity.
     /// </summary>
-    public class InsViolationDB
+    public partial class InsViolationDB
     {
         /// <summary>
         /// Returns null when no row has this ViolationID. The ID is a number, so its ToString text

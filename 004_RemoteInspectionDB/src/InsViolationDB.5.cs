@@ -329,7 +329,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList dalWhereParamList = new DALWhereList();
-                dalWhereParamList.Add("RegID", Operator.Equal, RegID);
+                dalWhereParamList.Add("RegID", Operator.EQ, RegID);
                 
                 objDataReader = objDAL.GetCursor("InsViolation", strFieldNames, dalWhereParamList);
                 if (objDataReader != null)
@@ -607,8 +607,8 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList dalWhereInsNoList = new DALWhereList();
-                dalWhereInsNoList.Add("InsNo", Operator.Equal, InsNo);
-                dalWhereInsNoList.Add("JurisID", Operator.Equal, JurisID);
+                dalWhereInsNoList.Add("InsNo", Operator.EQ, InsNo);
+                dalWhereInsNoList.Add("JurisID", Operator.EQ, JurisID);
                 objDataReader = objDAL.GetCursor("InsViolation", strFieldNames, dalWhereInsNoList);
                 if (objDataReader != null)
                 {
@@ -663,7 +663,7 @@ namespace RemoteInspection.DB
                 // the due record has none.
                 objDALParam.Add("IsInspected", objInsDue.IsInspected, objInsDue.IsInspectedIsNull);
                 DALWhereList objWhereRegID = new DALWhereList();
-                objWhereRegID.Add("RegID", Operator.Equal, objInsDue.RegID);
+                objWhereRegID.Add("RegID", Operator.EQ, objInsDue.RegID);
                 objDAL.Update("InsViolation", objDALParam, objWhereRegID);
             }
             catch (ZENDATROException ex)
@@ -687,7 +687,7 @@ namespace RemoteInspection.DB
                 objDALParam.Add("IsAbated", 1);
                 objDALParam.Add("IsInspected", 1);
                 DALWhereList objWhereRegID = new DALWhereList();
-                objWhereRegID.Add("RegID", Operator.Equal, RegID);
+                objWhereRegID.Add("RegID", Operator.EQ, RegID);
                 objDAL.Update("InsViolation", objDALParam, objWhereRegID);
             }
             catch (ZENDATROException ex)
@@ -712,8 +712,8 @@ namespace RemoteInspection.DB
                 objDALParam.Add("AbateDttm", objInsDue.InsDueDttm);
                 objDALParam.Add("AbateDays", AbateDays);
                 DALWhereList objWhereRegID = new DALWhereList();
-                objWhereRegID.Add("InsDueID", Operator.Equal, objInsDue.InsDueID);
-                objWhereRegID.Add("IsAbated", Operator.Equal, 0);
+                objWhereRegID.Add("InsDueID", Operator.EQ, objInsDue.InsDueID);
+                objWhereRegID.Add("IsAbated", Operator.EQ, 0);
                 objDAL.Update("InsViolation", objDALParam, objWhereRegID);
             }
             catch (ZENDATROException ex)

@@ -10,7 +10,7 @@ namespace RemoteInspection.DB
     /// Reads violation rows from the device's local database into InsViolation objects. Each reader
     /// getter depends on the column's position in the SELECT text.
     /// </summary>
-    public class InsViolationDB
+    public partial class InsViolationDB
     {
         /// <summary>
         /// Returns null when GetCursor gives no reader, and an empty list when the reader has no

@@ -8,7 +8,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.DB
 {
-    public class InsViolationDB
+    public partial class InsViolationDB
     {
 
         #region "GetInspectionCompletedViolList16"

@@ -36,7 +36,7 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("ViolSectID", objInsViolation.ViolSectID, objInsViolation.ViolSectIDIsNull);
                 objDALParamsInsViolation.Add("ActRequired", objInsViolation.ActRequired, objInsViolation.ActRequiredIsNull);
                 objDALParamsInsViolation.Add("IsAbated", objInsViolation.IsAbated, objInsViolation.IsAbatedIsNull);
-                objDALParamsInsViolation.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.Date);
+                objDALParamsInsViolation.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.DateTime);
                 objDALParamsInsViolation.Add("PenaltyAmt", objInsViolation.PenaltyAmt, objInsViolation.PenaltyAmtIsNull);
                 objDALParamsInsViolation.Add("AddPenaltyAmt", objInsViolation.AddPenaltyAmt, objInsViolation.AddPenaltyAmtIsNull);
                 objDALParamsInsViolation.Add("RecAmt", objInsViolation.RecAmt, objInsViolation.RecAmtIsNull);
@@ -45,16 +45,16 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("AbateDays", objInsViolation.AbateDays, objInsViolation.AbateDaysIsNull);
                 objDALParamsInsViolation.Add("IsInspected", objInsViolation.IsInspected, objInsViolation.IsInspectedIsNull);
                 objDALParamsInsViolation.Add("InsPFID", objInsViolation.InsPFID, objInsViolation.InsPFIDIsNull);
-                objDALParamsInsViolation.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.Date);
+                objDALParamsInsViolation.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.DateTime);
                 objDALParamsInsViolation.Add("IsAppReq", objInsViolation.IsAppReq, objInsViolation.IsAppReqIsNull);
                 objDALParamsInsViolation.Add("IsApproved", objInsViolation.IsApproved, objInsViolation.IsApprovedIsNull);
                 objDALParamsInsViolation.Add("AppPFID", objInsViolation.AppPFID, objInsViolation.AppPFIDIsNull);
-                objDALParamsInsViolation.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.Date);
+                objDALParamsInsViolation.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.DateTime);
                 // CreatedDttm and ModifiedDttm are never taken from the violation object. Both are
                 // set from the device's local DateTime.Now, and each call to DateTime.Now reads
                 // the clock separately, so the two values can differ by a tick.
-                objDALParamsInsViolation.Add("CreatedDttm", DateTime.Now, DALDBType.Date, false);
-                objDALParamsInsViolation.Add("ModifiedDttm", DateTime.Now, DALDBType.Date, false);
+                objDALParamsInsViolation.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                objDALParamsInsViolation.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamsInsViolation.Add("Custom1", objInsViolation.Custom1, objInsViolation.Custom1IsNull);
                 objDALParamsInsViolation.Add("Custom2", objInsViolation.Custom2, objInsViolation.Custom2IsNull);
                 objDALParamsInsViolation.Add("InsNo", objInsViolation.InsNo, objInsViolation.InsNoIsNull);
@@ -125,7 +125,7 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("ViolSectID", objInsViolation.ViolSectID, objInsViolation.ViolSectIDIsNull);
                 objDALParamsInsViolation.Add("ActRequired", objInsViolation.ActRequired, objInsViolation.ActRequiredIsNull);
                 objDALParamsInsViolation.Add("IsAbated", objInsViolation.IsAbated, objInsViolation.IsAbatedIsNull);
-                objDALParamsInsViolation.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.Date);
+                objDALParamsInsViolation.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.DateTime);
                 objDALParamsInsViolation.Add("PenaltyAmt", objInsViolation.PenaltyAmt, objInsViolation.PenaltyAmtIsNull);
                 objDALParamsInsViolation.Add("AddPenaltyAmt", objInsViolation.AddPenaltyAmt, objInsViolation.AddPenaltyAmtIsNull);
                 objDALParamsInsViolation.Add("RecAmt", objInsViolation.RecAmt, objInsViolation.RecAmtIsNull);
@@ -134,13 +134,13 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("AbateDays", objInsViolation.AbateDays, objInsViolation.AbateDaysIsNull);
                 objDALParamsInsViolation.Add("IsInspected", objInsViolation.IsInspected, objInsViolation.IsInspectedIsNull);
                 objDALParamsInsViolation.Add("InsPFID", objInsViolation.InsPFID, objInsViolation.InsPFIDIsNull);
-                objDALParamsInsViolation.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.Date);
+                objDALParamsInsViolation.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.DateTime);
                 objDALParamsInsViolation.Add("IsAppReq", objInsViolation.IsAppReq, objInsViolation.IsAppReqIsNull);
                 objDALParamsInsViolation.Add("IsApproved", objInsViolation.IsApproved, objInsViolation.IsApprovedIsNull);
                 objDALParamsInsViolation.Add("AppPFID", objInsViolation.AppPFID, objInsViolation.AppPFIDIsNull);
-                objDALParamsInsViolation.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.Date);
-                objDALParamsInsViolation.Add("CreatedDttm", DateTime.Now, DALDBType.Date, false);
-                objDALParamsInsViolation.Add("ModifiedDttm", DateTime.Now, DALDBType.Date, false);
+                objDALParamsInsViolation.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.DateTime);
+                objDALParamsInsViolation.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                objDALParamsInsViolation.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamsInsViolation.Add("Custom1", objInsViolation.Custom1, objInsViolation.Custom1IsNull);
                 objDALParamsInsViolation.Add("Custom2", objInsViolation.Custom2, objInsViolation.Custom2IsNull);
                 objDALParamsInsViolation.Add("InsNo", objInsViolation.InsNo, objInsViolation.InsNoIsNull);
@@ -275,7 +275,7 @@ namespace RemoteInspection.DB
 
 
                 objParamList.Add("IsAbated", objInsViolation.IsAbated, objInsViolation.IsAbatedIsNull);
-                objParamList.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.Date);
+                objParamList.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("PenaltyAmt", objInsViolation.PenaltyAmt, objInsViolation.PenaltyAmtIsNull);
                 objParamList.Add("AddPenaltyAmt", objInsViolation.AddPenaltyAmt, objInsViolation.AddPenaltyAmtIsNull);
                 objParamList.Add("RecAmt", objInsViolation.RecAmt, objInsViolation.RecAmtIsNull);
@@ -287,15 +287,15 @@ namespace RemoteInspection.DB
 
                 objParamList.Add("IsInspected", objInsViolation.IsInspected, objInsViolation.IsInspectedIsNull);
                 objParamList.Add("InsPFID", objInsViolation.InsPFID, objInsViolation.InsPFIDIsNull);
-                objParamList.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.Date);
+                objParamList.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.DateTime);
 
                 objParamList.Add("IsAppReq", objInsViolation.IsAppReq, objInsViolation.IsAppReqIsNull);
                 objParamList.Add("IsApproved", objInsViolation.IsApproved, objInsViolation.IsApprovedIsNull);
                 objParamList.Add("AppPFID", objInsViolation.AppPFID, objInsViolation.AppPFIDIsNull);
-                objParamList.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.Date);
+                objParamList.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.DateTime);
 
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.Date, false);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.Date, false);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objParamList.Add("Custom1", objInsViolation.Custom1, objInsViolation.Custom1IsNull);
                 objParamList.Add("Custom2", objInsViolation.Custom2, objInsViolation.Custom2IsNull);
@@ -395,7 +395,7 @@ namespace RemoteInspection.DB
 
 
                 objParamList.Add("IsAbated", objInsViolation.IsAbated, objInsViolation.IsAbatedIsNull);
-                objParamList.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.Date);
+                objParamList.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.DateTime);
                 objParamList.Add("PenaltyAmt", objInsViolation.PenaltyAmt, objInsViolation.PenaltyAmtIsNull);
                 objParamList.Add("AddPenaltyAmt", objInsViolation.AddPenaltyAmt, objInsViolation.AddPenaltyAmtIsNull);
                 objParamList.Add("RecAmt", objInsViolation.RecAmt, objInsViolation.RecAmtIsNull);
@@ -407,15 +407,15 @@ namespace RemoteInspection.DB
 
                 objParamList.Add("IsInspected", objInsViolation.IsInspected, objInsViolation.IsInspectedIsNull);
                 objParamList.Add("InsPFID", objInsViolation.InsPFID, objInsViolation.InsPFIDIsNull);
-                objParamList.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.Date);
+                objParamList.Add("InsDttm", objInsViolation.InsDttm, objInsViolation.InsDttmIsNull, DALDBType.DateTime);
 
                 objParamList.Add("IsAppReq", objInsViolation.IsAppReq, objInsViolation.IsAppReqIsNull);
                 objParamList.Add("IsApproved", objInsViolation.IsApproved, objInsViolation.IsApprovedIsNull);
                 objParamList.Add("AppPFID", objInsViolation.AppPFID, objInsViolation.AppPFIDIsNull);
-                objParamList.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.Date);
+                objParamList.Add("AppDttm", objInsViolation.AppDttm, objInsViolation.AppDttmIsNull, DALDBType.DateTime);
 
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.Date, false);
-                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.Date, false);
+                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                objParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 
                 objParamList.Add("Custom1", objInsViolation.Custom1, objInsViolation.Custom1IsNull);
                 objParamList.Add("Custom2", objInsViolation.Custom2, objInsViolation.Custom2IsNull);

@@ -122,7 +122,7 @@ namespace RemoteInspection.DB
                 objDALParams.Add("ModifiedPFID", objInsViolationHist.ModifiedPFID, objInsViolationHist.ModifiedPFIDIsNull);
                 // ModifiedDttm is always the device's current local time. Any value already on the
                 // object is ignored.
-                objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParams.Add("Custom1", objInsViolationHist.Custom1, objInsViolationHist.Custom1IsNull);
                 objDALParams.Add("Custom2", objInsViolationHist.Custom2, objInsViolationHist.Custom2IsNull);
                 objDALParams.Add("InsNo", objInsViolationHist.InsNo, objInsViolationHist.InsNoIsNull);
@@ -133,7 +133,7 @@ namespace RemoteInspection.DB
                 objDALParams.Add("InsSysType", objInsViolationHist.InsSysType, objInsViolationHist.InsSysTypeIsNull);
 
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsViolHistID", Operator.EqualTo, objInsViolationHist.InsViolHistID);
+                objDALWhereList.Add("InsViolHistID", Operator.EQ, objInsViolationHist.InsViolHistID);
                 objDAL.Update("InsViolationHist", objDALParams, objDALWhereList);
             }
             catch (ZENDATROException Ex)
@@ -156,7 +156,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("InsViolHistID", Operator.EqualTo, InsViolHistID);
+                objDALWhereList.Add("InsViolHistID", Operator.EQ, InsViolHistID);
                 objDAL.Delete("InsViolationHist", objDALWhereList);
             }
             catch (ZENDATROException Ex)
@@ -186,7 +186,7 @@ namespace RemoteInspection.DB
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
 
-                objDALWhereList.Add("InsViolHistID", Operator.EqualTo, InsViolHistID);
+                objDALWhereList.Add("InsViolHistID", Operator.EQ, InsViolHistID);
 
                 drInsViolationHist = objDAL.GetCursor("InsViolationHist", strSelectFields, objDALWhereList);
 

@@ -1240,19 +1240,19 @@ namespace RemoteInspection.DB
             try
             {
 
-                objHistoryCollection.Add("RegID", Operator.Equals, RegID);
+                objHistoryCollection.Add("RegID", Operator.EQ, RegID);
                 // Despite its name, this filter matches RefID = RegID. It is used for InsMore and
                 // TxtAttach, whose rows point to the registration through RefID.
-                objCRInvoiceCollection.Add("RefID", Operator.Equals, RegID);
+                objCRInvoiceCollection.Add("RefID", Operator.EQ, RegID);
                 // Both conditions are added to one list, so the InsDue delete in the else branch
                 // needs IsInspected = 1 and a matching RegID.
-                objRegistraionIsInpectedCollection.Add("IsInspected", Operator.Equals, 1);
-                objRegistraionIsInpectedCollection.Add("RegID", Operator.Equals, RegID);               
-                objTxtAttachCollection.Add("RegID", Operator.Equals, RegID);
+                objRegistraionIsInpectedCollection.Add("IsInspected", Operator.EQ, 1);
+                objRegistraionIsInpectedCollection.Add("RegID", Operator.EQ, RegID);               
+                objTxtAttachCollection.Add("RegID", Operator.EQ, RegID);
 
-                objPhoneCollection.Add("RegID", Operator.Equals, RegID);
+                objPhoneCollection.Add("RegID", Operator.EQ, RegID);
                 // objPhoneCollection is filled but not passed to any delete in this method.
-                objPhoneCollection.Add("DeviceDB", Operator.Equals, 1);
+                objPhoneCollection.Add("DeviceDB", Operator.EQ, 1);
 
 
                 try
@@ -1410,18 +1410,18 @@ namespace RemoteInspection.DB
                 }
 
                 DALWhereList objRegistraionIsInpectedCollection = new DALWhereList();
-                objRegistraionIsInpectedCollection.Add("IsInspected", Operator.Equals, 1);
-                objRegistraionIsInpectedCollection.Add("RegID", Operator.Equals, RegID);
+                objRegistraionIsInpectedCollection.Add("IsInspected", Operator.EQ, 1);
+                objRegistraionIsInpectedCollection.Add("RegID", Operator.EQ, RegID);
 
                 // Only due rows marked IsInspected = 1 are removed. Other due rows for this
                 // registration are kept, so it can be downloaded and inspected again.
                 objDAL.Delete("InsDue", objRegistraionIsInpectedCollection);
 
-                objRegistraionCollection.Add("RegID", Operator.Equals, RegID);
+                objRegistraionCollection.Add("RegID", Operator.EQ, RegID);
                 if (Is2018 != 0)
                 {
                     DALWhereList objTxtAttachCollection = new DALWhereList();                   
-                    objTxtAttachCollection.Add("RegID", Operator.Equals, RegID);
+                    objTxtAttachCollection.Add("RegID", Operator.EQ, RegID);
                     
                     objDAL.Delete("InsDueTemp", objTxtAttachCollection);
                     objDAL.Delete("ViolationDueMap", objRegistraionCollection);
@@ -1617,17 +1617,17 @@ namespace RemoteInspection.DB
                 // both empty, every flag and contact row on the street is deleted.
                 if (!string.IsNullOrEmpty(StreetId.ToString()))
                 {
-                    objWhereList.Add("StreetID", Operator.Equals, StreetId);
+                    objWhereList.Add("StreetID", Operator.EQ, StreetId);
                 }
 
                 if (!string.IsNullOrEmpty(Premise))
                 {
-                    objWhereList.Add("Premise", Operator.Equals, Premise);
+                    objWhereList.Add("Premise", Operator.EQ, Premise);
                 }
 
                 if (!string.IsNullOrEmpty(AptNo))
                 {
-                    objWhereList.Add("AptNo", Operator.Equals, AptNo);
+                    objWhereList.Add("AptNo", Operator.EQ, AptNo);
                 }
                 objDAL.Delete("GCAddrFlag", objWhereList);
 
@@ -1660,7 +1660,7 @@ namespace RemoteInspection.DB
                 DALWhereList objViolationCollection = new DALWhereList();
                 DALWhereList objRegistraionCollection = new DALWhereList();
 
-                objViolationCollection.Add("RefID", Operator.Equals, ViolationID);
+                objViolationCollection.Add("RefID", Operator.EQ, ViolationID);
                 objDAL.Delete("ZENDATROImageStore", objViolationCollection);               
 
             }
@@ -2687,10 +2687,10 @@ namespace RemoteInspection.DB
             try
             {
 
-                objRegistraionCollection.Add("RegID", Operator.Equals, RegID);
+                objRegistraionCollection.Add("RegID", Operator.EQ, RegID);
                 // TxtAttach rows point to the registration through RefID, so this filter matches
                 // RefID = RegID.
-                objTxtAttachCollection.Add("RefID", Operator.Equals, RegID);
+                objTxtAttachCollection.Add("RefID", Operator.EQ, RegID);
 
 
 

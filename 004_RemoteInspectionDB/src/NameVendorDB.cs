@@ -72,7 +72,7 @@ namespace RemoteInspection.DB
 
                 // The key is also in the SET list, so the row is matched and rewritten with the
                 // same NameVendorID.
-                objDALWhereList.Add("NameVendorID", Operator.Equal, objNameVendor.NameVendorID);
+                objDALWhereList.Add("NameVendorID", Operator.EQ, objNameVendor.NameVendorID);
 
                 objDAL.Update("NameVendor", objDALParamList, objDALWhereList);
 
@@ -97,7 +97,7 @@ namespace RemoteInspection.DB
             {
                 DALWhereList objDALWhereList = new DALWhereList();
 
-                objDALWhereList.Add("NameVendorID", Operator.Equal, NameVendorID);
+                objDALWhereList.Add("NameVendorID", Operator.EQ, NameVendorID);
 
                 objDAL.Delete("NameVendor", objDALWhereList);
             }
@@ -126,7 +126,7 @@ namespace RemoteInspection.DB
 
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("NameVendorID", Operator.Equal, NameVendorID);
+                objDALWhereList.Add("NameVendorID", Operator.EQ, NameVendorID);
 
                 objIDataReader = objDAL.GetCursor("NameVendor", hSQLColumnList, objDALWhereList);
 

@@ -7,9 +7,6 @@ using ZENDATRO.Phoenix;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Phoenix.Object.CAD;
-using ZENDATRO.Phoenix.Object.Common;
-using RemoteInspection.Objects;
-using RemoteInspection.Objects.Constants;
 using ZENDATRO.Global.Helper;
 
 namespace RemoteInspection.DB
@@ -121,7 +118,7 @@ namespace RemoteInspection.DB
                 objParams.Add("PasswordDttm", objPersonnel.PasswordDttm, objPersonnel.PasswordDttmIsNull, DALDBType.DateTime);
 
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, objPersonnel.PFID);
+                objWheres.Add("PFID", Operator.EQ, objPersonnel.PFID);
 
                 objDAL.Update("Personnel", objParams, objWheres);
             }
@@ -163,7 +160,7 @@ namespace RemoteInspection.DB
                 objParams.Add("BelriniaSessionID", objPersonnel.SessionID, objPersonnel.SessionIDIsNull);
 
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, objPersonnel.PFID);
+                objWheres.Add("PFID", Operator.EQ, objPersonnel.PFID);
 
                 objDAL.Update("Personnel", objParams, objWheres);
             }
@@ -185,7 +182,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, PFID);
+                objWheres.Add("PFID", Operator.EQ, PFID);
                 objDAL.Delete("Personnel", objWheres);
 
             }
@@ -212,7 +209,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, PFID);
+                objWheres.Add("PFID", Operator.EQ, PFID);
 
                 // Columns are read by position below, so the order in sFields has to match the
                 // indexes 0 to 5.
@@ -281,8 +278,8 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, PFID);
-                objWheres.Add("ProductID", Operator.Equals, ProductID);
+                objWheres.Add("PFID", Operator.EQ, PFID);
+                objWheres.Add("ProductID", Operator.EQ, ProductID);
 
                 objCursor = objDAL.GetCursor("Personnel", sFields, objWheres);
                 if (objCursor != null && objCursor.Read())
@@ -843,7 +840,7 @@ namespace RemoteInspection.DB
             {
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, objPersonnel.PFID);
+                objWheres.Add("PFID", Operator.EQ, objPersonnel.PFID);
 
                 objCursor = objDAL.GetCursor("PersonnelMore", sFields, objWheres);
                 if (objCursor != null)
@@ -1167,7 +1164,7 @@ namespace RemoteInspection.DB
                 IDataReader objCursor = null;
 
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("UserName", Operator.Equals, strUserName);
+                objWheres.Add("UserName", Operator.EQ, strUserName);
 
                 objCursor = objDAL.GetCursor("Personnel", sFields, objWheres);
                 // Only the first row for this user name is used. With duplicate user names, later
@@ -1248,7 +1245,7 @@ namespace RemoteInspection.DB
                 IDataReader objCursor = null;
 
                 DALWhereList objWheres = new DALWhereList();
-                objWheres.Add("PFID", Operator.Equals, PFID);
+                objWheres.Add("PFID", Operator.EQ, PFID);
 
                 objCursor = objDAL.GetCursor("Personnel", sFields, objWheres);
                 if (objCursor != null && objCursor.Read())

@@ -40,7 +40,7 @@ namespace RemoteInspection.DB
                 objParams.Add("CreatedPFID", objPhoneNumber.CreatedPFID);
                 // Both timestamps come from the device's local clock at insert time; any
                 // CreatedDttm or ModifiedDttm already on the object is ignored.
-                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("Extension", objPhoneNumber.Extension, objPhoneNumber.ExtensionIsNull);
                 objParams.Add("ProductID", objPhoneNumber.ProductID, objPhoneNumber.ProductIDIsNull);
                 objParams.Add("OrderNo", objPhoneNumber.OrderNo, objPhoneNumber.OrderNoIsNull);
@@ -50,7 +50,7 @@ namespace RemoteInspection.DB
                 objParams.Add("IsActive", objPhoneNumber.IsActive, objPhoneNumber.IsActiveIsNull);
                 objParams.Add("InActiveDttm", objPhoneNumber.InActiveDttm, objPhoneNumber.InActiveDttmIsNull, DALDBType.DateTime);
                 objParams.Add("ModifiedPFID", objPhoneNumber.ModifiedPFID);
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objParams.Add("DeviceDB", objPhoneNumber.IsDeviceDB, objPhoneNumber.IsDeviceDBNull);
                 objDAL.Insert("PhoneNumber", objParams);
             }
@@ -94,11 +94,11 @@ namespace RemoteInspection.DB
                 objParams.Add("ModifiedPFID", objPhoneNumber.ModifiedPFID);
                 // The modified time is taken from the device clock at save time, not from the
                 // object.
-                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 DALWhereList objWhere = new DALWhereList();
                 // PhoneID is also in the SET list, so the row keeps its key only because the same
                 // value is used in the WHERE clause.
-                objWhere.Add("PhoneID", Operator.Equal, objPhoneNumber.PhoneID);
+                objWhere.Add("PhoneID", Operator.EQ, objPhoneNumber.PhoneID);
                 objDAL.Update("PhoneNumber", objParams, objWhere);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
@@ -121,7 +121,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("PhoneID", Operator.Equal, PhoneID);
+                objWhere.Add("PhoneID", Operator.EQ, PhoneID);
                 objDAL.Delete("PhoneNumber", objWhere);
             }
 
@@ -153,7 +153,7 @@ namespace RemoteInspection.DB
                 // to any transaction passed into the other methods.
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objWhere = new DALWhereList();
-                objWhere.Add("PhoneID", Operator.Equal, PhoneID);
+                objWhere.Add("PhoneID", Operator.EQ, PhoneID);
                 objReader = objDAL.GetCursor("PhoneNumber", strFields, objWhere);
 
 				// A missing row leaves objPhoneNumber null, so callers receive null rather than an

@@ -113,7 +113,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("ScrHeight", objRepository.ScrHeight, objRepository.ScrHeightIsNull);
 
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RepositoryID", Operator.Equal, objRepository.RepositoryID);
+                objWhereList.Add("RepositoryID", Operator.EQ, objRepository.RepositoryID);
 
                 objDAL.Update("Repository", objParamList, objWhereList);
             }

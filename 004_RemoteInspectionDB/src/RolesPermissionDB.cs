@@ -74,7 +74,7 @@ namespace RemoteInspection.DB
                 objParamList.Add("VersionNo", objRolesPermission.VersionNo, objRolesPermission.VersionNoIsNull);
 
                 DALWhereList objWhereList = new DALWhereList();
-                objWhereList.Add("RolePermID", Operator.Equal, objRolesPermission.RolePermID);
+                objWhereList.Add("RolePermID", Operator.EQ, objRolesPermission.RolePermID);
 
                 objDAL.Update("RolesPermission", objParamList, objWhereList);
             }

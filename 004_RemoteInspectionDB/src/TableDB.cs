@@ -82,11 +82,11 @@ namespace RemoteInspection.DB
 
                         if (CodeValue != String.Empty)
                         {
-                            objWhereList.Add("JurisAlias", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("JurisAlias", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
-                            objWhereList.Add("JurisName", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("JurisName", Operator.LIKE, "%" + Desc + "%");
                         }
                         break;
 
@@ -96,19 +96,19 @@ namespace RemoteInspection.DB
                         if (CodeValue != String.Empty)
                         {
                             strQuery = strQuery + " Where RepositoryID like @RepositoryID ";
-                            objWhereList.Add("@RepositoryID", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("@RepositoryID", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
                             if (CodeValue != String.Empty)
                             {
                                 strQuery = strQuery + " and DefaultName like @DefaultName ";
-                                objWhereList.Add("@DefaultName", Operator.Like, Desc + "%");
+                                objWhereList.Add("@DefaultName", Operator.LIKE, Desc + "%");
                             }
                             else
                             {
                                 strQuery = strQuery + " Where DefaultName like @DefaultName ";
-                                objWhereList.Add("@DefaultName", Operator.Like, Desc + "%");
+                                objWhereList.Add("@DefaultName", Operator.LIKE, Desc + "%");
                             }
                         }
                         strQuery = strQuery + " Order By RepositoryID";
@@ -131,12 +131,12 @@ namespace RemoteInspection.DB
                         if (CodeValue != String.Empty)
                         {
                             strQuery = strQuery + " AND ER.SeqNo LIKE @CodeValue ";
-                            objWhereList.Add("@CodeValue", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("@CodeValue", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
                             strQuery = strQuery + " AND ER.RoomLocation LIKE @Desc ";
-                            objWhereList.Add("@Desc", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("@Desc", Operator.LIKE, "%" + Desc + "%");
                         }
                         strQuery = strQuery + " Order By ER.SeqNo ";
                         break;
@@ -145,7 +145,7 @@ namespace RemoteInspection.DB
                         strTable = TableID.Personnel.ToString();
                         strColumns = " PFID AS ID, PFCode AS Value, LastName ||', '|| FirstName  AS Description";
 
-                        objWhereList.Add("JurisID", Operator.Equal, JurisID);
+                        objWhereList.Add("JurisID", Operator.EQ, JurisID);
                         break;
 
                     case (Int32)CodedIDs.PermitType:
@@ -153,14 +153,14 @@ namespace RemoteInspection.DB
                         strColumns = " PermitTypeID As ID, PermitType as CodeValue, ";
                         strColumns = strColumns + " Descr AS Description, 1 IsActive ";
 
-                        objWhereList.Add("JurisID", Operator.Equal, JurisID);
+                        objWhereList.Add("JurisID", Operator.EQ, JurisID);
                         if (CodeValue != String.Empty)
                         {
-                            objWhereList.Add("PermitType", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("PermitType", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
-                            objWhereList.Add("Descr", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("Descr", Operator.LIKE, "%" + Desc + "%");
                         }
 
                         break;
@@ -170,23 +170,23 @@ namespace RemoteInspection.DB
                         strTable = TableID.InsViolCode.ToString();
                         strColumns = "ViolCodeID ID, ViolCode Value, Descr Description, IsActive";
 
-                        objWhereList.Add("JurisID", Operator.Equal, JurisID);
+                        objWhereList.Add("JurisID", Operator.EQ, JurisID);
                         if (CodeValue != String.Empty)
                         {
-                            objWhereList.Add("ViolCode", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("ViolCode", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
-                            objWhereList.Add("Descr", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("Descr", Operator.LIKE, "%" + Desc + "%");
                         }
-                        objWhereList.Add("IsActive", Operator.Equal, "1");
+                        objWhereList.Add("IsActive", Operator.EQ, "1");
                         if (Flag != string.Empty)
                         {
-                            objWhereList.Add("IsHydrant", Operator.Equal, 1);
+                            objWhereList.Add("IsHydrant", Operator.EQ, 1);
                         }
                         else
                         {
-                            objWhereList.Add("IsHydrant", Operator.Equal, default(DataRowVersion));
+                            objWhereList.Add("IsHydrant", Operator.EQ, default(DataRowVersion));
                         }
 
                         break;
@@ -205,16 +205,16 @@ namespace RemoteInspection.DB
                         {
                             strQuery = strQuery + " WHERE VS.ViolSectID IS NOT NULL ";
                         }
-                        objWhereList.Add("JurisID", Operator.Equal, JurisID);
+                        objWhereList.Add("JurisID", Operator.EQ, JurisID);
                         if (Desc != String.Empty)
                         {
                             strQuery = strQuery + " AND C.Description LIKE @Desc";
-                            objWhereList.Add("@Desc", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("@Desc", Operator.LIKE, "%" + Desc + "%");
                         }
                         if (CodeValue != String.Empty)
                         {
                             strQuery = strQuery + " AND VS.SectionCode LIKE @CodeValue ";
-                            objWhereList.Add("@CodeValue", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("@CodeValue", Operator.LIKE, CodeValue + "%");
                         }
                         strQuery = strQuery + " ORDER BY VS.SectionCode ";
 
@@ -223,16 +223,16 @@ namespace RemoteInspection.DB
                     case (Int32)CodedIDs.ExMiscViolations:
                         strTable = TableID.Coded.ToString();
                         strColumns = "Miscellaneous , CodeValue, Description, IsActive";
-                        objWhereList.Add("JurisID", Operator.Equal, JurisID);
-                        objWhereList.Add("Miscellaneous", Operator.NotEqual, "1");
-                        objWhereList.Add("CodeID", Operator.Equal, 2911);
+                        objWhereList.Add("JurisID", Operator.EQ, JurisID);
+                        objWhereList.Add("Miscellaneous", Operator.NE, "1");
+                        objWhereList.Add("CodeID", Operator.EQ, 2911);
                         if (CodeValue != String.Empty)
                         {
-                            objWhereList.Add("CodeValue", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("CodeValue", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
-                            objWhereList.Add("Description", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("Description", Operator.LIKE, "%" + Desc + "%");
                         }
                         break;
 
@@ -240,16 +240,16 @@ namespace RemoteInspection.DB
                         strTable = TableID.Coded.ToString();
                         strColumns = "Miscellaneous , CodeValue, Description, IsActive";
 
-                        objWhereList.Add("JurisID", Operator.Equal, JurisID);
-                        objWhereList.Add("Miscellaneous", Operator.Equal, "1");
-                        objWhereList.Add("CodeID", Operator.Equal, 2911);
+                        objWhereList.Add("JurisID", Operator.EQ, JurisID);
+                        objWhereList.Add("Miscellaneous", Operator.EQ, "1");
+                        objWhereList.Add("CodeID", Operator.EQ, 2911);
                         if (CodeValue != String.Empty)
                         {
-                            objWhereList.Add("CodeValue", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("CodeValue", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != String.Empty)
                         {
-                            objWhereList.Add("Description", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("Description", Operator.LIKE, "%" + Desc + "%");
                         }
                         break;
 
@@ -261,12 +261,12 @@ namespace RemoteInspection.DB
                         if (CodeValue != string.Empty)
                         {
                             strColumns = strColumns + " And CL.CheckListID Like @CodeValue";
-                            objWhereList.Add("@CodeValue", Operator.Like, CodeValue + "%");
+                            objWhereList.Add("@CodeValue", Operator.LIKE, CodeValue + "%");
                         }
                         if (Desc != string.Empty)
                         {
                             strColumns = strColumns + " AND CL.CheckListName @Desc";
-                            objWhereList.Add("@Desc", Operator.Like, "%" + Desc + "%");
+                            objWhereList.Add("@Desc", Operator.LIKE, "%" + Desc + "%");
                         }
                         strColumns = strColumns + " Order By CL.CheckListName ";
                         break;

@@ -47,11 +47,11 @@ namespace RemoteInspection.DB
                 objDALParams.Add("Description", objTxtAttach.Description, objTxtAttach.DescriptionIsNull);
                 objDALParams.Add("ZendatroFile", objTxtAttach.ZendatroFile, objTxtAttach.ZendatroFileIsNull);
                 objDALParams.Add("CreatedPFID", objTxtAttach.CreatedPFID);
-                objDALParams.Add("CreatedDttm", objTxtAttach.CreatedDttm, DALDBType.DateTime);
+                objDALParams.Add("CreatedDttm", objTxtAttach.CreatedDttm, DALDBType.DateTime, 0);
                 // ModifiedPFID is filled from CreatedPFID, so on insert the creator and the last
                 // modifier are recorded as the same person.
                 objDALParams.Add("ModifiedPFID", objTxtAttach.CreatedPFID);
-                objDALParams.Add("ModifiedDttm", objTxtAttach.ModifiedDttm, DALDBType.DateTime);
+                objDALParams.Add("ModifiedDttm", objTxtAttach.ModifiedDttm, DALDBType.DateTime, 0);
                 objDALParams.Add("FolderName", objTxtAttach.FolderName, objTxtAttach.FolderNameIsNull);
                 objDALParams.Add("IsPrivate", objTxtAttach.IsPrivate, objTxtAttach.IsPrivateIsNull);
                 objDALParams.Add("FileSize", objTxtAttach.FileSize, objTxtAttach.FileSizeIsNull);
@@ -98,9 +98,9 @@ namespace RemoteInspection.DB
                 objDALParams.Add("Description", objTxtAttach.Description, objTxtAttach.DescriptionIsNull);
                 objDALParams.Add("ZendatroFile", objTxtAttach.ZendatroFile, objTxtAttach.ZendatroFileIsNull);
                 objDALParams.Add("CreatedPFID", objTxtAttach.CreatedPFID);
-                objDALParams.Add("CreatedDttm", objTxtAttach.CreatedDttm, DALDBType.DateTime);
+                objDALParams.Add("CreatedDttm", objTxtAttach.CreatedDttm, DALDBType.DateTime, 0);
                 objDALParams.Add("ModifiedPFID", objTxtAttach.CreatedPFID);
-                objDALParams.Add("ModifiedDttm", objTxtAttach.ModifiedDttm, DALDBType.DateTime);
+                objDALParams.Add("ModifiedDttm", objTxtAttach.ModifiedDttm, DALDBType.DateTime, 0);
                 objDALParams.Add("FolderName", objTxtAttach.FolderName, objTxtAttach.FolderNameIsNull);
                 objDALParams.Add("IsPrivate", objTxtAttach.IsPrivate, objTxtAttach.IsPrivateIsNull);
                 objDALParams.Add("FileSize", objTxtAttach.FileSize, objTxtAttach.FileSizeIsNull);
@@ -151,7 +151,7 @@ namespace RemoteInspection.DB
                 objDALParams.Add("ModifiedPFID", objTxtAttach.CreatedPFID);
                 // The modified time comes from the device clock at the moment of the update; any
                 // ModifiedDttm on the object is ignored.
-                objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+                objDALParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParams.Add("FolderName", objTxtAttach.FolderName, objTxtAttach.FolderNameIsNull);
                 objDALParams.Add("IsPrivate", objTxtAttach.IsPrivate, objTxtAttach.IsPrivateIsNull);
                 objDALParams.Add("FileSize", objTxtAttach.FileSize, objTxtAttach.FileSizeIsNull);
@@ -161,7 +161,7 @@ namespace RemoteInspection.DB
                 DALWhereList objDALWhereList = new DALWhereList();
                 // Only the row with this TxtAttachID is changed. If no row matches, nothing is
                 // updated here.
-                objDALWhereList.Add("TxtAttachID", Operator.Equals, objTxtAttach.TxtAttachID);
+                objDALWhereList.Add("TxtAttachID", Operator.EQ, objTxtAttach.TxtAttachID);
 
                 objDAL.Update("TxtAttach", objDALParams, objDALWhereList);
             }
@@ -190,7 +190,7 @@ namespace RemoteInspection.DB
 
             try
             {
-                objDALWhereList.Add("TxtAttachID", Operator.Equals, TxtAttachID);
+                objDALWhereList.Add("TxtAttachID", Operator.EQ, TxtAttachID);
 
                 objDAL.Delete("TxtAttach", objDALWhereList);
             }
@@ -240,7 +240,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALUtil objDAL = new DALUtil();
-                objDALWhereList.Add("TxtAttachID", Operator.Equals, TxtAttachID);
+                objDALWhereList.Add("TxtAttachID", Operator.EQ, TxtAttachID);
                 objCursor = objDAL.GetCursor("TxtAttach", objSB.ToString(), objDALWhereList);
 
                 if (objCursor != null)
@@ -642,7 +642,7 @@ namespace RemoteInspection.DB
             objDALParams.Add("Kpifile", objTxtAttach.ZendatroFile, objTxtAttach.ZendatroFileIsNull);
 
             DALWhereList objDALWhereList = new DALWhereList();
-            objDALWhereList.Add("RefID", Operator.Equals, objTxtAttach.RefID);
+            objDALWhereList.Add("RefID", Operator.EQ, objTxtAttach.RefID);
 
             objDAL.Update("TxtAttach", objDALParams, objDALWhereList);
             try
@@ -667,8 +667,8 @@ namespace RemoteInspection.DB
 
             try
             {
-                objDALWhereList.Add("RefID", Operator.Equals, ViolationID);
-                objDALWhereList.Add("DeviceDB", Operator.Equals, 1);
+                objDALWhereList.Add("RefID", Operator.EQ, ViolationID);
+                objDALWhereList.Add("DeviceDB", Operator.EQ, 1);
 
                 objDAL.Delete("TxtAttach", objDALWhereList);
             }
@@ -696,7 +696,7 @@ namespace RemoteInspection.DB
 
             try
             {
-                objDALWhereList.Add("TxtAttachID", Operator.Equals, TxtAttachID);
+                objDALWhereList.Add("TxtAttachID", Operator.EQ, TxtAttachID);
 
                 objDAL.Delete("TxtAttach", objDALWhereList);
             }

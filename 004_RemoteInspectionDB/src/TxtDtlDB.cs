@@ -143,11 +143,11 @@ namespace RemoteInspection.DB
                 // The key columns also appear in the SET list with the same values, so an update
                 // can never move a row to a different key.
                 DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("RefID", Operator.Equal, (object)objTxtDtl.RefID);
-                objDALWhereList.Add("RefSeqNo", Operator.Equal, (object)objTxtDtl.RefSeqNo);
-                objDALWhereList.Add("SeqNo", Operator.Equal, (object)objTxtDtl.SeqNo);
-                objDALWhereList.Add("Rectype", Operator.Equal, (object)objTxtDtl.Rectype);
-                objDALWhereList.Add("JurisID", Operator.Equal, (object)objTxtDtl.JurisID);
+                objDALWhereList.Add("RefID", Operator.EQ, (object)objTxtDtl.RefID);
+                objDALWhereList.Add("RefSeqNo", Operator.EQ, (object)objTxtDtl.RefSeqNo);
+                objDALWhereList.Add("SeqNo", Operator.EQ, (object)objTxtDtl.SeqNo);
+                objDALWhereList.Add("Rectype", Operator.EQ, (object)objTxtDtl.Rectype);
+                objDALWhereList.Add("JurisID", Operator.EQ, (object)objTxtDtl.JurisID);
                 objDAL.Update("TxtDtl", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -175,11 +175,11 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("RefID", Operator.Equal, (object)RefID);
-                objDALWhereList.Add("RefSeqNo", Operator.Equal, (object)RefSeqNo);
-                objDALWhereList.Add("SeqNo", Operator.Equal, (object)SeqNo);
-                objDALWhereList.Add("Rectype", Operator.Equal, (object)Rectype);
-                objDALWhereList.Add("JurisID", Operator.Equal, (object)JurisID);
+                objDALWhereList.Add("RefID", Operator.EQ, (object)RefID);
+                objDALWhereList.Add("RefSeqNo", Operator.EQ, (object)RefSeqNo);
+                objDALWhereList.Add("SeqNo", Operator.EQ, (object)SeqNo);
+                objDALWhereList.Add("Rectype", Operator.EQ, (object)Rectype);
+                objDALWhereList.Add("JurisID", Operator.EQ, (object)JurisID);
                 objDAL.Delete("TxtDtl", objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -211,7 +211,7 @@ namespace RemoteInspection.DB
             DALWhereList objDALWhereList = new DALWhereList();
             try
             {
-                objDALWhereList.Add("RefID", Operator.Equal, (object)RefID);
+                objDALWhereList.Add("RefID", Operator.EQ, (object)RefID);
                 objDAL.Delete("TxtDtl", objDALWhereList);
             }
             catch (ZENDATROException ex)
@@ -293,11 +293,11 @@ namespace RemoteInspection.DB
             {
 
                 DALUtil objDAL = new DALUtil();
-                objDALWhereList.Add("RefID", Operator.Equal, (object)RefID);
-                objDALWhereList.Add("RefSeqNo", Operator.Equal, (object)RefSeqNo);
-                objDALWhereList.Add("SeqNo", Operator.Equal, (object)SeqNo);
-                objDALWhereList.Add("Rectype", Operator.Equal, (object)Rectype);
-                objDALWhereList.Add("JurisID", Operator.Equal, (object)JurisID);
+                objDALWhereList.Add("RefID", Operator.EQ, (object)RefID);
+                objDALWhereList.Add("RefSeqNo", Operator.EQ, (object)RefSeqNo);
+                objDALWhereList.Add("SeqNo", Operator.EQ, (object)SeqNo);
+                objDALWhereList.Add("Rectype", Operator.EQ, (object)Rectype);
+                objDALWhereList.Add("JurisID", Operator.EQ, (object)JurisID);
                 objIDR = objDAL.GetCursor("TxtDtl", objSB.ToString(), objDALWhereList);
 
                 if (objIDR != null && objIDR.Read())

@@ -51,9 +51,9 @@ param.Add("CreatedPFID",objTxtMaster.CreatedPFID,objTxtMaster.CreatedPFIDIsNull)
 // CreatedDttm and ModifiedDttm are always stamped with the device's local DateTime.Now. Any values
 // already set on objTxtMaster for these columns are ignored, and both columns get the same moment
 // within one call.
-param.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false); 	
+param.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0); 	
 param.Add("ModifiedPFID",objTxtMaster.ModifiedPFID,objTxtMaster.ModifiedPFIDIsNull); 	
-param.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false); 	
+param.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0); 	
 param.Add("Custom1",objTxtMaster.Custom1,objTxtMaster.Custom1IsNull); 	
 param.Add("Custom2",objTxtMaster.Custom2,objTxtMaster.Custom2IsNull);
 param.Add("ScreenID",objTxtMaster.ScreenID,objTxtMaster.ScreenIDIsNull);
@@ -110,9 +110,9 @@ objDAL.Insert("TxtMaster", param);
             param.Add("CreatedPFID", objTxtMaster.CreatedPFID, objTxtMaster.CreatedPFIDIsNull);
             // The timestamps come from the device clock at insert time, not from the note's own
             // values.
-            param.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+            param.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
             param.Add("ModifiedPFID", objTxtMaster.ModifiedPFID, objTxtMaster.ModifiedPFIDIsNull);
-            param.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+            param.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
             param.Add("Custom1", objTxtMaster.Custom1, objTxtMaster.Custom1IsNull);
             param.Add("Custom2", objTxtMaster.Custom2, objTxtMaster.Custom2IsNull);
             param.Add("ScreenID", objTxtMaster.ScreenID, objTxtMaster.ScreenIDIsNull);
@@ -169,9 +169,9 @@ objDAL.Insert("TxtMaster", param);
             param.Add("ExpireDttm", objTxtMaster.ExpireDttm, objTxtMaster.ExpireDttmIsNull, DALDBType.DateTime);
             param.Add("Category", objTxtMaster.Category, objTxtMaster.CategoryIsNull);
             param.Add("CreatedPFID", objTxtMaster.CreatedPFID, objTxtMaster.CreatedPFIDIsNull);
-            param.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, false);
+            param.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
             param.Add("ModifiedPFID", objTxtMaster.ModifiedPFID, objTxtMaster.ModifiedPFIDIsNull);
-            param.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false);
+            param.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
             param.Add("Custom1", objTxtMaster.Custom1, objTxtMaster.Custom1IsNull);
             param.Add("Custom2", objTxtMaster.Custom2, objTxtMaster.Custom2IsNull);
             param.Add("ScreenID", objTxtMaster.ScreenID, objTxtMaster.ScreenIDIsNull);
@@ -233,7 +233,7 @@ paramList.Add("ExpireDttm", objTxtMaster.ExpireDttm, objTxtMaster.ExpireDttmIsNu
 paramList.Add("Category", objTxtMaster.Category, objTxtMaster.CategoryIsNull); 	
 paramList.Add("ModifiedPFID", objTxtMaster.ModifiedPFID, objTxtMaster.ModifiedPFIDIsNull); 	
 // ModifiedDttm is always reset to the device's current time, whatever value the object holds.
-paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, false); 	
+paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0); 	
 paramList.Add("Custom1", objTxtMaster.Custom1, objTxtMaster.Custom1IsNull); 	
 paramList.Add("Custom2", objTxtMaster.Custom2, objTxtMaster.Custom2IsNull);
 paramList.Add("ScreenID",objTxtMaster.ScreenID,objTxtMaster.ScreenIDIsNull);
@@ -245,7 +245,7 @@ DALWhereList whereList = new DALWhereList();
 
 // TxtID identifies the row. It also appears in the SET list, but since it matches the WHERE value,
 // the key does not change.
-whereList.Add("TxtID", Operator.Equal, objTxtMaster.TxtID); 
+whereList.Add("TxtID", Operator.EQ, objTxtMaster.TxtID); 
                 
 objDAL.Update("TxtMaster", paramList, whereList);
                 
@@ -276,7 +276,7 @@ objDAL.Update("TxtMaster", paramList, whereList);
             try
             {
 
-paramList.Add("TxtID", Operator.Equal, TxtID); 
+paramList.Add("TxtID", Operator.EQ, TxtID); 
                 
 objDAL.Delete("TxtMaster", paramList);
 
@@ -315,7 +315,7 @@ StringBuilder strQuery = new StringBuilder("TxtID, JurisID, RecType, RefID, Stat
             {
                 DALUtil objDAL = new DALUtil();
                                                      
-paramList.Add("TxtID", Operator.Equal, TxtID); 
+paramList.Add("TxtID", Operator.EQ, TxtID); 
              
                 objReader = objDAL.GetCursor("TxtMaster", strQuery.ToString(), paramList);
 

@@ -89,11 +89,11 @@ namespace RemoteInspection.DB
 				paramList.Add("CreatedPFID", objUnitc.CreatedPFID, objUnitc.CreatedPFIDIsNull);
 				// CreatedDttm comes from the device clock at insert time, not from objUnitc. Any
 				// CreatedDttm value the caller set on the object is not written.
-				paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime);
+				paramList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				paramList.Add("ModifiedPFID", objUnitc.ModifiedPFID, objUnitc.ModifiedPFIDIsNull);
 				// ModifiedDttm is set to the same kind of local DateTime.Now as CreatedDttm. The
 				// two are read separately, so they can differ by the few ticks between the calls.
-				paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+				paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				paramList.Add("Custom1", objUnitc.Custom1, objUnitc.Custom1IsNull);
 				paramList.Add("Custom2", objUnitc.Custom2, objUnitc.Custom2IsNull);
 				paramList.Add("Agency", objUnitc.Agency, objUnitc.AgencyIsNull);
@@ -190,7 +190,7 @@ namespace RemoteInspection.DB
 				paramList.Add("ModifiedPFID", objUnitc.ModifiedPFID, objUnitc.ModifiedPFIDIsNull);
 				// ModifiedDttm is stamped with the device's local time on every update, whatever
 				// the object holds.
-				paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime);
+				paramList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
 				paramList.Add("Custom1", objUnitc.Custom1, objUnitc.Custom1IsNull);
 				paramList.Add("Custom2", objUnitc.Custom2, objUnitc.Custom2IsNull);
 				paramList.Add("Agency", objUnitc.Agency, objUnitc.AgencyIsNull);
@@ -206,7 +206,7 @@ namespace RemoteInspection.DB
 				DALWhereList whereList = new DALWhereList();
 				// The match uses objUnitc.UnitID whether or not UnitIDIsNull is set. If no row has
 				// that id, nothing is changed by this code.
-				whereList.Add("UnitID", Operator.Equals, objUnitc.UnitID);
+				whereList.Add("UnitID", Operator.EQ, objUnitc.UnitID);
 				objDAL.Update("Unitc", paramList, whereList);
 			}
 			catch (ZENDATROException zendatroExp)
@@ -228,7 +228,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("UnitID", Operator.Equals, UnitID);
+				whereList.Add("UnitID", Operator.EQ, UnitID);
 				objDAL.Delete("Unitc", whereList);
 			}
 			catch (ZENDATROException zendatroExp)
@@ -258,7 +258,7 @@ namespace RemoteInspection.DB
 			{
 				DALUtil objDAL = new DALUtil();
 				DALWhereList whereList = new DALWhereList();
-				whereList.Add("UnitID", Operator.Equals, UnitID);
+				whereList.Add("UnitID", Operator.EQ, UnitID);
 
 				currentDataReader = objDAL.GetCursor("Unitc", strFieldList, whereList);
 		

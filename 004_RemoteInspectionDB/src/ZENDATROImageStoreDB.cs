@@ -97,7 +97,7 @@ namespace RemoteInspection.DB
                 DALWhereList dbWhereParam = new DALWhereList();
                 // ImgID appears both in the set list and the where clause. Changing it on the
                 // object therefore finds no row, rather than renumbering one.
-                dbWhereParam.Add("ImgID", Operator.Equal, objZENDATROImageStore.ImgID);
+                dbWhereParam.Add("ImgID", Operator.EQ, objZENDATROImageStore.ImgID);
                 
                 objDAL.Update("ZENDATROImageStore", dbParam, dbWhereParam);
             }
@@ -120,7 +120,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList dbWhereParam = new DALWhereList();
-                dbWhereParam.Add("ImgID", Operator.Equal, ImgID);
+                dbWhereParam.Add("ImgID", Operator.EQ, ImgID);
                 
                 objDAL.Delete("ZENDATROImageStore", dbWhereParam);
             }
@@ -155,7 +155,7 @@ namespace RemoteInspection.DB
 
                 //Where
                 DALWhereList dbWhereParam = new DALWhereList();
-                dbWhereParam.Add("ImgID", Operator.Equal, ImgID);
+                dbWhereParam.Add("ImgID", Operator.EQ, ImgID);
 
                 dbReader = objDAL.GetCursor("ZENDATROImageStore", sSQL, dbWhereParam);
 
@@ -515,8 +515,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList dbWhereParam = new DALWhereList();
-                dbWhereParam.Add("RefID", Operator.Equal, ViolationID);
-                dbWhereParam.Add("DeviceDB", Operator.Equal, 1);
+                dbWhereParam.Add("RefID", Operator.EQ, ViolationID);
+                dbWhereParam.Add("DeviceDB", Operator.EQ, 1);
 
                 objDAL.Delete("ZENDATROImageStore", dbWhereParam);
             }
@@ -539,8 +539,8 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList dbWhereParam = new DALWhereList();
-                dbWhereParam.Add("RefID", Operator.Equal, RegID);
-                dbWhereParam.Add("DeviceDB", Operator.Equal, 1);
+                dbWhereParam.Add("RefID", Operator.EQ, RegID);
+                dbWhereParam.Add("DeviceDB", Operator.EQ, 1);
 
                 objDAL.Delete("ZENDATROImageStore", dbWhereParam);
             }

@@ -135,7 +135,7 @@ namespace RemoteInspection.DB.Android
                 // The row is matched by the object's own ApprovalID. ApprovalID is also in the SET
                 // list, so the key is written back to the same value. If no row has this key,
                 // nothing changes, as far as this code shows.
-                objWhereList.Add("ApprovalID", Operator.Equals, objBelriniaApproval.ApprovalID);
+                objWhereList.Add("ApprovalID", Operator.EQ, objBelriniaApproval.ApprovalID);
                 objDAL.Update("BelriniaApproval", objParamList, objWhereList);
             }
             catch (ZENDATROException ex)
@@ -165,7 +165,7 @@ namespace RemoteInspection.DB.Android
             try
             {
                 // When no row matches the key, nothing is deleted, as far as this code shows.
-                objWhereList.Add("ApprovalID", Operator.Equals, ApprovalID);
+                objWhereList.Add("ApprovalID", Operator.EQ, ApprovalID);
                 objDAL.Delete("BelriniaApproval", objWhereList);
             }
             catch (ZENDATROException ex)
@@ -211,7 +211,7 @@ namespace RemoteInspection.DB.Android
                 // Select always builds its own DALUtil and does not take one from the caller.
                 DALUtil objDAL = new DALUtil();
                 DALWhereList whereList = new DALWhereList();
-                whereList.Add("ApprovalID", Operator.Equals, ApprovalID);
+                whereList.Add("ApprovalID", Operator.EQ, ApprovalID);
                 reader = objDAL.GetCursor("BelriniaApproval", sbSelect.ToString(), whereList);
 
                 // The method returns null when no row matches. Only the first row is read.
@@ -385,7 +385,7 @@ namespace RemoteInspection.DB.Android
 
                 // The match is by ApprovalID only. The body is the same as Update, so changes to
                 // one should be made to the other as well.
-                objWhereList.Add("ApprovalID", Operator.Equals, objBelriniaApproval.ApprovalID);
+                objWhereList.Add("ApprovalID", Operator.EQ, objBelriniaApproval.ApprovalID);
                 objDAL.Update("BelriniaApproval", objParamList, objWhereList);
             }
             catch (ZENDATROException ex)

@@ -41,7 +41,7 @@ namespace RemoteInspection.DB.Android
 
                 // Only the key selects the row; if no row has this id, the shown code raises
                 // nothing here.
-                objDbCommandWhere.Add("ApprovalHistID", Operator.Equal, objBelriniaApprovalHist.ApprovalHistID);
+                objDbCommandWhere.Add("ApprovalHistID", Operator.EQ, objBelriniaApprovalHist.ApprovalHistID);
 
                 // The table name and column names must stay in step with the insert and select
                 // files of this class.

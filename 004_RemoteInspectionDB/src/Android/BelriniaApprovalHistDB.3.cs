@@ -17,7 +17,7 @@ namespace RemoteInspection.DB.Android
 
             try
             {
-                objDbCommandWhere.Add("ApprovalHistID", Operator.Equal, ApprovalHistID);
+                objDbCommandWhere.Add("ApprovalHistID", Operator.EQ, ApprovalHistID);
 
                 // If no row matches, the shown code raises nothing here.
                 objDAL.Delete("BelriniaApprovalHist", objDbCommandWhere);

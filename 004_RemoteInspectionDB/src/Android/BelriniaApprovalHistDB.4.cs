@@ -7,7 +7,6 @@ using Belrinia.Global.Device.DAL;
 
 using ZENDATRO.Phoenix.Object.Inspection;
 
-using RemoteInspection.DB.Android;
 
 namespace RemoteInspection.DB.Android
 {
@@ -46,7 +45,7 @@ namespace RemoteInspection.DB.Android
                 DALUtil objDAL = new DALUtil();
                 DALWhereList objDbWhereList = new DALWhereList();
 
-                objDbWhereList.Add("ApprovalHistID", Operator.Equal, ApprovalHistID);
+                objDbWhereList.Add("ApprovalHistID", Operator.EQ, ApprovalHistID);
 
                 objReader = objDAL.GetCursor("BelriniaApprovalHist", SELECT_COLUMN.ToString(), objDbWhereList);
 

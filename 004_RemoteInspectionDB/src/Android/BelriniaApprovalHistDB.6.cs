@@ -36,7 +36,7 @@ namespace RemoteInspection.DB.Android
 
                 // The row is chosen only by ApprovalHistID; with no match, the shown code raises
                 // nothing here.
-                objDbCommandWhere.Add("ApprovalHistID", Operator.Equal, objBelriniaApprovalHist.ApprovalHistID);
+                objDbCommandWhere.Add("ApprovalHistID", Operator.EQ, objBelriniaApprovalHist.ApprovalHistID);
 
                 // Runs on the caller's DALUtil, so it shares that object's connection state.
                 objDAL.Update("BelriniaApprovalHist", objDbParamList, objDbCommandWhere);

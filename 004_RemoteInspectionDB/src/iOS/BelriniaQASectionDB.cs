@@ -69,7 +69,7 @@ namespace RemoteInspection.DB.iOS
                 // The row is matched on QASectionID, which is also written back with the same
                 // value in the parameter list above. A different ID on the object targets a
                 // different row; it does not rename one.
-                wl.Add("QASectionID", Operator.EQUAL, objBelriniaQASection.QASectionID);
+                wl.Add("QASectionID", Operator.EQ, objBelriniaQASection.QASectionID);
 
                 objDAL.Update("BelriniaQASection", pl, wl);
             }
@@ -93,7 +93,7 @@ namespace RemoteInspection.DB.iOS
             {
                 DALWhereList wl = new DALWhereList();
 
-                wl.Add("QASectionID", Operator.EQUAL, QASectionID);
+                wl.Add("QASectionID", Operator.EQ, QASectionID);
 
                 objDAL.Delete("BelriniaQASection", wl);
             }
