@@ -49,8 +49,16 @@ namespace Android.Locations
 
     public class Address : Java.Lang.Object
     {
+        readonly List<string> lines = new List<string>();
+
         public double Latitude { get; set; }
         public double Longitude { get; set; }
+        public string PostalCode { get; set; }
+
+        /// <summary>The index of the last address line, -1 when it has none.</summary>
+        public int MaxAddressLineIndex { get { return lines.Count - 1; } }
+
+        public string GetAddressLine(int index) { return index >= 0 && index < lines.Count ? lines[index] : null; }
     }
 
     public class Geocoder : Java.Lang.Object

@@ -10,6 +10,7 @@ namespace Android.Webkit
         public bool AllowContentAccess { get; set; }
         public bool AllowFileAccess { get; set; }
         public bool PluginsEnabled { get; set; }
+        public bool BuiltInZoomControls { get; set; }
     }
 
     public class WebChromeClient : Java.Lang.Object { }
