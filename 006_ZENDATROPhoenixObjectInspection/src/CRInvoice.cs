@@ -9,6 +9,11 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 /// </summary>
 public class CRInvoice
 {
+public enum RefTypes : short
+{
+ Inspection = 3,
+ Violations = 7
+}
 private long _InvoiceID;
 private int _JurisID;
 private string _InvoiceClass;

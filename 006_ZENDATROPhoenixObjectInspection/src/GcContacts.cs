@@ -53,6 +53,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
         private string _IsTALDAVEL;
         private string _NameTypeID;        
         private short _IsNotShared;
+        private string _IsKGIS;
         private short _IsPrimaryContact;
         private string _SSNo;        
         private short _IsPaper;
@@ -343,6 +344,11 @@ namespace ZENDATRO.Phoenix.Object.Inspection
         /// A short flag rather than a bool, so it can also carry the unset marker. The constructor
         /// sets it to Int16.MinValue.
         /// </summary>
+        public string IsKGIS
+        {
+            get { return _IsKGIS; }
+            set { _IsKGIS = value; }
+        }
         public short IsNotShared
         {
             get { return _IsNotShared; }

@@ -7,6 +7,20 @@ namespace ZENDATRO.Phoenix.Object.Inspection
     /// </summary>
     public class InsAction
     {
+        public const string fld_ActionID = "ActionID";
+        public const string fld_JurisID = "JurisID";
+        public const string fld_Category = "Category";
+        public const string fld_ActionDescr = "ActionDescr";
+        public const string fld_ActionPrint = "ActionPrint";
+        public const string fld_SortSeqNo = "SortSeqNo";
+        public const string fld_IsActive = "IsActive";
+        public const string fld_InActiveDttm = "InActiveDttm";
+        public const string fld_ViolCodeID = "ViolCodeID";
+        public const string fld_CreatedPFID = "CreatedPFID";
+        public const string fld_CreatedDttm = "CreatedDttm";
+        public const string fld_ModifiedPFID = "ModifiedPFID";
+        public const string fld_ModifiedDttm = "ModifiedDttm";
+        public const string fld_Custom1 = "Custom1";
 
         private long _ActionID;
 

@@ -8,6 +8,11 @@ namespace ZENDATRO.Phoenix.Object.Inspection
     /// </summary>
     public class TxtMaster
     {
+        public enum RecordType : short
+        {
+            Registration = 24
+        }
+
         private long _TxtID;
 
         private int _JurisID;

@@ -38,6 +38,7 @@ namespace ZENDATRO.Phoenix.Object.CAD
 		public string sPFRank = "";
 		public string VehNbr = "";
         public string sHazmaturl;
+        public string Email = "";
 
 		public LogOnResponse()
 		{
