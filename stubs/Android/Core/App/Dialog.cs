@@ -1,4 +1,5 @@
-// Stand-in for the Android platform: Android.App.Dialog, a window over the activity with its own views.
+// Stand-in for the Android platform: Android.App.Dialog, a window over the activity with its own views,
+// listed by the device side (Host) while it shows.
 using System;
 using Android.Content;
 using Android.Views;
@@ -14,15 +15,18 @@ namespace Android.App
 
         public Context Context { get; private set; }
 
+        public Window Window { get; } = new Window();
+
         public bool IsShowing { get; private set; }
 
-        /// <summary>Stand-in: the dialog's title as set.</summary>
-        public string Title { get; private set; }
+        /// <summary>Stand-in: the dialog's title as set (or its window's).</summary>
+        public string Title { get { return title ?? Window.Title; } }
+        string title;
 
         /// <summary>The views set by SetContentView (stand-in: what the device host shows).</summary>
         public View ContentView { get { return content; } }
 
-        public virtual void SetTitle(string title) { Title = title; }
+        public virtual void SetTitle(string title) { this.title = title; }
 
         public void SetContentView(int layoutResId) { content = LayoutInflater.From(Context).Inflate(layoutResId, null); }
 
@@ -33,6 +37,11 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
 
         public void SetCancelable(bool flag) { cancelable = flag; }
+
+        public void SetCanceledOnTouchOutside(bool cancel) { }
+
+        /// <summary>A panel view: here the dialog's own view with that id.</summary>
+        public View OnCreatePanelView(int featureId) { return FindViewById(featureId); }
 
         public virtual void Show()
         {
@@ -46,13 +55,39 @@ namespace Android.App
             if (!IsShowing) return;
             IsShowing = false;
             lock (Host.Dialogs) Host.Dialogs.Remove(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Cancel() { Dismiss(); }
 
         public void Hide() { Dismiss(); }
+    }
 
-        public event EventHandler DismissEvent;
+    public class ProgressDialog : Dialog
+    {
+        public ProgressDialog(Context context) : base(context) { }
+
+        /// <summary>Stand-in: the message as set.</summary>
+        public string Message { get; private set; }
+
+        public bool Indeterminate { get; set; }
+
+        public void SetMessage(string message) { Message = message; }
+
+        public void SetProgressStyle(ProgressDialogStyle style) { }
+
+        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate)
+        {
+            var dialog = new ProgressDialog(context) { Indeterminate = indeterminate };
+            dialog.SetTitle(title);
+            dialog.SetMessage(message);
+            dialog.Show();
+            return dialog;
+        }
+    }
+
+    public enum ProgressDialogStyle
+    {
+        Spinner = 0,
+        Horizontal = 1,
     }
 }

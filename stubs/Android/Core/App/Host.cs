@@ -28,8 +28,29 @@ namespace Android.App
         /// <summary>The app's assembly: its class Resource names the ids, its folder holds Resources/.</summary>
         public static Assembly AppAssembly;
 
-        /// <summary>Called with each new activity before its OnCreate (an MVVM layer may hand it its view model).</summary>
-        public static event Action<Activity, Intent> ActivityCreated;
+        /// <summary>The device's own storage (shared preferences, shared storage): "device-data" beside the app unless set.</summary>
+        public static string DataDirectory
+        {
+            get
+            {
+                return dataDirectory ?? System.IO.Path.Combine(System.IO.Path.GetDirectoryName(
+                    (AppAssembly ?? Assembly.GetEntryAssembly() ?? typeof(Host).Assembly).Location), "device-data");
+            }
+            set { dataDirectory = value; }
+        }
+        static string dataDirectory;
+
+        static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service>();
+
+        /// <summary>Creates the service the intent names (once) and runs its OnCreate.</summary>
+        internal static void StartService(Intent intent)
+        {
+            if (!IsUiThread) { Post(() => StartService(intent)); return; }
+            lock (services) if (services.ContainsKey(intent.ComponentType)) return;
+            var service = (Service)Activator.CreateInstance(intent.ComponentType);
+            lock (services) services[intent.ComponentType] = service;
+            service.OnCreate();
+        }
 
         public static Activity Current { get { lock (Activities) return Activities.Count > 0 ? Activities[Activities.Count - 1] : null; } }
 
@@ -112,7 +133,6 @@ namespace Android.App
             activity.caller = caller;
             activity.requestCode = requestCode;
             var below = Current;
-            ActivityCreated?.Invoke(activity, intent);
             lock (Activities) Activities.Add(activity);
             activity.OnCreate(null);
             if (activity.IsFinishing) return activity;
@@ -142,7 +162,7 @@ namespace Android.App
             Dialog dialog = null;
             lock (Dialogs) if (Dialogs.Count > 0) dialog = Dialogs[Dialogs.Count - 1];
             if (dialog != null) { if (dialog.cancelable) dialog.Cancel(); return; }
-            Current?.OnBackPressed();
+            Current?.DispatchBack();
         }
 
         static Dictionary<int, KeyValuePair<string, string>> names;

@@ -24,7 +24,7 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = Build(LoadLayout(resource).Root);
+            var view = resource == Android.Resource.Layout.SelectDialogItem ? new Android.Widget.TextView(Context) : Build(LoadLayout(resource).Root);
             if (root != null && attachToRoot) { root.AddView(view); return root; }
             return view;
         }

@@ -1,39 +1,73 @@
-// Stand-in for the Android platform: Android.Views.View. No drawing: a view keeps its state and raises
-// the events the app hooks.
+// Stand-in for the Android platform: Android.Views.View. No drawing: a view keeps its state (id, tag,
+// visibility, enabled, colours, sizes) and raises the events and listeners the app hooks.
 using System;
+using System.Collections.Generic;
 using Android.Content;
+using Android.Graphics;
 
 namespace Android.Views
 {
     public partial class View : Java.Lang.Object
     {
+        public const int NoId = -1;
+
+        readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object>();
+
         public View(Context context) { Context = context; }
 
         public Context Context { get; private set; }
 
-        public virtual int Id { get; set; } = -1;
+        public virtual int Id { get; set; } = NoId;
 
         public Java.Lang.Object Tag { get; set; }
 
         public ViewStates Visibility { get; set; }
 
-        public bool Enabled { get; set; } = true;
+        public virtual bool Enabled { get; set; } = true;
 
-        public ViewGroup Parent { get; internal set; }
+        public bool HasFocus { get; set; }
+
+        public IViewParent Parent { get; internal set; }
+
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+
+        public int Width { get { return LayoutParameters?.Width ?? 0; } }
+
+        public int Height { get { return LayoutParameters?.Height ?? 0; } }
+
+        /// <summary>Stand-in: the background colour or drawable resource last set (kept, not drawn).</summary>
+        public object BackgroundSetting { get; private set; }
+
+        public float GetX() { return x; }
+        public void SetX(float value) { x = value; }
+        public void SetY(float value) { y = value; }
+        float x, y;
+
+        public void SetPadding(int left, int top, int right, int bottom) { }
+
+        public virtual void SetBackgroundColor(Color color) { BackgroundSetting = color; }
+
+        public virtual void SetBackgroundResource(int resid) { BackgroundSetting = resid; }
+
+        public void RefreshDrawableState() { }
+
+        public Java.Lang.Object GetTag(int key) { Java.Lang.Object v; return keyedTags.TryGetValue(key, out v) ? v : null; }
+
+        public void SetTag(int key, Java.Lang.Object tag) { keyedTags[key] = tag; }
+
+        /// <summary>Stand-in: no canvas is drawn; subclasses may still override it.</summary>
+        protected virtual void OnDraw(Canvas canvas) { }
 
         public event EventHandler Click;
 
+        /// <summary>A tap: what the view does on a click, then the click listener and the Click event.</summary>
         public virtual bool PerformClick()
         {
             if (!Enabled) return false;
-            if (clickListener != null) clickListener.OnClick(this);
-            else Click?.Invoke(this, EventArgs.Empty);
-            return true;
+            var handler = Click;
+            handler?.Invoke(this, EventArgs.Empty);
+            return handler != null;
         }
-
-        public void SetOnClickListener(IOnClickListener listener) { clickListener = listener; }
-
-        IOnClickListener clickListener;
 
         public View FindViewById(int id) { return FindViewTraversal(id); }
 
@@ -41,13 +75,33 @@ namespace Android.Views
 
         protected internal virtual View FindViewTraversal(int id) { return Id == id ? this : null; }
 
-        /// <summary>Shown: this view and every parent visible (stand-in for what the screen would show).</summary>
-        public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown); } }
+        /// <summary>Shown: this view and every parent visible.</summary>
+        public bool IsShown { get { return Visibility == ViewStates.Visible && (!(Parent is View) || ((View)Parent).IsShown); } }
 
-        public interface IOnClickListener
+        /// <summary>Stand-in: takes the android:* attributes of its layout element that it keeps (text, checked, ...).</summary>
+        protected internal virtual void ApplyLayoutAttributes(IDictionary<string, string> attributes) { }
+
+        public class LongClickEventArgs : EventArgs
         {
-            void OnClick(View v);
+            public LongClickEventArgs(bool handled) { Handled = handled; }
+            public bool Handled { get; set; }
         }
+
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled) { Handled = handled; }
+            public bool Handled { get; set; }
+        }
+
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
+            public bool HasFocus { get; private set; }
+        }
+    }
+
+    public interface IViewParent
+    {
     }
 
     public enum ViewStates
@@ -55,14 +109,5 @@ namespace Android.Views
         Visible = 0,
         Invisible = 4,
         Gone = 8,
-    }
-}
-
-namespace Android.Views
-{
-    public partial class View
-    {
-        /// <summary>Stand-in: takes the android:* attributes of its layout element that it keeps (text, hint, checked, ...).</summary>
-        protected internal virtual void ApplyLayoutAttributes(System.Collections.Generic.IDictionary<string, string> attributes) { }
     }
 }

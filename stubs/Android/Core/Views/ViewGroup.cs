@@ -1,12 +1,13 @@
-// Stand-in for the Android platform: Android.Views.ViewGroup, a view holding child views.
+// Stand-in for the Android platform: Android.Views.ViewGroup, a view holding child views, and its layout
+// parameters (kept, not measured).
 using System.Collections.Generic;
 using Android.Content;
 
 namespace Android.Views
 {
-    public partial class ViewGroup : View
+    public partial class ViewGroup : View, IViewParent
     {
-        readonly List<View> children = new List<View>();
+        internal readonly List<View> children = new List<View>();
 
         public ViewGroup(Context context) : base(context) { }
 
@@ -18,14 +19,18 @@ namespace Android.Views
 
         public virtual void AddView(View child, int index)
         {
-            child.Parent?.RemoveView(child);
+            (child.Parent as ViewGroup)?.RemoveView(child);
             if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
             child.Parent = this;
         }
 
+        public void AddView(View child, LayoutParams lp) { child.LayoutParameters = lp; AddView(child); }
+
         public virtual void RemoveView(View view) { if (children.Remove(view)) view.Parent = null; }
 
         public virtual void RemoveAllViews() { foreach (var c in children) c.Parent = null; children.Clear(); }
+
+        public void RemoveAllViewsInLayout() { RemoveAllViews(); }
 
         protected internal override View FindViewTraversal(int id)
         {
@@ -37,5 +42,19 @@ namespace Android.Views
             }
             return null;
         }
+
+        public class LayoutParams : Java.Lang.Object
+        {
+            public const int FillParent = -1;
+            public const int MatchParent = -1;
+            public const int WrapContent = -2;
+
+            public LayoutParams(int width, int height) { Width = width; Height = height; }
+
+            public int Width { get; set; }
+
+            public int Height { get; set; }
+        }
+
     }
 }
