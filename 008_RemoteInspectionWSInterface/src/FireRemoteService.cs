@@ -1,6 +1,5 @@
 using ZENDATRO.Global.ClientContext;
 using ZENDATRO.Phoenix.Object.Inspection;
-using RemoteInspection.Objects;
 using System;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Common;
-using ZENDATRO.Phoenix.Object.Common.Collaboration;
 
 using static Belrinia.Global.Device.State;
 
