@@ -6,10 +6,7 @@ using MvvmCross.ViewModels;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using RemoteInspection.Objects.PresentationDataObject;
-using RemoteInspection.Objects.ModelDataObject;
 using MvvmCross.Navigation;
-using BelriniaRMSMessages;
 
 namespace RemoteInspection.VM
 {

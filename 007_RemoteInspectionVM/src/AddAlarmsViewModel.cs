@@ -4,7 +4,6 @@ using MvvmCross.Navigation;
 using MvvmCross.Commands;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using RemoteInspection.VM.Inspection;
 using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM

@@ -2,8 +2,6 @@ using System;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using ZENDATRO.Phoenix.Object.Common;
-using Belrinia.Global.Device.Object;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 

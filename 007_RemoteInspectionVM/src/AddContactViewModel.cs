@@ -4,7 +4,6 @@ using System.Linq;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
-using MvvmCross.Navigation.EventArguments;
 using RemoteInspection.BL;
 
 namespace RemoteInspection.VM

@@ -7,7 +7,6 @@ using static Belrinia.Global.Device.State;
 
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
-using RemoteInspection.Objects.Parameters;
 
 using ZENDATRO.Global.Helper;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -1,21 +1,13 @@
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Belrinia.Global.Device.Droid.SQLite.ORM;
-using Belrinia.Global.Device.ErrorHandling;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
-using RemoteInspection.Model.DataProvider;
-using RemoteInspection.Model.Interfaces;
-using RemoteInspection.Objects.BL;
-using RemoteInspection.VM.Common;
 using RemoteInspection.WSInterface;
 using System;
-using static ZENDATRO.Global.Helper.Inspection.DataHelper;
 
 
 namespace RemoteInspection.VM
 {
-    public delegate void BelriniaNotification();
     public class AddFireEscapeViewModel : BaseViewModel
     {
         private readonly MvvmCross.Navigation.IMvxNavigationService _navigationService;

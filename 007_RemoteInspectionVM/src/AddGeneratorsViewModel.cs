@@ -5,7 +5,6 @@ using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Navigation;
 using static Belrinia.Global.Device.State;
-using ZENDATRO.Global.Helper.Utility;
 using MvvmCross;
 
 namespace RemoteInspection.VM

@@ -3,8 +3,6 @@ using System.Linq;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using ZENDATRO.Phoenix.Object;
-using RemoteInspection.InterfaceNF.Interface;
 
 namespace RemoteInspection.VM
 {

@@ -4,21 +4,10 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using MvvmCross;
 using MvvmCross.Navigation;
-using Belrinia.Global.DataModel.DataBinding;
-using Belrinia.Global.DataModel;
-using Belrinia.Data;
-using Belrinia.Data.Binding;
-using ZENDATRO.Phoenix.Object.MyShift;
-using ZENDATRO.Phoenix.Object.Common;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.DeviceDB;
-using Belrinia.Global.Device.Device.MobileForms;
-using Belrinia.Global.Device.Util;
-using Belrinia.Global.Common.Common;
-using ZENDATRO.Phoenix.DataManager;
 using RemoteInspection.BL;
 
 namespace RemoteInspection.VM

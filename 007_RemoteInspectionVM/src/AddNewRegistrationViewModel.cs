@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Android.Media;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Belrinia.Global.Device.State.Collections;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.Droid;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
 using static Belrinia.Global.Device.State;

@@ -8,10 +8,7 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using RemoteInspection.BL;
-using RemoteInspection.Data;
-using RemoteInspection.Global;
 using RemoteInspection.Objects;
-using RemoteInspection.Phoenix.Object;
 
 namespace RemoteInspection.VM
 {

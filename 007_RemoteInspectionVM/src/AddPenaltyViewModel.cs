@@ -3,7 +3,6 @@ using System.Linq;
 
 using MvvmCross;
 using MvvmCross.Commands;
-using MvvmCross.Core;
 using MvvmCross.ViewModels;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Navigation;

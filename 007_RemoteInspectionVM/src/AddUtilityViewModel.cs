@@ -2,7 +2,6 @@
 using MvvmCross.Commands;
 using System;
 using System.Linq;
-using ZENDATRO.Phoenix.Object;
 using RemoteInspection.BL;
 using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -5,7 +5,6 @@ using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Global.Helper;
 using MvvmCross;
 using RemoteInspection.WSInterface;

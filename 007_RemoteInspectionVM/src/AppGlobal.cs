@@ -8,7 +8,6 @@ using RemoteInspection.WSInterface;
 using static Belrinia.Global.Device.State;
 namespace RemoteInspection.VM
 {
-	public delegate void BelriniaProcessStatusDelegate();
 
 	
 	public class AppGlobal

@@ -6,7 +6,6 @@ using System;
 using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
-using MvvmCross.Converters;
 using ZENDATRO.Global.Helper;
 using static Belrinia.Global.Device.State;
 

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using MvvmCross;
-using MvvmCross.Base;
 using MvvmCross.ViewModels;
 using MvvmCross.Commands;
-using ZENDATRO.Phoenix.Object;
 using System.Diagnostics;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.BL;
 using static Belrinia.Global.Device.State;
 using MvvmCross.Navigation;
 

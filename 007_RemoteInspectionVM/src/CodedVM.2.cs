@@ -4,7 +4,6 @@ using RemoteInspection.BL;
 using RemoteInspection.Objects;
 using RemoteInspection.WSInterface;
 using RemoteInspection.VM;
-using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
 
@@ -14,7 +13,7 @@ namespace RemoteInspection.VM
     /// Thin wrapper over CodedBL that fetches coded lookup lists; each call builds a fresh CodedBL
     /// and Violations, so no state carries over between calls.
     /// </summary>
-    public class CodedVM
+    public partial class CodedVM
     {        
         public CodedList CodeList { get; set; }
         public Hazards objHazard { get; set; }

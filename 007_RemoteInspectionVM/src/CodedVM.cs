@@ -13,7 +13,7 @@ namespace RemoteInspection.VM
 	/// This class represents an instance of the CodedVM class.
 	/// </summary>
 	//*********************************************************************	
-	public class CodedVM : BaseViewModel
+	public partial class CodedVM : BaseViewModel
 	{
 		private readonly IMvxNavigationService _navigationService;
 		//Declaration

@@ -5,7 +5,6 @@ using MvvmCross.Commands;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using RemoteInspection.WSInterface;
-using MvvmCross.Views;
 using MvvmCross.Navigation;
 using static Belrinia.Global.Device.State;
 

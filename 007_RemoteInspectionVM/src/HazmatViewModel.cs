@@ -6,10 +6,8 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
 
-using static ZENDATRO.Global.Helper.CommonGlobals;
 using MvvmCross.Navigation;
 
-using static ZENDATRO.Global.Helper.GeoLocationAndLogging;
 using static Belrinia.Global.Device.State;
 
 

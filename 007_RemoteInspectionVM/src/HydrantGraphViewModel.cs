@@ -6,7 +6,6 @@ namespace RemoteInspection.VM
 
     using MvvmCross.Navigation;
 
-    using ZENDATRO.Global.DataBase;
     using RemoteInspection.BL;
     using ZENDATRO.Phoenix.Object.Inspection;
     using static Belrinia.Global.Device.State;

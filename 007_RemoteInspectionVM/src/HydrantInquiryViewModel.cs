@@ -3,32 +3,18 @@ using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using Belrinia.Global.Device.Navigation;
-using ZENDATRO.Global.Helper.LookUp;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
-using MvvmCross.Platforms.Android.Presenters;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Belrinia.Global.DeviceDB;
-using Belrinia.Global.Device.Loading;
-using Belrinia.Global.Device.UI;
 using Belrinia.Global.Device;
-using Belrinia.Droid.Device.UI.Loading;
 using RemoteInspection.Objects;
-using RemoteInspection.BL.Flows;
-using RemoteInspection.WSInterface.Responses;
-using RemoteInspection.Objects.Exceptions;
-using RemoteInspection.Objects.DTOs.Inspection;
-using MvvmCross.Core;
-using static Android.Widget.TextView;
-using RemoteInspection.VM.Views;
 
 namespace RemoteInspection.VM
 {

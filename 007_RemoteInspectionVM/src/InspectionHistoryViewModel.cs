@@ -4,10 +4,7 @@ using MvvmCross.Commands;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using MvvmCross.Logging;
-using static ZENDATRO.Global.Helper.CommonGlobals;
 using static Belrinia.Global.Device.State;
-using static ZENDATRO.Global.Helper.GeoLocationAndLogging;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
 

@@ -2,14 +2,12 @@ using System;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
-using ZENDATRO.Phoenix.Codified;
 using System.Collections.Generic;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Linq;
 using System.Text.RegularExpressions;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
-using static Android.Icu.Text.ListFormatter;
 using static Belrinia.Global.Device.State;
 namespace RemoteInspection.VM
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZENDATRO.DATA.WebService;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
 using MvvmCross.Commands;
@@ -11,7 +10,6 @@ using System.IO;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
 using Belrinia.Global.Device;
-using ZENDATRO.Phoenix.Object;
 using Android.Graphics;
 using ZENDATRO.Global.Helper;
 

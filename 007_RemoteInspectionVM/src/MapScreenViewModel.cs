@@ -3,9 +3,7 @@ using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using RemoteInspection.BL;
-using static ZENDATRO.Global.Helper.GeoLocationAndLogging;
 using MvvmCross.Navigation;
-using static ZENDATRO.Global.Helper.CommonGlobals;
 using static Belrinia.Global.Device.State;
 
 namespace RemoteInspection.VM

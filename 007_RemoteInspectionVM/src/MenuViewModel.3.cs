@@ -2,17 +2,11 @@ using System;
 using MvvmCross.ViewModels;
 using MvvmCross.Commands;
 using Android.Content;
-using RemoteInspection.Model;
 using Android.App;
 using static Belrinia.Global.Device.State;
-using Belrinia.Global.Device.Services;
-using Belrinia.Global.Device.DB.Services;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using ZENDATRO.Phoenix.Framework;
-using ZENDATRO.Phoenix.Object;
-using ZENDATRO.Phoenix.Object.Global;
 
 namespace RemoteInspection.VM
 {

@@ -1,6 +1,5 @@
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
-using RemoteInspection.Objects.Helpers;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System;

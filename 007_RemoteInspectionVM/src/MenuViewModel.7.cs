@@ -3,16 +3,11 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using static Belrinia.Global.Device.State;
-using ZENDATRO.Phoenix.Object.Response;
-using ZENDATRO.GlobalPhoenix.Helper.Device;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Diagnostics;
 using RemoteInspection.BL;
 using System.Dynamic;
 using RemoteInspection.WSInterface;
-using ZENDATRO.Geolocator.Object;
-using Belrinia.Global.Device.Files;
-using RemoteInspection.BL.Utilities;
 
 namespace RemoteInspection.VM
 {

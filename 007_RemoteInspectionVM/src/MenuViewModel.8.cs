@@ -1,11 +1,8 @@
 using Android.Graphics;
 using Android.Views;
-using Android.Views.InputMethods;
 using MvvmCross;
 using MvvmCross.ViewModels;
-using Belrinia.Global.Device.Helper;
 using static Belrinia.Global.Device.State;
-using Belrinia.Global.Device.Sync;
 using RemoteInspection.BL;
 using RemoteInspection.Objects;
 using System;
@@ -15,7 +12,6 @@ using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Timers;
-using static Belrinia.Global.Device.State.ApplicationState;
 using Path = System.IO.Path;
 
 namespace RemoteInspection.VM

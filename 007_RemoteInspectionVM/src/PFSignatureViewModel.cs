@@ -4,12 +4,10 @@ using System;
 using MvvmCross.Navigation;
 using System.Linq.Expressions;
 using RemoteInspection.BL;
-using ZENDATRO.HelperUtils.Android;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
 using static Belrinia.Global.Device.State;
 using Android.Graphics;
-using Belrinia.Global.Device.Code;
 
 namespace RemoteInspection.VM
 {

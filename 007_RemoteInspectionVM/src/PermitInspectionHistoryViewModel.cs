@@ -3,8 +3,6 @@ using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using Belrinia.Global.Device.External;
-using Belrinia.Global.Device.Object;
 using static Belrinia.Global.Device.State;
 using ZENDATRO.Global;
 using RemoteInspection.BL;

@@ -6,15 +6,11 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using System.Collections.Generic;
 using ZENDATRO.Global.Helper;
-using ZENDATRO.UserDataManagement;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
 using System.Linq;
-using Belrinia.Mobile.SessionHandler;
-using Belrinia.Global.DataManager;
 using Belrinia.Global.DeviceDB;
 using Belrinia.Global.Device;
-using ZENDATRO.Phoenix.Object.UserDataManagement;
 using System.Text.RegularExpressions;
 
 namespace RemoteInspection.VM

@@ -2,7 +2,6 @@ using System;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Belrinia.Global.Device.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;

@@ -5,14 +5,9 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.Action;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
-using RemoteInspection.DAO;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Inspection.Codes;
-using ZENDATRO.Phoenix.Object.Inspection.Utility;
-using ZENDATRO.Phoenix.Object.Notification;
 
 namespace RemoteInspection.VM
 {

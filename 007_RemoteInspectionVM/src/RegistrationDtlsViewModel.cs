@@ -6,17 +6,11 @@ using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.Action;
 using static Belrinia.Global.Device.State;
 
 using RemoteInspection.BL;
-using RemoteInspection.DAO;
 
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Phoenix.Object.Inspection.Codes;
-using ZENDATRO.Phoenix.Object.Inspection.Utility;
-using ZENDATRO.Global.Helper.Conversion;
-using ZENDATRO.Phoenix.Object.Notification;
 
 namespace RemoteInspection.VM
 {

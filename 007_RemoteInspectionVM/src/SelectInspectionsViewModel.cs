@@ -8,8 +8,6 @@ using MvvmCross.ViewModels;
 using MvvmCross.Commands;
 using System.Linq;
 using RemoteInspection.WSInterface;
-using Belrinia.Global.Device.IO;
-using Belrinia.Global.Device.Connectivity;
 using MvvmCross.Navigation;
 
 namespace RemoteInspection.VM

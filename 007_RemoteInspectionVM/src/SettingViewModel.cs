@@ -2,11 +2,9 @@ using MvvmCross.Commands;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
-using RemoteInspection.Common;
 using System;
 using MvvmCross.Navigation;
 using System.IO;
-using Belrinia.Global.Device.Helper;
 
 namespace RemoteInspection.VM
 {

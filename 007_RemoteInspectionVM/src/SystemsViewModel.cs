@@ -3,7 +3,6 @@ using static Belrinia.Global.Device.State;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross;
 using MvvmCross.Commands;
-using MvvmCross.Core;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using RemoteInspection.BL;

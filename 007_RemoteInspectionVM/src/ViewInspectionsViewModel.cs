@@ -1,8 +1,6 @@
 using MvvmCross;
 using MvvmCross.Commands;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.Core;
-using Belrinia.Global.Device.Where;
 using System;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;

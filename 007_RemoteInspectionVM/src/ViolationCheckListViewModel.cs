@@ -7,11 +7,8 @@ using System.Linq;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
-using ZENDATRO.Global.Helper.Droid;
 using RemoteInspection.Objects.Android;
-using Belrinia.Global.Device.Droid;
 using Android.Provider;
-using Belrinia.Global.Device.Droid.security;
 
 namespace RemoteInspection.VM
 {

@@ -5,13 +5,11 @@ using RemoteInspection.BL;
 using RemoteInspection.VM;
 using RemoteInspection.WSInterface;
 using static Belrinia.Global.Device.State;
-using ZENDATRO.Global.Helper.Droid;
 
 using System;
 using System.Collections.Generic;
 using System.IO;
 using Android.Content;
-using Belrinia.Global.Device.DeviceDB.Droid;
 
 namespace RemoteInspection.VM
 {

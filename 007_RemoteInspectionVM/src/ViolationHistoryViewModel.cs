@@ -6,14 +6,10 @@ using MvvmCross.Commands;
 using static Belrinia.Global.Device.State;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
-using RemoteInspection.DL;
 using Android.Content.PM;
 using Android.Locations;
 using System.Diagnostics;
-using Belrinia.Global.Device.Collections;
 using ZENDATRO.Global.Helper;
-using ZENDATRO.Phoenix.Object.PreIncReport;
-using ZENDATRO.Phoenix.Object.Inspection.Person;
 
 
 namespace RemoteInspection.VM
