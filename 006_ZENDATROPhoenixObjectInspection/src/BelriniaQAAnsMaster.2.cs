@@ -1,4 +1,3 @@
-using System;
 
 namespace ZENDATRO.Phoenix.Object.Inspection
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 namespace ZENDATRO.Phoenix.Object.Inspection
 {
 	public class CodedList

@@ -1,5 +1,4 @@
 #region Namespace
-using System;
 #endregion
 
 namespace ZENDATRO.Phoenix.Object.Inspection

@@ -1,5 +1,4 @@
 #region Directives
-using System;
 #endregion
 
 namespace ZENDATRO.Phoenix.Object.Inspection

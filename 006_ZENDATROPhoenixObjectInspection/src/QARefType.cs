@@ -1,5 +1,4 @@
 #region NameSpaceRegion
-using System;
 #endregion
 
 namespace ZENDATRO.Phoenix.Object.Inspection

@@ -1,5 +1,4 @@
 #region NameSpaceRegion
-using System;
 
 #endregion
 
