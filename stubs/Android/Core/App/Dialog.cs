@@ -75,9 +75,18 @@ namespace Android.App
 
         public void SetProgressStyle(ProgressDialogStyle style) { }
 
-        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate)
+        public int Progress { get; set; }
+
+        public int Max { get; set; } = 100;
+
+        public static ProgressDialog Show(Context context, string title, string message) { return Show(context, title, message, false, false); }
+
+        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate) { return Show(context, title, message, indeterminate, false); }
+
+        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate, bool cancelable)
         {
             var dialog = new ProgressDialog(context) { Indeterminate = indeterminate };
+            dialog.SetCancelable(cancelable);
             dialog.SetTitle(title);
             dialog.SetMessage(message);
             dialog.Show();

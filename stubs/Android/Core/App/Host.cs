@@ -127,7 +127,7 @@ namespace Android.App
         {
             if (!IsUiThread) { Post(() => StartActivity(intent, caller, requestCode)); return null; }
             if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
-                return null; // an outside app (viewer, camera, mail): nothing to start here
+                throw new ActivityNotFoundException("No activity found to handle " + intent.Action); // no viewer, camera or mail app here
             var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
             activity.Intent = intent;
             activity.caller = caller;

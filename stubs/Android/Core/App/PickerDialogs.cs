@@ -33,6 +33,9 @@ namespace Android.App
             public int MonthOfYear { get; private set; }
             public int DayOfMonth { get; private set; }
 
+            /// <summary>The month as the picker gives it (zero-based), like MonthOfYear.</summary>
+            public int Month { get { return MonthOfYear; } }
+
             /// <summary>The picked day (the month is zero-based in the other members).</summary>
             public DateTime Date { get { return new DateTime(Year, MonthOfYear + 1, DayOfMonth); } }
         }

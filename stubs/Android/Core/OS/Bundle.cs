@@ -1,4 +1,5 @@
-// Stand-in for the Android platform: Android.OS.Bundle, a map of named values.
+// Stand-in for the Android platform: Android.OS.Bundle, a map of named values, and IParcelable, a value an
+// intent can carry.
 using System.Collections.Generic;
 
 namespace Android.OS
@@ -7,24 +8,10 @@ namespace Android.OS
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public Bundle() { }
+        internal void Put(string key, object value) { values[key] = value; }
+    }
 
-        public ICollection<string> KeySet() { return values.Keys; }
-
-        public bool ContainsKey(string key) { return values.ContainsKey(key); }
-
-        public void PutAll(Bundle bundle) { foreach (var p in bundle.values) values[p.Key] = p.Value; }
-
-        public void PutString(string key, string value) { values[key] = value; }
-
-        public void PutInt(string key, int value) { values[key] = value; }
-
-        public void PutBoolean(string key, bool value) { values[key] = value; }
-
-        public string GetString(string key) { object v; return values.TryGetValue(key, out v) ? v as string : null; }
-
-        public int GetInt(string key, int defaultValue = 0) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-
-        public bool GetBoolean(string key, bool defaultValue = false) { object v; return values.TryGetValue(key, out v) && v is bool ? (bool)v : defaultValue; }
+    public interface IParcelable
+    {
     }
 }

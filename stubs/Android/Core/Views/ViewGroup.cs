@@ -26,6 +26,8 @@ namespace Android.Views
 
         public void AddView(View child, LayoutParams lp) { child.LayoutParameters = lp; AddView(child); }
 
+        public void AddView(View child, int width, int height) { AddView(child, new LayoutParams(width, height)); }
+
         public virtual void RemoveView(View view) { if (children.Remove(view)) view.Parent = null; }
 
         public virtual void RemoveAllViews() { foreach (var c in children) c.Parent = null; children.Clear(); }

@@ -32,6 +32,8 @@ namespace Android.Views
         public WindowManagerLayoutParams() : base(MatchParent, MatchParent) { }
 
         public GravityFlags Gravity { get; set; }
+
+        public int Y { get; set; }
     }
 
     public interface IWindowManager

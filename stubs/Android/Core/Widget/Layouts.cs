@@ -18,6 +18,8 @@ namespace Android.Widget
         public new class LayoutParams : ViewGroup.LayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
+
+            public GravityFlags Gravity { get; set; }
         }
     }
 
@@ -55,5 +57,17 @@ namespace Android.Widget
     {
         Horizontal = 0,
         Vertical = 1,
+    }
+}
+
+namespace Android.Widget
+{
+    public class TabHost : FrameLayout
+    {
+        public TabHost(Context context) : base(context) { }
+
+        public class TabSpec : Java.Lang.Object
+        {
+        }
     }
 }

@@ -69,6 +69,8 @@ namespace Android.Widget
 
         public void SetSingleLine(bool singleLine) { }
 
+        public void SetMarqueeRepeatLimit(int marqueeLimit) { }
+
         public void SetFilters(IInputFilter[] value) { filters = value; }
 
         protected internal override void ApplyLayoutAttributes(IDictionary<string, string> attributes)
