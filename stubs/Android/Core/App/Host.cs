@@ -109,6 +109,24 @@ namespace Android.App
             }
         }
 
+        /// <summary>A frame: the lists on the screen (current activity and shown dialogs) lay out their rows.</summary>
+        public static void Layout()
+        {
+            var current = Current;
+            if (current?.ContentView != null) Layout(current.ContentView);
+            Dialog[] dialogs;
+            lock (Dialogs) dialogs = Dialogs.ToArray();
+            foreach (var d in dialogs) if (d.ContentView != null) Layout(d.ContentView);
+        }
+
+        static void Layout(Android.Views.View view)
+        {
+            if (view.Visibility != Android.Views.ViewStates.Visible) return;
+            (view as Android.Widget.AdapterView)?.LayoutRows();
+            var group = view as Android.Views.ViewGroup;
+            if (group != null) foreach (var child in group.children.ToArray()) Layout(child);
+        }
+
         /// <summary>Runs posted work until none has come for quietMillis, or timeoutMillis have passed.</summary>
         public static void RunUntilIdle(int quietMillis, int timeoutMillis)
         {
