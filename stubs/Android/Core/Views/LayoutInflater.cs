@@ -34,7 +34,10 @@ namespace Android.Views
             string kind, name;
             if (!Host.TryGetResourceName(resource, out kind, out name))
                 throw new InvalidOperationException("No layout resource with id " + resource);
-            var path = Path.Combine(Host.ResourcesDirectory, "layout", name + ".xml");
+            var dir = Path.Combine(Host.ResourcesDirectory, "layout");
+            var path = Path.Combine(dir, name + ".xml");
+            if (!File.Exists(path) && Directory.Exists(dir)) // resource file names are matched without case, as the build tools do
+                path = Directory.GetFiles(dir, "*.xml").FirstOrDefault(f => string.Equals(Path.GetFileName(f), name + ".xml", StringComparison.OrdinalIgnoreCase)) ?? path;
             if (!File.Exists(path)) throw new FileNotFoundException("Layout file missing", path);
             return XDocument.Load(path);
         }
