@@ -114,7 +114,7 @@ namespace RemoteInspection.VM
 		//CollaborationParameters
 		public static InsParameterList AllSysParamList = null;
 		public static string AllDefaultMapParam = null;
-		public static string CustomLblValue=null;
+		public static List<string> CustomLblValue = new List<string>();
 
 		#region Shared attributes from VMBase
 		public static bool IsfromRegistration;
@@ -226,6 +226,11 @@ namespace RemoteInspection.VM
 		public static bool TotSqBool;
 		public static int TotSqFeet;
 		public static bool SearchDueInspection;
+		public static bool IsUploaded;
+		public static bool IsDownloadCompleted;
+		public static bool Isdownloadcompletedfromweb;
+		public static bool IsRegistrationsDownloaded;
+		public static bool boolDBTableExists;
 		#endregion
 
 		#region Public Properties
@@ -251,6 +256,8 @@ namespace RemoteInspection.VM
 		public static short PerformInspectionPrintRemark;
 		public static InsViolation TempViolForCodeBook;
 		public static string SelectedChecklist = null;
+		// AppGlobal.Is2018 values (LoginViewModel): 2 for the 2020 data version, 4 for 202002.
+		public enum iOSVersion { iOSVersion2 = 2, iOSVersion4 = 4 }
 
 		private AppGlobal () {
 		}

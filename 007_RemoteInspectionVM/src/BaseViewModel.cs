@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using ZENDATRO.Global.Helper;
 using MvvmCross.ViewModels;
 
@@ -10,12 +11,12 @@ namespace RemoteInspection.VM
         public BaseViewModel()
         {
         }
-		//Runs the work on the thread pool so the UI is not blocked
-		public void BeginAsync(Action action)
+		//Runs the work on the thread pool so the UI is not blocked; callers may await it
+		public Task BeginAsync(Action action)
 		{
-			// Exceptions thrown by action on a pool thread are not caught here and end the
-			// process.
-			ThreadPool.QueueUserWorkItem(ignored => action());
+			// An exception thrown by action is kept in the returned task and rethrown to a caller
+			// that awaits it.
+			return Task.Run(action);
 		}
 		public void BeginAsync(Action<object> action, object state)
 		{

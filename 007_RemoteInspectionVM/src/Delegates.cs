@@ -31,10 +31,10 @@ namespace RemoteInspection.VM
     /// </summary>
     public enum PenaltyMode
     {
-        InitlAddMode = 1,
-        InitlEditMode = 2,
-        AddtnlAddMode = 3,
-        AddtnlEditMode = 4,
+        InitalAdd = 1,
+        InitalEdit = 2,
+        AdditionalAdd = 3,
+        AdditionalEdit = 4,
         KAdd = 5,
         KChange = 6,
         Inquiry = 7,

@@ -6,7 +6,6 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using static Belrinia.Global.Device.State;
-using static RemoteInspection.BL.Enums;
 
 namespace RemoteInspection.VM
 {

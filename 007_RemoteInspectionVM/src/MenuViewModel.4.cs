@@ -908,7 +908,7 @@ namespace RemoteInspection.VM
                 // CustomLblValue is loaded here. UploadInspectionData and CallingMainMethodsUpload
                 // index it with bounds checks and fall back to English text when an entry is
                 // missing.
-                AppGlobal.CustomLblValue = objInsParameterBL.GetCustomLblValue(AppGlobal.objCurLogOn.iJurisID, AppGlobal.AllSysParamList.GetValue(3123), 2668);
+                AppGlobal.CustomLblValue = new List<string> { objInsParameterBL.GetCustomLblValue(AppGlobal.objCurLogOn.iJurisID, AppGlobal.AllSysParamList.GetValue(3123), 2668) };
             }
             catch (Exception ExMsg)
             {
@@ -942,7 +942,7 @@ namespace RemoteInspection.VM
 
                 InsParameterBL objInsParameterBL = new InsParameterBL();
                 AppGlobal.AllSysParamList = objInsParameterBL.GetParameterList(AppGlobal.objCurLogOn.iJurisID);
-                AppGlobal.CustomLblValue = objInsParameterBL.GetCustomLblValue(AppGlobal.objCurLogOn.iJurisID, AppGlobal.AllSysParamList.GetValue(3123), 2668);
+                AppGlobal.CustomLblValue = new List<string> { objInsParameterBL.GetCustomLblValue(AppGlobal.objCurLogOn.iJurisID, AppGlobal.AllSysParamList.GetValue(3123), 2668) };
                 // The message is stored only after the counts succeed. On an exception it is never
                 // set, and the error is only logged at debug level.
                 AddNewAlertMessage = message;
@@ -1227,6 +1227,18 @@ namespace RemoteInspection.VM
             }
         }
 
+        /// <summary>
+        /// Resets the local data of the registrations uploaded in this run, the first
+        /// CompletedUploadCount entries of InspectedRegIDs.
+        /// </summary>
+        private void ResetDBBatch()
+        {
+            for (int i = 0; InspectedRegIDs != null && i < CompletedUploadCount && i < InspectedRegIDs.Count; i++)
+            {
+                new InspectionPacketBL().ManageReset(InspectedRegIDs[i], AppGlobal.Is2018);
+            }
+        }
+
         private async void CallingMainMethods2()
         {
             await Task.Run(() => CallingMainMethodsUpload());
@@ -1282,16 +1294,17 @@ namespace RemoteInspection.VM
             try
             {
 
-                // Only the first history entry is used for the message and for the reset.
-                if (objInsResultPacket != null && objInsResultPacket.ListInsHist != null && objInsResultPacket.ListInsHist.Count > 0)
+                // The reset reads the uploaded packet's first history entry; the message and the
+                // history id come from the server's result.
+                if (objInsResultPacket != null && objUploadInsPacket.ListInsHist != null && objUploadInsPacket.ListInsHist.Count > 0)
                 {
 
                     // Example message: "RegNo:  1234 " followed by the localized sync text.
                     strMsg = string.Format(string.Concat(AppGlobal.CustomLblValue.Count > 2567 ? AppGlobal.CustomLblValue[2567] : "RegNo: ") + " {0} " + MvxStrings.Get("syncChnages"),
-                        objInsResultPacket.ListInsHist[0].RegNo);
+                        objInsResultPacket.RegNo);
                     DownloadTaskDialog.CloseTask();
                     PageNavagationAlert(strMsg);
-                    ResetData(objInsResultPacket, objInsResultPacket.ListInsHist[0].HistoryID);
+                    ResetData(objUploadInsPacket, objInsResultPacket.InsHistoryID);
                 }
 
                 AppGlobal.IsUploaded = true;

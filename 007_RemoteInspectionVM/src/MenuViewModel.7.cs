@@ -177,6 +177,14 @@ namespace RemoteInspection.VM
             }
         }
 
+        /// <summary>
+        /// Logs a download or upload step under its title.
+        /// </summary>
+        public void DownloadLog(string Title, string Message)
+        {
+            ZENDATROLog.Debug(Title, Message);
+        }
+
         #region "Download Service Calling"
         private async void DownloadPFAndCounts()
         {

@@ -90,7 +90,7 @@ namespace RemoteInspection.VM
                             {
                                 // This assumes ListInsMaster holds at least one record. An empty
                                 // list throws, and the inner catch shows that message as an alert.
-                                menuVM.objInspectionPacketBL.ManageDeleteRegistration(menuVM.objDownloadedInsPacket.ListInsMaster[0].RegID, blnIsAddNew: true, menuVM.boolDownloadRegDataAfterUpload, AppGlobal.Is2018);
+                                menuVM.objInspectionPacketBL.ManageDeleteRegistration(menuVM.objDownloadedInsPacket.ListInsMaster[0].RegID, IncludeRegData: true, menuVM.boolDownloadRegDataAfterUpload, AppGlobal.Is2018);
                                 // The packet is passed by ref, so any replacement made during the
                                 // insert becomes visible through objDownloadedInsPacket.
                                 menuVM.InsertFreshRegDataToDB(ref menuVM.objDownloadedInsPacket, true, AppGlobal.IsHydrantInspection);
@@ -240,7 +240,7 @@ namespace RemoteInspection.VM
                         // itself runs later.
                         action.BeginAsync(delegate
                         {
-                            action.CallingMainMethods();
+                            action.CallingMainMethods2();
                         });
                     }
                     catch (Exception ex)

@@ -148,6 +148,12 @@ namespace RemoteInspection.VM
         private byte[] bitmapData;
         private String FileName = String.Empty;
         private String msg;
+        private bool boolbPhotosUploaded;
+        private bool isReDownloadReg;
+        private string DownloadVoilChkStatus;
+        private string strBackLogFilePath;
+        private string strFilePath;
+        private string strBDDownloadStatus;
         private InspectionGCContactData objInspectionGCContactData =
         new InspectionGCContactData();
         /// <summary>

@@ -785,7 +785,7 @@ namespace RemoteInspection.VM
 
                 objcrInvoice = new CRInvoice();
                 objcrInvoice = objcrBL.CheckIntPenalty
-                    (AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistration, Convert.ToInt16(FormID.Inspection));
+                    (AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistration, Convert.ToInt16(CRInvoice.RefTypes.Inspection));
                 if (objcrInvoice != null)
                 {
                     AppGlobal.CurrentInspctnIniInvoiceID = objcrInvoice.InvoiceID;
@@ -797,7 +797,7 @@ namespace RemoteInspection.VM
                         InitialPnltyAmt = Convert.ToString(objcrInvoice.TotalAmt);
                         objcrInvoice = new CRInvoice();
                         objcrInvoice = objcrBL.CheckAddtnlPenalty
-                       (AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistration, Convert.ToInt16(FormID.Inspection));
+                       (AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistration, Convert.ToInt16(CRInvoice.RefTypes.Inspection));
                         if (objcrInvoice != null)
                         {
                             AppGlobal.CurrentInspctnAddiInvoiceID = objcrInvoice.InvoiceID;

@@ -408,7 +408,7 @@ namespace RemoteInspection.VM
 					objInsPermitInspectionList = (ZENDATRO.Phoenix.Object.Inspection.InsPermitInspectionList)args.Item3;
 					if (objInsPermitInspectionList != null && objInsPermitInspectionList.Count > 0) {
 						for (int i = 0; i < objInsPermitInspectionList.objInsPermitInspectionList.Count; i++) {
-							ZENDATRO.Phoenix.Object.Inspection.InsPermitInsReasonList objInsPermitInsReasonList = objInsPermitInspectionList.objInsPermitInspectionList[i].objInspermitInsreasonList; ;
+							System.Collections.Generic.List<ZENDATRO.Phoenix.Object.Inspection.InsPermitInsReason> objInsPermitInsReasonList = objInsPermitInspectionList.objInsPermitInspectionList[i].objInspermitInsreasonList; ;
 						}
 					}
 					// The permit is loaded from local storage whether or not the history list is

@@ -556,8 +556,8 @@ namespace RemoteInspection.VM
             objInsMasterBL = new InsMasterBL();
             // The use-group label and its field usage are read under the same repository key.
             // Field usage 'M' makes the use group required in DoValidateUseGroupCustomNames.
-            lblUseGroup = RemoteInspection.AppGlobal.AllRepositoryList.GetValue(7410012);
-            lblUseGroupFieldUsage = RemoteInspection.AppGlobal.AllRepositoryList.GetFieldUsage(7410012);
+            lblUseGroup = AppGlobal.AllRepositoryList.GetValue(7410012);
+            lblUseGroupFieldUsage = AppGlobal.AllRepositoryList.GetFieldUsage(7410012);
             // When the repository has no label, a fixed caption is used. Field usage is still
             // taken as returned.
             if (lblUseGroup == null)
@@ -570,7 +570,7 @@ namespace RemoteInspection.VM
                 // be set before this screen loads. On failure an alert is raised and
                 // objPropertyData keeps any earlier value, so the fields below may be filled from
                 // a previous record.
-                objPropertyData = objInsMasterBL.GetPropertyDtls(RemoteInspection.AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+                objPropertyData = objInsMasterBL.GetPropertyDtls(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
             }
             catch (Exception ex)
             {
@@ -693,7 +693,7 @@ namespace RemoteInspection.VM
             try
             {
                 objInsMaster = new InsMaster();
-                objInsMaster.RegID = RemoteInspection.AppGlobal.SelectedRegistration;
+                objInsMaster.RegID = AppGlobal.SelectedRegistration;
                 objInsMaster.JurisID = AppGlobal.SelectedRegistrationData.JurisID;
                 objInsMaster.PropUse = PropertyTypeCode;
                 objInsMaster.MixedUse = MixUsedPropertyCode;
@@ -913,9 +913,9 @@ namespace RemoteInspection.VM
             _navigationService = Mvx.Resolve<IMvxNavigationService>();
             try
             {
-                Inspector = RemoteInspection.AppGlobal.PFName;
-                InstanceDBName = RemoteInspection.AppGlobal.InstanceDBName;
-                FireDeptName = RemoteInspection.AppGlobal.FireDeptName;
+                Inspector = AppGlobal.PFName;
+                InstanceDBName = AppGlobal.InstanceDBName;
+                FireDeptName = AppGlobal.FireDeptName;
             }
             catch (Exception ex)
             {
