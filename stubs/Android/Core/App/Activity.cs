@@ -42,15 +42,15 @@ namespace Android.App
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) { }
 
-        protected internal virtual void OnStart() { started = true; }
+        protected internal virtual void OnStart() { }
 
         protected internal virtual void OnRestart() { }
 
-        protected internal virtual void OnResume() { resumed = true; }
+        protected internal virtual void OnResume() { }
 
-        protected internal virtual void OnPause() { resumed = false; }
+        protected internal virtual void OnPause() { }
 
-        protected internal virtual void OnStop() { started = false; }
+        protected internal virtual void OnStop() { }
 
         protected internal virtual void OnDestroy() { }
 
@@ -93,12 +93,12 @@ namespace Android.App
         {
             if (IsFinishing) return;
             IsFinishing = true;
-            Host.Finished(this);
+            Host.Post(() => Host.Finished(this));
         }
 
-        public override void StartActivity(Intent intent) { Host.StartActivity(intent, this, -1); }
+        public override void StartActivity(Intent intent) { Host.RequestStart(intent, this, -1); }
 
-        public virtual void StartActivityForResult(Intent intent, int requestCode) { Host.StartActivity(intent, this, requestCode); }
+        public virtual void StartActivityForResult(Intent intent, int requestCode) { Host.RequestStart(intent, this, requestCode); }
 
         public void SetResult(Result resultCode) { this.resultCode = resultCode; }
 

@@ -140,38 +140,48 @@ namespace Android.App
             }
         }
 
-        /// <summary>Creates the activity the intent names and runs it to resumed; the one below is paused and stopped.</summary>
+        /// <summary>An app's start request: checked now (no other app answers an implicit intent), run from the UI queue.</summary>
+        internal static void RequestStart(Intent intent, Activity caller, int requestCode)
+        {
+            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
+                throw new ActivityNotFoundException("No Activity found to handle " + intent.Action); // no viewer, camera or mail app here
+            Post(() => StartActivity(intent, caller, requestCode));
+        }
+
+        /// <summary>Creates the activity the intent names and runs it to resumed; the one below pauses before and stops after.</summary>
         public static Activity StartActivity(Intent intent, Activity caller, int requestCode)
         {
-            if (!IsUiThread) { Post(() => StartActivity(intent, caller, requestCode)); return null; }
-            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
-                throw new ActivityNotFoundException("No activity found to handle " + intent.Action); // no viewer, camera or mail app here
+            var below = Current;
+            if (below != null && below.resumed) { below.resumed = false; below.OnPause(); }
             var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
             activity.Intent = intent;
             activity.caller = caller;
             activity.requestCode = requestCode;
-            var below = Current;
             lock (Activities) Activities.Add(activity);
             activity.OnCreate(null);
             if (activity.IsFinishing) return activity;
-            activity.OnStart();
-            activity.OnResume();
-            if (below != null && !below.IsFinishing) { below.OnPause(); below.OnStop(); }
+            activity.started = true; activity.OnStart();
+            activity.resumed = true; activity.OnResume();
+            if (below != null && below.started && !below.IsFinishing) { below.started = false; below.OnStop(); }
             return activity;
         }
 
-        /// <summary>Takes a finished activity off the stack; the caller gets its result and the one below resumes.</summary>
+        /// <summary>Takes a finished activity off the stack: it pauses, the one below gets the result and resumes, then it stops and is destroyed.</summary>
         internal static void Finished(Activity activity)
         {
             bool wasTop = activity == Current;
             lock (Activities) { if (!Activities.Remove(activity)) return; }
-            if (activity.resumed) activity.OnPause();
-            if (activity.started) activity.OnStop();
-            activity.OnDestroy();
-            if (activity.caller != null && activity.requestCode >= 0 && Activities.Contains(activity.caller))
-                activity.caller.OnActivityResult(activity.requestCode, activity.resultCode, activity.resultData);
+            if (activity.resumed) { activity.resumed = false; activity.OnPause(); }
             var top = Current;
-            if (wasTop && top != null && !top.resumed) { top.OnRestart(); top.OnStart(); top.OnResume(); }
+            if (wasTop && top != null)
+            {
+                if (activity.caller == top && activity.requestCode >= 0)
+                    top.OnActivityResult(activity.requestCode, activity.resultCode, activity.resultData);
+                if (!top.started) { top.OnRestart(); top.started = true; top.OnStart(); }
+                if (!top.resumed) { top.resumed = true; top.OnResume(); }
+            }
+            if (activity.started) { activity.started = false; activity.OnStop(); }
+            activity.OnDestroy();
         }
 
         /// <summary>The back key: closes the top dialog, or tells the current activity.</summary>

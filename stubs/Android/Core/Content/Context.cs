@@ -29,7 +29,7 @@ namespace Android.Content
 
         public AssetManager Assets { get; } = new AssetManager();
 
-        public virtual void StartActivity(Intent intent) { Host.StartActivity(intent, null, -1); }
+        public virtual void StartActivity(Intent intent) { Host.RequestStart(intent, null, -1); }
 
         public virtual ComponentName StartService(Intent service)
         {
