@@ -51,7 +51,7 @@ namespace Android.Gms.Maps
 
         readonly List<Marker> markers = new List<Marker>();
 
-        public GoogleMap(GoogleMapOptions options) { Options = options ?? new GoogleMapOptions(); }
+        internal GoogleMap(GoogleMapOptions options) { Options = options ?? new GoogleMapOptions(); }
 
         public GoogleMapOptions Options { get; }
 
