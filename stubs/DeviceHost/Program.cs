@@ -96,13 +96,13 @@ namespace DeviceHost
             switch (verb)
             {
                 case "type":
-                    Find<TextView>(arg).Text = rest ?? "";
+                    Enabled(Find<TextView>(arg)).Text = rest ?? "";
                     break;
                 case "click":
-                    Find<View>(arg, rest == null ? 0 : int.Parse(rest)).PerformClick();
+                    Enabled(Find<View>(arg, rest == null ? 0 : int.Parse(rest))).PerformClick();
                     break;
                 case "check":
-                    Find<CompoundButton>(arg).PerformClick();
+                    Enabled(Find<CompoundButton>(arg)).PerformClick();
                     break;
                 case "item":
                     Item(Find<AdapterView>(arg), int.Parse(rest));
@@ -123,6 +123,12 @@ namespace DeviceHost
                 default:
                     throw new ArgumentException("unknown command " + verb);
             }
+        }
+
+        static T Enabled<T>(T view) where T : View
+        {
+            if (!view.Enabled) throw new InvalidOperationException((Screen.IdName(view) ?? view.GetType().Name) + " is disabled");
+            return view;
         }
 
         static void Item(AdapterView list, int position)

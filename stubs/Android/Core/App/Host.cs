@@ -109,6 +109,15 @@ namespace Android.App
             }
         }
 
+        static bool PoolBusy()
+        {
+            int workers, io, maxWorkers, maxIo;
+            ThreadPool.GetAvailableThreads(out workers, out io);
+            ThreadPool.GetMaxThreads(out maxWorkers, out maxIo);
+            if (workers < maxWorkers || io < maxIo) { Thread.Sleep(10); return true; }
+            return false;
+        }
+
         /// <summary>A frame: the lists on the screen (current activity and shown dialogs) lay out their rows.</summary>
         public static void Layout()
         {
@@ -127,14 +136,14 @@ namespace Android.App
             if (group != null) foreach (var child in group.children.ToArray()) Layout(child);
         }
 
-        /// <summary>Runs posted work until none has come for quietMillis, or timeoutMillis have passed.</summary>
+        /// <summary>Runs posted work until none has come and no pool thread has been busy for quietMillis, or timeoutMillis have passed.</summary>
         public static void RunUntilIdle(int quietMillis, int timeoutMillis)
         {
             var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
             var quietSince = DateTime.UtcNow;
             while (DateTime.UtcNow < end)
             {
-                if (RunPending() > 0) { quietSince = DateTime.UtcNow; continue; }
+                if (RunPending() > 0 || PoolBusy()) { quietSince = DateTime.UtcNow; continue; }
                 if ((DateTime.UtcNow - quietSince).TotalMilliseconds >= quietMillis) return;
                 lock (queue) Monitor.Wait(queue, 20);
             }
