@@ -29,6 +29,10 @@ namespace Java.Lang
     {
         public Integer(int value) : base(value) { }
 
+        public static Integer ValueOf(int i) { return new Integer(i); }
+
+        public static implicit operator Integer(int value) { return new Integer(value); }
+
         public int IntValue() { return (int)value; }
     }
 
@@ -39,6 +43,8 @@ namespace Java.Lang
         public static readonly Boolean False = new Boolean(false);
 
         public Boolean(bool value) : base(value) { }
+
+        public static implicit operator Boolean(bool value) { return value ? True : False; }
 
         public bool BooleanValue() { return (bool)value; }
     }
