@@ -191,6 +191,9 @@ namespace Android.App
             }
             if (activity.started) { activity.started = false; activity.OnStop(); }
             activity.OnDestroy();
+            Dialog[] shown;
+            lock (Dialogs) shown = Dialogs.ToArray();
+            foreach (var d in shown) if (d.Context == activity) d.Dismiss(); // its windows go with it
         }
 
         /// <summary>The back key: closes the top dialog, or tells the current activity.</summary>
