@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public class Dialog : Java.Lang.Object
+    public class Dialog : Java.Lang.Object, IDialogInterface
     {
         internal bool cancelable = true;
         View content;
