@@ -38,10 +38,9 @@ namespace Android.Views
         /// <summary>Stand-in: the background colour or drawable resource last set (kept, not drawn).</summary>
         public object BackgroundSetting { get; private set; }
 
-        public float GetX() { return x; }
-        public void SetX(float value) { x = value; }
-        public void SetY(float value) { y = value; }
-        float x, y;
+        public void SetX(float value) { }
+
+        public void SetY(float value) { }
 
         public void SetPadding(int left, int top, int right, int bottom) { }
 
@@ -75,29 +74,14 @@ namespace Android.Views
 
         protected internal virtual View FindViewTraversal(int id) { return Id == id ? this : null; }
 
-        /// <summary>Shown: this view and every parent visible.</summary>
-        public bool IsShown { get { return Visibility == ViewStates.Visible && (!(Parent is View) || ((View)Parent).IsShown); } }
-
         /// <summary>Stand-in: takes the android:* attributes of its layout element that it keeps (text, checked, ...).</summary>
         protected internal virtual void ApplyLayoutAttributes(IDictionary<string, string> attributes) { }
 
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
+        public class LongClickEventArgs : EventArgs { }
 
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
+        public class TouchEventArgs : EventArgs { }
 
-        public class FocusChangeEventArgs : EventArgs
-        {
-            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
-            public bool HasFocus { get; private set; }
-        }
+        public class FocusChangeEventArgs : EventArgs { }
     }
 
     public interface IViewParent

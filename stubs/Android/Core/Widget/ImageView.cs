@@ -14,8 +14,6 @@ namespace Android.Widget
         public object Image { get; private set; }
 
         public void SetImageBitmap(Bitmap bitmap) { Image = bitmap; }
-
-        public void SetImageResource(int resId) { Image = resId; }
     }
 
     public class ImageButton : ImageView

@@ -1,5 +1,5 @@
-// Stand-in for the Android platform: the layouts (LinearLayout, TableLayout, TableRow, ScrollView,
-// RelativeLayout, FrameLayout). They only hold their children; orientation and gravity are kept.
+// Stand-in for the Android platform: the layouts (LinearLayout, TableLayout, TableRow, FrameLayout, TabHost).
+// They only hold their children; orientation and gravity are kept.
 using Android.Content;
 using Android.Views;
 
@@ -33,24 +33,9 @@ namespace Android.Widget
         public TableRow(Context context) : base(context) { }
     }
 
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context) { }
-    }
-
-    public class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context) { }
-    }
-
     public class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context) { }
-    }
-
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context) { }
     }
 
     public enum Orientation
