@@ -102,7 +102,7 @@ namespace InspectionServer
             return WriteEnvelope(writer => method.Response.Serialize(writer, new object[] { result }));
         }
 
-        /// <summary>A SOAP 1.1 fault; the proxy raises it as a SoapException with this message.</summary>
+        /// <summary>A SOAP 1.1 fault (code Client or Server); the proxy raises it as a SoapException with this message.</summary>
         public static byte[] WriteFault(string code, string message)
         {
             return WriteEnvelope(writer =>

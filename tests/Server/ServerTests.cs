@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using InspectionServer;
+using RemoteInspection.WSInterface;
+using ZENDATRO.Global.ClientContext;
+using ZENDATRO.Phoenix.Object.CAD;
+using ZENDATRO.Phoenix.Object.Inspection;
+using Xunit;
+
+namespace RemoteInspection.Tests.Server
+{
+    /// <summary>The app's client (008 FireRemoteService) against the inspection server stand-in on loopback.</summary>
+    public class ServerTests : IDisposable
+    {
+        readonly HttpServer server;
+        readonly FireRemoteService client;
+        readonly SynchronizationContext context = SynchronizationContext.Current;
+
+        public ServerTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            server = new HttpServer(port, Store.Load(Path.Combine(TestDB.Root, "stubs", "InspectionServer", "seed.xml"), data), null);
+            server.Start();
+            // Completions then come on pool threads instead of being posted to xunit's context.
+            SynchronizationContext.SetSynchronizationContext(null);
+            client = new FireRemoteService("http://127.0.0.1:" + port + "/firews/security.asmx");
+        }
+
+        public void Dispose()
+        {
+            SynchronizationContext.SetSynchronizationContext(context);
+            server.Dispose();
+        }
+
+        static Tuple<bool, Exception, object> Await(Action<Action<Tuple<bool, Exception, object>>> call)
+        {
+            Tuple<bool, Exception, object> result = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            call(args => { result = args; done.Set(); });
+            Assert.True(done.WaitOne(60000));
+            return result;
+        }
+
+        LogOnResponse LogOn(string user, string password)
+        {
+            Tuple<bool, Exception, object> result = Await(done =>
+            {
+                client.swsLoginCompleted += args => done(args);
+                client.LogOn(new ClientInfo { sUserName = user, sPwd = password, sTerminalName = "T1" }, "FireDB");
+            });
+            if (result.Item2 != null)
+                throw result.Item2;
+            return (LogOnResponse)result.Item3;
+        }
+
+        [Fact]
+        public void LogOnChecksUserNameAndPassword()
+        {
+            LogOnResponse logOn = LogOn("inspector", "fire2026");
+            Assert.Equal(501, logOn.PFID);
+            Assert.Equal(1, logOn.iJurisID);
+            Assert.Equal("Dana Moreno", logOn.Fullname);
+            Assert.Equal(true, Await(done => { client.swsIsInSessionCompleted += args => done(args); client.IsUserSessionActive(logOn.sSessionID); }).Item3);
+
+            Exception refused = Assert.ThrowsAny<Exception>(() => LogOn("inspector", "wrong"));
+            Assert.Contains("Invalid User name/ password", refused.Message);
+        }
+
+        InspectionPacket DownloadDues(LogOnResponse logOn, params string[] zones)
+        {
+            BelriniaWebParam web = new BelriniaWebParam { BelriniaSessionID = logOn.sSessionID, sInstanceDBname = "FireDB", JurisID = logOn.iJurisID, PfID = logOn.PFID };
+            BelriniaSearchWebParam search = new BelriniaSearchWebParam { InsZones = new System.Collections.Generic.List<string>(zones), InsTypes = new System.Collections.Generic.List<string> { "ANN" }, JurisID = logOn.iJurisID, loginPfid = long.MinValue };
+            Tuple<bool, Exception, object> result = Await(done => { client.frwsDueCompleted += args => done(args); client.GetRemoteInsDue(web, search); });
+            Assert.Null(result.Item2);
+            return (InspectionPacket)result.Item3;
+        }
+
+        [Fact]
+        public void DownloadGivesTheDuesOfTheZonesAndTypesAsked()
+        {
+            InspectionPacket packet = DownloadDues(LogOn("inspector", "fire2026"), "Z1");
+            Assert.Equal(new long[] { 2001, 2002 }, new[] { packet.ListInsdue[0].InsDueID, packet.ListInsdue[1].InsDueID });
+            Assert.Equal(2, packet.ListInsdue.Count);
+            Assert.Equal(2, packet.ListInsMaster.Count);
+        }
+
+        [Fact]
+        public void AnUploadedInspectionShowsUpInHistoryAndItsReport()
+        {
+            LogOnResponse logOn = LogOn("inspector", "fire2026");
+            InspectionPacket upload = new InspectionPacket();
+            upload.ListInsHist.Add(new InsHistory { InsHistoryID = -1, RegID = 1001, JurisID = 1, InsType = "ANN", InsBeginDttm = new DateTime(2027, 1, 10, 9, 0, 0), InsEndDttm = new DateTime(2027, 1, 10, 10, 0, 0), Remarks = "Back room checked" });
+            upload.ListInsdue.Add(new InsDue { InsDueID = 2001, RegID = 1001, JurisID = 1, InsType = "ANN" });
+            Tuple<bool, Exception, object> uploaded = Await(done => { client.frwsUploadCompleted += args => done(args); client.UploadCompletedInspection(upload, "FireDB", logOn.sSessionID, "T1", "*", logOn.PFID, logOn.iJurisID); });
+            Assert.Null(uploaded.Item2);
+            InsResultPacket result = (InsResultPacket)uploaded.Item3;
+            Assert.True(result.IsUploadedStatus);
+
+            Tuple<bool, Exception, object> history = Await(done => { client.frwsInspectionHistoryCompleted += args => done(args); client.GetRemoteInsHistory(1001, 1, logOn.sSessionID, logOn.PFID, "T1", "*", "FireDB"); });
+            InsHistory kept = ((InsHistoryList)history.Item3)[0];
+            Assert.Equal(result.InsHistoryID, kept.InsHistoryID);
+            Assert.Equal("Back room checked", kept.Remarks);
+            Assert.DoesNotContain(DownloadDues(logOn, "Z1").ListInsdue.objInsDueList, d => d.InsDueID == 2001);
+
+            Tuple<bool, Exception, object> report = Await(done => { client.frwsRptDownloadCompleted += args => done(args); client.GetInpectionRpt(kept.InsHistoryID, 1, "FireDB", logOn.sSessionID, "T1", "*", logOn.PFID, "", 0, new string[0]); });
+            string pdf = Encoding.ASCII.GetString(Convert.FromBase64String(((InsResultPacket)report.Item3).sInsRptFile));
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("Back room checked", pdf);
+        }
+    }
+}
