@@ -350,10 +350,7 @@ namespace RemoteInspection.DB
                 item.Add("Dist", objInsMaster.Dist, objInsMaster.DistIsNull);
                 item.Add("SubDist", objInsMaster.SubDist, objInsMaster.SubDistIsNull);
                 item.Add("OtherMonth", objInsMaster.OtherMonth, objInsMaster.OtherMonthIsNull);
-                // Update fills the RangeID column from GCTrackRangeID, while Insert fills the same
-                // column from RangeID. A change to either source property affects only one of the
-                // two paths.
-                item.Add("RangeID", objInsMaster.GCTrackRangeID, objInsMaster.GCTrackRangeIDIsNull);
+                item.Add("RangeID", objInsMaster.RangeID, objInsMaster.RangeIDIsNull);
                 item.Add("City", objInsMaster.City, objInsMaster.CityIsNull);
                 item.Add("State", objInsMaster.State, objInsMaster.StateIsNull);
                 item.Add("Zip", objInsMaster.Zip, objInsMaster.ZipIsNull);
