@@ -1,6 +1,5 @@
 using System;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
 using MvvmCross.Commands;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Android.Content;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;

@@ -4,7 +4,6 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using Belrinia.Global.Device;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using RemoteInspection.WSInterface;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using Android.App;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using MvvmCross.Navigation;

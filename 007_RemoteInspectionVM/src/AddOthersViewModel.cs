@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Android.Text;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 
 namespace RemoteInspection.VM
 {

@@ -3,7 +3,6 @@ using MvvmCross.Commands;
 using System;
 using System.Linq;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;

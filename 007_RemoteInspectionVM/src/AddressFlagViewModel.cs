@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using RemoteInspection.Objects;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Commands;

@@ -7,14 +7,8 @@ using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using MvvmCross.Navigation;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Views;
-using Android.Widget;
 using Belrinia.Global.DeviceDB;
 using Belrinia.Global.Device;
-using RemoteInspection.Objects;
 
 namespace RemoteInspection.VM
 {

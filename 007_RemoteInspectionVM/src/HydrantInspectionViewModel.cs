@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using MvvmCross.ViewModels;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;

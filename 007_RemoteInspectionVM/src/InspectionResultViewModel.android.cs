@@ -10,7 +10,6 @@ using System.IO;
 using RemoteInspection.WSInterface;
 using RemoteInspection.BL;
 using Belrinia.Global.Device;
-using Android.Graphics;
 using ZENDATRO.Global.Helper;
 
 namespace RemoteInspection.VM

@@ -1,5 +1,3 @@
-using Android.Content;
-using Android.Net;
 using ZENDATRO.Global.ClientContext;
 using ZENDATRO.Global.Helper;
 using ZENDATRO.Phoenix.Object.CAD;

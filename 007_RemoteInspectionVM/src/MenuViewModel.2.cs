@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
-using RemoteInspection.Objects;
 using Belrinia.Global.Device;
 using static Belrinia.Global.Device.State;
 using System.IO;

@@ -1,8 +1,6 @@
 using System;
 using MvvmCross.ViewModels;
 using MvvmCross.Commands;
-using Android.Content;
-using Android.App;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -6,7 +6,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using System.IO;
 using System.Xml.Serialization;
 using RemoteInspection.WSInterface;
-using RemoteInspection.Objects;
 using MvvmCross.Commands;
 
 namespace RemoteInspection.VM

@@ -1,10 +1,7 @@
-using Android.Graphics;
-using Android.Views;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using System;
 using System.Diagnostics;
 using System.IO;

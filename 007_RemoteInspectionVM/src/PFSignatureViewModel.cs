@@ -7,7 +7,6 @@ using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
 using static Belrinia.Global.Device.State;
-using Android.Graphics;
 
 namespace RemoteInspection.VM
 {

@@ -6,7 +6,6 @@ using MvvmCross.ViewModels;
 using static Belrinia.Global.Device.State;
 using ZENDATRO.Global;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using RemoteInspection.WSInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;

@@ -5,7 +5,6 @@ using ZENDATRO.Global.Helper;
 using static Belrinia.Global.Device.State;
 using MvvmCross.ViewModels;
 using MvvmCross.Commands;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Collections.Generic;
 using RemoteInspection.BL;

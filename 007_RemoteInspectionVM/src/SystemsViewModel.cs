@@ -6,7 +6,6 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using RemoteInspection.WSInterface;
 using System.Collections.Generic;
 using Belrinia.Global.Device;

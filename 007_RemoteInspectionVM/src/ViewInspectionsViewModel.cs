@@ -7,8 +7,6 @@ using MvvmCross.Navigation;
 using RemoteInspection.BL;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.WSInterface;
-using RemoteInspection.Objects;
-using RemoteInspection.Objects.Android;
 namespace RemoteInspection.VM
 {
     public class ViewInspectionsViewModel : BaseViewModel

@@ -1,4 +1,3 @@
-using Android.OS;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using System;
@@ -7,8 +6,6 @@ using System.Linq;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
-using RemoteInspection.Objects.Android;
-using Android.Provider;
 
 namespace RemoteInspection.VM
 {

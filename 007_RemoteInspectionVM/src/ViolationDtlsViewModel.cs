@@ -9,7 +9,6 @@ using static Belrinia.Global.Device.State;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Android.Content;
 
 namespace RemoteInspection.VM
 {

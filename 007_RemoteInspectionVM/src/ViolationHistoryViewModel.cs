@@ -6,8 +6,6 @@ using MvvmCross.Commands;
 using static Belrinia.Global.Device.State;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.WSInterface;
-using Android.Content.PM;
-using Android.Locations;
 using System.Diagnostics;
 using ZENDATRO.Global.Helper;
 
