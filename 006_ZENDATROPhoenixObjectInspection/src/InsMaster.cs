@@ -60,7 +60,6 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 		private string _FloorConstruction;
 		private string _FloorConstructionDesc;
 		private int _FootprintSize;
-		private long _GCTrackRangeID;
 		private long? _GcAddrID;
 		private string _Heating;
 		private string _HeatingDesc;
@@ -243,7 +242,6 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 			_FloorConstruction = null;
 			_FloorConstructionDesc = null;
 			_FootprintSize = Int32.MinValue;
-			_GCTrackRangeID = Int64.MinValue;
 			_GcAddrID = null;
 			_Heating = null;
 			_HeatingDesc = null;
@@ -852,17 +850,6 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 		public bool FootprintSizeIsNull
 		{
 			get{return (_FootprintSize==Int32.MinValue);}
-		}
-
-		public long GCTrackRangeID
-		{
-			get{return _GCTrackRangeID;}
-			set{_GCTrackRangeID=value;}
-		}
-
-		public bool GCTrackRangeIDIsNull
-		{
-			get{return (_GCTrackRangeID==Int64.MinValue);}
 		}
 
 		public long? GcAddrID
