@@ -123,7 +123,8 @@ namespace InspectionServer
                 FullName = FullName(user),
                 Email1 = user.Email,
                 IsActive = 1,
-                Custom1 = signature != null ? signature.ImgID.ToString(CultureInfo.InvariantCulture) : null
+                // The signature screen reads the kept signature (base64) from Custom4.
+                Custom4 = signature != null && signature.ImageData != null ? Convert.ToBase64String(signature.ImageData) : null
             };
         }
 
