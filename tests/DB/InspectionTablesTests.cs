@@ -1,0 +1,35 @@
+using System;
+using Belrinia.Global.Device.DAL;
+using RemoteInspection.DB;
+using ZENDATRO.Phoenix.Object.Inspection;
+using Xunit;
+
+namespace RemoteInspection.Tests.DB
+{
+    /// <summary>
+    /// The inspection rows a download writes and the screens read back, through the DB classes as
+    /// the BL calls them, on a database made from 004's schema.
+    /// </summary>
+    public class InspectionTablesTests
+    {
+        [Fact]
+        public void MasterDueAndViolation_SaveThenReadBack()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, RegNo = 500, BusinessName = "Corner Cafe", Location = "1 Main St", InsCycle = "12" });
+            new InsDueDB().Insert(ref dal, new InsDue { InsDueID = 20, RegID = 10, JurisID = 1, InsType = "1", RefID = 10, IsInspected = 0, InsDueDttm = new DateTime(2026, 3, 1), AssignedPFID = 7, InsSysType = "1" });
+            new InsViolationDB().Insert(ref dal, new InsViolation { ViolationID = 30, RegID = 10, JurisID = 1, SeqNo = 1, ViolLocation = "Kitchen", InsDueID = 20, InsType = "1", IsAbated = 0 });
+
+            InsMaster master = new InsMasterDB().Select(10);
+            Assert.Equal("1 Main St", master.Location);
+            Assert.Equal(500, master.RegNo);
+            InsDue due = new InsDueDB().Select(20);
+            Assert.Equal(10, due.RegID);
+            Assert.Equal(new DateTime(2026, 3, 1), due.InsDueDttm.Date);
+            InsViolation viol = new InsViolationDB().Select(30);
+            Assert.Equal("Kitchen", viol.ViolLocation);
+            Assert.Equal(20, viol.InsDueID);
+        }
+    }
+}
