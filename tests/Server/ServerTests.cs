@@ -19,6 +19,7 @@ namespace RemoteInspection.Tests.Server
         readonly HttpServer server;
         readonly FireRemoteService client;
         readonly SynchronizationContext context = SynchronizationContext.Current;
+        readonly string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         public ServerTests()
         {
@@ -26,7 +27,6 @@ namespace RemoteInspection.Tests.Server
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             server = new HttpServer(port, Store.Load(Path.Combine(TestDB.Root, "stubs", "InspectionServer", "seed.xml"), data), null);
             server.Start();
             // Completions then come on pool threads instead of being posted to xunit's context.
@@ -38,6 +38,7 @@ namespace RemoteInspection.Tests.Server
         {
             SynchronizationContext.SetSynchronizationContext(context);
             server.Dispose();
+            Directory.Delete(data, true);
         }
 
         static Tuple<bool, Exception, object> Await(Action<Action<Tuple<bool, Exception, object>>> call)
