@@ -17,6 +17,20 @@ namespace Belrinia.Global.Device
 
     #endregion Exceptions
 
+    /// <summary>
+    /// Marks the version of a class, as an assembly attribute naming the class.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public class ClassVersionAttribute : Attribute
+    {
+        public ClassVersionAttribute(string className)
+        {
+            ClassName = className;
+        }
+        public string ClassName { get; private set; }
+        public double Version { get; set; }
+    }
+
     #region TraceWeight
 
     /// <summary>

@@ -122,3 +122,17 @@ namespace Belrinia.Global.DeviceDB
 		Both = 3
 	}
 }
+
+namespace Belrinia.Global.DeviceDB.Devlopment
+{
+	public class SyncSchemaBase
+	{
+		/// <summary>
+		/// The DeviceDB value of a row: NEW marks one made on the device (1, as DeviceDBStatus.ADD).
+		/// </summary>
+		public enum DBStatus
+		{
+			NEW = 1
+		}
+	}
+}
