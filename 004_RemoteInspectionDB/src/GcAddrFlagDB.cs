@@ -289,7 +289,7 @@ namespace RemoteInspection.DB
             try
             {
                 objDALParamList.Add("AddrFlagID", Operator.EQ, AddrFlagID);
-                objIDataReader = objDAL.GetCursor("GcAddrFlag", sqlString.ToString(), objDALParamList);
+                objIDataReader = objDAL.GetCursor(sqlString.ToString());
 
                 if (objIDataReader != null)
                 {
