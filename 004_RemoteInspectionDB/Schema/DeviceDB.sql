@@ -106,6 +106,7 @@ CREATE TABLE BelriniaApproval (
     KeyDtm DATETIME,
     KeyPFID INTEGER,
     LockDttm DATETIME,
+    LockPFID INTEGER,
     OffPFID INTEGER,
     RefID INTEGER,
     RefType SMALLINT,

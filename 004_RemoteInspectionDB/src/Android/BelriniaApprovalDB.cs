@@ -191,11 +191,10 @@ namespace RemoteInspection.DB.Android
         /// <returns>BelriniaApproval</returns>
         public ZENDATRO.Phoenix.Object.Inspection.BelriniaApproval Select(long ApprovalID)
         {
-            // The column list opens with "(" but never closes it, so closing the parenthesis, if
-            // needed, is left to GetCursor. The reads below go by position, so columns must stay
+            // The reads below go by position, so columns must stay
             // in this order: moving or adding one shifts every later index. RefType is not listed,
             // so index 3 is RefID and RefType is never read back.
-            StringBuilder sbSelect = new StringBuilder("(ApprovalID , JurisID, SeqNo , RefID , OffPFID , RptType , " +
+            StringBuilder sbSelect = new StringBuilder("ApprovalID , JurisID, SeqNo , RefID , OffPFID , RptType , " +
                                                        "RptDttm , RptStatus , StatusDttm , " +
                                                        "KeyPFID , KeyDtm , ChgPFID , ChgDttm , " +
                                                        "AppPFID , AppDttm , SecondAppPFID , SecondAppDttm , " +

@@ -20,7 +20,7 @@ namespace RemoteInspection.DB.Android
             // The column order here fixes the reader ordinals used below, from 0 for
             // ApprovalHistID to 15 for IsSystem; adding or moving a column means renumbering every
             // index.
-            StringBuilder SELECT_COLUMN = new StringBuilder("((" + "ApprovalHistID  , ApprovalID, JurisID " +
+            StringBuilder SELECT_COLUMN = new StringBuilder("ApprovalHistID  , ApprovalID, JurisID " +
                                                                    ", RecType " +
                                                                    ", RejCount, RejCode " +
                                                                    ", RejDttm " +
