@@ -690,7 +690,12 @@ CREATE TABLE Hydrant (
 
 CREATE TABLE HydrantGPM (
     HydrantID INTEGER,
-    LastTestDttm DATETIME
+    IsDeleted SMALLINT,
+    IsInsReq SMALLINT,
+    LastInsDttm DATETIME,
+    LastTestDttm DATETIME,
+    ModifiedDttm DATETIME,
+    RegID INTEGER
 );
 
 CREATE TABLE HydrantTest (
