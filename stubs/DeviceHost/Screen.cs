@@ -17,6 +17,9 @@ namespace DeviceHost
             var current = Host.Current;
             o.WriteLine("activity " + (current == null ? "(none)" : current.GetType().Name));
             if (current?.ContentView != null) Views(o, current.ContentView, "  ");
+            if (current != null)
+                foreach (var f in current.FragmentManager.Fragments)
+                    o.WriteLine("  fragment " + Quote(f.Tag) + " " + f.GetType().Name + " in " + (IdName(f.ContainerId) ?? "-"));
             foreach (var dialog in Host.Dialogs.ToArray())
             {
                 o.WriteLine("dialog " + Quote(dialog.Title));
@@ -58,10 +61,12 @@ namespace DeviceHost
                 foreach (var v in Shown(group.GetChildAt(i), rows)) yield return v;
         }
 
-        public static string IdName(View v)
+        public static string IdName(View v) { return v.Id == View.NoId ? null : IdName(v.Id); }
+
+        static string IdName(int id)
         {
             string kind, name;
-            return v.Id != View.NoId && Host.TryGetResourceName(v.Id, out kind, out name) && kind == "Id" ? name : null;
+            return Host.TryGetResourceName(id, out kind, out name) && kind == "Id" ? name : null;
         }
 
         static string Describe(View v)
@@ -76,6 +81,7 @@ namespace DeviceHost
             else if (v is AdapterView) state = ((AdapterView)v).ChildCount + " rows";
             else if (v is DatePicker) { var d = (DatePicker)v; state = d.Year + "-" + (d.Month + 1) + "-" + d.DayOfMonth; }
             else if (v is TimePicker) { var t = (TimePicker)v; state = t.CurrentHour.IntValue() + ":" + t.CurrentMinute.IntValue().ToString("00"); }
+            else if (v is Android.Webkit.WebView) { var w = (Android.Webkit.WebView)v; state = Quote(w.Url ?? (w.Data == null ? null : "(page " + w.Data.Length + " chars)")); }
             else if (v is ViewGroup || id == null) return null;
             if (id == null && (text == null || string.IsNullOrEmpty(text.Text))) return null;
             return (id ?? "-") + " " + v.GetType().Name + (state == null ? "" : " " + state) + (v.Enabled ? "" : " (disabled)");

@@ -17,6 +17,9 @@ namespace Android.App
     {
         internal readonly List<Fragment> fragments = new List<Fragment>();
 
+        /// <summary>Stand-in: the fragments added and not removed (what the device host shows).</summary>
+        public IList<Fragment> Fragments { get { return fragments.AsReadOnly(); } }
+
         public Fragment FindFragmentByTag(string tag) { return fragments.Find(f => f.Tag == tag); }
 
         public FragmentTransaction BeginTransaction() { return new FragmentTransaction(this); }

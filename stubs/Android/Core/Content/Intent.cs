@@ -61,7 +61,7 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string[] value) { Ensure().Put(name, value); return this; }
 
-        public Intent PutExtra(string name, IParcelable value) { Ensure().Put(name, value); return this; }
+        public Intent PutExtra(string name, Android.Net.Uri value) { Ensure().Put(name, value); return this; }
     }
 
     [Flags]

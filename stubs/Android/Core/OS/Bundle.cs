@@ -1,5 +1,4 @@
-// Stand-in for the Android platform: Android.OS.Bundle, a map of named values, and IParcelable, a value an
-// intent can carry.
+// Stand-in for the Android platform: Android.OS.Bundle, a map of named values.
 using System.Collections.Generic;
 
 namespace Android.OS
@@ -9,9 +8,5 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         internal void Put(string key, object value) { values[key] = value; }
-    }
-
-    public interface IParcelable
-    {
     }
 }
