@@ -2,7 +2,6 @@ using System;
 using Android.Widget;
 using Android.Views;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

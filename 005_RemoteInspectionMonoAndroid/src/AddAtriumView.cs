@@ -8,13 +8,10 @@ using Android.OS;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 using RemoteInspection.BL;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Binding.BindingContext;
 using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Content;
-using Android.Media;
-using Android.Hardware;
 using Android.Content.PM;
 
 namespace RemoteInspection.MonoAndroid

@@ -8,14 +8,12 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
-using DORBELOR.DataAccess.Manager;
 using RemoteInspection.BL;
 using RemoteInspection.MonoAndroid.Adapter;
 using RemoteInspection.VM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static TimeZoneConvetor;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -9,7 +9,6 @@ using Android.OS;
 using MvvmCross.Platforms.Android.Views;
 using System.ComponentModel;
 using System.Collections.Generic;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using RemoteInspection.VM;
 using Android.Graphics;
 using Android.Content.Res;

@@ -7,14 +7,10 @@ using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Binding.ExtensionMethods;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using RemoteInspection.MonoAndroid;
 using RemoteInspection.VM;
 using RemoteInspection.Objects;
-using RemoteInspection.VM.Utility;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Java.Util;
 

@@ -10,7 +10,6 @@ using Android.Graphics;
 using MvvmCross.ViewModels;
 using MvvmCross.Platforms.Android.Views;
 using Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

@@ -5,9 +5,6 @@ using Android.OS;
 using Android.Graphics;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Phoenix.Shared.Display;
-using RemoteInspection.Notify;
-using Phoenix.Shared.Logs;
 using Android.Views;
 using Android.Runtime;
 using RemoteInspection.BL;
@@ -17,7 +14,6 @@ using Android.Util;
 using Android.Text;
 using Android.Content;
 using Android.Net;
-using Android.Views.InputMethods;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -4,7 +4,6 @@ using Android.OS;
 
 using RemoteInspection.VM;
 
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
 using Android.Graphics;

@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Widget;
 using RemoteInspection.VM;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using GlobalCtrl = RemoteInspection.VM.AppGlobal;
 using Android.Views;
 using Android.Graphics;

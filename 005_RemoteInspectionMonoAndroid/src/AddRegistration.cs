@@ -7,11 +7,8 @@ using Android.Graphics;
 using Android.OS;
 using Android.Text;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Binding.Droid.BindingContext;
-using RemoteInspection.Droid;
 using RemoteInspection.VM;
 
 

@@ -5,7 +5,6 @@ using Android.Content.PM;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.OS;
 using RemoteInspection.VM;
 using static Belrinia.Global.Device.State;

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Text;
 using Android.Widget;
@@ -9,14 +8,11 @@ using Android.Views;
 using AndroidHUD;
 using RemoteInspection.VM;
 using System;
-using Android.Views.InputMethods;
 using System.ComponentModel;
-using Android.Support.V7.App;
 using AlertDialog = Android.App.AlertDialog;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Content.Res;
 using Android.Util;
-using Android.Graphics.Drawables.Shapes;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -12,8 +12,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using Android.Graphics.Drawables;
-using Java.Net;
 
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.MonoAndroid;

@@ -5,7 +5,6 @@ using Android.Widget;
 using Android.Views;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Text;
 namespace RemoteInspection.MonoAndroid
 {

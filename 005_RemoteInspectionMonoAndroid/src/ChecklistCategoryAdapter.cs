@@ -4,7 +4,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using System;
 using Android.Widget;
 using Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 namespace RemoteInspection.MonoAndroid
 {
     /// <summary>

@@ -10,12 +10,9 @@ namespace RemoteInspection.MonoAndroid
 	using Android.Widget;
 	using RemoteInspection.Objects;
 	using MvvmCross.Binding.BindingContext;
-	using MvvmCross.Platforms.Android.Binding.BindingContext;
 	using MvvmCross.Platforms.Android.Views;
 	using ZENDATRO.Phoenix.Object.Inspection;
 	using MvvmCross;
-	using Android.Support.V7.Widget;
-	using Android.Views.InputMethods;
 	public class ChemicalCodeAdapter : BaseAdapter<HazMat>
 	{
 		HazmatList items;

@@ -14,7 +14,6 @@ using static Belrinia.Global.Device.State;
 using RemoteInspection.Objects.Android;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Xml.Serialization;
-using Belrinia.Global.Device.Droid;    
     
 
 namespace RemoteInspection.MonoAndroid

@@ -4,7 +4,6 @@ using Android.Widget;
 using Android.Graphics;
 using Android.App;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;

@@ -7,17 +7,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 using RemoteInspection.Objects;
-using RemoteInspection.VM.Utility;
-using RemoteInspection.CommonTable.Upload;
-using RemoteInspection.BL.Util;
-using RemoteInspection.VM.MobileDashboard;
 using MvvmCross;
-using RemoteInspection.CommonTable.Download;
-using MvvmCross.Base;
 
 namespace RemoteInspection.MonoAndroid
 {

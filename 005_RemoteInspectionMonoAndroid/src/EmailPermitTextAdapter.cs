@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 using Java.Lang;
 

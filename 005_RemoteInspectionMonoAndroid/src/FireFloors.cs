@@ -8,9 +8,7 @@ using Java.Lang;
 using System;
 using Android.Graphics;
 using MvvmCross.ViewModels;
-using ZENDATRO.Phoenix.ServiceAccess;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 namespace RemoteInspection.MonoAndroid
 {
     /// <summary>

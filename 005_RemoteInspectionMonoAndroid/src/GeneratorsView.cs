@@ -11,10 +11,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Text;
-using Android.Support.V4.Content;
-using Android.Support.V4.App;
-using Android.Accounts;
-using BelriniaGlobalDevice;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

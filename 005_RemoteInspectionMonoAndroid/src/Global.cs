@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using ZENDATRO.Phoenix.Object.Common;
-using RemoteInspection.Object.QueryParam;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;

@@ -9,15 +9,11 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
-using MvvmCross.Platforms.Android.Presenters.Attributes;
 using RemoteInspection.VM;
-using ZENDATRO.Phoenix.BL;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 using Android.Graphics;
-using Java.Interop;
 using System.Globalization;
 
 namespace RemoteInspection.MonoAndroid

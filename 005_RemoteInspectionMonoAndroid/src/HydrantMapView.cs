@@ -16,7 +16,6 @@ using Java.Lang;
 using Android.Webkit;
 
 using MvvmCross;
-using MvvmCross.Platform.Exceptions;
 using AlertDialog = Android.App.AlertDialog;
 using Android.Content.PM;
 using Android.Gms.Maps;
@@ -24,12 +23,10 @@ using Android.Locations;
 using Android.Graphics;
 using Java.Util;
 using Android.Util;
-using MvvmCross.Platform.Droid.Platform;
 using Android.Text;
 using Android.Net;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
-using Java.Lang.Reflect;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using System;
 
 namespace RemoteInspection.MonoAndroid

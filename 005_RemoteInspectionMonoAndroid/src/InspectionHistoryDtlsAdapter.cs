@@ -3,13 +3,11 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Text.Format;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -15,7 +15,6 @@ using Belrinia.Global.Device;
 using Android.Graphics;
 using Android.Text;
 using Android.Content.PM;
-using Android.Views.InputMethods;
 using Android.Views;
 namespace RemoteInspection.MonoAndroid
 {

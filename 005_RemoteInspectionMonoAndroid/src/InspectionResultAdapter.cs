@@ -3,7 +3,6 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -2,21 +2,16 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
-using Android.Gms.Common;
 using Android.OS;
-using Android.Support.V4.App;
-using Android.Support.V7.App;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
 using static Belrinia.Global.Device.State;
-using Android.Media;
 using Android.Preferences;
 using Android.Net;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace RemoteInspection.MonoAndroid
 {

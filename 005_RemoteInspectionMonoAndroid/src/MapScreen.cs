@@ -11,7 +11,6 @@ using Android.OS;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Mvx = MvvmCross.Platform.Mvx;
 using Android.Graphics;
 using Android.App;
 using RemoteInspection.VM;

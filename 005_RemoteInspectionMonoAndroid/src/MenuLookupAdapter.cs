@@ -5,7 +5,6 @@ using Android.Graphics;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.ViewModels;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid

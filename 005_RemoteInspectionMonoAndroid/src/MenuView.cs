@@ -7,12 +7,9 @@ using Android.OS;
 using Android.Preferences;
 using Android.Runtime;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
-using Belrinia.Droid.Framework;
 using static Belrinia.Global.Device.State;
-using Belrinia.Utilities;
 using RemoteInspection.VM;
 using System;
 

@@ -1,5 +1,4 @@
 using System;
-using MvvmCross.Droid.Views;
 using Android.Widget;
 using Android.App;
 using Android.Content;

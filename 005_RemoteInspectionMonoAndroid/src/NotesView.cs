@@ -11,8 +11,6 @@ using RemoteInspection.BL;
 using Android.Graphics;
 using Android.Text;
 using static Belrinia.Global.Device.State;
-using Android.Views.InputMethods;
-using Android.Graphics.Drawables;
 using Android.Net;
 
 namespace RemoteInspection.MonoAndroid

@@ -10,16 +10,11 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
-using RemoteInspection.Applibrary;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Provider;
-using Android.Graphics.Drawables;
-using Android.Media;
-using ZENDATRO.Phoenix.Business;
 using Android.Text;
 using Java.Util;
 
-using Android.Database;
 
 
 using AndroidBitmap = Android.Graphics.Bitmap;

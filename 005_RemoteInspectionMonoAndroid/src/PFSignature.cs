@@ -11,9 +11,7 @@ using Android.Views;
 using Android.Widget;
 
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Commands;
-using MvvmCross.Droid.Shared.Attributes;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

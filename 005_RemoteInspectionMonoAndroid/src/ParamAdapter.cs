@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RemoteUIShared;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -9,16 +8,10 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using RemoteInspection.VM;
-using RemoteInspection.BL.MobileDashboard;
 using RemoteInspection.Objects;
-using RemoteInspection.BL.Util;
-using RemoteInspection.VM.Utility;
-using RemoteInspection.CommonTable.Upload;
 using Android.Text;
 using MvvmCross;
-using Android.Graphics.Drawables;
 using Android.Graphics;
 
 namespace RemoteInspection.MonoAndroid

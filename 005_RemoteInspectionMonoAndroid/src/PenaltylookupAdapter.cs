@@ -5,13 +5,11 @@ using Android.Content;
 using Android.Views;
 using Android.OS;
 using Android.Graphics;
-using Android.Support.V4.Widget;
 using Android.App;
 using Android.Content.Res;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using RemoteInspection.BL.Android;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 
 

@@ -8,11 +8,9 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding;
 using RemoteInspection.VM;
 
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace RemoteInspection.MonoAndroid
 {

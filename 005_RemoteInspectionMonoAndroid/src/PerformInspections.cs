@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using RemoteInspection.VM;
-using static Android.Views.ViewTreeObserver;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -9,11 +9,8 @@ using Android.Graphics;
 using Android.Content.PM;
 using RemoteInspection.VM;
 using System.Collections.Generic;
-using ZENDATRO.Object;
 using System.Linq;
 using ZENDATRO.Phoenix.Object.Inspection;
-using awesome.belriniaProduct.Model;
-using Com.Andhud;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,15 +1,10 @@
 using System;
 using Android.Widget;
 using Android.Views;
-using RemoteInspection.MonoAndroid.Graphics;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
-using ZENDATRO.Object;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Com.Andhud;
 using Android.Graphics;
-using awesome.belriniaProduct.Model;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.Widget;
 using Android.Views;
-using RemoteInspection.MonoAndroid.Graphics;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
-using ZENDATRO.Object;
 
 using ZENDATRO.Phoenix.Object.Inspection;
 

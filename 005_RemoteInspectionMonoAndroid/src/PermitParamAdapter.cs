@@ -10,13 +10,7 @@ using RemoteInspection.VM;
 using System.Linq;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Presenters;
-using MvvmCross.Platforms.Android.Presenters.Attributes;
-using MvvmCross.Platforms.Android.Views.Fragments;
-using MvvmCross.Platforms.Android.Binding.Views;
-using MvvmCross.Core;
 using Java.Lang;
 
 namespace RemoteInspection.MonoAndroid

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Belrinia.Global.Device.Droid.SQLite;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.BL;
 using RemoteInspection.VM;

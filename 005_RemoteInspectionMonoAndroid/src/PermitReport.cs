@@ -13,7 +13,6 @@ using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Content.PM;
 using Android.Net;
-using Android.Print;
 using Android.Webkit;
 using Android.Content.Res;
 using Java.IO;

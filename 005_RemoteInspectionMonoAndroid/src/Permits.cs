@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V4.App;
 using Android.Text;
 using Android.Util;
 using Android.Views;
@@ -11,7 +10,6 @@ using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System;
 using Android.Graphics;
-using Belrinia.Global.Device.Droid;
 using static Belrinia.Global.Device.State;
 using Android.Content.PM;
 

@@ -9,14 +9,11 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Support.V7.App;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using RemoteInspection.VM;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Graphics;
 using Android.Content;
-using Android.Graphics.Drawables;
 using Android.Text;
 using Belrinia.Global.Device;
 using Android;
@@ -24,7 +21,6 @@ using Android.Content.PM;
 using Android.Provider;
 using Android.Util;
 using Java.IO;
-using Java.Text;
 
 namespace RemoteInspection.MonoAndroid
 {

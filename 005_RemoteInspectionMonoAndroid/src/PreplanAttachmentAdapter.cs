@@ -4,11 +4,9 @@ using Android.Widget;
 using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 namespace RemoteInspection.MonoAndroid
 {
-    public delegate void preplanAttachmentcontrol(int SelectItemCount);
     /// <summary>
     /// Adapter for the pre-plan attachment grid. Taps are reported through the static
     /// evtAttachmentcontrol event rather than per instance, so every subscriber receives every tap.

@@ -4,7 +4,6 @@ using Android.App;
 using Android.Widget;
 using MvvmCross.Platforms.Android.Views;
 using Android.Gms.Maps.Model;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

@@ -10,9 +10,7 @@ using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 using Android.Text;
-using Android.Graphics.Drawables;
 using RemoteInspection.VM;
-using Android.Views.InputMethods;
 namespace RemoteInspection.MonoAndroid
 {
     /// <summary>

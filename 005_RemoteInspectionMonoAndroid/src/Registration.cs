@@ -14,8 +14,6 @@ using Android.OS;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Droid.Views;
-using Belrinia.Droid.Widget;
 using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Object=ZENDATRO.Phoenix.Object;

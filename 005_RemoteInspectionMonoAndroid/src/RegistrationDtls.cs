@@ -7,12 +7,9 @@ using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
 using System;
-using MvvmCross.Base;
 using static Android.Graphics.Paint;
 using Android.Text;
 using Android.Graphics;
-using RemoteInspection.BL.Utility;
-using static Android.Icu.Text.ListFormatter;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -7,13 +7,10 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 using RemoteInspection.Objects;
-using RemoteInspection.VM.Utility;
 using MvvmCross;
-using RemoteInspection.CommonTable.Download;
 using Android.Text;
 
 namespace RemoteInspection.MonoAndroid

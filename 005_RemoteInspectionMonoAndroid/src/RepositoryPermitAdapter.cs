@@ -11,13 +11,7 @@ using Java.Lang;
 using RemoteInspection.VM;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Presenters;
-using MvvmCross.Platforms.Android.Presenters.Attributes;
-using MvvmCross.Platforms.Android.Views.Fragments;
-using MvvmCross.Platforms.Android.Binding.Views;
-using MvvmCross.Core;
 
 namespace RemoteInspection.MonoAndroid
 {

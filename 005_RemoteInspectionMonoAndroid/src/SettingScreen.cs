@@ -23,7 +23,6 @@ using System.Collections.Generic;
 using Android.Content.PM;
 using System.Linq;
 using Java.Lang;
-using static Android.App.ActivityManager;
 using System.Runtime.CompilerServices;
 
 namespace RemoteInspection.MonoAndroid

@@ -4,7 +4,6 @@ using Android.OS;
 
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
-using Android.Views.InputMethods;
 using Android.Views;
 
 using Android.Preferences;

@@ -12,7 +12,6 @@ using Android.Graphics;
 using Android.Text;
 using RemoteInspection.VM;
 using RemoteInspection.Objects;
-using JALTERIO.Mobile.Controls;
 using System.Data;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System.Timers;

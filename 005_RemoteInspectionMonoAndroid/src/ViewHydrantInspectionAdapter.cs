@@ -8,11 +8,9 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 
 using Android.Graphics;
 using Java.Lang;
-using MvvmCross.Platforms.Android.Presenters.Attributes;
 using RemoteInspection.VM;
 using MvvmCross.Platforms.Android.Views;
 

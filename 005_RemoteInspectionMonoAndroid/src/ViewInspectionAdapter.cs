@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using System;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
@@ -11,7 +10,6 @@ using EventHandler = System.EventHandler;
 
 namespace RemoteInspection.MonoAndroid
 {
-    public delegate void ViewInspectionAdapterCall(int iPos);
     public class ViewInspectionAdapter : BaseAdapter<InsDue>
     {
         private InsDueList items;

@@ -20,7 +20,6 @@ using RemoteInspection.Objects;
 using RemoteInspection.VM;
 using Java.IO;
 using Android.Net;
-using Android.Media;
 using Android.Preferences;
 
 namespace RemoteInspection.MonoAndroid

@@ -6,19 +6,12 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Graphics;
-using Android.Views.InputMethods;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using RemoteInspection.VM;
 using RemoteInspection.BL;
-using Java.Security;
-using RemoteInspection.BL.Utility;
-using ZENDATRO.Xamarin;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid
 {
-    public delegate void ViewLinkPrentRegcontrol(int position, int e);
-    public delegate void RecordsclickPrentRegcontrol(int position);
     /// <summary>
     /// List adapter for registrations offered for linking; rows are recycled, so every row rebinds
     /// its text and click handlers on each GetView call.
@@ -191,7 +184,6 @@ namespace RemoteInspection.MonoAndroid
         }
     }
 
-    public delegate void ViewPrentRegcontrol(int position, int e);
     /// <summary>
     /// Adapter for choosing a parent registration; the checkbox state follows the shared selected
     /// parent number, not the view's own state.
@@ -330,7 +322,6 @@ namespace RemoteInspection.MonoAndroid
             return view;
         }
     }
-    public delegate void LHUAdapterChecklistCall(int position, string code, string codedesc, string Type);
 
     /// <summary>
     /// Lists action codes as checkboxes; the ticked state comes from the parallel InsMore array

@@ -3,7 +3,6 @@ using Android.App;
 using MvvmCross.Platforms.Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Views;
 
 namespace RemoteInspection.MonoAndroid

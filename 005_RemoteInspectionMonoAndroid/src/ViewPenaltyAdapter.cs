@@ -2,13 +2,11 @@ using System;
 
 using Android.App;
 using Android.Content;
-using Android.Database;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,10 +1,7 @@
 using System;
 using Android.Widget;
 using Android.Views;
-using RemoteInspection.MonoAndroid.Graphics;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
-using ZENDATRO.Object;
 
 using ZENDATRO.Phoenix.Object.Inspection;
 

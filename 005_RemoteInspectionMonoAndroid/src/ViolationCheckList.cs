@@ -13,7 +13,6 @@ using Android.Content.PM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Views;
 using AndroidHUD;
-using ZENDATRO.MVVM;
 using Android.Util;
 namespace RemoteInspection.MonoAndroid
 {

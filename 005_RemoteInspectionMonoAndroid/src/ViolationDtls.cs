@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
-using ZENDATRO.Phoenix.Object.Basic;
 using System.IO;
 using Android.Graphics;
 using Java.IO;

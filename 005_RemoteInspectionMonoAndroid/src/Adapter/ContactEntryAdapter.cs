@@ -10,8 +10,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Binding.BindingContext;
-using ZENDATRO.Phoenix.BusinessRules.Common;
 
 
 namespace RemoteInspection.MonoAndroid.Adapter
