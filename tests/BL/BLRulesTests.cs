@@ -1,0 +1,95 @@
+using System;
+using Belrinia.Global.Device.DAL;
+using RemoteInspection.BL;
+using ZENDATRO.Global.Helper;
+using ZENDATRO.Phoenix.Object.Inspection;
+using Xunit;
+
+namespace RemoteInspection.Tests.BL
+{
+    /// <summary>
+    /// The business rules the jobs rest on, through the BL classes as the view models call them,
+    /// on a database made from 004's schema.
+    /// </summary>
+    public class BLRulesTests
+    {
+        private static void NewDB()
+        {
+            TestDB.Create();
+            new DALUtil().Execute("INSERT INTO BigCounter (CounterID) VALUES (1)");
+        }
+
+        [Fact]
+        public void OfflineLogin_OnlyTheStoredPasswordWithinAWeek_AndEachLoginRestartsTheWeek()
+        {
+            NewDB();
+            PersonnelBL bl = new PersonnelBL();
+            bl.Insert(new Personnel { PFID = 7, ProductID = 2, JurisID = 1001, PFCode = "I7", UserName = "ann", Password = new Crypto().DoEncrypt("pw"), PasswordDttm = DateTime.Now.AddDays(-6) });
+            bl.Insert(new Personnel { PFID = 8, ProductID = 2, JurisID = 1001, PFCode = "I8", UserName = "bob", Password = new Crypto().DoEncrypt("pw"), PasswordDttm = DateTime.Now.AddDays(-8) });
+
+            Assert.True(bl.ValidateUserName("ann", 7));
+            Assert.False(bl.ValidateUserName("cy", 9));
+            Assert.False(bl.AuthenticateUser("ann", "wrong"));
+            Assert.False(bl.AuthenticateUser("bob", "pw"));
+            Assert.True(bl.AuthenticateUser("ann", "pw"));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(new DALUtil().GetUniq("select PasswordDttm from Personnel where PFID = 7")).Date);
+        }
+
+        [Fact]
+        public void QAForm_FirstSaveMakesTheAnswerSet_LaterSavesAddToIt()
+        {
+            NewDB();
+            BelriniaQAAnsMasterBL masters = new BelriniaQAAnsMasterBL();
+            BelriniaQAAnsBL answers = new BelriniaQAAnsBL();
+            long existing = masters.IsAnsMasterIDExists(500, 3);
+            Assert.True(existing <= 0);
+
+            answers.InsertDeviceQA(Answers(11, 12), new BelriniaQAAnsMaster { JurisID = 1001, QAFormID = 3, RefID = 500 }, existing);
+            long set = masters.IsAnsMasterIDExists(500, 3);
+            Assert.True(set > 0);
+            Assert.Equal(set, masters.CheckIsQACompleted(500));
+
+            answers.InsertDeviceQA(Answers(13), new BelriniaQAAnsMaster { JurisID = 1001, QAFormID = 3, RefID = 500 }, set);
+            Assert.Equal(set, masters.IsAnsMasterIDExists(500, 3));
+            Assert.Equal(3, new BelriniaQAQnsBL().SelectQnandAnsID(set).Count);
+        }
+
+        private static BelriniaQAAnsList Answers(params long[] qnIDs)
+        {
+            BelriniaQAAnsList list = new BelriniaQAAnsList();
+            foreach (long qn in qnIDs)
+                list.Add(new BelriniaQAAns { JurisID = 1001, QnID = qn, Txt = "Yes" });
+            return list;
+        }
+
+        [Fact]
+        public void HydrantTestSave_WithoutJurisdiction_FailsAndWritesNothing()
+        {
+            NewDB();
+            HydrantTestBL bl = new HydrantTestBL();
+            Assert.Throws<Exception>(() => bl.DeviceInsert(new HydrantTest { HydrantID = 90, ActivityType = "37" }));
+            Assert.Null(new DALUtil().GetUniq("select HydrantTestID from HydrantTest"));
+
+            long id = bl.DeviceInsert(new HydrantTest { JurisID = 1001, HydrantID = 90, ActivityType = "37" });
+            Assert.Equal(90, bl.DeviceSelect(id).HydrantID);
+        }
+
+        [Fact]
+        public void ViolationsToCarryOver_OnlyOpenOnesOfTheChosenTypes_AndAFailedReadGivesNull()
+        {
+            NewDB();
+            InsViolationList list = new InsViolationList();
+            list.Add(new InsViolation { ViolationID = 1, RegID = 10, JurisID = 1001, InsType = "3", IsAbated = 0, ViolDescr = "Blocked exit" });
+            list.Add(new InsViolation { ViolationID = 2, RegID = 10, JurisID = 1001, InsType = "3", IsAbated = 1, ViolDescr = "Fixed" });
+            list.Add(new InsViolation { ViolationID = 3, RegID = 10, JurisID = 1001, InsType = "5", IsAbated = 0, ViolDescr = "Other type" });
+            list.Add(new InsViolation { ViolationID = 4, RegID = 11, JurisID = 1001, InsType = "3", IsAbated = 0, ViolDescr = "Other building" });
+            InsViolationBL bl = new InsViolationBL();
+            bl.InsertInsPack(list);
+
+            InsViolationList open = bl.GetViolationList(10, "3;7", "");
+            Assert.Equal(1, open.Count);
+            Assert.Equal("Blocked exit", open[0].ViolDescr);
+            Assert.Null(bl.GetViolationList(10, null, ""));
+        }
+    }
+}
