@@ -11,6 +11,9 @@ namespace Android.Gms.Maps
 
         public GoogleMapOptions Options { get; private set; }
 
+        /// <summary>Stand-in: the fragment's map (null until GetMapAsync), for the device host's screen.</summary>
+        public GoogleMap Map { get { return map; } }
+
         public static MapFragment NewInstance(GoogleMapOptions options) { return new MapFragment { Options = options }; }
 
         public void GetMapAsync(IOnMapReadyCallback callback)

@@ -33,6 +33,8 @@ namespace Java.Lang
 
         public static implicit operator Integer(int value) { return new Integer(value); }
 
+        public static explicit operator int(Integer value) { return (int)value.value; }
+
         public int IntValue() { return (int)value; }
     }
 
