@@ -238,7 +238,7 @@ CREATE TABLE BelriniaQAQns (
     ModifiedPFID INTEGER,
     QAFormID INTEGER,
     QASectionID INTEGER,
-    QN VARCHAR,
+    Qn VARCHAR,
     QnDisplayAs VARCHAR,
     QnID INTEGER,
     QnNumber INT,
@@ -2008,50 +2008,6 @@ CREATE TABLE PhoneNumber (
     PhoneNbr VARCHAR,
     PhoneType VARCHAR,
     ProductID INT
-);
-
-CREATE TABLE pnxactpf (
-    createddttm TEXT,
-    createdpfid INTEGER,
-    credits INT,
-    endtime TEXT,
-    hourspaid INT,
-    hourswrk INT,
-    includeres VARCHAR,
-    isinspection SMALLINT,
-    jurisid INT,
-    payscale VARCHAR,
-    pfactivity VARCHAR,
-    pfid INTEGER,
-    pfstatus VARCHAR,
-    pnxactivityid INTEGER,
-    pnxactpfid INTEGER,
-    starttime TEXT
-);
-
-CREATE TABLE pnxqaans (
-    ansmasterid INTEGER,
-    jurisid INT
-);
-
-CREATE TABLE pnxqaansmaster (
-    jurisid INT,
-    refid INTEGER
-);
-
-CREATE TABLE pnxqaformtype (
-    formnbr VARCHAR,
-    jurisid INT,
-    qaformtypeid INTEGER
-);
-
-CREATE TABLE pnxqaqnpromptctrl (
-    QnID INTEGER,
-    QnPromptID INTEGER
-);
-
-CREATE TABLE pnxqaqns (
-    QnID INTEGER
 );
 
 CREATE TABLE Repository (

@@ -523,7 +523,7 @@ namespace RemoteInspection.DB
             BelriniaActPFList objResult = null;            
             // The ID is a long formatted with ToString, so only digits and a minus sign are
             // concatenated into the SQL text.
-            StringBuilder objCommandText = new StringBuilder("select pnxactivityid,pfid,createdpfid,starttime,endtime,hourswrk, jurisid from pnxactpf where pnxactivityid=" + BelriniaActivityID.ToString());
+            StringBuilder objCommandText = new StringBuilder("select BelriniaActivityID,pfid,createdpfid,starttime,endtime,hourswrk, jurisid from BelriniaActPF where BelriniaActivityID=" + BelriniaActivityID.ToString());
 
             try
             {   
@@ -877,10 +877,10 @@ namespace RemoteInspection.DB
             try
             {   
                 // Column order must match the ordinal reads 0 to 15 below.
-                objCommandText = new StringBuilder("select pnxactpfid,pnxactivityid,pfid,createdpfid,createddttm,hourswrk,credits,  " +
+                objCommandText = new StringBuilder("select BelriniaActPFID,BelriniaActivityID,pfid,createdpfid,createddttm,hourswrk,credits,  " +
                                                    "hourspaid,payscale,pfactivity,pfstatus,starttime,endtime,includeres,"+
                                                    "isinspection,  "+
-                                                   "jurisid from pnxactpf where pnxactivityid=" + BelriniaActivityID.ToString());
+                                                   "jurisid from BelriniaActPF where BelriniaActivityID=" + BelriniaActivityID.ToString());
 
 
                 objReader = objDAL.GetCursor(objCommandText.ToString());               

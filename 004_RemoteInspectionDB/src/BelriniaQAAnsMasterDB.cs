@@ -179,7 +179,7 @@ namespace RemoteInspection.DB
                 // Moves answer master rows from the old inspection ID to the new one, limited to
                 // one jurisdiction. Only rows whose RefID equals the old ID change; none at all is
                 // not an error.
-                strQuery = new StringBuilder("Update pnxqaansmaster set refid = " + HydrantTestID + " where refid=" + OldHydrantTestID + " and jurisid=" + JurisID);
+                strQuery = new StringBuilder("Update BelriniaQAAnsMaster set refid = " + HydrantTestID + " where refid=" + OldHydrantTestID + " and jurisid=" + JurisID);
                 objDAL.Execute(strQuery.ToString());
             }
             catch (Exception exp)
@@ -193,7 +193,7 @@ namespace RemoteInspection.DB
             }
         }
         /// <summary>
-        /// Re-points the child answer rows in pnxqaans from an old answer master ID to a new one
+        /// Re-points the child answer rows in BelriniaQAAns from an old answer master ID to a new one
         /// within a jurisdiction. Run it together with the master row's ID change so children and
         /// master stay linked.
         /// </summary>
@@ -203,7 +203,7 @@ namespace RemoteInspection.DB
             StringBuilder strQuery = null;
             try
             {
-                strQuery = new StringBuilder("Update pnxqaans set ansmasterid = " + HydrantTestID + " where ansmasterid=" + OldHydrantTestID + " and jurisid=" + JurisID);
+                strQuery = new StringBuilder("Update BelriniaQAAns set ansmasterid = " + HydrantTestID + " where ansmasterid=" + OldHydrantTestID + " and jurisid=" + JurisID);
                 objDAL.Execute(strQuery.ToString());
             }
             catch (Exception exp)
@@ -627,7 +627,7 @@ namespace RemoteInspection.DB
         }
 
         /// <summary>
-        /// Deletes every answer master row linked to this inspection; the child pnxqaans rows are
+        /// Deletes every answer master row linked to this inspection; the child BelriniaQAAns rows are
         /// not touched by this call.
         /// </summary>
         public void DeleteByRefID(ref DALUtil objDAL, Int64 RefID)

@@ -170,7 +170,7 @@ namespace RemoteInspection.DB
 			try
 			{
 				objDAL = new DALUtil();
-				String strQuery = "select qnid from pnxqaqns where qnid in (  select qnid from pnxqaqnpromptctrl where qnpromptid="+PromptID.ToString()+" )";
+				String strQuery = "select qnid from BelriniaQAQns where qnid in (  select qnid from BelriniaQAQnPromptCtrl where qnpromptid="+PromptID.ToString()+" )";
                 object obj = objDAL.GetUniq(strQuery);
                 if (obj != DBNull.Value && obj != null)
                 {

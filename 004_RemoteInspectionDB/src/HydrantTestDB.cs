@@ -458,7 +458,7 @@ namespace RemoteInspection.DB
                 // This returns at most one form type ID for the jurisdiction, using the form
                 // number HYD. The ID is carried back in the HydrantID property of a Hydrant
                 // object, so callers read that property to get it.
-                strSQL = " select qaformtypeid from pnxqaformtype where  trim(formnbr)= trim ('HYD') and jurisid=" + JurisID.ToString() + " limit 1 ";
+                strSQL = " select qaformtypeid from BelriniaQAFormType where  trim(formnbr)= trim ('HYD') and jurisid=" + JurisID.ToString() + " limit 1 ";
                 objIDataReader = objDAL.GetCursor(strSQL);
                 if (objIDataReader != null)
                 {
