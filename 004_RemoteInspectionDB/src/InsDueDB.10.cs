@@ -239,7 +239,7 @@ namespace RemoteInspection.DB
                     "ID.InsType,IM.Location,IM.InsZone,IM.Latitude,IM.Longitude,IM.BusinessName,C.Description as Instypedes , C3.Description from InsMaster IM   " +
                  "Inner join Insdue ID On ID.RegID=iM.RegID and ID.InsdueID=(select InsdueID from Insdue where RegID = ID.RegID and IsInspected=0 LIMIT 1)  " +
                  "Left Outer Join Coded C On " +
-                  " trim(C.CodeValue) = trim(ID.InsType) and CodeID=2911 " +
+                  " trim(C.CodeValue) = trim(ID.InsType) and C.CodeID=2911 " +
                   "  left outer Join Coded C3 On " +
                   " trim(IM.InsZone) = trim(C3.CodeValue) and C3.CodeID=3081 and" +
                      " C3.JurisID =  Im.Jurisid " +

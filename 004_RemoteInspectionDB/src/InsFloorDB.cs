@@ -595,7 +595,7 @@ namespace RemoteInspection.DB
             {
                 // RegID is quoted here as a string literal, unlike the other queries, which leaves
                 // it to the database to convert.
-                string sSQL = "select isnull(max(SortSeqNo),0)+1 from InsFloor where RegID='" + RegID.ToString() + "' and JurisID="+JurisID.ToString();
+                string sSQL = "select ifnull(max(SortSeqNo),0)+1 from InsFloor where RegID='" + RegID.ToString() + "' and JurisID="+JurisID.ToString();
                 object obj = objDAL.GetUniq(sSQL);
                 // The query always yields one row because isnull turns an empty set into 0, so the
                 // first floor of a registration gets 1. Example: existing SortSeqNo values 1, 2

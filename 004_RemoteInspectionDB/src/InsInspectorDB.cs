@@ -246,10 +246,10 @@ namespace RemoteInspection.DB
             int nSeqNo = 0;
             try
             {
-                // IsNull turns the MAX over an empty set into 0. A record and jurisdiction with no
+                // IfNull turns the MAX over an empty set into 0. A record and jurisdiction with no
                 // inspectors yet returns 0, and one holding SeqNo 1, 2 and 3 returns 3. Numbering
                 // is separate for each InsHistoryID and JurisID pair.
-                strSQL = "SELECT IsNull(MAX(SeqNo),0) FROM InsInspector WHERE InsHistoryID=" + InsHistoryID.ToString() + " and JurisID = " + JurisID.ToString();
+                strSQL = "SELECT IfNull(MAX(SeqNo),0) FROM InsInspector WHERE InsHistoryID=" + InsHistoryID.ToString() + " and JurisID = " + JurisID.ToString();
                 object oUniq = objDAL.GetUniq(strSQL);
                 // This only converts when a real value came back. Otherwise nSeqNo stays 0.
                 if (!(oUniq.Equals(DBNull.Value)))
