@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.DB;

@@ -4,7 +4,6 @@ using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
-using ZENDATRO.Global.Helper;
 
 
 namespace RemoteInspection.BL

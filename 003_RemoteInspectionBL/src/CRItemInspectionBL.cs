@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;

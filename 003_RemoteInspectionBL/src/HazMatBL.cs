@@ -1,8 +1,6 @@
 using System;
-using System.Linq;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
-using System.Data;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
 

@@ -1,9 +1,7 @@
 using System;
-using System.Linq;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
 using static Belrinia.Global.Device.State;
-using System.Data;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RemoteInspection.BL;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Global.Helper;

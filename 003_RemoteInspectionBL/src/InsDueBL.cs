@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Collections.Generic;
 
 using Belrinia.Global.Device.DAL;

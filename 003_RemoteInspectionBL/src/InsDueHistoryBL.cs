@@ -4,7 +4,6 @@ using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 using System;
-using System.Data;
 
 namespace RemoteInspection.BL
 {

@@ -2,9 +2,7 @@ using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using System;
-using System.Data;
 using RemoteInspection.DB;
-using System.Collections.Generic;
 
 namespace RemoteInspection.BL
 {

@@ -2,8 +2,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using System;
-using System.Linq;
-using System.Data;
 
 namespace RemoteInspection.BL
 {

@@ -3,7 +3,6 @@ using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using System;
-using System.Linq;
 
 namespace RemoteInspection.BL
 {

@@ -1,8 +1,6 @@
 using System;
-using System.Linq;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using ZENDATRO.Global.Helper;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.DB;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
 using ZENDATRO.Phoenix.Object.Inspection;

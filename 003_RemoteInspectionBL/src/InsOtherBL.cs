@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.DB;
 using Belrinia.Global.Device.DAL;

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Belrinia.Global.Device;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.DB;

@@ -1,10 +1,8 @@
 using System;
-using System.Linq;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.DB;
 using Belrinia.Global.Device.DAL;
 
-using ZENDATRO.Global.Helper;
 
 namespace RemoteInspection.BL
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using ZENDATRO.Phoenix.Object.Inspection;
 using ZENDATRO.Global.Helper;
 using RemoteInspection.DB;

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.DB;

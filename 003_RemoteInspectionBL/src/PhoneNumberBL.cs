@@ -1,6 +1,5 @@
 #region System Using Directives
 using System;
-using System.Data;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
 using RemoteInspection.DB;
