@@ -373,7 +373,7 @@ namespace RemoteInspection.MonoAndroid
                 // The approval and hold controls are shown only when Is2018 is at or above
                 // Fire2018. ViewModel_evtStatusYes/No and ActivityStatusEnable re-check the same
                 // level.
-                if (AppGlobal.Is2018 >= (short)Check2018.Fire2018)
+                if (AppGlobal.Is2018 >= 2)
                 {
                     ApprovalLayout.Visibility = ViewStates.Visible;
                 }
@@ -455,7 +455,7 @@ namespace RemoteInspection.MonoAndroid
             try
             {
                 ApprovalLayout.Visibility = ViewStates.Gone;
-                if (AppGlobal.Is2018 >= (short)Check2018.Fire2018)
+                if (AppGlobal.Is2018 >= 2)
                 {
                     approval_yes.Checked = false;
                     approval_no.Checked = true;
@@ -471,7 +471,7 @@ namespace RemoteInspection.MonoAndroid
 
         private void ViewModel_evtStatusYes()
         {
-            if (AppGlobal.Is2018 >= (short)Check2018.Fire2018)
+            if (AppGlobal.Is2018 >= 2)
             {
                 ApprovalLayout.Visibility = ViewStates.Visible;
                 approval_yes.Checked = true;
@@ -501,7 +501,7 @@ namespace RemoteInspection.MonoAndroid
                     approval_no.Checked = false;
                     hold_yes.Checked = false;
                     hold_no.Checked = true;
-                    ViewModel.ApprovalStatus = Convert.ToInt16((int)ApprovalStatus.Approved);
+                    ViewModel.ApprovalStatus = Convert.ToInt16(2);
                 }
                 else
                 {
@@ -525,7 +525,7 @@ namespace RemoteInspection.MonoAndroid
                     approval_no.Checked = true;
                     hold_yes.Checked = true;
                     hold_no.Checked = false;
-                    ViewModel.ApprovalStatus = Convert.ToInt16((int)ApprovalStatus.Defered);
+                    ViewModel.ApprovalStatus = Convert.ToInt16(1);
                 }
                 else
                 {
@@ -550,7 +550,7 @@ namespace RemoteInspection.MonoAndroid
                     approval_no.Checked = true;
                     hold_yes.Checked = true;
                     hold_no.Checked = false;
-                    ViewModel.ApprovalStatus = Convert.ToInt16((int)ApprovalStatus.Defered);
+                    ViewModel.ApprovalStatus = Convert.ToInt16(1);
                 }
                 else
                 {
@@ -574,7 +574,7 @@ namespace RemoteInspection.MonoAndroid
                     approval_no.Checked = false;
                     hold_yes.Checked = false;
                     hold_no.Checked = true;
-                    ViewModel.ApprovalStatus = Convert.ToInt16((int)ApprovalStatus.Approved);
+                    ViewModel.ApprovalStatus = Convert.ToInt16(2);
                 }
                 else
                 {
@@ -594,7 +594,7 @@ namespace RemoteInspection.MonoAndroid
         private void ViewModel_evtActivityStatusDisable()
         {
             ApprovalLayout.Visibility = ViewStates.Gone;
-            ViewModel.ApprovalStatus = (short)ApprovalStatus.NA;
+            ViewModel.ApprovalStatus = Int16.MinValue;
             approval_yes.Checked = false;
             approval_no.Checked = false;
             hold_yes.Checked = false;
@@ -607,10 +607,10 @@ namespace RemoteInspection.MonoAndroid
         /// </summary>
         private void ViewModel_evtActivityStatusEnable()
         {
-            if (AppGlobal.Is2018 >= (short)Check2018.Fire2018)
+            if (AppGlobal.Is2018 >= 2)
             {
                 ApprovalLayout.Visibility = ViewStates.Visible;
-                ViewModel.ApprovalStatus = Convert.ToInt16(ApprovalStatus.Defered);
+                ViewModel.ApprovalStatus = Convert.ToInt16(1);
                 hold_yes.Checked = true;
                 approval_no.Checked = true;
                 hold_no.Checked = false;
@@ -619,7 +619,7 @@ namespace RemoteInspection.MonoAndroid
             else
             {
                 ApprovalLayout.Visibility = ViewStates.Gone;
-                ViewModel.ApprovalStatus = Convert.ToInt16(ApprovalStatus.Defered);
+                ViewModel.ApprovalStatus = Convert.ToInt16(1);
             }
         }
 
@@ -702,11 +702,11 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.SetContentView(Resource.Layout.View_DateTime);
                 // Fixed pixel widths: 550 for phones in portrait and 575 for tablets. Other cases
                 // wrap content.
-                if (AppGlobal.DeviceSize == (short)DeviceSize.Phone && AppGlobal.Orientation == 0)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 0)
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (short)DeviceSize.Tab)
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 }
@@ -1765,7 +1765,7 @@ namespace RemoteInspection.MonoAndroid
                 dialog.Window.SetTitleColor(Color.ParseColor("#FFFFFF"));
                 objCodedList = new CodedList();
                 objCodedVM = new CodedVM();
-                if (AppGlobal.DeviceSize == (short)DeviceSize.Phone)
+                if (AppGlobal.DeviceSize == 7)
                 {
                     dialog.Window.SetLayout(500, ViewGroup.LayoutParams.WrapContent);
                 }
@@ -1948,7 +1948,7 @@ namespace RemoteInspection.MonoAndroid
                         objSelectViewHolder.txt_category[i].SetTypeface(Typeface.SansSerif, TypefaceStyle.Normal);
                         objSelectViewHolder.txt_activitytype[i].SetTypeface(Typeface.SansSerif, TypefaceStyle.Normal);
                         objSelectViewHolder.txt_summary[i].SetTypeface(Typeface.SansSerif, TypefaceStyle.Normal);
-                        if (AppGlobal.DeviceSize > (short)DeviceSize.Phone)
+                        if (AppGlobal.DeviceSize > 7)
                         {
                             if (AppGlobal.Orientation == 1)
                             {

@@ -841,18 +841,18 @@ namespace RemoteInspection.MonoAndroid
                 // ButtonType is set by the three search buttons (1, 2, 3) before the lookup opens.
                 // It is compared against ButtonSelection values here, so those enum values must
                 // stay in step with the numbers the click handlers assign.
-                if (ButtonType == (int)ButtonSelection.SprinklerTypeSearch)
+                if (ButtonType == 1)
                 {
                     ViewModel.SprinklerTypeCode = objcoded.CodeValue;
                     ViewModel.SprinklerTypeDescr = objcoded.Description;
 
                 }
-                else if (ButtonType == (int)ButtonSelection.SprinklerSystemTypeSearch)
+                else if (ButtonType == 2)
                 {
                     ViewModel.SprinklerSystemCode = objcoded.CodeValue;
                     ViewModel.SprinklerSystemDescr = objcoded.Description;
                 }
-                else if (ButtonType == (int)ButtonSelection.ElevatorNoSearch)
+                else if (ButtonType == 3)
                 {
                     ViewModel.ElevatorRoomCode = objcoded.CodeValue;
                     // The room text box shows Custom1 of the chosen code, not its description;

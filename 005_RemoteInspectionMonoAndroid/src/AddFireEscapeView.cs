@@ -168,11 +168,11 @@ namespace RemoteInspection.MonoAndroid
                 if (AppGlobal.SelectedRegistrationData != null)
                 {
 
-                    if (AppGlobal.Orientation == (Int32)UserOrientation.LandScape)
+                    if (AppGlobal.Orientation == 1)
                     {
                         RequestedOrientation = ScreenOrientation.SensorLandscape;
                     }
-                    else if (AppGlobal.Orientation == (Int32)UserOrientation.Portrait)
+                    else if (AppGlobal.Orientation == 0)
                     {
                         RequestedOrientation = ScreenOrientation.SensorPortrait;
                     }
@@ -188,9 +188,9 @@ namespace RemoteInspection.MonoAndroid
                     ll_CompanyID = FindViewById<LinearLayout>(Resource.Id.ll_PFInsEngComp);
                     // Layouts stay in their layout-file state unless the flag is Yes or above;
                     // NoMode hides the cycle and company rows and any other such value shows them.
-                    if (AppGlobal.Is2018 >= (Int32)Bool3.Yes)
+                    if (AppGlobal.Is2018 >= 2)
                     {
-                        if (AppGlobal.Is2018 == (Int32)Bool3.NoMode)
+                        if (AppGlobal.Is2018 == 4)
                         {
                             ll_InsCycle.Visibility = ViewStates.Gone;
                             ll_CompanyID.Visibility = ViewStates.Gone;
@@ -270,11 +270,11 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.Window.SetGravity(GravityFlags.Center);
                 datetimedialog.SetCanceledOnTouchOutside(false);
                 datetimedialog.SetContentView(Resource.Layout.timedatepicker);
-                if (AppGlobal.DeviceSize == (Int32)(UserDeviceSize.Tablet_10_inch) && AppGlobal.Orientation == (Int32)UserOrientation.Portrait)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 0)
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (Int32)(UserDeviceSize.Tablet_7_inch))
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 }
@@ -371,10 +371,10 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                ButtonType = (Int32)LookupButtonType.TypeLookup;
+                ButtonType = 1;
                 // CodeType is set before the command so CodedList knows which rows of the lookup
                 // dialog to show when the list arrives.
-                CodeType = (Int32)CodeDataType.CustomCooled;
+                CodeType = 2;
                 ViewModel.cmdAddFireEscapeCodedList.Execute();
             }
             catch (Exception ex) { ViewModel.NotifyErrorToUI(ex.Message); }
@@ -467,12 +467,12 @@ namespace RemoteInspection.MonoAndroid
                 else if (ViewModel.UtilityCodedList != null)
                 {
                     bindcodelist = ViewModel.UtilityCodedList;
-                    ButtonType = (Int32)LookupButtonType.CycleLookup;
+                    ButtonType = 2;
                 }
                 else if (ViewModel.UtilityCodedListCompany != null)
                 {
                     bindcodelist = ViewModel.UtilityCodedListCompany;
-                    ButtonType = (Int32)LookupButtonType.MACompanyLookup;
+                    ButtonType = 3;
                 }
                 // Replaces the field that the error dialog also uses, so OnCodedListItemClick
                 // dismisses whichever of the two was created last.
@@ -480,7 +480,7 @@ namespace RemoteInspection.MonoAndroid
                 dialog.SetContentView(Resource.Layout.CodedList);
                 dialog.Window.SetBackgroundDrawableResource(Resource.Drawable.PopupBoxBorder);
                 dialog.SetTitle("Coded Details");
-                if (AppGlobal.DeviceSize > (Int32)UserDeviceSize.Portable_5_inch)
+                if (AppGlobal.DeviceSize > 10)
                 {
                     dialog.Window.SetLayout(1000, 1200);
                 }
@@ -527,18 +527,18 @@ namespace RemoteInspection.MonoAndroid
                 // Indexes bindcodelist, which RemoveUIDeclaration nulls on pause; a click after
                 // that lands in the catch.
                 Coded objCoded = bindcodelist[((Int32)e.Position)];
-                if (ButtonType == (Int32)LookupButtonType.TypeLookup)
+                if (ButtonType == 1)
                 {
                     ViewModel.TypeCode = objCoded.CodeValue;
                     ViewModel.TypeDescription = objCoded.Description;
 
                 }
-                else if (ButtonType == (Int32)LookupButtonType.CycleLookup)
+                else if (ButtonType == 2)
                 {
                     ViewModel.Cycle = objCoded.CodeValue.ToString();
                     ViewModel.CycleDesc = objCoded.Description;
                 }
-                else if (ButtonType == (Int32)LookupButtonType.MACompanyLookup)
+                else if (ButtonType == 3)
                 {
                     ViewModel.MaintananceCompany = objCoded.CodeValue.ToString();
                     ViewModel.MaintananceCompanyDesc = objCoded.Description;

@@ -251,11 +251,11 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.SetContentView(Resource.Layout.datetimecontrol);
                 // Fixed widths are in pixels and depend on the device size class. The other cases
                 // wrap their content.
-                if (AppGlobal.DeviceSize == (int)DeviceSize.Large && AppGlobal.Orientation == 0)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 0)
                 {
                     datetimedialog.Window.SetLayout(550, LinearLayout.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (int)DeviceSize.small)
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, LinearLayout.LayoutParams.WrapContent);
                 }
@@ -379,19 +379,19 @@ namespace RemoteInspection.MonoAndroid
                 dialog.Window.SetTitle(tv.Text);
                 dialog.Window.SetTitleColor(Android.Graphics.Color.ParseColor("#FFFFFF"));
                 dialog.Window.Attributes.Gravity = GravityFlags.Right | GravityFlags.Top;
-                if (AppGlobal.DeviceSize > (int)DeviceSize.medium || AppGlobal.DeviceSize == (int)DeviceSize.xlarge)
+                if (AppGlobal.DeviceSize > 10 || AppGlobal.DeviceSize == 9)
                 {
                     dialog.Window.SetLayout(500, LinearLayout.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (int)DeviceSize.small)
+                else if (AppGlobal.DeviceSize == 7)
                 {
                     dialog.Window.SetLayout(250, LinearLayout.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (int)DeviceSize.medium)
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     dialog.Window.SetLayout(275, LinearLayout.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (int)DeviceSize.large)
+                else if (AppGlobal.DeviceSize == 8)
                 {
                     dialog.Window.SetLayout(350, LinearLayout.LayoutParams.WrapContent);
                 }
@@ -676,14 +676,14 @@ namespace RemoteInspection.MonoAndroid
                 dialog.Window.SetBackgroundDrawableResource(Resource.Color.PrimaryBlack);
                 dialog.SetTitle("Add Hazmat");
 
-                if (AppGlobal.DeviceSize == (int)DeviceSize.small)
+                if (AppGlobal.DeviceSize == 7)
                 {
                     if (AppGlobal.Orientation == 1)
                         dialog.Window.SetLayout(700, LinearLayout.LayoutParams.WrapContent);
                     else
                         dialog.Window.SetLayout(700, LinearLayout.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize < (int)DeviceSize.xlarge)
+                else if (AppGlobal.DeviceSize < 9)
                     dialog.Window.SetLayout(700, LinearLayout.LayoutParams.WrapContent);
                 else
                     dialog.Window.SetLayout(LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent);
@@ -701,9 +701,9 @@ namespace RemoteInspection.MonoAndroid
                 progressll.Visibility = ViewStates.Invisible;
                 searchll.Visibility = ViewStates.Visible;
 
-                if (AppGlobal.DeviceSize == (int)DeviceSize.small)
+                if (AppGlobal.DeviceSize == 7)
                     searchll.LayoutParameters.Width = Convert.ToInt32(500);
-                else if (AppGlobal.DeviceSize == (int)DeviceSize.xlarge)
+                else if (AppGlobal.DeviceSize == 9)
                     searchll.LayoutParameters.Width = LinearLayout.LayoutParams.MatchParent;
                 else
                     searchll.LayoutParameters.Width = Convert.ToInt32(425);
@@ -1203,7 +1203,7 @@ namespace RemoteInspection.MonoAndroid
                 progressll.Visibility = ViewStates.Gone;
 
                 objCodedList = new CodedList();
-                if (AppGlobal.DeviceSize == (int)DeviceSize.large)
+                if (AppGlobal.DeviceSize == 8)
                 {
                     dialog.Window.SetLayout(500, LinearLayout.LayoutParams.WrapContent);
                 }

@@ -237,7 +237,7 @@ namespace RemoteInspection.MonoAndroid
 
                 ListInsMaster = new InsMaster();
 
-                int RegID = ListInsMaster.RegID;
+                long RegID = ListInsMaster.RegID;
                 MsgBox.Text = "Do you want to Set Address as Unverified?";
                 Layout1.Visibility = ViewStates.Visible;
                 Layout2.Visibility = ViewStates.Gone;
@@ -284,7 +284,7 @@ namespace RemoteInspection.MonoAndroid
                     
                     ListInsMaster = new InsMaster();
                     ListInsMaster = AllParentRegList.objInsMasterList[SelectItemCount];
-                    int RegID = ListInsMaster.RegID;
+                    long RegID = ListInsMaster.RegID;
                     MsgBox.Text = "Do you want to update the parent registration address as the base address?";
                     Layout1.Visibility = ViewStates.Visible;
                     Layout2.Visibility = ViewStates.Gone;

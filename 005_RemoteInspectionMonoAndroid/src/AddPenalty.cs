@@ -274,7 +274,7 @@ namespace RemoteInspection.MonoAndroid
                     // The label prefix comes from configuration, with "System ID#" used when none
                     // is set. The result is underlined so that it reads as a link to the
                     // registration details.
-                    string str = AppGlobal.AllRepositoryList.GetValue((int)AllDisplayElement.SystemLblID);
+                    string str = AppGlobal.AllRepositoryList.GetValue(7410002);
                     if (String.IsNullOrEmpty(str))
                     {
                         txt_addpnltstateregno.SetText(Html.FromHtml("<u>" + "System ID#  " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + "</u>"), TextView.BufferType.Normal);
@@ -285,7 +285,7 @@ namespace RemoteInspection.MonoAndroid
                     }
                     // Field usage sets the label colour: M is red, Y is black, N is silver, and
                     // anything else is dark blue.
-                    char fldValue = AppGlobal.AllRepositoryList.GetFieldUsage((int)AllDisplayElement.SystemLblID);
+                    char fldValue = AppGlobal.AllRepositoryList.GetFieldUsage(7410002);
                     if (fldValue == 'M')
                     {
                         txt_addpnltstateregno.SetTextColor(Color.Red);
@@ -550,7 +550,7 @@ namespace RemoteInspection.MonoAndroid
                     dialog.Dismiss();
                     dialog = new Dialog(this);
                     dialog.SetContentView(Resource.Layout.coded);
-                    dialog.OnCreatePanelView((int)FeaturesOriginal.OptionsPanel);
+                    dialog.OnCreatePanelView((int)WindowFeatures.OptionsPanel);
                     dialog.Window.SetBackgroundDrawableResource(Resource.Color.ViolationColor);
 
                     LinearLayout objshortcutbar = (LinearLayout)dialog.FindViewById(Resource.Id.shortcut_bar);
@@ -591,7 +591,7 @@ namespace RemoteInspection.MonoAndroid
 
                 dialog = new Dialog(this);
                 dialog.SetContentView(Resource.Layout.coded);
-                dialog.OnCreatePanelView((int)FeaturesOriginal.OptionsPanel);
+                dialog.OnCreatePanelView((int)WindowFeatures.OptionsPanel);
                 dialog.Window.SetBackgroundDrawableResource(Resource.Color.ViolationColor);
                 // On devices larger than size 10 the popup is fixed at 600 pixels wide so that it
                 // does not stretch across a tablet screen.

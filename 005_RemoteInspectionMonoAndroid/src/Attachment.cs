@@ -73,7 +73,7 @@ namespace RemoteInspection.MonoAndroid
 
         /// <summary>
         /// Everything subscribed in OnResume is unsubscribed here, one for one.
-        /// AttachmentAdapter.evtAttachmentcontrol is static and the registration-status event hangs
+        /// PreplanAttachmentAdapter.evtAttachmentcontrol is static and the registration-status event hangs
         /// off AppGlobal, so a missed removal keeps this activity reachable and runs handlers twice
         /// after the next resume.
         /// </summary>
@@ -102,7 +102,7 @@ namespace RemoteInspection.MonoAndroid
                 performback_btn.Click -= new EventHandler(performback_btn_Click);
                 btn_menu.Click -= new EventHandler(btn_menu_Click);
                 AppGlobal.objBelriniaRegistrationStatus.evtRegistrationStatusDelegate -= objBelriniaRegistrationStatus_evtRegistrationStatusDelegate;
-                AttachmentAdapter.evtAttachmentcontrol -= AttachmentAdapter_evtAttachmentcontrol;
+                PreplanAttachmentAdapter.evtAttachmentcontrol -= AttachmentAdapter_evtAttachmentcontrol;
                 // The back button only raises IsBackCalled, and the activity finishes at the next
                 // pause, after all handlers are detached.
                 if (this.IsBackCalled)
@@ -141,7 +141,7 @@ namespace RemoteInspection.MonoAndroid
                 performback_btn.Click += new EventHandler(performback_btn_Click);
                 btn_menu.Click += new EventHandler(btn_menu_Click);
                 AppGlobal.objBelriniaRegistrationStatus.evtRegistrationStatusDelegate += objBelriniaRegistrationStatus_evtRegistrationStatusDelegate;
-                AttachmentAdapter.evtAttachmentcontrol += AttachmentAdapter_evtAttachmentcontrol;
+                PreplanAttachmentAdapter.evtAttachmentcontrol += AttachmentAdapter_evtAttachmentcontrol;
             }
             catch (Exception ex)
             {
@@ -887,7 +887,7 @@ namespace RemoteInspection.MonoAndroid
                 if (ViewModel.objTxtAttachList != null && ViewModel.objTxtAttachList.Count > 0)
                 {
                     objTxtAttachList = ViewModel.objTxtAttachList;
-                    grid_attachfile.Adapter = new AttachmentAdapter(this, objTxtAttachList);
+                    grid_attachfile.Adapter = new PreplanAttachmentAdapter(this, objTxtAttachList);
                 }
             }
             catch (Exception ex)

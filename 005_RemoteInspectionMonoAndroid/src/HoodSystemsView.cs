@@ -196,11 +196,11 @@ namespace RemoteInspection.MonoAndroid
                 // NotifyErrorToUI.
                 if (AppGlobal.SelectedRegistrationData != null)
                 {
-                    if (AppGlobal.Orientation == ZENDATROTypes.Orientation.Landscape)
+                    if (AppGlobal.Orientation == 1)
                     {
                         RequestedOrientation = ScreenOrientation.SensorLandscape;
                     }
-                    else if (AppGlobal.Orientation == ZENDATROTypes.Orientation.Portrait)
+                    else if (AppGlobal.Orientation == 0)
                     {
                         RequestedOrientation = ScreenOrientation.SensorPortrait;
                     }
@@ -399,11 +399,11 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.SetCanceledOnTouchOutside(false);
                 datetimedialog.SetContentView(Resource.Layout.MonoDateTimePicker);
 
-                if (AppGlobal.DeviceSize == Belrinia.Droid.Global.Device.DeviceSize.HUGE && AppGlobal.Orientation == ZENDATROTypes.Orientation.Portrait)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 0)
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == Belrinia.Droid.Global.Device.DeviceSize.LARGE)
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 }

@@ -549,7 +549,7 @@ namespace RemoteInspection.MonoAndroid
                 btn_HydrantMap = FindViewById<Button>(Resource.Id.btn_HydrantMap);
                 btn_HydrantGraph = FindViewById<Button>(Resource.Id.btn_HydrantGraph);
 
-                btn_HydrantGraph.SetBackgroundColor(Android.Graphics.Color.ParseColor(AppGlobal.ButtonClickedColor));
+                btn_HydrantGraph.SetBackgroundColor(Android.Graphics.Color.ParseColor("#a9a9a9"));
 
                 btn_HydrantSpecify.Click += (c, e) =>
                 {

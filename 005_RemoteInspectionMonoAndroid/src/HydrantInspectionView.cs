@@ -166,11 +166,11 @@ namespace RemoteInspection.MonoAndroid
                 {
                     // The orientation preference is applied before any view is looked up. Only the
                     // two listed states lock rotation; any other value keeps the manifest default.
-                    if (AppGlobal.Orientation == (int)ScreenStateList.Landscape)
+                    if (AppGlobal.Orientation == 1)
                     {
                         this.RequestedOrientation = ScreenOrientation.SensorLandscape;
                     }
-                    else if (AppGlobal.Orientation == (int)ScreenStateList.Portrait)
+                    else if (AppGlobal.Orientation == 0)
                     {
                         this.RequestedOrientation = ScreenOrientation.SensorPortrait;
                     }
@@ -467,11 +467,11 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.SetContentView(Resource.Layout.BelriniaDateTime);
                 // Fixed pixel widths are used for large portrait and extra-large screens; every
                 // other case wraps to the content.
-                if (AppGlobal.DeviceSize == (int)DeviceSizeList.Large && AppGlobal.Orientation == (short)ScreenStateList.Portrait)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 0)
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == (int)DeviceSizeList.Extralarge)
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 }
@@ -577,7 +577,7 @@ namespace RemoteInspection.MonoAndroid
                 // leaves the grid empty.
                 objCodedList = new CodedList();
                 objCodedVM = new CodedVM();
-                if (AppGlobal.DeviceSize == (int)DeviceSizeList.Large)
+                if (AppGlobal.DeviceSize == 7)
                 {
                     dialog.Window.SetLayout(500, 600);
                 }

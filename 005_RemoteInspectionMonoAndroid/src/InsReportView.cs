@@ -131,12 +131,12 @@ namespace RemoteInspection.MonoAndroid
                     txt_sstateregno.SetTextColor(Android.Graphics.Color.DarkBlue);
                     // A non-empty label from the repository replaces the "System ID#" prefix in
                     // front of the registration number.
-                    StateRegNo = AppGlobal.AllRepositoryList.GetValue((int)Repositorylist.StateRegNo);
+                    StateRegNo = AppGlobal.AllRepositoryList.GetValue(7410002);
                     if (string.IsNullOrEmpty(StateRegNo))
                         txt_sstateregno.SetText(Android.Text.Html.FromHtml("<u>System ID#  " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + "</u>"), TextView.BufferType.Normal);
                     else
                         txt_sstateregno.SetText(Android.Text.Html.FromHtml("<u>" + StateRegNo + " " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + "</u>"), TextView.BufferType.Normal);
-                    lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage((int)Repositorylist.StateRegNo);
+                    lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage(7410002);
                     // The field-usage code sets the colour: 'M' gives red, 'Y' black, 'N' silver,
                     // and any other code dark blue.
                     if (lblStateRegNo == 'M')

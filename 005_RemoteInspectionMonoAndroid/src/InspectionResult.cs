@@ -181,7 +181,7 @@ namespace RemoteInspection.MonoAndroid
                         _paint.StrokeCap = Paint.Cap.Round;
                         _paint.StrokeWidth = 8;
                       
-                    SignatureControl._paint = _paint;
+                    SignatureControl.CaptureSignatureView._paint = _paint;
                         _capture = new CaptureSignatureView(this);
                         layout.AddView(_capture);
                       // The comments box stays hidden until the FPB box is checked. chk_fpb_Click

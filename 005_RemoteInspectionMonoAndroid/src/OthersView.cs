@@ -176,11 +176,11 @@ namespace RemoteInspection.MonoAndroid
                 {
                     // This requests the opposite of the orientation stored in
                     // AppGlobal.Orientation.
-                    if (AppGlobal.Orientation == AppGlobal.DeviceOrientation.Portrait)
+                    if (AppGlobal.Orientation == 0)
                     {
                         RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
                     }
-                    else if (AppGlobal.Orientation == AppGlobal.DeviceOrientation.Landscape)
+                    else if (AppGlobal.Orientation == 1)
                     {
                         RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
                     }
@@ -226,7 +226,7 @@ namespace RemoteInspection.MonoAndroid
                 // The state registration label comes from the repository property list. When it is
                 // empty, the fixed text "System ID#" is shown before the registration number
                 // instead.
-                StateRegNo = AppGlobal.AllRepositoryList.GetValue(OBPropertyList.State_Reg_No);
+                StateRegNo = AppGlobal.AllRepositoryList.GetValue(7410002);
                 if (string.IsNullOrEmpty(StateRegNo))
                 {
                     txt_rdstatereg.SetText(Android.Text.Html.FromHtml("<u>System ID#  " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + "</u>"),
@@ -239,7 +239,7 @@ namespace RemoteInspection.MonoAndroid
                 }
                 // The field usage letter only sets the label colour: M is red, Y black, N silver,
                 // and anything else dark blue.
-                lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage(OBPropertyList.State_Reg_No);
+                lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage(7410002);
                 if (lblStateRegNo == Convert.ToChar("M"))
                 {
                     txt_rdstatereg.SetTextColor(Color.Red);
@@ -448,7 +448,7 @@ namespace RemoteInspection.MonoAndroid
 
                 // The fixed widths are in pixels and only apply to the device size 7 landscape and
                 // size 6 cases. All other devices wrap the content.
-                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == AppGlobal.DeviceOrientation.Landscape) //Landscape
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 1) //Landscape
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }

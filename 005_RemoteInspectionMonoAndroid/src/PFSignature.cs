@@ -127,7 +127,7 @@ namespace RemoteInspection.MonoAndroid
 
                 // The shared paint is assigned before the capture view is built, so every capture
                 // view created on this screen strokes with these settings.
-                SignatureControl._paint = _paint;
+                SignatureControl.CaptureSignatureView._paint = _paint;
                 _capture = new SignatureControl.CaptureSignatureView(this);
                 layout.AddView(_capture);
                 txtmarshal = FindViewById<TextView>(Resource.Id.txtmarshal);

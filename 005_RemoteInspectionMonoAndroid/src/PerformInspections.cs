@@ -467,11 +467,11 @@ namespace RemoteInspection.MonoAndroid
 
                 // Fixed widths are used for the SEVEN landscape and SIX device sizes. All other
                 // sizes wrap their content.
-                if (AppGlobal.DeviceSize == BelriniaWin83.DeviceSize.SEVEN && AppGlobal.Orientation == (Int32)BelriniaWin83.ScreenOrientation.Landscape)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 1)
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }
-                else if (AppGlobal.DeviceSize == BelriniaWin83.DeviceSize.SIX)
+                else if (AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 }
@@ -696,7 +696,7 @@ namespace RemoteInspection.MonoAndroid
 
                 // Sizes below TEN get a fixed 600 by 800 popup. Larger devices get a width of 1000
                 // with the height wrapped to content.
-                if (AppGlobal.DeviceSize < BelriniaWin83.DeviceSize.TEN)
+                if (AppGlobal.DeviceSize < 10)
                 {
                     dialog.Window.SetLayout(600, 800);
                 }

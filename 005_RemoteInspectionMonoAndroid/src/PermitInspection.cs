@@ -747,7 +747,7 @@ namespace RemoteInspection.MonoAndroid
                 objPermitInspectionReportViewModel.evtPermitEmailSendFinished += new BelriniaNotification(ViewModel_evtPermitInsPrintCerFinish);
                 btn_addInsPectors.Click += Btn_addInsPectors_Click;
                 ViewModel.evtAddInspectorsDtls += new BelriniaNotification(ViewModel_evtAddInspectorsDtls);
-                InspectionGrid.InspectorgridAdapter.evtdeleteMailId += new deleteMailId(InspectorgridAdapter_evtdeleteMailId);
+                InspectorgridAdapter.evtdeleteMailId += new deleteMailId(InspectorgridAdapter_evtdeleteMailId);
                 // Set by CallReportPrint; after the report has been opened, coming back runs
                 // cancel once and clears the flag.
                 if (IsResumeCalled)
@@ -955,7 +955,7 @@ namespace RemoteInspection.MonoAndroid
                         ViewModel.InspectorCodedList();
                         if (ViewModel.objCodedList != null && ViewModel.objCodedList.Count > 0)
                         {
-                            grid_lookupInspectors.Adapter = new Phoenix.Adapter.LookupControl(this, ViewModel.objCodedList, 3);
+                            grid_lookupInspectors.Adapter = new LookupControl(this, ViewModel.objCodedList, 3);
                         }
                         else
                         {
@@ -1006,7 +1006,7 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (objInsInspectorList != null && objInsInspectorList.Count > 0)
                 {
-                    grid_inspectors.Adapter = new InspectionGrid.InspectorgridAdapter(this, objInsInspectorList);
+                    grid_inspectors.Adapter = new InspectorgridAdapter(this, objInsInspectorList);
                 }
                 else
                 {
@@ -1254,7 +1254,7 @@ namespace RemoteInspection.MonoAndroid
                 btn_addInsPectors.Click -= Btn_addInsPectors_Click;
                 ViewModel.evtAddInspectorsDtls -= new BelriniaNotification(ViewModel_evtAddInspectorsDtls);
                 EmailTextAdapter.evtdeleteMailId -= new deleteMailId(EmailTextAdapter_evtdeleteMailId);
-                InspectionGrid.InspectorgridAdapter.evtdeleteMailId -= new deleteMailId(InspectorgridAdapter_evtdeleteMailId);
+                InspectorgridAdapter.evtdeleteMailId -= new deleteMailId(InspectorgridAdapter_evtdeleteMailId);
                 btn_inspectionHistory.Click -= Btn_inspectionHistory_Click;
                 // A pending back navigation finishes the activity only after all handlers are
                 // detached.
@@ -2449,7 +2449,7 @@ namespace RemoteInspection.MonoAndroid
                 if (bindcodelist != null && bindcodelist.Count > 0)
                 {
                     GridView gridView = (GridView)dialog.FindViewById(Resource.Id.LookupView);
-                    gridView.Adapter = new Phoenix.Adapter.LookupControl(this, bindcodelist, 2);
+                    gridView.Adapter = new LookupControl(this, bindcodelist, 2);
 
                     gridView.ItemClick -= OnCodedListItemClick;
                     gridView.ItemClick += OnCodedListItemClick;

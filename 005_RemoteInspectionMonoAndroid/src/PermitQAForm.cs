@@ -139,7 +139,7 @@ namespace RemoteInspection.MonoAndroid
                     _paint.StrokeJoin = Paint.Join.Round;
                     _paint.StrokeCap = Paint.Cap.Round;
                     _paint.StrokeWidth = 8;
-                    SignatureControl._paint = _paint;
+                    SignatureControl.CaptureSignatureView._paint = _paint;
 
                     // In hydrant mode the ID label text is set to the hydrant ID, and the caption
                     // reads "Hydrant ID". The other permit rows are hidden.
@@ -159,7 +159,7 @@ namespace RemoteInspection.MonoAndroid
                             {
                                 // A PermitNo of 0 or less shows an empty ID instead of a formatted
                                 // counter.
-                                txt_piddesc.Text = AppGlobal.CurrentPermit.PermitNo > 0 ? ZENDATRO.Global.Counter.GetFormattedNo(ZENDATRO.Global.CounterType.Permit, AppGlobal.CurrentPermit.PermitNo) : "";
+                                txt_piddesc.Text = AppGlobal.CurrentPermit.PermitNo > 0 ? ZENDATRO.Global.Counter.GetFormattedNo(ZENDATRO.Global.CounterType.PermitNo, AppGlobal.CurrentPermit.PermitNo) : "";
                                 txt_pblotdesc.Text = AppGlobal.CurrentPermit.KBlock + "/" + AppGlobal.CurrentPermit.lot;
                                 txt_padddesc.Text = AppGlobal.CurrentPermit.Location;
                                 txt_pappdesc.Text = AppGlobal.CurrentPermit.ApplicantName;
@@ -523,7 +523,7 @@ namespace RemoteInspection.MonoAndroid
                                 // the QnID is not found, the index is -1.
                                 int position = ViewModel.objBelriniaQAQnsList.objBelriniaQAQnsList.IndexOf(objpnxQAQns);
 
-                                bool bShowHide = result[k].IsShowHide;
+                                bool bShowHide = result[k].IsShowHide != 0;
 
                                 PositionValue obj = new PositionValue() { Position = position, IsHide = result[k].IsShowHide };
                                 // A prompt can control several questions, so each prompt ID
@@ -635,7 +635,7 @@ namespace RemoteInspection.MonoAndroid
                 objDescsender = (EditText)Descsender;
                 // Lookup-type prompts open a picker. IsMultiple == 1 routes to the checkbox dialog
                 // in LookupControls, and any other value opens the single-choice grid.
-                if (Type == (int)enmPromptType.LookUpList || Type == (int)enmPromptType.LookUpListFixed || Type == (int)enmPromptType.PFAutoComplete)
+                if (Type == 2 || Type == 6 || Type == 12)
                 {
                     if (IsMultiple != 1)
                     {
@@ -669,7 +669,7 @@ namespace RemoteInspection.MonoAndroid
                         // Fixed lookups list the question's own prompts, with CodeID set to
                         // QnPromptID so that picking one can drive dictPromptQustn. LookUpList
                         // loads the coded list named by the first prompt's ChoiceFlag.
-                        if (Type == (int)enmPromptType.LookUpListFixed)
+                        if (Type == 6)
                         {
                             if (objBelriniaQAQnPromptData != null && objBelriniaQAQnPromptData.Count > 0)
                             {
@@ -683,18 +683,18 @@ namespace RemoteInspection.MonoAndroid
                                 }
                             }
                         }
-                        else if (Type == (int)enmPromptType.LookUpList)
+                        else if (Type == 2)
                         {
                             objCodedList = ViewModel.GetAllCodedList(Convert.ToString(objBelriniaQAQnPromptData[0].ChoiceFlag));
                         }
-                        else if (Type == (int)enmPromptType.PFAutoComplete)
+                        else if (Type == 12)
                         {
                             CodedVM objcode = new CodedVM();
                             PersonnelBL objPFbl = new PersonnelBL();
                             objCodedList = new CodedList();
                             // QAformPFType marks a personnel pick so OnListItemClick writes both
                             // code and description. OnListItemClick resets it to 0 after use.
-                            this.QAformPFType = (int)enmPromptType.PFAutoComplete;
+                            this.QAformPFType = 12;
                             objCodedList = objPFbl.GetPFCodeList();
                         }
                         if (objCodedList != null && objCodedList.Count > 0)
@@ -702,7 +702,7 @@ namespace RemoteInspection.MonoAndroid
                             GridView grid_QA = (GridView)dialog.FindViewById(Resource.Id.grid_Inspection);
                             // The adapter is always given the PFAutoComplete type, whatever kind
                             // of lookup opened it.
-                            grid_QA.Adapter = new ViolationDetaillookupAdapter(this, objCodedList, (int)enmPromptType.PFAutoComplete);
+                            grid_QA.Adapter = new ViolationDetaillookupAdapter(this, objCodedList, 12);
                             // The handler is removed before it is added so that a reused grid
                             // never fires OnListItemClick twice.
                             grid_QA.ItemClick -= OnListItemClick;
@@ -720,11 +720,11 @@ namespace RemoteInspection.MonoAndroid
                         LookupControls();
                     }
                 }
-                else if (Type == (int)enmPromptType.Date || Type == (int)enmPromptType.DateTime)
+                else if (Type == 9 || Type == 8)
                 {
                     ShowDateTimeDialog(Type);
                 }
-                else if (Type == (int)enmPromptType.NumericFormat)
+                else if (Type == 10)
                 {
                     ShowDateTimeDialog(Type);
                 }
@@ -906,7 +906,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     dialog.Dismiss();
                 }
-                if (this.QAformPFType == (int)enmPromptType.PFAutoComplete)
+                if (this.QAformPFType == 12)
                 {                   
                     // For a personnel pick the code goes into the answer field and the description
                     // into the second field. The answer is recorded against the first prompt,
@@ -1276,7 +1276,7 @@ namespace RemoteInspection.MonoAndroid
                 TimePicker timePicker1 = (TimePicker)datetimedialog.FindViewById(Resource.Id.dp_time);
                 // Only Date hides the time picker. DateTime and NumericFormat show it in 24-hour
                 // mode.
-                if (Type == (int)enmPromptType.Date)
+                if (Type == 9)
                 {
                     timePicker1.Visibility = ViewStates.Gone;
                 }

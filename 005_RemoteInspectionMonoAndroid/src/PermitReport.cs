@@ -72,11 +72,11 @@ namespace RemoteInspection.MonoAndroid
             base.OnCreate(bundle);
             try
             {
-                if (AppGlobal.Orientation == Orientation.LandScape)
+                if (AppGlobal.Orientation == 1)
                 {
                     RequestedOrientation = Android.Content.PM.ScreenOrientation.SensorLandscape;
                 }
-                else if (AppGlobal.Orientation == Orientation.Portrait)
+                else if (AppGlobal.Orientation == 0)
                 {
                     RequestedOrientation = Android.Content.PM.ScreenOrientation.SensorPortrait;
                 }
@@ -1135,9 +1135,9 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.Window.SetGravity(GravityFlags.Center);
                 datetimedialog.SetCanceledOnTouchOutside(false);
                 datetimedialog.SetContentView(Resource.Layout.datepickerlist);
-                if (AppGlobal.DeviceSize == (int)DeviceSize.SevenInches && AppGlobal.Orientation == Orientation.LandScape)
+                if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 1)
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
-                else if (AppGlobal.DeviceSize == (int)DeviceSize.SixInches)
+                else if (AppGlobal.DeviceSize == 6)
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 else
                     datetimedialog.Window.SetLayout(WindowManagerLayoutParams.WrapContent, WindowManagerLayoutParams.WrapContent);

@@ -64,11 +64,11 @@ namespace RemoteInspection.MonoAndroid
 			base.OnCreate(bundle);
 			try
 			{
-				if (AppGlobal.Orientation == (int)LayoutOrientation.Vertical)
+				if (AppGlobal.Orientation == 0)
 				{
 					RequestedOrientation = ScreenOrientation.SensorLandscape;
 				}
-				else if (AppGlobal.Orientation == (int)LayoutOrientation.Horizontal)
+				else if (AppGlobal.Orientation == 1)
 				{
 					RequestedOrientation = ScreenOrientation.SensorPortrait;
 				}
@@ -297,7 +297,7 @@ namespace RemoteInspection.MonoAndroid
 					// command, so IsDeviceDB does not change what happens here.
 					if (ViewModel.TxtAttachID != long.MinValue)
 					{
-						if (iAttach != (short)ValueList.MobileDBNumber)
+						if (iAttach != 1)
 						{
 							ViewModel.cmdGetPreplan.Execute();
 						}
@@ -646,19 +646,19 @@ namespace RemoteInspection.MonoAndroid
 				dialog.Window.Attributes.Gravity = Android.Views.GravityFlags.Top | Android.Views.GravityFlags.Right;
 				// Dialog width depends on the device-size class. Devices above 10 inch, 9 inch
 				// devices and unknown sizes all get 500.
-				if (AppGlobal.DeviceSize > (int)ValueList.N10inch || AppGlobal.DeviceSize == (int)ValueList.N9inch)
+				if (AppGlobal.DeviceSize > 10 || AppGlobal.DeviceSize == 9)
 				{
 					dialog.Window.SetLayout(500, ViewGroup.LayoutParams.WrapContent);
 				}
-				else if (AppGlobal.DeviceSize == (int)ValueList.N7inch)
+				else if (AppGlobal.DeviceSize == 7)
 				{
 					dialog.Window.SetLayout(250, ViewGroup.LayoutParams.WrapContent);
 				}
-				else if (AppGlobal.DeviceSize == (int)ValueList.N6inch)
+				else if (AppGlobal.DeviceSize == 6)
 				{
 					dialog.Window.SetLayout(275, ViewGroup.LayoutParams.WrapContent);
 				}
-				else if (AppGlobal.DeviceSize == (int)ValueList.N8inch)
+				else if (AppGlobal.DeviceSize == 8)
 				{
 					dialog.Window.SetLayout(350, ViewGroup.LayoutParams.WrapContent);
 				}
@@ -668,7 +668,7 @@ namespace RemoteInspection.MonoAndroid
 				}
 
 				GridView MenuList = (GridView)dialog.FindViewById(Resource.Id.gridView1);
-				MenuList.Adapter = new MenuLookupAdapter(this, AppGlobal._regTitles, (int)ValueList.MainMenu);
+				MenuList.Adapter = new MenuLookupAdapter(this, AppGlobal._regTitles, 1);
 				MenuList.ItemClick -= OnMenuItemClick;
 				MenuList.ItemClick += OnMenuItemClick;
 				dialog.Show();

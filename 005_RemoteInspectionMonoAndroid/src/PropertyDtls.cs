@@ -371,7 +371,7 @@ namespace RemoteInspection.MonoAndroid
                     dialog.Window.SetLayout(500, Android.Views.ViewGroup.LayoutParams.WrapContent);
                 }
                 GridView gridView = (GridView)dialog.FindViewById(Resource.Id.gridmenu);
-                gridView.Adapter = new MenuLookupAdapter(this, AppGlobal._regTitles, MenuTypes.Registration);
+                gridView.Adapter = new MenuLookupAdapter(this, AppGlobal._regTitles, 1);
                 // Removing before adding keeps a single click handler on the grid.
                 gridView.ItemClick -= OnMenuItemClick;
                 gridView.ItemClick += OnMenuItemClick;
@@ -563,11 +563,11 @@ namespace RemoteInspection.MonoAndroid
                     // The requested orientation is the opposite of the stored flag. A Vertical
                     // flag asks for sensor landscape, and a Horizontal flag asks for sensor
                     // portrait.
-                    if (AppGlobal.Orientation == (int)MobileEnums.OrientationFlag.Vertical)
+                    if (AppGlobal.Orientation == 0)
                     {
                         RequestedOrientation = ScreenOrientation.SensorLandscape;
                     }
-                    else if (AppGlobal.Orientation == (int)MobileEnums.OrientationFlag.Horizontal)
+                    else if (AppGlobal.Orientation == 1)
                     {
                         RequestedOrientation = ScreenOrientation.SensorPortrait;
                     }
@@ -629,8 +629,8 @@ namespace RemoteInspection.MonoAndroid
                     txt_rdcontact.SetTextColor(Android.Graphics.Color.Red);
                     // The state registration label text and its field usage code both come from
                     // the same fixed field. BindRegistrationDataBasedOnRegID reuses them later.
-                    StateRegNo = AppGlobal.AllRepositoryList.GetValue((int)BLConstant.FixedFields.FK_STATE_REG_NO);
-                    lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage((int)BLConstant.FixedFields.FK_STATE_REG_NO);
+                    StateRegNo = AppGlobal.AllRepositoryList.GetValue(7410002);
+                    lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage(7410002);
                     txt_rdstatereg.SetTextColor(Android.Graphics.Color.DarkBlue);
                     if (string.IsNullOrEmpty(StateRegNo))
                     {
@@ -888,7 +888,7 @@ namespace RemoteInspection.MonoAndroid
             {
                 // Building status is the only lookup opened in ListView mode. All the others use
                 // GridView.
-                GetCodedList("4502", 1, (int)MobileEnums.CodedType.ListView);
+                GetCodedList("4502", 1, 2);
             }
             catch (Exception ex)
             {
@@ -899,7 +899,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("3629", 2, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("3629", 2, 1);
             }
             catch (Exception ex)
             {
@@ -911,7 +911,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4508", 3, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4508", 3, 1);
             }
             catch (Exception ex)
             {
@@ -923,7 +923,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4563", 4, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4563", 4, 1);
             }
             catch (Exception ex)
             {
@@ -935,7 +935,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4509", 5, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4509", 5, 1);
             }
             catch (Exception ex)
             {
@@ -947,7 +947,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4055", 6, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4055", 6, 1);
             }
             catch (Exception ex)
             {
@@ -959,7 +959,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("6029", 7, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("6029", 7, 1);
             }
             catch (Exception ex)
             {
@@ -972,7 +972,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("6028", 8, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("6028", 8, 1);
             }
             catch (Exception ex)
             {
@@ -983,7 +983,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("2667", 9, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("2667", 9, 1);
             }
             catch (Exception ex)
             {
@@ -994,7 +994,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4511", 10, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4511", 10, 1);
             }
             catch (Exception ex)
             {
@@ -1005,7 +1005,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4510", 11, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4510", 11, 1);
             }
             catch (Exception ex)
             {
@@ -1016,7 +1016,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("4697", 12, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("4697", 12, 1);
             }
             catch (Exception ex)
             {
@@ -1027,7 +1027,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("5711", 13, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("5711", 13, 1);
             }
             catch (Exception ex)
             {
@@ -1038,7 +1038,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                GetCodedList("5714", 14, (int)MobileEnums.CodedType.GridView);
+                GetCodedList("5714", 14, 1);
             }
             catch (Exception ex)
             {
@@ -1047,15 +1047,15 @@ namespace RemoteInspection.MonoAndroid
         }
         private void btn_heating_Click(object sender, EventArgs e)
         {
-            GetCodedList("5902", 15, (int)MobileEnums.CodedType.GridView);
+            GetCodedList("5902", 15, 1);
         }
         private void btn_electric_Click(object sender, EventArgs e)
         {
-            GetCodedList("5903", 16, (int)MobileEnums.CodedType.GridView);
+            GetCodedList("5903", 16, 1);
         }
         private void btn_validco_Click(object sender, EventArgs e)
         {
-            GetCodedList("2175", 17, (int)MobileEnums.CodedType.GridView);
+            GetCodedList("2175", 17, 1);
         }
         private void chk_istenant_Click(object obj, EventArgs args)
         {
@@ -1346,7 +1346,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     dialog.Window.SetLayout(1000, 1600);
                 }
-                else if (AppGlobal.Orientation == (int)MobileEnums.OrientationFlag.Vertical)
+                else if (AppGlobal.Orientation == 0)
                 {
                     dialog.Window.SetLayout(600, Android.Views.ViewGroup.LayoutParams.MatchParent);
                 }
@@ -1359,7 +1359,7 @@ namespace RemoteInspection.MonoAndroid
                 // Only the ListView lookup type, used by the building status button, forces the
                 // search bar, grid, description and input rows visible. Other types keep the
                 // layout's defaults.
-                if (CodeType == (int)MobileEnums.CodedType.ListView)
+                if (CodeType == 2)
                 {
                     dialog.FindViewById<LinearLayout>(Resource.Id.ll_searchBar).Visibility = ViewStates.Visible;
                     dialog.FindViewById<LinearLayout>(Resource.Id.ll_gridLay).Visibility = ViewStates.Visible;
@@ -1371,7 +1371,7 @@ namespace RemoteInspection.MonoAndroid
                 // The grid gets no adapter when the list is null or empty, so it shows empty.
                 if (PropertyCodedList != null && PropertyCodedList.Count > 0)
                 {
-                    Gv_PfDetails.Adapter = new LookupControl(this, PropertyCodedList, MobileEnums.CodedType.ListView);
+                    Gv_PfDetails.Adapter = new LookupControl(this, PropertyCodedList, 2);
                     Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                     Gv_PfDetails.ItemClick += OnCodedListItemClick;
                 }
@@ -1384,12 +1384,12 @@ namespace RemoteInspection.MonoAndroid
                 // the full list and switches the click handler back to OnCodedListItemClick. When
                 // nothing matches, the adapter is set to null so the grid shows empty. The handler
                 // is removed before it is added so a rebind never leaves two handlers on the grid.
-                custtxt_codevalue.TextChanged += (c, e) => { try { bindcodelist = null; bindcodelist = new CodedList(); if (!string.IsNullOrEmpty(custtxt_codevalue.Text)) { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Coded objnew = null; for (int i = 0; i < PropertyCodedList.Count; i++) { objnew = new Coded(); if (!string.IsNullOrEmpty(PropertyCodedList[i].CodeValue) && PropertyCodedList[i].CodeValue.Contains(custtxt_codevalue.Text)) { objnew.CodeValue = PropertyCodedList[i].CodeValue; objnew.Description = PropertyCodedList[i].Description; objnew.Custom1 = PropertyCodedList[i].CodeID.ToString(); bindcodelist.Add(objnew); } } if (bindcodelist != null && bindcodelist.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, MobileEnums.CodedType.ListView); Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick; Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick; } else { Gv_PfDetails.Adapter = null; } } } else { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, PropertyCodedList, MobileEnums.CodedType.ListView); Gv_PfDetails.ItemClick -= OnCodedListItemClick; Gv_PfDetails.ItemClick += OnCodedListItemClick; } else { Gv_PfDetails.Adapter = null; } } } catch (Exception ea) { ViewModel.PageNavagationAlert(ea.Message); } };
+                custtxt_codevalue.TextChanged += (c, e) => { try { bindcodelist = null; bindcodelist = new CodedList(); if (!string.IsNullOrEmpty(custtxt_codevalue.Text)) { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Coded objnew = null; for (int i = 0; i < PropertyCodedList.Count; i++) { objnew = new Coded(); if (!string.IsNullOrEmpty(PropertyCodedList[i].CodeValue) && PropertyCodedList[i].CodeValue.Contains(custtxt_codevalue.Text)) { objnew.CodeValue = PropertyCodedList[i].CodeValue; objnew.Description = PropertyCodedList[i].Description; objnew.Custom1 = PropertyCodedList[i].CodeID.ToString(); bindcodelist.Add(objnew); } } if (bindcodelist != null && bindcodelist.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2); Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick; Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick; } else { Gv_PfDetails.Adapter = null; } } } else { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, PropertyCodedList, 2); Gv_PfDetails.ItemClick -= OnCodedListItemClick; Gv_PfDetails.ItemClick += OnCodedListItemClick; } else { Gv_PfDetails.Adapter = null; } } } catch (Exception ea) { ViewModel.PageNavagationAlert(ea.Message); } };
                 // Same filtering as the code-value box, but on Description, and case-insensitive
                 // because both sides are upper-cased. For example, "brick" matches "Common Brick".
                 // Both boxes write to the same bindcodelist, so whichever box changed last decides
                 // what the grid shows.
-                custtxt_codedesc.TextChanged += (c, e) => { try { bindcodelist = null; bindcodelist = new CodedList(); if (!string.IsNullOrEmpty(custtxt_codedesc.Text)) { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Coded objnew = null; for (int i = 0; i < PropertyCodedList.Count; i++) { objnew = new Coded(); if (!string.IsNullOrEmpty(PropertyCodedList[i].Description) && PropertyCodedList[i].Description.ToUpper().Contains(custtxt_codedesc.Text.ToUpper())) { objnew.CodeValue = PropertyCodedList[i].CodeValue; objnew.Description = PropertyCodedList[i].Description; objnew.Custom1 = PropertyCodedList[i].CodeID.ToString(); bindcodelist.Add(objnew); } } if (bindcodelist != null && bindcodelist.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, MobileEnums.CodedType.ListView); Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick; Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick; } else { Gv_PfDetails.Adapter = null; } } } else { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, PropertyCodedList, MobileEnums.CodedType.ListView); Gv_PfDetails.ItemClick -= OnCodedListItemClick; Gv_PfDetails.ItemClick += OnCodedListItemClick; } else { Gv_PfDetails.Adapter = null; } } } catch (Exception ea) { ViewModel.PageNavagationAlert(ea.Message); } };
+                custtxt_codedesc.TextChanged += (c, e) => { try { bindcodelist = null; bindcodelist = new CodedList(); if (!string.IsNullOrEmpty(custtxt_codedesc.Text)) { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Coded objnew = null; for (int i = 0; i < PropertyCodedList.Count; i++) { objnew = new Coded(); if (!string.IsNullOrEmpty(PropertyCodedList[i].Description) && PropertyCodedList[i].Description.ToUpper().Contains(custtxt_codedesc.Text.ToUpper())) { objnew.CodeValue = PropertyCodedList[i].CodeValue; objnew.Description = PropertyCodedList[i].Description; objnew.Custom1 = PropertyCodedList[i].CodeID.ToString(); bindcodelist.Add(objnew); } } if (bindcodelist != null && bindcodelist.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2); Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick; Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick; } else { Gv_PfDetails.Adapter = null; } } } else { if (PropertyCodedList != null && PropertyCodedList.Count > 0) { Gv_PfDetails.Adapter = new LookupControl(this, PropertyCodedList, 2); Gv_PfDetails.ItemClick -= OnCodedListItemClick; Gv_PfDetails.ItemClick += OnCodedListItemClick; } else { Gv_PfDetails.Adapter = null; } } } catch (Exception ea) { ViewModel.PageNavagationAlert(ea.Message); } };
                 dialog.Show();
             }
             catch (Exception ex)

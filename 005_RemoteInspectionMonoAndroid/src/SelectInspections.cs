@@ -331,7 +331,7 @@ namespace RemoteInspection.MonoAndroid
                         ViewModel.InspectorCodedList();
                         if (ViewModel.objCodedList != null && ViewModel.objCodedList.Count > 0)
                         {
-                            grid_lookupInspectors.Adapter = new LookupControl(this, ViewModel.objCodedList, AppGlobal.ActivityTypes.GridBinding);
+                            grid_lookupInspectors.Adapter = new LookupControl(this, ViewModel.objCodedList, 3);
                         }
                         else
                         {
@@ -476,7 +476,7 @@ namespace RemoteInspection.MonoAndroid
                     txt_slocation.Text = AppGlobal.SelectedRegistrationData.Location + ", " + AppGlobal.SelectedRegistrationData.City + ", " + AppGlobal.SelectedRegistrationData.State;
                     // The label text is configurable. When it is empty, the number is shown as
                     // "System ID#" instead.
-                    StateRegNo = AppGlobal.AllRepositoryList.GetValue(Convert.ToInt64(AppEnums.BusinessField.StateRegNo));
+                    StateRegNo = AppGlobal.AllRepositoryList.GetValue(7410002);
                     txt_sstateregno.Text = StateRegNo + AppGlobal.SelectedRegistrationData.RegNo.ToString();
                     txt_sstateregno.SetTextColor(Android.Graphics.Color.DarkBlue);
                     if (string.IsNullOrEmpty(StateRegNo))
@@ -488,7 +488,7 @@ namespace RemoteInspection.MonoAndroid
                         txt_sstateregno.SetText(Html.FromHtml("<u>"+StateRegNo + " " + AppGlobal.SelectedRegistrationData.RegNo.ToString()+"</u>"), TextView.BufferType.Normal);
                     }
                     // The field-usage code picks the label colour. Unknown codes keep dark blue.
-                    lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage(Convert.ToInt64(AppEnums.BusinessField.StateRegNo));
+                    lblStateRegNo = AppGlobal.AllRepositoryList.GetFieldUsage(7410002);
                     if (lblStateRegNo == 'M')
                     {
                         txt_sstateregno.SetTextColor(Android.Graphics.Color.Red);
@@ -1393,7 +1393,7 @@ namespace RemoteInspection.MonoAndroid
                 if (objCodedList != null && objCodedList.Count > 0)
                 {
                     GridView Lookup_Gv = (GridView)dialog.FindViewById(Resource.Id.List_Lookup);
-                    objSelectlookupAdapter = new SelectlookupAdapter(this, objCodedList, AppEnums.ActivityTypes.GridBinding);
+                    objSelectlookupAdapter = new SelectlookupAdapter(this, objCodedList, 1);
                     Lookup_Gv.Adapter = objSelectlookupAdapter;
                     // Removing the handler before adding it keeps a single subscription on the
                     // list.

@@ -306,9 +306,9 @@ namespace RemoteInspection.MonoAndroid
                 // registration and report it through NotifyErrorToUI.
                 if (AppGlobal.SelectedRegistrationData != null)
                 {                    
-                    if (RemoteInspection.VM.AppGlobal.Orientation == (int)(ScreenSize.Default))
+                    if (RemoteInspection.VM.AppGlobal.Orientation == 1)
                         this.RequestedOrientation = Android.Content.PM.ScreenOrientation.SensorLandscape;
-                    else if (RemoteInspection.VM.AppGlobal.Orientation == (int)(ScreenSize.Profile))
+                    else if (RemoteInspection.VM.AppGlobal.Orientation == 0)
                         this.RequestedOrientation = Android.Content.PM.ScreenOrientation.SensorPortrait;
                 }
                 else
@@ -579,11 +579,11 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.SetContentView(Resource.Layout.DateTimeView);
                 // Fixed widths for large screens keep the pickers from stretching edge to edge;
                 // other sizes wrap their content.
-                if (RemoteInspection.VM.AppGlobal.DeviceSize == (int)ScreenSize.xlarge && RemoteInspection.VM.AppGlobal.Orientation == (int)ScreenSize.Profile)
+                if (RemoteInspection.VM.AppGlobal.DeviceSize == 7 && RemoteInspection.VM.AppGlobal.Orientation == 0)
                 {
                     datetimedialog.Window.SetLayout(550, ViewGroup.LayoutParams.WrapContent);
                 }
-                else if (RemoteInspection.VM.AppGlobal.DeviceSize == (int)ScreenSize.large)
+                else if (RemoteInspection.VM.AppGlobal.DeviceSize == 6)
                 {
                     datetimedialog.Window.SetLayout(575, ViewGroup.LayoutParams.WrapContent);
                 }
@@ -902,7 +902,7 @@ namespace RemoteInspection.MonoAndroid
                 dialog.SetContentView(Resource.Layout.CustomDialog);
                 dialog.Window.SetBackgroundDrawableResource(Resource.Drawable.CustomDialog);
                 dialog.SetTitle("Coded Details");
-                if (AppGlobal.DeviceSize > (int)ScreenSize.normal)
+                if (AppGlobal.DeviceSize > 10)
                 {
                     dialog.Window.SetLayout(1000, WindowManagerLayoutParams.WrapContent);
                 }

@@ -2954,7 +2954,7 @@ namespace RemoteInspection.MonoAndroid
                         addbuttontomap(LocationForCustomIconMarkers, objInsDueList[position].PermitInspectionID,
                             objInsDueList[position].PermitInspectionReqOnDttm != DateTime.MinValue ? objInsDueList[position].PermitInspectionReqOnDttm.ToString("MM/dd") + " " + objInsDueList[position].PermitInspectionReqOnDttm.ToString("HH:mm") + " " + strPhnNbr : "",
                         objInsDueList[position].objInsPermit.Location, objInsDueList[position].objInsPermit.PermitNo != long.MinValue ?
-                        Counter.GetFormattedNo(CounterType.Permit, objInsDueList[position].objInsPermit.PermitNo) : "");
+                        Counter.GetFormattedNo(CounterType.PermitNo, objInsDueList[position].objInsPermit.PermitNo) : "");
                     }
                     else
                     {

@@ -135,20 +135,20 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (rdb_vidstatus.CheckedRadioButtonId == Resource.Id.rdb_vidabated)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.Abate;
+                    ViewModel.Status = 1;
                     ViewModel.TimeExtDttm = "";
                     TimeExtenVisibility();
                 }
 
                 if (rdb_vidstatus.CheckedRadioButtonId == Resource.Id.rdb_void)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.Void;
+                    ViewModel.Status = 3;
                     ViewModel.TimeExtDttm = "";
                     TimeExtenVisibility();
                 }
                 if (rdb_vidstatus.CheckedRadioButtonId == Resource.Id.rdb_withdrawn)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.Withdrawn;
+                    ViewModel.Status = 4;
                     ViewModel.TimeExtDttm = "";
                     TimeExtenVisibility();
                 }
@@ -159,11 +159,11 @@ namespace RemoteInspection.MonoAndroid
                     // loaded.
                     if (rdb_vidunabated.Text == "New Violation" || rdb_vidunabated.Text == "New violation")
                     {
-                        ViewModel.Status = (Int16)CheckedStatus.NewViolation;
+                        ViewModel.Status = 5;
                     }
                     else
                     {
-                        ViewModel.Status = (Int16)CheckedStatus.Unabate;
+                        ViewModel.Status = 0;
                     }
 
                     // The time extension only applies to an existing unabated violation, never to
@@ -176,7 +176,7 @@ namespace RemoteInspection.MonoAndroid
 
                 if (rdb_vidstatus.CheckedRadioButtonId == Resource.Id.chk_recommend)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.ReCommended; ;
+                    ViewModel.Status = 6; ;
                     ViewModel.TimeExtDttm = "";
                     TimeExtenVisibility();
                 }
@@ -410,11 +410,11 @@ namespace RemoteInspection.MonoAndroid
                 // status handlers keep it in step afterwards.
                 if (rdb_vidabated.Checked)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.Abate;
+                    ViewModel.Status = 1;
                 }
                 if (rdb_vidunabated.Checked)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.NewViolation;
+                    ViewModel.Status = 5;
                 }
                 date = DateTime.Today;
                 btn_vidabtdate.Enabled = true;
@@ -898,7 +898,7 @@ namespace RemoteInspection.MonoAndroid
                 rdb_withdrawn.Checked = false;
                 rdb_void.Checked = false;
                 chk_recommend.Checked = false;
-                ViewModel.Status = (Int16)CheckedStatus.Abate;
+                ViewModel.Status = 1;
                 ViewModel.TimeExtDttm = "";
                 TimeExtenVisibility();
             }
@@ -919,11 +919,11 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (rdb_vidunabated.Text == "New violation")
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.NewViolation;
+                    ViewModel.Status = 5;
                 }
                 else
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.Unabate;
+                    ViewModel.Status = 0;
                 }
                 rdb_vidunabated.Checked = true;
                 rdb_vidabated.Checked = false;
@@ -951,7 +951,7 @@ namespace RemoteInspection.MonoAndroid
                 rdb_withdrawn.Checked = false;
                 rdb_void.Checked = false;
                 chk_recommend.Checked = true;
-                ViewModel.Status = (Int16)CheckedStatus.ReCommended; ;
+                ViewModel.Status = 6; ;
                 ViewModel.TimeExtDttm = "";
                 TimeExtenVisibility();
             }
@@ -969,7 +969,7 @@ namespace RemoteInspection.MonoAndroid
                 rdb_vidabated.Checked = false;
                 rdb_void.Checked = false;
                 chk_recommend.Checked = false;
-                ViewModel.Status = (Int16)CheckedStatus.Withdrawn;
+                ViewModel.Status = 4;
                 ViewModel.TimeExtDttm = "";
                 TimeExtenVisibility();
             }
@@ -987,7 +987,7 @@ namespace RemoteInspection.MonoAndroid
                 rdb_vidabated.Checked = false;
                 rdb_withdrawn.Checked = false;
                 chk_recommend.Checked = false;
-                ViewModel.Status = (Int16)CheckedStatus.Void;
+                ViewModel.Status = 3;
                 ViewModel.TimeExtDttm = "";
                 TimeExtenVisibility();
 
@@ -1008,13 +1008,13 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (rdb_vidTimeExt.Checked)
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.TimeExt;
+                    ViewModel.Status = 2;
                     rdb_videnied.Visibility = ViewStates.Visible;
                     rdb_vigrant.Visibility = ViewStates.Visible;
                 }
                 else
                 {
-                    ViewModel.Status = (Int16)CheckedStatus.Unabate;
+                    ViewModel.Status = 0;
                     // This resets the extension choice to the unset marker, matching
                     // TimeExtenVisibility.
                     ViewModel.IsTimeExt = -32768;
@@ -1689,20 +1689,20 @@ namespace RemoteInspection.MonoAndroid
                     // be in a form that culture accepts.
                     ViewModel.TimeExtDttm = (nullvalue_DTTM != DateTime.MinValue ? nullvalue_DTTM.ToString("MM-dd-yy") : "");
                 }
-                if (ViewModel.Status == (Int16)CheckedStatus.Unabate)
+                if (ViewModel.Status == 0)
                 {
                     rdb_vidunabated.Checked = true;
                     if (rdb_vidunabated.Text != "New violation")
                     { rdb_vidTimeExt.Enabled = true; }
                 }
-                else if (ViewModel.Status == (Int16)CheckedStatus.Abate)
+                else if (ViewModel.Status == 1)
                 {
                     rdb_vidabated.Checked = true;
                     if (rdb_vidunabated.Text != "New violation")
                     { rdb_vidTimeExt.Enabled = false; }
                 }
 
-                else if (ViewModel.Status == (Int16)CheckedStatus.TimeExt)
+                else if (ViewModel.Status == 2)
                 {
                     rdb_vidunabated.Checked = true;
                     rdb_vidTimeExt.Enabled = true;
@@ -1722,23 +1722,23 @@ namespace RemoteInspection.MonoAndroid
                     }
 
                 }
-                else if (ViewModel.Status == (Int16)CheckedStatus.Void)
+                else if (ViewModel.Status == 3)
                 {
                     rdb_vidunabated.Checked = false;
                     rdb_void.Checked = true;
                 }
-                else if (ViewModel.Status == (Int16)CheckedStatus.Withdrawn)
+                else if (ViewModel.Status == 4)
                 {
                     rdb_vidunabated.Checked = false;
                     rdb_withdrawn.Checked = true;
 
                 }
-                else if (ViewModel.Status == (Int16)CheckedStatus.ReCommended) // Recommended
+                else if (ViewModel.Status == 6) // Recommended
                 {
                     rdb_vidunabated.Checked = false;
                     chk_recommend.Checked = true;
                 }
-                else if (ViewModel.Status == (Int16)CheckedStatus.NewViolation)
+                else if (ViewModel.Status == 5)
                 {
                     rdb_vidunabated.Checked = true;
                 }
