@@ -1,11 +1,9 @@
 #region System Using Directives
 using System;
-using System.Data;
 using System.Collections.Generic;
 using Belrinia.Global.Device.DAL;
 using Belrinia.Global.Device;
 using RemoteInspection.DB;
-using ZENDATRO.Phoenix.Object;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using System;
-using RemoteInspection.DB;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;

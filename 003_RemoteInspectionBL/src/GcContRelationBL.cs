@@ -1,5 +1,4 @@
 using System;
-using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 

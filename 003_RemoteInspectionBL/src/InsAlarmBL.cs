@@ -1,5 +1,4 @@
 using System;
-using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 

@@ -1,7 +1,6 @@
 using System;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.BL
 {

@@ -1,6 +1,5 @@
 using System;
 using Belrinia.Global.Device;
-using Belrinia.Global.Device.DAL;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.BL

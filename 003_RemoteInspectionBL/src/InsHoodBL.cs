@@ -1,7 +1,6 @@
 using ZENDATRO.Phoenix.Object.Inspection;
 using Belrinia.Global.Device;
 using Belrinia.Global.Device.DAL;
-using RemoteInspection.DB;
 using System;
 
 namespace RemoteInspection.BL

@@ -1,7 +1,6 @@
 #region System Using Directives
 using System;
 using Belrinia.Global.Device.DAL;
-using Belrinia.Global.Device;
 using RemoteInspection.DB;
 #endregion
 
