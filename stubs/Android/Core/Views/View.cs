@@ -81,7 +81,12 @@ namespace Android.Views
 
         public class TouchEventArgs : EventArgs { }
 
-        public class FocusChangeEventArgs : EventArgs { }
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
+
+            public bool HasFocus { get; private set; }
+        }
     }
 
     public interface IViewParent

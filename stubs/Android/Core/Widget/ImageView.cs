@@ -14,6 +14,8 @@ namespace Android.Widget
         public object Image { get; private set; }
 
         public void SetImageBitmap(Bitmap bitmap) { Image = bitmap; }
+
+        public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) { Image = drawable; }
     }
 
     public class ImageButton : ImageView
