@@ -19,7 +19,11 @@ namespace DeviceHost
             if (current?.ContentView != null) Views(o, current.ContentView, "  ");
             if (current != null)
                 foreach (var f in current.FragmentManager.Fragments)
+                {
                     o.WriteLine("  fragment " + Quote(f.Tag) + " " + f.GetType().Name + " in " + (IdName(f.ContainerId) ?? "-"));
+                    var map = (f as Android.Gms.Maps.MapFragment)?.Map;
+                    if (map != null) foreach (var m in map.Markers) o.WriteLine("    " + m);
+                }
             foreach (var dialog in Host.Dialogs.ToArray())
             {
                 o.WriteLine("dialog " + Quote(dialog.Title));
