@@ -497,6 +497,25 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
+        /// The coded values of one code (CodedValue carries the CodeID) for the jurisdiction,
+        /// through SelectCodedValue.
+        /// </summary>
+        public CodedList GetCodedList(string CodedValue, int JurisID, int LocationId)
+        {
+            return SelectCodedValue(JurisID, CodedValue, "", "", "", "");
+        }
+
+        public CodedList GetCodedList(string CodedValue, string jurisID, int locationid)
+        {
+            return GetCodedList(CodedValue, Convert.ToInt32(jurisID), locationid);
+        }
+
+        public CodedList GetCodedList(string CodedValue, string jurisID)
+        {
+            return GetCodedList(CodedValue, jurisID, 0);
+        }
+
+        /// <summary>
         /// Returns null on any exception.
         /// </summary>
         public string GetCodedDescriptiom(string CodeID, string CodeValue, int JurisID)
