@@ -1,5 +1,3 @@
-using Android.App;
-using Android.Content;
 using Android.OS;
 
 namespace RemoteInspection.MonoAndroid

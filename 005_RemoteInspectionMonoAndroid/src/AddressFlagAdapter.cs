@@ -1,8 +1,5 @@
 using System;
 
-using Android.App;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -1,18 +1,9 @@
 namespace RemoteInspection.MonoAndroid
 {
-	using System;
-	using Android.App;
-	using Android.Content;
-	using Android.Graphics;
-	using Android.OS;
-	using Android.Runtime;
 	using Android.Views;
 	using Android.Widget;
-	using RemoteInspection.Objects;
-	using MvvmCross.Binding.BindingContext;
 	using MvvmCross.Platforms.Android.Views;
 	using ZENDATRO.Phoenix.Object.Inspection;
-	using MvvmCross;
 	public class ChemicalCodeAdapter : BaseAdapter<HazMat>
 	{
 		HazmatList items;

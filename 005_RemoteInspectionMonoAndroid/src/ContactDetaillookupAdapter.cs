@@ -1,11 +1,6 @@
-using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
-using Android.Graphics;
-using Android.App;
 using MvvmCross.Platforms.Android.Views;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 
 namespace RemoteInspection.MonoAndroid

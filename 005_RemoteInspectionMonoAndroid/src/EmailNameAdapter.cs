@@ -1,7 +1,3 @@
-using System;
-using Android.Content;
-using Android.Graphics;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;

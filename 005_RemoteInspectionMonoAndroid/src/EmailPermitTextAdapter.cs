@@ -1,15 +1,8 @@
 using System;
-using Android.App;
-using Android.Content;
-using Android.Graphics;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using RemoteInspection.VM;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
-using Java.Lang;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,13 +1,8 @@
 using System;
 using RemoteInspection.VM;
-using Android.Content;
-using Android.Graphics;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using static Android.Widget.CompoundButton;
 
 
 namespace RemoteInspection.MonoAndroid

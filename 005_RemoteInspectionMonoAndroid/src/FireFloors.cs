@@ -1,13 +1,6 @@
-using Android.App;
 using Android.Views;
 using Android.Widget;
-using RemoteInspection.VM;
-using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Java.Lang;
-using System;
-using Android.Graphics;
-using MvvmCross.ViewModels;
 using MvvmCross.Platforms.Android.Views;
 namespace RemoteInspection.MonoAndroid
 {

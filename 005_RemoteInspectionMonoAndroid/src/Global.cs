@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using ZENDATRO.Phoenix.Object.Inspection;
-using RemoteInspection.BL;
 
 
 

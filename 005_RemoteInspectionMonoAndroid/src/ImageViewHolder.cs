@@ -1,9 +1,4 @@
-using System;
-using Android.OS;
-using Android.Runtime;
-using Android.Views;
 using Android.Widget;
-using MvvmCross.Commands;
 
 namespace RemoteInspection.MonoAndroid
 {

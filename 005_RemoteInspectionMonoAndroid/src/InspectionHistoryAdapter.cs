@@ -1,5 +1,3 @@
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -1,13 +1,7 @@
-using System;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Binding.BindingContext;
 
 namespace RemoteInspection.MonoAndroid
 {

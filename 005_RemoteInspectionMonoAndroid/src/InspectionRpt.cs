@@ -1,11 +1,6 @@
 using Android.App;
-using Android.Content.PM;
-using Android.Net;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
-using Android.Widget;
-using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,10 +1,4 @@
 using System;
-using Android.Content;
-using Android.Content.PM;
-using Android.Graphics;
-using Android.OS;
-using Android.Runtime;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
@@ -12,7 +6,6 @@ using MvvmCross.Platforms.Android.Views;
  
  
  
-using static Android.App.ActionBar;
 
 namespace RemoteInspection.MonoAndroid
 {

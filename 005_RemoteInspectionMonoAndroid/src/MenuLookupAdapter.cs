@@ -1,10 +1,5 @@
-using System;
 using Android.Widget;
 using Android.Views;
-using Android.Graphics;
-using MvvmCross;
-using MvvmCross.Binding.BindingContext;
-using MvvmCross.ViewModels;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Android.App;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
 

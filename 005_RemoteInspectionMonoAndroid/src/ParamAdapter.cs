@@ -1,17 +1,9 @@
 using System;
 using System.Linq;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using RemoteInspection.VM;
-using RemoteInspection.Objects;
 using Android.Text;
-using MvvmCross;
 using Android.Graphics;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,15 +1,6 @@
-using System;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Content;
 using Android.Views;
-using Android.OS;
-using Android.Graphics;
-using Android.App;
-using Android.Content.Res;
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using RemoteInspection.BL.Android;
 using MvvmCross.Platforms.Android.Views;
 
 

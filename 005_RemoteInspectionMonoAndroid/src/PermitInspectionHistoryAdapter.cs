@@ -2,7 +2,6 @@ using System;
 using Android.Widget;
 using Android.Views;
 using MvvmCross.Platforms.Android.Views;
-using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Graphics;
 

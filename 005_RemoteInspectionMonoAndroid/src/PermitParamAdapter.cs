@@ -1,17 +1,10 @@
 using System;
-using Android.App;
-using Android.Content;
 using Android.Graphics;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using RemoteInspection.VM;
 using System.Linq;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platforms.Android;
 using MvvmCross.Platforms.Android.Views;
-using Java.Lang;
 
 namespace RemoteInspection.MonoAndroid
 {

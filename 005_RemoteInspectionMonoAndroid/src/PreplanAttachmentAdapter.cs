@@ -1,4 +1,3 @@
-using Android.App;
 using Android.Views;
 using Android.Widget;
 using System;

@@ -1,9 +1,7 @@
-using System;
 using Android.Views;
 using Android.App;
 using Android.Widget;
 using MvvmCross.Platforms.Android.Views;
-using Android.Gms.Maps.Model;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

@@ -3,7 +3,6 @@ using Android.Views;
 using Android.App;
 using Android.Widget;
 using MvvmCross.Platforms.Android.Views;
-using Android.Gms.Maps.Model;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

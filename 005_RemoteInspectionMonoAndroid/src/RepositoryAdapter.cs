@@ -1,17 +1,8 @@
 using System;
-using Android.App;
-using Android.Content;
-using Android.Graphics;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
-using RemoteInspection.VM;
-using RemoteInspection.Objects;
-using MvvmCross;
-using Android.Text;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,16 +1,8 @@
 using System;
-using Android.App;
-using Android.Content;
-using Android.Graphics;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Java.Lang;
-using RemoteInspection.VM;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platforms.Android;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid

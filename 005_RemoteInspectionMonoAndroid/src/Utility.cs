@@ -1,15 +1,6 @@
 using System;
-using System.Collections.Generic;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Java.Lang;
-using MvvmCross.ViewModels;
-using ZENDATRO.Phoenix.Object;
 using MvvmCross.Platforms.Android.Views;
 using ZENDATRO.Phoenix.Object.Inspection;
 

@@ -1,9 +1,3 @@
-using System;
-using Android.App;
-using Android.Content;
-using Android.Views;
-using Android.Widget;
-using Java.Lang;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,18 +1,11 @@
 using System;
 
 using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using MvvmCross.Platforms.Android.Views;
 
-using Android.Graphics;
-using Java.Lang;
-using RemoteInspection.VM;
-using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,4 +1,3 @@
-using System;
 using Android.Widget;
 using Android.Views;
 using MvvmCross.Platforms.Android.Views;

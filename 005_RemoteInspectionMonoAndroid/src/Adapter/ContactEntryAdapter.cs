@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Android.App;
 using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Text;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
