@@ -516,6 +516,14 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
+        /// The hazard codes of a business type: the coded values whose CodeID is the business type.
+        /// </summary>
+        public CodedList GetHazardsCodeList(string BusinessType, string JurisID)
+        {
+            return GetCodedList(BusinessType, JurisID);
+        }
+
+        /// <summary>
         /// Returns null on any exception.
         /// </summary>
         public string GetCodedDescriptiom(string CodeID, string CodeValue, int JurisID)
