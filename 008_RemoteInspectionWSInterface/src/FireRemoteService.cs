@@ -247,7 +247,7 @@ namespace RemoteInspection.WSInterface
         {
             _UploadViolationImage(BelriniaSessionID, sInstanceDBname, WSObjectExchangeMgr.ConvertToWS(objZENDATROImageStore));
         }
-        public void UploadPermitInspection(InspectionPacket objInspectionPacket, string sInstanceDBname, string BelriniaSessionID, bool isGenReport, string ToEmail)
+        public void UploadPermitInspection(InspectionPacket objInspectionPacket, string sInstanceDBname, string BelriniaSessionID, bool isGenReport = false, string ToEmail = null)
         {
             _UploadPermitInspection(WSObjectExchangeMgr.ConvertToWS(objInspectionPacket), sInstanceDBname, BelriniaSessionID, isGenReport, ToEmail);
         }
