@@ -22,9 +22,14 @@ namespace MvvmCross.ViewModels
             RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
         }
 
-        public void InvokeOnMainThread(Action action)
+        // maskExceptions: an exception thrown by the action is swallowed instead of reaching the UI loop.
+        public void InvokeOnMainThread(Action action, bool maskExceptions = false)
         {
-            MainThreadDispatcher(action);
+            MainThreadDispatcher(!maskExceptions ? action : () =>
+            {
+                try { action(); }
+                catch (Exception) { }
+            });
         }
     }
 }
