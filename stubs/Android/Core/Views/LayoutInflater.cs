@@ -13,6 +13,7 @@ namespace Android.Views
     public class LayoutInflater : Java.Lang.Object
     {
         static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+        static readonly XNamespace app = "http://schemas.android.com/apk/res-auto";
 
         public LayoutInflater(Context context) { Context = context; }
 
@@ -98,6 +99,8 @@ namespace Android.Views
             else if (visibility == "invisible") view.Visibility = ViewStates.Invisible;
             var enabled = (string)element.Attribute(android + "enabled");
             if (enabled == "false") view.Enabled = false;
+            var own = element.Attributes().Where(a => a.Name.Namespace == app).ToDictionary(a => a.Name.LocalName, a => a.Value);
+            if (own.Count > 0) view.AppAttributes = own; // an <include> keeps its root's
             view.ApplyLayoutAttributes(element.Attributes().Where(a => a.Name.Namespace == android)
                 .ToDictionary(a => a.Name.LocalName, a => a.Value));
         }

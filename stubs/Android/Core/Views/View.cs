@@ -31,6 +31,9 @@ namespace Android.Views
 
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
 
+        /// <summary>Stand-in: the layout element's attributes in the app's own namespace (res-auto, e.g. local:MvxBind), by local name.</summary>
+        public IDictionary<string, string> AppAttributes { get; internal set; } = new Dictionary<string, string>();
+
         public int Width { get { return LayoutParameters?.Width ?? 0; } }
 
         public int Height { get { return LayoutParameters?.Height ?? 0; } }

@@ -1,6 +1,7 @@
 // Stand-in for the Android platform: Android.Widget.CompoundButton, CheckBox, RadioButton and RadioGroup.
-// A tap toggles the check (a radio button only turns on) before the Click event; a radio group keeps one
-// button checked and tells its listener.
+// A tap toggles the check (a radio button only turns on; CheckedChange is raised) before the Click event; a
+// radio group keeps one button checked and tells its listener.
+using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
@@ -21,8 +22,11 @@ namespace Android.Widget
                 if (isChecked == value) return;
                 isChecked = value;
                 if (value) (Parent as RadioGroup)?.OnChildChecked(this);
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
             }
         }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public virtual void Toggle() { Checked = !Checked; }
 
@@ -39,6 +43,13 @@ namespace Android.Widget
             base.ApplyLayoutAttributes(attributes);
             string value;
             if (attributes.TryGetValue("checked", out value)) isChecked = value == "true";
+        }
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
+
+            public bool IsChecked { get; private set; }
         }
     }
 
