@@ -1,9 +1,11 @@
 // Stand-in for MvvmCross: the activity of a view model. OnCreate takes the view model that navigation made
 // for this activity (or makes one, as when the device starts the MainLauncher) and calls OnViewModelSet.
+// Its content and BindingInflate's views are bound to the view model by their layout's local:MvxBind.
 using System;
 using Android.App;
 using Android.OS;
 using Android.Views;
+using MvvmCross.Binding;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
@@ -25,9 +27,18 @@ namespace MvvmCross.Platforms.Android.Views
         {
         }
 
+        public override void SetContentView(int layoutResId)
+        {
+            SetContentView(BindingInflate(layoutResId, null));
+        }
+
         public View BindingInflate(int resourceId, ViewGroup viewGroup)
         {
-            return LayoutInflater.Inflate(resourceId, viewGroup);
+            var view = LayoutInflater.Inflate(resourceId, viewGroup, false);
+            MvxLayoutBinding.Bind(view, ViewModel);
+            if (viewGroup == null) return view;
+            viewGroup.AddView(view);
+            return viewGroup;
         }
     }
 }
