@@ -42,7 +42,8 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.GetInstance();
         }
 
-        // What the download leaves on the device and the login sets: registration 10 with dues 20 and 21.
+        // What the download leaves on the device and the login sets (registration 10 with dues 20
+        // and 21), then the registration picked on the View Inspections screen.
         static void SignedInWithRegistration()
         {
             DALUtil dal = new DALUtil();
@@ -57,8 +58,23 @@ namespace RemoteInspection.Tests.VM
             }
             AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
             AppGlobal.DBVersion = true;
+            AppGlobal.IsDueInspection = true;
+            ViewInspectionsViewModel view = new ViewInspectionsViewModel();
             AppGlobal.SelectedRegistration = 10;
-            AppGlobal.SelectedRegistrationData = new InsMasterBL().SelectByRegID(10);
+            view.cmdSetGlobalDataCalled.Execute(null);
+        }
+
+        // The Select Inspections screen: its due list loaded, the dues with the given ids ticked.
+        static SelectInspectionsViewModel SelectDues(params long[] dueIDs)
+        {
+            SelectInspectionsViewModel select = new SelectInspectionsViewModel { StartDttm = DateTime.Now };
+            select.cmdLoadData.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => select.objInsDueList != null, 10000));
+            AppGlobal.CurrentDueList = new InsDueList();
+            for (int i = 0; i < select.objInsDueList.Count; i++)
+                if (Array.IndexOf(dueIDs, select.objInsDueList[i].InsDueID) >= 0)
+                    AppGlobal.CurrentDueList.Add(select.objInsDueList[i]);
+            return select;
         }
 
         [Fact]
@@ -84,27 +100,57 @@ namespace RemoteInspection.Tests.VM
         public void StartInspection_NeedsADue_ThenMarksItInProgress()
         {
             SignedInWithRegistration();
-            AppGlobal.IsDueInspection = true;
-            SelectInspectionsViewModel select = new SelectInspectionsViewModel { StartDttm = DateTime.Now };
-            select.cmdLoadData.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => select.objInsDueList != null, 10000));
+            SelectInspectionsViewModel select = SelectDues();
             select.cmdStartInspectionClicked.Execute(null);
             Assert.Equal("No Inspection Selected ! Pick minimum one to start", select.NavagationErrorMsg);
             Assert.Empty(navigation.Shown);
 
-            // The user ticks due 20 of the list the screen shows.
-            AppGlobal.CurrentDueList = new InsDueList();
-            for (int i = 0; i < select.objInsDueList.Count; i++)
-                if (select.objInsDueList[i].InsDueID == 20)
-                    AppGlobal.CurrentDueList.Add(select.objInsDueList[i]);
+            select = SelectDues(20);
             select.cmdStartInspectionClicked.Execute(null);
-
             Assert.Equal(2, new InsDueBL().Select(20).IsInspected);
             Assert.Equal(0, new InsDueBL().Select(21).IsInspected);
             InsHistory history = new InsHistoryBL().Select(AppGlobal.CurrentHistoryID);
             Assert.Equal("2", history.InsStatus);
             Assert.Equal("1", history.InsType);
             Assert.Equal(typeof(PerformInspectionsViewModel), navigation.Shown[0]);
+        }
+
+        [Fact]
+        public void SaveViolation_NeedsNatureOrCode_ThenSavesItOnTheDevice()
+        {
+            SignedInWithRegistration();
+            SelectDues(20).cmdStartInspectionClicked.Execute(null);
+            navigation.Shown.Clear();
+            AppGlobal.IsEditViolation = 0;
+            AppGlobal.IsViolationSaved = false;
+
+            ViolationDtlsViewModel violation = new ViolationDtlsViewModel { InspectionTypeCode = "1", LocationCode = "Kitchen" };
+            violation.cmdSaveNRtnClicked.Execute(null);
+            Assert.Equal("Required entry missing!", violation.NavagationErrorMsg);
+
+            violation.NatureOrAction = "Keep the exit clear";
+            violation.cmdSaveNRtnClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 10000), violation.NavagationErrorMsg);
+            InsViolationList saved = new InsViolationBL().GetAllViolationList(10, "1");
+            Assert.Equal(1, saved.Count);
+            Assert.Equal("Keep the exit clear", saved[0].ActionPrint);
+            Assert.Equal(1, saved[0].IsDeviceDB);
+            Assert.Equal(typeof(PerformInspectionsViewModel), navigation.Shown[0]);
+        }
+
+        [Fact]
+        public void Upload_LeavesAnInspectionInProgress()
+        {
+            SignedInWithRegistration();
+            SelectDues(20).cmdStartInspectionClicked.Execute(null);
+
+            MenuViewModel menu = new MenuViewModel();
+            menu.cmdGetCompletedInspection.Execute(null);
+            Assert.Equal("", menu.NavagationErrorMsg);
+            Assert.Equal("0", menu.CompletedInspection);
+            menu.cmdUploadInsClicked.Execute(null);
+            Assert.Equal("No Inspections Completed  to Upload ! ", menu.NavagationErrorMsg);
+            Assert.Equal(2, new InsDueBL().Select(20).IsInspected);
         }
     }
 }
