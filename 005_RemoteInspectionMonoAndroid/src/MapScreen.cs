@@ -181,11 +181,11 @@ namespace RemoteInspection.MonoAndroid
 						// The screen is forced to landscape when the stored orientation is
 						// portrait and to portrait when it is undefined; any other stored value
 						// leaves the requested orientation unchanged.
-						if (AppGlobal.Orientation == Android.Content.Res.Orientation.Portrait)
+						if (AppGlobal.Orientation == (int)Android.Content.Res.Orientation.Portrait)
 						{
 							this.RequestedOrientation = ScreenOrientation.SensorLandscape;
 						}
-						else if (AppGlobal.Orientation == Android.Content.Res.Orientation.Undefined)
+						else if (AppGlobal.Orientation == (int)Android.Content.Res.Orientation.Undefined)
 						{
 							this.RequestedOrientation = ScreenOrientation.SensorPortrait;
 						}

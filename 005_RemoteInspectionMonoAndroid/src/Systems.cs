@@ -557,7 +557,7 @@ namespace RemoteInspection.MonoAndroid
 
 
 
-        ArrayAdapter arrayAdapter;
+        BaseAdapter arrayAdapter;
         // Prepare the List content.
         arrayAdapter = new MenuLookupAdapter(this, AppGlobal._regTitles, 1);
         ls_PopUp.Adapter = arrayAdapter;
