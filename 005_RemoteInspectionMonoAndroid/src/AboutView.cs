@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
-using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 using Android.Views;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Android.Content;
@@ -7,18 +6,13 @@ using Android.Net;
 using Android.OS;
 using Android.App;
 using Android.Widget;
-using Android.Util;
 using Android.Views;
 using Android.Graphics;
-using ZENDATRO.Phoenix.Object;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Provider;
 using MvvmCross.Platforms.Android.Views;
 using System.Net.Security;
-using System.Security.Cryptography.X509Certificates;
 using static Belrinia.Global.Device.State;
-using Environment = Android.OS.Environment;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -7,16 +7,13 @@ using Android.Widget;
 using RemoteInspection.VM;
 using Dialog = Android.App.Dialog;
 using EventArgs = System.EventArgs;
-using DialogInterface = Android.Content.IDialogInterface;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Text;
 using Android.Graphics;
 using Android.Views;
-using Android.Util;
 
 namespace RemoteInspection.MonoAndroid
 {
-    using RemoteInspection.MonoAndroid.Adapter;
 
     [Activity(Label = "AddAddressFlag", Theme = "@style/Remote.AppTheme", WindowSoftInputMode = SoftInput.StateAlwaysHidden |
     SoftInput.AdjustPan)]

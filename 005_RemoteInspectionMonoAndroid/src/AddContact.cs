@@ -1,19 +1,15 @@
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
-using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using RemoteInspection.MonoAndroid.Adapter;
 using RemoteInspection.VM;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,18 +1,13 @@
 using System;
 
 using Android.App;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
-using RemoteInspection.BL;
-using MvvmCross.Binding.BindingContext;
 using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Content;
-using Android.Content.PM;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,19 +1,11 @@
 using System;
-using System.Linq;
 using Android.App;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
 using MvvmCross.Platforms.Android.Views;
-using System.ComponentModel;
-using System.Collections.Generic;
 using RemoteInspection.VM;
-using Android.Graphics;
-using Android.Content.Res;
 using Android.Text;
-using Android.Util;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,18 +1,12 @@
 using System;
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.OS;
-using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Binding.BindingContext;
-using RemoteInspection.MonoAndroid;
 using RemoteInspection.VM;
-using RemoteInspection.Objects;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Java.Util;
 
 namespace RemoteInspection.MonoAndroid
 {

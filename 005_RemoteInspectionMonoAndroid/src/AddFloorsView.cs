@@ -1,14 +1,10 @@
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using System;
 using RemoteInspection.VM;
-using ZENDATRO.Phoenix.Object;
 using Android.Graphics;
-using MvvmCross.ViewModels;
-using MvvmCross.Platforms.Android.Views;
 using Android.Views;
 using ZENDATRO.Phoenix.Object.Inspection;
 

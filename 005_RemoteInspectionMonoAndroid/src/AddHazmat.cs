@@ -1,19 +1,14 @@
 using Android.App;
-using System.ComponentModel;
 using Android.Widget;
 using Android.OS;
-using Android.Graphics;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Views;
-using Android.Runtime;
 using RemoteInspection.BL;
 using System;
 using Android.Content.PM;
-using Android.Util;
 using Android.Text;
 using Android.Content;
-using Android.Net;
 
 namespace RemoteInspection.MonoAndroid
 {

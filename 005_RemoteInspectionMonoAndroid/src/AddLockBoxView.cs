@@ -7,9 +7,7 @@ using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
 using Android.Graphics;
-using Android.Text;
 using Android.Views;
-using static Android.Widget.AdapterView;
 using Android.Content.PM;
 
 namespace RemoteInspection.MonoAndroid

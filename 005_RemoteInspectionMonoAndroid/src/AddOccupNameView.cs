@@ -1,12 +1,9 @@
 using System;
 using RemoteInspection.VM;
-using RemoteInspection.Objects;
 using Android.App;
-using Android.Content.PM;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Android.OS;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,14 +1,11 @@
 using System;
-using System.Linq;
 
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using RemoteInspection.VM;
 using MvvmCross.Platforms.Android.Views;
-using GlobalCtrl = RemoteInspection.VM.AppGlobal;
 using Android.Views;
 using Android.Graphics;
 

@@ -2,7 +2,6 @@ using System;
 using RemoteInspection.VM;
 
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Views;
@@ -10,10 +9,7 @@ using Android.Widget;
 using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
 
-using MvvmCross.Platforms.Android.Views;
 using Android.Text;
-using Android.Runtime;
-using System.Runtime;
 
 
 namespace RemoteInspection.MonoAndroid

@@ -1,18 +1,12 @@
 using Android.App;
-using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
 using Android.Text;
 using Android.Widget;
 using Android.Views;
-using AndroidHUD;
 using RemoteInspection.VM;
 using System;
-using System.ComponentModel;
-using AlertDialog = Android.App.AlertDialog;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Content.Res;
-using Android.Util;
 
 namespace RemoteInspection.MonoAndroid
 {

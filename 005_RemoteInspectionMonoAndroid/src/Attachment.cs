@@ -8,13 +8,11 @@ using Android.Net;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 
 using ZENDATRO.Phoenix.Object.Inspection;
-using RemoteInspection.MonoAndroid;
 using RemoteInspection.VM;
 
 

@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
@@ -11,9 +10,7 @@ using Android.Graphics;
 using Android.Content.PM;
 using RemoteInspection.BL;
 using static Belrinia.Global.Device.State;
-using RemoteInspection.Objects.Android;
 using ZENDATRO.Phoenix.Object.Inspection;
-using System.Xml.Serialization;
     
 
 namespace RemoteInspection.MonoAndroid

@@ -1,11 +1,7 @@
 using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
-using Android.Graphics;
-using Android.App;
 using MvvmCross.Platforms.Android.Views;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using RemoteInspection.VM;
 

@@ -3,12 +3,8 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Locations;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,18 +1,11 @@
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Graphics;
 using Android.OS;
-using Android.Text;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
 using System;
-using System.Linq;
-using Android.Widget;
-using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 namespace RemoteInspection.MonoAndroid

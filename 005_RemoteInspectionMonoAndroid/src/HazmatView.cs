@@ -1,7 +1,6 @@
 using System;
 using Android.App;
 using Android.Content.PM;
-using Android.Locations;
 using Android.OS;
 using Android.Views;
 using Android.Widget;

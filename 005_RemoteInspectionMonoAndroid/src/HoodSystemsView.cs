@@ -6,11 +6,6 @@ using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
 using Android.Content.PM;
-using System.Collections.Generic;
-using Android.Content;
-using System.Linq;
-using Android.Text;
-using Android.Content.Res;
 using Android.Graphics;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,12 +1,7 @@
 using Android.App;
 using Android.Content.PM;
-using Android.Locations;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
-using Android.Widget;
-using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Graphics;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

@@ -10,13 +10,10 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Preferences;
-using Android.Runtime;
 using Android.Text;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
-using RemoteInspection.Objects;
 using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
 

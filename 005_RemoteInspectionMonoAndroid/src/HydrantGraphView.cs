@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
-using ZENDATRO.Phoenix.Object;
-using ZENDATRO.Phoenix.Object.Inspection;
 
 using Android.Graphics;
 using System.Globalization;

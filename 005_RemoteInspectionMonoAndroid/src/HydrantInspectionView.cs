@@ -3,18 +3,12 @@ namespace RemoteInspection.MonoAndroid
     using System;
     using System.Text;
     using Android.App;
-    using Android.Content;
     using Android.OS;
-    using Android.Webkit;
     using Android.Widget;
     using RemoteInspection.VM;
-    using RemoteInspection.BL;
     using ZENDATRO.Phoenix.Object.Inspection;
-    using Android.Graphics;
     using Android.Content.PM;
     using Android.Views;
-    using Android.Gms.Maps;
-    using Android.Gms.Maps.Model;
 
     [Activity(Label = "HydrantInspectionView", WindowSoftInputMode = SoftInput.StateAlwaysHidden | SoftInput.AdjustPan, Theme = "@style/Remote.AppTheme")]
     public class HydrantInspectionView : BaseView<HydrantInspectionViewModel>

@@ -2,30 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using System.Net.NetworkInformation;
 using System.Net;
 
 using Android.App;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
 using Android.Gms.Maps.Model;
-using Java.Lang;
-using Android.Webkit;
 
-using MvvmCross;
-using AlertDialog = Android.App.AlertDialog;
 using Android.Content.PM;
 using Android.Gms.Maps;
 using Android.Locations;
 using Android.Graphics;
-using Java.Util;
-using Android.Util;
-using Android.Text;
 using Android.Net;
-using RemoteInspection.BL;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

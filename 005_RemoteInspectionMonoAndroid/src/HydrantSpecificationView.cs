@@ -1,14 +1,11 @@
 using System;
 using Android.App;
-using Android.Content;
 using Android.Net;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
-using RemoteInspection.MonoAndroid.Adapter;
 
 namespace RemoteInspection.MonoAndroid
 {

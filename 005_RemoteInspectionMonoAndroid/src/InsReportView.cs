@@ -5,12 +5,10 @@ using System.Collections.Generic;
 
 using Android.App;
 using Android.Content;
-using Android.Util;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using MvvmCross.Binding.BindingContext;
 using Android.Net;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;

@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Net;
@@ -11,7 +9,6 @@ using RemoteInspection.VM;
 using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using static Belrinia.Global.Device.State;
-using Android.Locations;
 
 namespace RemoteInspection.MonoAndroid
 {

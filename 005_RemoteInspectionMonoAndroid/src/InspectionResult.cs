@@ -1,17 +1,13 @@
 using System;
-using System.Linq;
   
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Webkit;
 using Android.Widget;
-using RemoteInspection.BL;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
 using Android.Net;
 using SignatureControl;
-using Belrinia.Global.Device;
 using Android.Graphics;
 using Android.Text;
 using Android.Content.PM;

@@ -11,12 +11,10 @@ using Android.OS;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Android.Graphics;
 using Android.App;
 using RemoteInspection.VM;
 using RemoteInspection.BL;
 using static Android.Gms.Maps.GoogleMap;
-using Java.Util;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.Graphics;
 using Android.Net;
 using Android.OS;
@@ -8,7 +7,6 @@ using Android.Preferences;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Binding.BindingContext;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.VM;
 using System;

@@ -1,16 +1,11 @@
 using System;
 using Android.Widget;
 using Android.App;
-using Android.Content;
 using Android.OS;
-using Android.Graphics;
 using RemoteInspection.BL;
-using Belrinia.Global.Device;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Text;
 using RemoteInspection.VM;
 using Android.Views;
-using Android.Util;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -8,8 +8,6 @@ using Android.Content.PM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
 using RemoteInspection.BL;
-using Android.Graphics;
-using Android.Text;
 using static Belrinia.Global.Device.State;
 using Android.Net;
 

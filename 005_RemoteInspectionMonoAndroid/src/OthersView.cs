@@ -1,24 +1,15 @@
 using System;
-using System.Linq;
 
-using Android.Util;
 using Android.App;
-using Android.Content;
 using Android.Graphics;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Provider;
-using Android.Text;
-using Java.Util;
 
 
 
-using AndroidBitmap = Android.Graphics.Bitmap;
-using static Android.Widget.CompoundButton;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
@@ -11,7 +10,6 @@ using Android.Views;
 using Android.Widget;
 
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Commands;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

@@ -1,12 +1,7 @@
-using System;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Java.Lang;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 

@@ -1,17 +1,11 @@
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Net;
 using Android.OS;
-using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using System.Collections.Generic;
 using System;
-using System.Linq;
 using RemoteInspection.VM;
 
 namespace RemoteInspection.MonoAndroid

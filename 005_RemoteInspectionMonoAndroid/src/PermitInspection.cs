@@ -1,14 +1,11 @@
 using System;
-using System.Xml.Serialization;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
 using Android.Content.PM;
-using System.Collections.Generic;
 using ZENDATRO.Phoenix.Object.Inspection;
 using SignatureControl;
 using System.IO;

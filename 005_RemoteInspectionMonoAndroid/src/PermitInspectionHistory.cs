@@ -1,17 +1,13 @@
 using System;
 using Android.App;
-using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 using Android.Content.PM;
 using RemoteInspection.VM;
 using System.Collections.Generic;
-using System.Linq;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid
 {

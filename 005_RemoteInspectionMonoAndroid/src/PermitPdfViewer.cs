@@ -5,13 +5,11 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
-using Android.Net;
 using Android.OS;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using AndroidHUD;
-using global::RemoteInspection.Objects.Android;
 using global::RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 

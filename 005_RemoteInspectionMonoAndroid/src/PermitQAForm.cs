@@ -11,7 +11,6 @@ using SignatureControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Timers;
 
 namespace RemoteInspection.MonoAndroid
 {

@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Runtime;
 using RemoteInspection.VM;
-using Android.Preferences;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
 using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Content.PM;
 using Android.Net;
-using Android.Webkit;
-using Android.Content.Res;
-using Java.IO;
 
 
 namespace RemoteInspection.MonoAndroid

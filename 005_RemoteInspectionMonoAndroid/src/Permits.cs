@@ -1,9 +1,5 @@
 using Android.App;
-using Android.Content;
 using Android.OS;
-using Android.Runtime;
-using Android.Text;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;

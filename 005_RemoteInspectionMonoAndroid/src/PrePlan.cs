@@ -1,12 +1,6 @@
 using System;
-using System.IO;
-using System.Collections.Generic;
-using MvvmCross.Platforms.Android.Views;
 using Android.App;
-using Android.Net;
-using MvvmCross.Commands;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using RemoteInspection.VM;
@@ -15,12 +9,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Graphics;
 using Android.Content;
 using Android.Text;
-using Belrinia.Global.Device;
-using Android;
 using Android.Content.PM;
-using Android.Provider;
-using Android.Util;
-using Java.IO;
 
 namespace RemoteInspection.MonoAndroid
 {

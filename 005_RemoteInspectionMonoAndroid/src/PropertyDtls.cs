@@ -1,5 +1,4 @@
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
@@ -10,7 +9,6 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
 using System;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace RemoteInspection.MonoAndroid

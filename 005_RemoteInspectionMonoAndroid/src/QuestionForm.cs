@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.OS;
 using Android.Graphics;
 using ZENDATRO.Phoenix.Object.Inspection;
 
-using Android.Text;
 using RemoteInspection.VM;
 namespace RemoteInspection.MonoAndroid
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Linq;
 using System.Threading.Tasks;
 
 using Android.App;
@@ -14,7 +11,6 @@ using Android.OS;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using ZENDATRO.Phoenix.Object;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Object=ZENDATRO.Phoenix.Object;
 using Java.IO;

@@ -3,11 +3,9 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.BL;
 using RemoteInspection.VM;
 using System;
-using static Android.Graphics.Paint;
 using Android.Text;
 using Android.Graphics;
 

@@ -1,12 +1,5 @@
 using System;
-using System.Linq;
 
-using Android.Content;
-using Android.Content.PM;
-using Android.Graphics;
-using Android.OS;
-using Android.Runtime;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;

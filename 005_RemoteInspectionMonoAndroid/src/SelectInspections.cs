@@ -1,18 +1,13 @@
 using Android.App;
-using Android.Content;
-using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
-using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
 using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 
 namespace RemoteInspection.MonoAndroid
 {

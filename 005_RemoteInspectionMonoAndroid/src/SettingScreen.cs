@@ -5,25 +5,20 @@ using RemoteInspection.VM;
 using Android.OS;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Locations;
-using Android.Text;
 using System.Net;
 using System.Xml;
 using System.IO;
 using Android.Views;
 using Android.Widget;
-using Java.IO;
 using Android.Graphics;
 using Android.Content;
 using Android.Preferences;
 using Android.Net;
-using Android.Runtime;
 using Belrinia.Global.Device;
 using static Belrinia.Global.Device.State;
 using System.Collections.Generic;
 using Android.Content.PM;
 using System.Linq;
-using Java.Lang;
-using System.Runtime.CompilerServices;
 
 namespace RemoteInspection.MonoAndroid
 {

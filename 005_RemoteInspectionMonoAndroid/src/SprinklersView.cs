@@ -1,12 +1,8 @@
 using System;
-using System.Linq;
 using Android.App;
-using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.ViewModels;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;
 

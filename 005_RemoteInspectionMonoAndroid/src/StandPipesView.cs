@@ -6,11 +6,7 @@ using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Widget;
 using Android.Views;
 
-using Android.Preferences;
-using Android.Content;
 using RemoteInspection.VM;
-using RemoteInspection.BL;
-using Android.Text;
 using Android.Graphics;
 
 

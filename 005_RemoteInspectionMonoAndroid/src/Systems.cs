@@ -4,13 +4,8 @@ using Android.Content.PM;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using MvvmCross.Platforms.Android.Views;
-using MvvmCross.Binding.BindingContext;
 using RemoteInspection.VM;
 using Android.Graphics;
-using Android.Text;
-using Android.Content;
-using Android.Runtime;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 

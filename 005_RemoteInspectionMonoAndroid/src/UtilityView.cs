@@ -1,20 +1,14 @@
 using System;
-using System.Linq;
 
 using Android.App;
-using Android.Content;
 using Android.Content.PM;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 using Android.Text;
 using RemoteInspection.VM;
-using RemoteInspection.Objects;
-using System.Data;
 using ZENDATRO.Phoenix.Object.Inspection;
-using System.Timers;
 
 
 namespace RemoteInspection.MonoAndroid

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using System;
-using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.Inspection;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 
 using Android.App;
@@ -9,16 +8,13 @@ using Android.Content.PM;
 using Android.Gms.Maps.Model;
 using Android.Gms.Maps;
 using Android.OS;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Global;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
-using RemoteInspection.Objects;
 using RemoteInspection.VM;
-using Java.IO;
 using Android.Net;
 using Android.Preferences;
 

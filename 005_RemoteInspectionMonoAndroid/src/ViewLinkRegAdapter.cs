@@ -1,13 +1,9 @@
 using System;
 using Android.App;
-using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZENDATRO.Phoenix.Object.Inspection;
-using Android.Graphics;
 using RemoteInspection.VM;
-using RemoteInspection.BL;
 using MvvmCross.Platforms.Android.Views;
 
 namespace RemoteInspection.MonoAndroid

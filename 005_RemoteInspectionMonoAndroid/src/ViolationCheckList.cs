@@ -4,16 +4,9 @@ using Android.App;
 using Android.Widget;
 using Android.Text;
 using Android.Graphics;
-using Android.Content;
-using System.ComponentModel;
 using Android.OS;
-using ZENDATRO.Phoenix.Object;
-using RemoteInspection.VM;
-using Android.Content.PM;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Android.Views;
-using AndroidHUD;
-using Android.Util;
 namespace RemoteInspection.MonoAndroid
 {
     /// <summary>

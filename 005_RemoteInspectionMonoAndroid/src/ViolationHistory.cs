@@ -1,17 +1,12 @@
 using System;
-using System.Linq;
-using System.IO;
 using System.Threading.Tasks;
 
 using Android.App;
-using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using Java.IO;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.VM;
 
