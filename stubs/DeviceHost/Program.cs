@@ -1,7 +1,8 @@
 // Stand-in for an Android device: loads the app assembly, runs its setup, starts the MainLauncher activity
 // and then takes one command a line from standard input (see ../../README.md):
 //   type <id> <text> | click <id> [n] | item <id> <n> | check <id> | dialog <button text> | back | wait | screen | quit
-// Ids are the names in the app's Resource.Id. Between commands the posted UI work runs and lists lay out.
+// Ids are the names in the app's Resource.Id. The start settles first (as `wait`); between commands the posted
+// UI work runs and lists lay out.
 using System;
 using System.IO;
 using System.Linq;
@@ -32,6 +33,7 @@ namespace DeviceHost
                 return File.Exists(file) ? Assembly.LoadFrom(file) : null;
             };
 
+            Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
             Host.PrepareUiThread();
             Host.AppAssembly = Assembly.LoadFrom(appPath);
             var types = LoadableTypes(Host.AppAssembly);
@@ -39,6 +41,7 @@ namespace DeviceHost
             var launcher = types.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             if (launcher == null) { Console.Error.WriteLine("no MainLauncher activity in " + appPath); return 1; }
             Run("start", () => Host.StartActivity(new Intent(Application.Context, launcher), null, -1));
+            Run("start", () => Host.RunUntilIdle(500, 60000)); // the app's start settles, as `wait` does
             Settle();
 
             string line;

@@ -136,18 +136,27 @@ namespace Android.App
             if (group != null) foreach (var child in group.children.ToArray()) Layout(child);
         }
 
-        /// <summary>Runs posted work until none has come and no pool thread has been busy for quietMillis, or timeoutMillis have passed.</summary>
+        /// <summary>Runs posted work until, for quietMillis, none has come, no pool thread was busy and the app's
+        /// other threads used little processor time (or until timeoutMillis have passed).</summary>
         public static void RunUntilIdle(int quietMillis, int timeoutMillis)
         {
             var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
             var quietSince = DateTime.UtcNow;
+            var cpuAtQuiet = ProcessorTime();
             while (DateTime.UtcNow < end)
             {
-                if (RunPending() > 0 || PoolBusy()) { quietSince = DateTime.UtcNow; continue; }
-                if ((DateTime.UtcNow - quietSince).TotalMilliseconds >= quietMillis) return;
+                if (RunPending() > 0 || PoolBusy()) { quietSince = DateTime.UtcNow; cpuAtQuiet = ProcessorTime(); continue; }
+                var quiet = (DateTime.UtcNow - quietSince).TotalMilliseconds;
+                if (quiet >= quietMillis)
+                {
+                    if ((ProcessorTime() - cpuAtQuiet).TotalMilliseconds < quiet / 4) return;
+                    quietSince = DateTime.UtcNow; cpuAtQuiet = ProcessorTime();
+                }
                 lock (queue) Monitor.Wait(queue, 20);
             }
         }
+
+        static TimeSpan ProcessorTime() { return System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime; }
 
         /// <summary>An app's start request: checked now (no other app answers an implicit intent), run from the UI queue.</summary>
         internal static void RequestStart(Intent intent, Activity caller, int requestCode)
