@@ -33,8 +33,7 @@ namespace Android.App
         {
             get
             {
-                return dataDirectory ?? System.IO.Path.Combine(System.IO.Path.GetDirectoryName(
-                    (AppAssembly ?? Assembly.GetEntryAssembly() ?? typeof(Host).Assembly).Location), "device-data");
+                return dataDirectory ?? System.IO.Path.Combine(AppDirectory, "device-data");
             }
             set { dataDirectory = value; }
         }
@@ -247,12 +246,17 @@ namespace Android.App
         }
 
         /// <summary>The folder holding the app's Resources/ (next to the app assembly).</summary>
-        public static string ResourcesDirectory
+        public static string ResourcesDirectory { get { return System.IO.Path.Combine(AppDirectory, "Resources"); } }
+
+        /// <summary>The app assembly's own folder: where it was loaded from (a test runner's shadow copy has only the dll).</summary>
+        public static string AppDirectory
         {
             get
             {
-                var asm = AppAssembly ?? Assembly.GetEntryAssembly();
-                return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(asm.Location), "Resources");
+                var asm = AppAssembly ?? Assembly.GetEntryAssembly() ?? typeof(Host).Assembly;
+                var codeBase = asm.CodeBase;
+                var path = !string.IsNullOrEmpty(codeBase) && codeBase.StartsWith("file:") ? new Uri(codeBase).LocalPath : asm.Location;
+                return System.IO.Path.GetDirectoryName(path);
             }
         }
 
