@@ -67,7 +67,7 @@ namespace RemoteInspection.Tests.Server
         {
             LogOnResponse logOn = LogOn("inspector", "fire2026");
             Assert.Equal(501, logOn.PFID);
-            Assert.Equal(1, logOn.iJurisID);
+            Assert.Equal(1001, logOn.iJurisID);
             Assert.Equal("Dana Moreno", logOn.Fullname);
             Assert.Equal(true, Await(done => { client.swsIsInSessionCompleted += args => done(args); client.IsUserSessionActive(logOn.sSessionID); }).Item3);
 
@@ -98,8 +98,8 @@ namespace RemoteInspection.Tests.Server
         {
             LogOnResponse logOn = LogOn("inspector", "fire2026");
             InspectionPacket upload = new InspectionPacket();
-            upload.ListInsHist.Add(new InsHistory { InsHistoryID = -1, RegID = 1001, JurisID = 1, InsType = "ANN", InsBeginDttm = new DateTime(2027, 1, 10, 9, 0, 0), InsEndDttm = new DateTime(2027, 1, 10, 10, 0, 0), Remarks = "Back room checked" });
-            upload.ListInsdue.Add(new InsDue { InsDueID = 2001, RegID = 1001, JurisID = 1, InsType = "ANN" });
+            upload.ListInsHist.Add(new InsHistory { InsHistoryID = -1, RegID = 1001, JurisID = 1001, InsType = "ANN", InsBeginDttm = new DateTime(2027, 1, 10, 9, 0, 0), InsEndDttm = new DateTime(2027, 1, 10, 10, 0, 0), Remarks = "Back room checked" });
+            upload.ListInsdue.Add(new InsDue { InsDueID = 2001, RegID = 1001, JurisID = 1001, InsType = "ANN" });
             Tuple<bool, Exception, object> uploaded = Await(done => { client.frwsUploadCompleted += args => done(args); client.UploadCompletedInspection(upload, "FireDB", logOn.sSessionID, "T1", "*", logOn.PFID, logOn.iJurisID); });
             Assert.Null(uploaded.Item2);
             InsResultPacket result = (InsResultPacket)uploaded.Item3;
