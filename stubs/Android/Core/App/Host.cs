@@ -26,7 +26,12 @@ namespace Android.App
         public static readonly List<string> Toasts = new List<string>();
 
         /// <summary>The app's assembly: its class Resource names the ids, its folder holds Resources/.</summary>
-        public static Assembly AppAssembly;
+        public static Assembly AppAssembly
+        {
+            get { return appAssembly; }
+            set { appAssembly = value; names = null; } // the ids are read again from the new app's Resource
+        }
+        static Assembly appAssembly;
 
         /// <summary>The device's own storage (shared preferences, shared storage): "device-data" beside the app unless set.</summary>
         public static string DataDirectory

@@ -18,6 +18,7 @@ namespace Android.Content
         public const string LocationService = "location";
 
         static Dictionary<string, string> strings;
+        static string stringsFile;
 
         public virtual Context ApplicationContext { get { return Application.Context; } }
 
@@ -57,14 +58,15 @@ namespace Android.Content
         {
             string kind, name, text;
             if (!Host.TryGetResourceName(resId, out kind, out name)) return null;
-            if (strings == null)
+            var file = Path.Combine(Host.ResourcesDirectory, "values", "strings.xml");
+            if (strings == null || stringsFile != file)
             {
                 var map = new Dictionary<string, string>();
-                var file = Path.Combine(Host.ResourcesDirectory, "values", "strings.xml");
                 if (File.Exists(file))
                     foreach (var e in XDocument.Load(file).Root.Elements("string"))
                         map[(string)e.Attribute("name")] = e.Value;
                 strings = map;
+                stringsFile = file;
             }
             return strings.TryGetValue(name, out text) ? text : null;
         }
