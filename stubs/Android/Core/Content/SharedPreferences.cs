@@ -29,9 +29,9 @@ namespace Android.Content
         readonly string file;
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        SharedPreferences(string name)
+        SharedPreferences(string file)
         {
-            file = Path.Combine(Host.DataDirectory, "shared_prefs", name + ".xml");
+            this.file = file;
             if (!File.Exists(file)) return;
             foreach (var e in XDocument.Load(file).Root.Elements())
             {
@@ -47,10 +47,11 @@ namespace Android.Content
 
         internal static SharedPreferences Open(string name)
         {
+            var file = Path.Combine(Host.DataDirectory, "shared_prefs", name + ".xml");
             lock (open)
             {
                 SharedPreferences p;
-                if (!open.TryGetValue(name, out p)) open[name] = p = new SharedPreferences(name);
+                if (!open.TryGetValue(file, out p)) open[file] = p = new SharedPreferences(file);
                 return p;
             }
         }
