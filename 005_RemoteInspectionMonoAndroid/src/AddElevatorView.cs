@@ -831,8 +831,7 @@ namespace RemoteInspection.MonoAndroid
                 Coded objcoded = bindcodelist[e.Position];
 
                 // ButtonType is set by the three search buttons (1, 2, 3) before the lookup opens.
-                // It is compared against ButtonSelection values here, so those enum values must
-                // stay in step with the numbers the click handlers assign.
+                // It is compared against the same numbers here.
                 if (ButtonType == 1)
                 {
                     ViewModel.SprinklerTypeCode = objcoded.CodeValue;
