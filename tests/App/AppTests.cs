@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Widget;
+using RemoteInspection.MonoAndroid;
+using Xunit;
+
+namespace RemoteInspection.Tests.App
+{
+    /// <summary>The app on the device host's Android stand-in, in-process: its setup, the MainLauncher, taps and typing.</summary>
+    public class AppTests : IDisposable
+    {
+        static readonly string data = Path.Combine(Path.GetTempPath(), "apptests-" + Path.GetRandomFileName());
+        readonly SynchronizationContext context = SynchronizationContext.Current;
+
+        public AppTests()
+        {
+            Host.DataDirectory = data;
+            Host.AppAssembly = typeof(Login).Assembly;
+            Host.PrepareUiThread();
+            new Setup().Initialize();
+        }
+
+        public void Dispose()
+        {
+            foreach (var activity in Host.Activities.ToArray()) activity.Finish();
+            Settle(() => Host.Current == null);
+            SynchronizationContext.SetSynchronizationContext(context);
+            // With no activity left, view models run their main-thread work on the calling thread again.
+            typeof(MvvmCross.ViewModels.MvxViewModel).GetField("MainThreadDispatcher", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, (Action<Action>)(action => action()));
+        }
+
+        /// <summary>Runs the UI queue, as the device does between taps, until done() holds (at most 30 s).</summary>
+        static void Settle(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            while (!done() && DateTime.UtcNow < end)
+                if (Host.RunPending() == 0) Thread.Sleep(20);
+        }
+
+        static Login StartApp()
+        {
+            Host.StartActivity(new Intent(Application.Context, typeof(Login)), null, -1);
+            return (Login)Host.Current;
+        }
+
+        static SettingScreen OpenSettings()
+        {
+            StartApp().FindViewById<Button>(Resource.Id.btn_toolicon).PerformClick();
+            Settle(() => Host.Current is SettingScreen);
+            return (SettingScreen)Host.Current;
+        }
+
+        [Fact]
+        public void LoginWithoutUserNameMarksItRequired()
+        {
+            var login = StartApp();
+            login.FindViewById<EditText>(Resource.Id.et_password).Text = "fire2026";
+            login.FindViewById<Button>(Resource.Id.btn_login).PerformClick();
+            Assert.Equal("Required Fields", login.FindViewById<EditText>(Resource.Id.et_username).Error);
+            Assert.Null(login.FindViewById<EditText>(Resource.Id.et_password).Error);
+        }
+
+        [Fact]
+        public void SettingsKeepTheServerAddressForTheNextStart()
+        {
+            var settings = OpenSettings();
+            settings.FindViewById<EditText>(Resource.Id.edt_ServerURL).Text = "127.0.0.1:8080";
+            settings.FindViewById<Button>(Resource.Id.btn_Setting_xmit).PerformClick();
+            foreach (var activity in Host.Activities.ToArray()) activity.Finish();
+            Settle(() => Host.Current == null);
+
+            Assert.Equal("127.0.0.1:8080", OpenSettings().FindViewById<EditText>(Resource.Id.edt_ServerURL).Text);
+        }
+    }
+}
