@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -30,9 +29,6 @@ namespace RemoteInspection.Tests.App
             foreach (var activity in Host.Activities.ToArray()) activity.Finish();
             Settle(() => Host.Current == null);
             SynchronizationContext.SetSynchronizationContext(context);
-            // With no activity left, view models run their main-thread work on the calling thread again.
-            typeof(MvvmCross.ViewModels.MvxViewModel).GetField("MainThreadDispatcher", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, (Action<Action>)(action => action()));
         }
 
         /// <summary>Runs the UI queue, as the device does between taps, until done() holds (at most 30 s).</summary>

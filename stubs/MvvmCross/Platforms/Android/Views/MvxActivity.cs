@@ -23,6 +23,13 @@ namespace MvvmCross.Platforms.Android.Views
             OnViewModelSet();
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            // With no activity left, view models run their main-thread work on the calling thread again.
+            if (Host.Current == null) MvxViewModel.MainThreadDispatcher = action => action();
+        }
+
         protected virtual void OnViewModelSet()
         {
         }
