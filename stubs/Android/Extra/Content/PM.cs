@@ -45,9 +45,8 @@ namespace Android.Content.PM
         /// <summary>The app's manifest, or null when it ships none.</summary>
         static XElement Manifest()
         {
-            var asm = Android.App.Host.AppAssembly;
-            if (asm == null) return null;
-            string dir = Path.GetDirectoryName(asm.Location);
+            if (Android.App.Host.AppAssembly == null) return null;
+            string dir = Android.App.Host.AppDirectory;
             foreach (var file in new[] { Path.Combine(dir, "AndroidManifest.xml"), Path.Combine(dir, "Resources", "AndroidManifest.xml") })
                 if (File.Exists(file)) return XElement.Load(file);
             return null;
