@@ -101,8 +101,21 @@ namespace Android.Views
             if (enabled == "false") view.Enabled = false;
             var own = element.Attributes().Where(a => a.Name.Namespace == app).ToDictionary(a => a.Name.LocalName, a => a.Value);
             if (own.Count > 0) view.AppAttributes = own; // an <include> keeps its root's
+            view.LayoutParameters = new ViewGroup.LayoutParams( // from the parent: layout_width/height, else match/wrap
+                Size(element, "layout_width", view.LayoutParameters?.Width ?? ViewGroup.LayoutParams.MatchParent),
+                Size(element, "layout_height", view.LayoutParameters?.Height ?? ViewGroup.LayoutParams.WrapContent));
             view.ApplyLayoutAttributes(element.Attributes().Where(a => a.Name.Namespace == android)
                 .ToDictionary(a => a.Name.LocalName, a => a.Value));
+        }
+
+        /// <summary>A layout size: match_parent/fill_parent, wrap_content or a number of dp/px/sp; else the default.</summary>
+        static int Size(XElement element, string name, int absent)
+        {
+            var value = (string)element.Attribute(android + name);
+            if (value == "match_parent" || value == "fill_parent") return ViewGroup.LayoutParams.MatchParent;
+            if (value == "wrap_content") return ViewGroup.LayoutParams.WrapContent;
+            int n;
+            return value != null && int.TryParse(new string(value.TakeWhile(char.IsDigit).ToArray()), out n) ? n : absent;
         }
     }
 }
