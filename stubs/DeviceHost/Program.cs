@@ -1,6 +1,6 @@
 // Stand-in for an Android device: loads the app assembly, runs its setup, starts the MainLauncher activity
 // and then takes one command a line from standard input (see ../../README.md):
-//   type <id> <text> | click <id> [n] | item <id> <n> | check <id> | dialog <button text> | back | wait | screen | quit
+//   type <id> <text> | click <id> [n] | item <id> <n> | check <id or text> | dialog <button text> | back | wait | screen | quit
 // Ids are the names in the app's Resource.Id. The start settles first (as `wait`); between commands the posted
 // UI work runs and lists lay out.
 using System;
@@ -105,7 +105,7 @@ namespace DeviceHost
                     Enabled(Find<View>(arg, rest == null ? 0 : int.Parse(rest))).PerformClick();
                     break;
                 case "check":
-                    Enabled(Find<CompoundButton>(arg)).PerformClick();
+                    Enabled(CheckBoxFor(line.Substring(verb.Length).Trim())).PerformClick();
                     break;
                 case "item":
                     Item(Find<AdapterView>(arg), int.Parse(rest));
@@ -132,6 +132,19 @@ namespace DeviceHost
         {
             if (!view.Enabled) throw new InvalidOperationException((Screen.IdName(view) ?? view.GetType().Name) + " is disabled");
             return view;
+        }
+
+        /// <summary>The check box with that id name or text, or else the one in the row of the shown view showing that
+        /// text (a row's box built in code with no id or text, beside its label), as a user taps the row's box.</summary>
+        static CompoundButton CheckBoxFor(string name)
+        {
+            try { return Find<CompoundButton>(name); }
+            catch (ArgumentException)
+            {
+                var row = Find<TextView>(name).Parent as ViewGroup;
+                var box = row == null ? null : Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt).OfType<CompoundButton>().FirstOrDefault();
+                return box ?? throw new ArgumentException("no CompoundButton beside " + name + " on the screen");
+            }
         }
 
         static void Item(AdapterView list, int position)
