@@ -870,6 +870,7 @@ namespace InspectionServer
                     InsType = "HY",
                     InsDueDttm = hydrant.NextInsDttm != DateTime.MinValue ? hydrant.NextInsDttm : DateTime.Today,
                     AssignedPFID = user.PFID,
+                    InsHistoryID = long.MinValue,
                     CreatedPFID = user.PFID,
                     CreatedDttm = DateTime.Now,
                     IsLatest = 1

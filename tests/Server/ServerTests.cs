@@ -91,6 +91,8 @@ namespace RemoteInspection.Tests.Server
             Assert.Equal(new long[] { 2001, 2002 }, new[] { packet.ListInsdue[0].InsDueID, packet.ListInsdue[1].InsDueID });
             Assert.Equal(2, packet.ListInsdue.Count);
             Assert.Equal(2, packet.ListInsMaster.Count);
+            // A due not yet inspected has no history: the app stores long.MinValue as NULL.
+            Assert.Equal(long.MinValue, packet.ListInsdue[0].InsHistoryID);
         }
 
         [Fact]
