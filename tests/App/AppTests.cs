@@ -77,6 +77,13 @@ namespace RemoteInspection.Tests.App
             Assert.Equal("127.0.0.1:8080", OpenSettings().FindViewById<EditText>(Resource.Id.edt_ServerURL).Text);
         }
 
+        static bool ConfirmChange()
+        {
+            Button ok = Host.Dialogs.Select(d => d.FindViewById<Button>(Resource.Id.btn_okChanges)).LastOrDefault(b => b != null);
+            ok?.PerformClick();
+            return ok != null;
+        }
+
         /// <summary>Ticks the lookup dialog's row showing that text, then its OK.</summary>
         static void Choose(int lookup, string text)
         {
@@ -116,7 +123,7 @@ namespace RemoteInspection.Tests.App
                 names.PerformItemClick(names.GetChildAt(0), 0, 0);
                 settings.FindViewById<Button>(Resource.Id.btn_Setting_xmit).PerformClick();
                 // with another server saved before, Settings first ask to confirm the change
-                Host.Dialogs.Select(d => d.FindViewById<Button>(Resource.Id.btn_okChanges)).LastOrDefault(b => b != null)?.PerformClick();
+                Settle(() => Host.Current is Login || ConfirmChange());
                 Settle(() => Host.Current is Login);
                 Host.Current.FindViewById<EditText>(Resource.Id.et_username).Text = "inspector";
                 Host.Current.FindViewById<EditText>(Resource.Id.et_password).Text = "fire2026";
