@@ -24,6 +24,8 @@ namespace RemoteInspection.Tests.App
             Host.DataDirectory = data;
             Host.AppAssembly = typeof(Login).Assembly;
             Host.PrepareUiThread();
+            // As on a new device: no database connection of an earlier test stays open.
+            new Belrinia.Global.Device.DAL.DALUtil().Close(true);
             new Setup().Initialize();
         }
 
