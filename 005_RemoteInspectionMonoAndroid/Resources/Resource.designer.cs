@@ -1909,6 +1909,16 @@ namespace RemoteInspection.MonoAndroid
 			public const int webView = 0x7f0906f7;
 			public const int x_ok = 0x7f0906f8;
 			public const int yes_btn = 0x7f0906f9;
+			public const int btn_checklist = 0x7f090800;
+			public const int pi_checklist = 0x7f090801;
+			public const int btn_vidhistory = 0x7f090802;
+			public const int ivresulttxt_insdate = 0x7f090803;
+			public const int ivresulttxt_starttime = 0x7f090804;
+			public const int ivresulttxt_completedtime = 0x7f090805;
+			public const int ivresulttxt_reinsdate = 0x7f090806;
+			public const int txt_insHistorystartdttm = 0x7f090807;
+			public const int txt_insHistoryenddttm = 0x7f090808;
+			public const int txt_insHistoryviolcount = 0x7f090809;
 		}
 		public partial class Layout
 		{
