@@ -348,9 +348,7 @@ namespace RemoteInspection.MonoAndroid
                     mapback_btn = FindViewById<Button>(Resource.Id.btn_map);
                     
                     btn_detail = FindViewById<Button>(Resource.Id.btn_detail);
-                    // btn_checklist and btn_detail point to the same view, so one click runs both
-                    // btn_checklist_Click and btn_detail_Click.
-                    btn_checklist = FindViewById<Button>(Resource.Id.btn_detail);
+                    btn_checklist = FindViewById<Button>(Resource.Id.btn_checklist);
                     btn_checklistdata = FindViewById<Button>(Resource.Id.btn_checklistdata);
                     btn_SVLater = FindViewById<Button>(Resource.Id.btn_savelater);
 
