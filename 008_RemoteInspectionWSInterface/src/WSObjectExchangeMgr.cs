@@ -640,9 +640,7 @@ namespace RemoteInspection.WSInterface
                 objInsViolationWS.IHDeadLineDate = objInsViolation.IHDeadLineDate;
                 objInsViolationWS.IHDeadLineTime = objInsViolation.IHDeadLineTime;
                 objInsViolationWS.IsTimeExt = objInsViolation.IsTimeExt;
-                // .Value throws InvalidOperationException when TimeExtDttm has no value. The catch
-                // then logs it and returns null for the entire violation.
-                objInsViolationWS.TimeExtDttm = objInsViolation.TimeExtDttm.Value;
+                objInsViolationWS.TimeExtDttm = Convert.ToDateTime(objInsViolation.TimeExtDttm);
                 objInsViolationWS.Severity =  objInsViolation.SeverityCode ;
 
                 objInsViolationWS.CheckListID = objInsViolation.CheckListID;
