@@ -2724,10 +2724,8 @@ namespace RemoteInspection.VM
                     IHDeadLineDate = EditobjInsVioltn.IHDeadLineDate;
                     IHDeadLineTime = EditobjInsVioltn.IHDeadLineTime;
 
-                    IsTimeExt = EditobjInsVioltn.IsTimeExt;
-                    // A null TimeExtDttm makes this cast throw, which aborts the rest of the load
-                    // into the catch below.
-                    TimeExtDttm = ((DateTime)EditobjInsVioltn.TimeExtDttm).ToString("MM-dd-yy");
+                    IsTimeExt = EditobjInsVioltn.IsTimeExt ?? short.MinValue;
+                    TimeExtDttm = (EditobjInsVioltn.TimeExtDttm > DateTime.MinValue) ? (EditobjInsVioltn.TimeExtDttm).Value.ToString("MM-dd-yy") : "";
                     if (AppGlobal.DBVersion == true)
                     {
                         ViolSeqno = Convert.ToString(EditobjInsVioltn.ViolSeqNo);
