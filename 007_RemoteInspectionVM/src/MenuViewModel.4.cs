@@ -1245,8 +1245,8 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Handles the upload reply. On success it keeps the result packet for
-        /// CallingMainMethodsUpload and runs that method on a background task.
+        /// Handles the upload reply. On success it keeps the result packet and runs
+        /// ProcessUploadInpectionSuccess on a background task, which sends the next inspection.
         /// </summary>
         private void HandlefrwsUploadCompleted(Tuple<bool, Exception, object> args)
         {
@@ -1265,7 +1265,7 @@ namespace RemoteInspection.VM
                 {
                     objInsResultPacket = (InsResultPacket)args.Item3;
                     WriteLog("successful uploaded inspection");
-                    BeginAsync(() => { CallingMainMethodsUpload(); });
+                    BeginAsync(() => { ProcessUploadInpectionSuccess(); });
                 }
             }
             catch (Exception exMsg)
@@ -1280,7 +1280,7 @@ namespace RemoteInspection.VM
 
         /// <summary>
         /// Finishes an upload. It stores the report row and resets the uploaded registration,
-        /// clears local data, shows summary messages, then refreshes the counts and flags.
+        /// clears local data, refreshes the counts, then shows the summary and sets the flags.
         /// GetDueInsCounts and GetCompletedInspection run after the reset so that the menu shows
         /// the cleared state.
         /// </summary>
@@ -1303,7 +1303,6 @@ namespace RemoteInspection.VM
                     strMsg = string.Format(string.Concat(AppGlobal.CustomLblValue.Count > 2567 ? AppGlobal.CustomLblValue[2567] : "RegNo: ") + " {0} " + MvxStrings.Get("syncChnages"),
                         objInsResultPacket.RegNo);
                     DownloadTaskDialog.CloseTask();
-                    PageNavagationAlert(strMsg);
                     ResetData(objUploadInsPacket, objInsResultPacket.InsHistoryID);
                 }
 
@@ -1377,6 +1376,9 @@ namespace RemoteInspection.VM
                     await Task.Run(() => ResetDBBatch());
                 }
                 DownloadTaskDialog.CloseTask();
+                GetDueInsCounts();
+                GetCompletedInspection();
+                PageNavagationAlert(strMsg);
                 if (CompletedUploadCount > 0)
                 {
                     DownloadLog(isReDownloadReg ? "Upload Inspection" : "UploadInspectionData", string.Concat(AppGlobal.CustomLblValue.Count > 2568 ? AppGlobal.CustomLblValue[2568] : "Fire Incident Zone") + " - " + strMsgnoOfReports + ", " + strMsgImgNodOfImages);
@@ -1385,8 +1387,6 @@ namespace RemoteInspection.VM
 
                 DownloadTaskDialog.CloseTask();
                 strBDDownloadStatus = null;
-                GetDueInsCounts();
-                GetCompletedInspection();
                 AppGlobal.IsDownloadCompleted = true;
 
                 AppGlobal.Isdownloadcompletedfromweb = true;
