@@ -266,11 +266,12 @@ namespace InspectionServer
             List<string> violationIDs = new List<string>();
             foreach (Proxy.InsViolation violation in packet.ListInsViolation ?? new Proxy.InsViolation[0])
             {
+                long deviceID = violation.ViolationID;
                 if (violation.ViolationID <= 0 || !store.Violations.Any(v => v.ViolationID == violation.ViolationID))
                     violation.ViolationID = store.NewID();
                 store.Violations.RemoveAll(v => v.ViolationID == violation.ViolationID);
                 store.Violations.Add(violation);
-                violationIDs.Add(violation.ViolationID.ToString(CultureInfo.InvariantCulture));
+                violationIDs.Add(deviceID.ToString(CultureInfo.InvariantCulture) + "," + violation.ViolationID.ToString(CultureInfo.InvariantCulture));
                 Proxy.InsViolationHist hist = CopyAs<Proxy.InsViolationHist>(violation);
                 hist.InsViolHistID = store.NewID();
                 hist.InsHistoryID = violation.RegID == latest.RegID ? latest.InsHistoryID : result.InsHistoryID;
