@@ -78,8 +78,7 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(regReader.GetValue(4))) objMaster.BuildStatus = regReader.GetString(4);
 
-                        // Location is assigned only when columns 5 and 6 both pass the check.
-                        if (DALUtil.IsValueNull(regReader.GetValue(5)) && DALUtil.IsValueNull(regReader.GetValue(6))) objMaster.Location = regReader.GetString(6);
+                        if (DALUtil.IsValueNull(regReader.GetValue(6))) objMaster.Location = regReader.GetString(6);
 
                         if (DALUtil.IsValueNull(regReader.GetValue(7))) objMaster.StreetID = regReader.GetInt64(7);
 

@@ -1,0 +1,21 @@
+using Belrinia.Global.Device.DAL;
+using RemoteInspection.DB;
+using ZENDATRO.Phoenix.Object.Inspection;
+using Xunit;
+
+namespace RemoteInspection.Tests.DB
+{
+    /// <summary>The registration read for the registration, map and list headers (InsMasterDB.GetRegData).</summary>
+    public class RegistrationAddressTests
+    {
+        [Fact]
+        public void RegistrationWithoutRegDttm_KeepsItsAddress()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, RegNo = 10, Location = "9 RIVER RD", City = "Springfield", State = "IL" });
+
+            Assert.Equal("9 RIVER RD", new InsMasterDB().GetRegData(10, 1).Location);
+        }
+    }
+}
