@@ -1,9 +1,10 @@
 // Stand-in for the Android platform: the device side that Android itself runs (no Android type of that
 // name exists). It keeps the activity stack, starts and finishes activities with their lifecycle, keeps
-// the UI queue that RunOnUiThread and the UI synchronization context post to, and what dialogs and toasts
-// were shown. The device host (stubs/DeviceHost) drives it.
+// the UI queue that RunOnUiThread and the UI synchronization context post to, what dialogs and toasts
+// were shown, and the app's web requests still unanswered. The device host (stubs/DeviceHost) drives it.
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using Android.Content;
@@ -60,11 +61,14 @@ namespace Android.App
 
         public static bool IsUiThread { get { return Thread.CurrentThread.ManagedThreadId == uiThreadId; } }
 
-        /// <summary>Makes the calling thread the UI thread, with a synchronization context that posts to the UI queue.</summary>
+        /// <summary>Makes the calling thread the UI thread, with a synchronization context that posts to the UI queue;
+        /// the app's web requests are kept from then on.</summary>
         public static void PrepareUiThread()
         {
             uiThreadId = Thread.CurrentThread.ManagedThreadId;
             SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
+            WebRequest.RegisterPrefix("http://", new WebRequests());
+            WebRequest.RegisterPrefix("https://", new WebRequests());
         }
 
         public static void Post(Action action, long delayMillis = 0)
@@ -141,7 +145,8 @@ namespace Android.App
         }
 
         /// <summary>Runs posted work until, for quietMillis, none has come, no pool thread was busy and the app's
-        /// other threads used little processor time (or until timeoutMillis have passed).</summary>
+        /// other threads used little processor time, and then no web request of the app is on its way (or until
+        /// timeoutMillis have passed).</summary>
         public static void RunUntilIdle(int quietMillis, int timeoutMillis)
         {
             var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
@@ -153,10 +158,42 @@ namespace Android.App
                 var quiet = (DateTime.UtcNow - quietSince).TotalMilliseconds;
                 if (quiet >= quietMillis)
                 {
-                    if ((ProcessorTime() - cpuAtQuiet).TotalMilliseconds < quiet / 4) return;
+                    if ((ProcessorTime() - cpuAtQuiet).TotalMilliseconds < quiet / 4 && !WebRequests.Unanswered()) return;
                     quietSince = DateTime.UtcNow; cpuAtQuiet = ProcessorTime();
                 }
                 lock (queue) Monitor.Wait(queue, 20);
+            }
+        }
+
+        /// <summary>The app's web requests (SOAP calls, web clients: all made by WebRequest.Create), each kept until answered.</summary>
+        class WebRequests : IWebRequestCreate
+        {
+            static readonly List<WeakReference> made = new List<WeakReference>();
+
+            public WebRequest Create(Uri uri)
+            {
+                var request = WebRequest.CreateHttp(uri); // the platform's own request for the scheme
+                lock (made) made.Add(new WeakReference(request));
+                return request;
+            }
+
+            /// <summary>Whether a request is on its way: held and not answered. One that failed before it was sent
+            /// is let go by the app, so a collection drops it.</summary>
+            public static bool Unanswered()
+            {
+                if (Count() == 0) return false;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                return Count() > 0;
+            }
+
+            static int Count()
+            {
+                lock (made)
+                {
+                    made.RemoveAll(w => (w.Target as HttpWebRequest)?.HaveResponse != false);
+                    return made.Count;
+                }
             }
         }
 
