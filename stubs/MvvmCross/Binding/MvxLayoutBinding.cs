@@ -1,8 +1,10 @@
 // Stand-in for MvvmCross: data binding from the layout XML. Each inflated view whose element carries
 // local:MvxBind="<Target> <Source>[; <Target> <Source>]" is bound to the view model: Text and Checked both ways
 // (the view's change sets the property; the property's PropertyChanged sets the view), Click runs the command.
+// A text is converted to the property's type and back (empty text gives the type's default, or null).
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Input;
 using Android.App;
 using Android.Views;
@@ -37,6 +39,7 @@ namespace MvvmCross.Binding
             }
             var text = view as TextView;
             var check = view as CompoundButton;
+            bool settingSource = false; // the view's own change coming back does not set the view again
             Action toView;
             if (target == "Click")
             {
@@ -57,7 +60,10 @@ namespace MvvmCross.Binding
                 toView = () => text.Text = property.GetValue(viewModel)?.ToString();
                 text.TextChanged += (s, e) =>
                 {
-                    if (!Equals(property.GetValue(viewModel), text.Text)) property.SetValue(viewModel, text.Text);
+                    object value;
+                    if (!FromText(text.Text, property.PropertyType, out value) || Equals(property.GetValue(viewModel), value)) return;
+                    settingSource = true;
+                    try { property.SetValue(viewModel, value); } finally { settingSource = false; }
                 };
             }
             else
@@ -68,7 +74,22 @@ namespace MvvmCross.Binding
             toView();
             var notifying = viewModel as INotifyPropertyChanged;
             if (notifying != null)
-                notifying.PropertyChanged += (s, e) => { if (e.PropertyName == source) Host.RunOnUi(toView); };
+                notifying.PropertyChanged += (s, e) => { if (e.PropertyName == source && !settingSource) Host.RunOnUi(toView); };
+        }
+
+        /// <summary>The text as a value of the property's type: empty text is the type's default (null when it takes
+        /// null); false when the text does not read as that type (the property is left as it is).</summary>
+        static bool FromText(string text, Type type, out object value)
+        {
+            var underlying = Nullable.GetUnderlyingType(type);
+            value = null;
+            if (type == typeof(string) || type == typeof(object)) value = text;
+            else if (string.IsNullOrEmpty(text)) { if (underlying == null && type.IsValueType) value = Activator.CreateInstance(type); }
+            else
+                try { value = Convert.ChangeType(text, underlying ?? type, CultureInfo.CurrentCulture); }
+                catch (FormatException) { return false; }
+                catch (OverflowException) { return false; }
+            return true;
         }
     }
 }
