@@ -1,6 +1,6 @@
 // Stand-in for an Android device's screen: prints the current activity, its shown views by Resource.Id name
 // with type and text or state, list rows (built through the adapter's GetView), the top dialog with its
-// title, message and buttons, and the toasts since the last screen.
+// title, message and buttons, and the toasts and the intents handed to other apps since the last screen.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -37,6 +37,11 @@ namespace DeviceHost
             {
                 foreach (var t in Host.Toasts) o.WriteLine("toast " + Quote(t));
                 Host.Toasts.Clear();
+            }
+            lock (Host.Handed)
+            {
+                foreach (var h in Host.Handed) o.WriteLine("handed to another app: " + h);
+                Host.Handed.Clear();
             }
             o.WriteLine();
         }

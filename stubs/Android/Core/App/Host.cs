@@ -26,6 +26,9 @@ namespace Android.App
         /// <summary>Toast texts shown since the host last took them.</summary>
         public static readonly List<string> Toasts = new List<string>();
 
+        /// <summary>The intents handed to other apps since the host last took them (action, data, type).</summary>
+        public static readonly List<string> Handed = new List<string>();
+
         /// <summary>The app's assembly: its class Resource names the ids, its folder holds Resources/.</summary>
         public static Assembly AppAssembly
         {
@@ -199,20 +202,21 @@ namespace Android.App
 
         static TimeSpan ProcessorTime() { return System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime; }
 
-        /// <summary>An app's start request: checked now (no other app answers an implicit intent), run from the UI queue.</summary>
+        /// <summary>An app's start request: checked now (an implicit intent goes to another app, see OtherApp), run from the UI queue.</summary>
         internal static void RequestStart(Intent intent, Activity caller, int requestCode)
         {
-            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
-                throw new ActivityNotFoundException("No Activity found to handle " + intent.Action); // no viewer, camera or mail app here
-            Post(() => StartActivity(intent, caller, requestCode));
+            var type = intent.ComponentType ?? OtherApp.For(intent);
+            if (type == null || !typeof(Activity).IsAssignableFrom(type))
+                throw new ActivityNotFoundException("No Activity found to handle " + intent.Action); // no mail app here
+            Post(() => StartActivity(intent, caller, requestCode, type));
         }
 
-        /// <summary>Creates the activity the intent names and runs it to resumed; the one below pauses before and stops after.</summary>
-        public static Activity StartActivity(Intent intent, Activity caller, int requestCode)
+        /// <summary>Creates the activity the intent names (or the given one) and runs it to resumed; the one below pauses before and stops after.</summary>
+        public static Activity StartActivity(Intent intent, Activity caller, int requestCode, Type type = null)
         {
             var below = Current;
             if (below != null && below.resumed) { below.resumed = false; below.OnPause(); }
-            var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+            var activity = (Activity)Activator.CreateInstance(type ?? intent.ComponentType, true);
             activity.Intent = intent;
             activity.caller = caller;
             activity.requestCode = requestCode;

@@ -8,5 +8,7 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         internal void Put(string key, object value) { values[key] = value; }
+
+        internal object Get(string key) { object value; return values.TryGetValue(key, out value) ? value : null; }
     }
 }

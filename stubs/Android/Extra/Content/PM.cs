@@ -73,8 +73,13 @@ namespace Android.Content.PM
 
         public Java.Lang.ICharSequence GetApplicationLabel(ApplicationInfo info) { return new Java.Lang.String(info.Label); }
 
-        /// <summary>The activities of other apps that answer the intent: this device has none (no camera, viewer or mail app).</summary>
-        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) { return new List<ResolveInfo>(); }
+        /// <summary>The activities of other apps that answer the intent: the device's camera, viewer and browser (Android.App.OtherApp).</summary>
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
+        {
+            var found = new List<ResolveInfo>();
+            if (Android.App.OtherApp.For(intent) != null) found.Add(new ResolveInfo());
+            return found;
+        }
     }
 }
 
