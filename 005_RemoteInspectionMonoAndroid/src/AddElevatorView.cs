@@ -1023,7 +1023,7 @@ namespace RemoteInspection.MonoAndroid
 
             holder.txt_SKeyInfo.Text = item.KeyInfo;
             holder.txt_SERoom.Text = item.ElevRoomDesc;
-            holder.txt_SEReg.Text = item.ElevRegNbr.ToString();
+            holder.txt_SEReg.Text = item.ElevRegNbr;
             holder.txt_Cmts.Text = item.Notes;
 
             return view;

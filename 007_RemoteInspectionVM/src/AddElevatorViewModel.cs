@@ -399,10 +399,11 @@ namespace RemoteInspection.VM
                     objInsElevator.IsRecall = Convert.ToInt16(Recall);
                     objInsElevator.KeyInfo = KeyInfo;
 
-                    // Convert.ToInt64 throws on a non-numeric code, including the empty string
-                    // that Reset assigns. The catch at the end of this method then returns the
-                    // object with only the fields set before this line.
-                    objInsElevator.ElevRoomID =Convert.ToInt64(ElevatorRoomCode);
+                    // No room code (the empty string that Reset assigns, or none picked) is stored
+                    // as long.MinValue, "no room". A non-numeric code makes Convert.ToInt64 throw,
+                    // and the catch at the end of this method then returns the object with only
+                    // the fields set before this line.
+                    objInsElevator.ElevRoomID = !string.IsNullOrEmpty(ElevatorRoomCode) ? Convert.ToInt64(ElevatorRoomCode) : long.MinValue;
                     objInsElevator.InsLastDttm = LastInsDttm;
                     objInsElevator.ElevRegNbr = ElevatorRegNo;
                     objInsElevator.SprinkSystem = SprinklerSystemCode;
@@ -434,9 +435,9 @@ namespace RemoteInspection.VM
                     objInsElevator.SprinkDesc = SprinklerTypeDescr;
                     objInsElevator.KeyInfo = KeyInfo;
                     
-                    // This is the same numeric conversion as in the edit branch, so an empty or
-                    // non-numeric room code ends the build early.
-                    objInsElevator.ElevRoomID = Convert.ToInt64(ElevatorRoomCode);
+                    // This is the same conversion as in the edit branch, so only a non-numeric
+                    // room code ends the build early.
+                    objInsElevator.ElevRoomID = !string.IsNullOrEmpty(ElevatorRoomCode) ? Convert.ToInt64(ElevatorRoomCode) : long.MinValue;
                     objInsElevator.InsLastDttm = LastInsDttm;
                     objInsElevator.ElevRegNbr = ElevatorRegNo;
                     objInsElevator.SprinkSystem = SprinklerSystemCode;
