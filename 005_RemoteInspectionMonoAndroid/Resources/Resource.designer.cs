@@ -1909,6 +1909,47 @@ namespace RemoteInspection.MonoAndroid
 			public const int webView = 0x7f0906f7;
 			public const int x_ok = 0x7f0906f8;
 			public const int yes_btn = 0x7f0906f9;
+			public const int et_sotcompany = 0x7f090b00;
+			public const int et_sobmonth = 0x7f090b01;
+			public const int et_socycle = 0x7f090b02;
+			public const int et_soitype = 0x7f090b03;
+			public const int et_sminop = 0x7f090b04;
+			public const int et_shoseconn = 0x7f090b05;
+			public const int et_sthreadtype = 0x7f090b06;
+			public const int et_ssysclass = 0x7f090b07;
+			public const int et_sbmonth = 0x7f090b08;
+			public const int et_scycle = 0x7f090b09;
+			public const int et_ssupertype = 0x7f090b0a;
+			public const int et_sprvloc = 0x7f090b0b;
+			public const int et_gengine = 0x7f090b0c;
+			public const int et_gvoltage = 0x7f090b0d;
+			public const int et_gpower = 0x7f090b0e;
+			public const int et_gnotes = 0x7f090b0f;
+			public const int et_gfueltype = 0x7f090b10;
+			public const int et_genclosure = 0x7f090b11;
+			public const int et_gbmonth = 0x7f090b12;
+			public const int et_gcycle = 0x7f090b13;
+			public const int et_alsvrctype = 0x7f090b14;
+			public const int et_albmonth = 0x7f090b15;
+			public const int et_alcycle = 0x7f090b16;
+			public const int et_alcmpny = 0x7f090b17;
+			public const int et_alcoverage = 0x7f090b18;
+			public const int et_hscompany = 0x7f090b19;
+			public const int et_hsbmonth = 0x7f090b1a;
+			public const int et_hscycle = 0x7f090b1b;
+			public const int et_uscompany = 0x7f090b1c;
+			public const int et_fpheadpressure = 0x7f090b1d;
+			public const int et_fpratedcap = 0x7f090b1e;
+			public const int et_fppowersource = 0x7f090b1f;
+			public const int et_fpbmonth = 0x7f090b20;
+			public const int et_fpcycle = 0x7f090b21;
+			public const int et_fpcompany = 0x7f090b22;
+			public const int et_sprvalveloc = 0x7f090b23;
+			public const int et_sprmcompany = 0x7f090b24;
+			public const int et_sprstype = 0x7f090b25;
+			public const int et_sprbmonth = 0x7f090b26;
+			public const int et_sprcycle = 0x7f090b27;
+			public const int et_sprcomments = 0x7f090b28;
 		}
 		public partial class Layout
 		{
