@@ -424,7 +424,7 @@ namespace RemoteInspection.DB
             IDataReader iReader = null;
             HazMat objHazMat = null;
             HazmatList objHazMatList = null;
-            StringBuilder strSQL = new StringBuilder("select HazMatID,JurisID,ChemicalGuide,ChemicalName,CASNo,RTECSNo,DotID,DotGuide,Cmt, CreatedPFID, CreatedDttm, ModifiedPFID, ModifiedDttm, Custom1, Custom2, CameoLink,IsSystem from Hazmat where JurisID='" + JurisID.ToString() + "' order by DotID desc LIMIT 50 OFFSET " + Index.ToString());
+            StringBuilder strSQL = new StringBuilder("select HazMatID,JurisID,ChemicalGuide,ChemicalName,CASNo,RTECSNo,DotID,DotGuide,Cmt, CreatedPFID, CreatedDttm, ModifiedPFID, ModifiedDttm, Custom1, Custom2, CameoLink,IsSystem from Hazmat where JurisID='" + JurisID.ToString() + "' order by DotID desc LIMIT 50 OFFSET " + (Index - 1).ToString());
             try
             {
                 iReader = objDAL.GetCursor(strSQL.ToString());

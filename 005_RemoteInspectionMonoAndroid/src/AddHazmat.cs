@@ -656,7 +656,7 @@ namespace RemoteInspection.MonoAndroid
 
         /// <summary>
         /// This opens the chemical lookup dialog. Paging is reset so each opening starts on page 1
-        /// at offset 1.
+        /// at its first row.
         /// </summary>
         private void ViewModel_evtNotifyToUI()
         {
