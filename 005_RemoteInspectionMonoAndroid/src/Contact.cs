@@ -693,11 +693,10 @@ namespace RemoteInspection.MonoAndroid
                         {
                             try
                             {
-                                // The progress dialog is shown after the command is started; it is
-                                // closed by Binding, the end event or an error.
+                                // The command shows its own progress dialog; it is closed by
+                                // Binding, the end event or an error.
                                 IsContactDownload = true;
                                 ViewModel.cmdDownLoadContacts.Execute();
-                                objProgressDialog = ProgressDialog.Show(this,"  Contact  "," loading...",true);
                             }
                             catch (Exception ex)
                             {
