@@ -1909,6 +1909,7 @@ namespace RemoteInspection.MonoAndroid
 			public const int webView = 0x7f0906f7;
 			public const int x_ok = 0x7f0906f8;
 			public const int yes_btn = 0x7f0906f9;
+			public const int txt_ACSSN = 0x7f090c00;
 		}
 		public partial class Layout
 		{
