@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Belrinia.Global.Device.DAL;
+using InspectionServer;
+using MvvmCross;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+using RemoteInspection.BL;
+using RemoteInspection.DB;
+using RemoteInspection.VM;
+using ZENDATRO.Phoenix.Object.CAD;
+using ZENDATRO.Phoenix.Object.Inspection;
+using Xunit;
+
+namespace RemoteInspection.Tests.VM
+{
+    /// <summary>
+    /// The faults that jobs 5 and 7 rest on: a violation without a time extension is loaded again and
+    /// reaches the server, and one upload tap sends every completed inspection.
+    /// </summary>
+    public class InspectionFaultTests
+    {
+        class Navigation : IMvxNavigationService
+        {
+            public readonly List<Type> Shown = new List<Type>();
+
+            public Task Navigate<TViewModel>(object presentationBundle = null) where TViewModel : MvxViewModel
+            {
+                Shown.Add(typeof(TViewModel));
+                return Task.CompletedTask;
+            }
+        }
+
+        readonly Navigation navigation = new Navigation();
+
+        public InspectionFaultTests()
+        {
+            TestDB.Create();
+            Mvx.RegisterSingleton<IMvxNavigationService>(navigation);
+            AppGlobal.GetInstance();
+            DALUtil dal = new DALUtil();
+            dal.Execute("INSERT INTO BigCounter (CounterID) VALUES (1)");
+            foreach (long reg in new long[] { 10, 11 })
+            {
+                new InsMasterDB().Insert(ref dal, new InsMaster { RegID = reg, JurisID = 1001, RegNo = reg + 490, BusinessName = "Shop " + reg, Location = reg + " Main St" });
+                InsDue due = new InsDue { InsDueID = reg + 10, RegID = reg, JurisID = 1001, InsType = "1", RefID = reg, IsInspected = 0, InsDueDttm = DateTime.Today, AssignedPFID = 501 };
+                new InsDueDB().Insert(ref dal, due);
+                new InsDueDB().InsertInsDueTemp(ref dal, due);
+            }
+            AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
+            AppGlobal.DBVersion = true;
+            AppGlobal.IsDueInspection = true;
+        }
+
+        // The registration picked on View Inspections, its due ticked and started on Select Inspections.
+        void Start(long reg)
+        {
+            AppGlobal.SelectedRegistration = reg;
+            new ViewInspectionsViewModel().cmdSetGlobalDataCalled.Execute(null);
+            SelectInspectionsViewModel select = new SelectInspectionsViewModel { StartDttm = DateTime.Now };
+            select.cmdLoadData.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => select.objInsDueList != null, 10000));
+            AppGlobal.CurrentDueList = new InsDueList();
+            AppGlobal.CurrentDueList.Add(select.objInsDueList[0]);
+            select.cmdStartInspectionClicked.Execute(null);
+            navigation.Shown.Clear();
+        }
+
+        // A violation saved as the screen saves it: a nature of action, no time extension decided.
+        long SaveViolation()
+        {
+            AppGlobal.IsEditViolation = 0;
+            AppGlobal.IsViolationSaved = false;
+            ViolationDtlsViewModel violation = new ViolationDtlsViewModel { InspectionTypeCode = "1", NatureOrAction = "Keep the exit clear", IsTimeExt = short.MinValue };
+            violation.cmdSaveNRtnClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 10000), violation.NavagationErrorMsg);
+            navigation.Shown.Clear();
+            return new InsViolationBL().GetAllViolationList(AppGlobal.SelectedRegistration, "1")[0].ViolationID;
+        }
+
+        void Complete()
+        {
+            new PerformInspectionsViewModel().cmdEmailRptClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 10000));
+            navigation.Shown.Clear();
+        }
+
+        // Menu's upload tap against a server stand-in; returns what the server keeps.
+        Store Upload(string expectedCount)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Store store = Store.Load(Path.Combine(TestDB.Root, "stubs", "InspectionServer", "seed.xml"), data);
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            using (HttpServer server = new HttpServer(port, store, null))
+            {
+                server.Start();
+                new SettingViewModel { URL = "127.0.0.1:" + port, InstanceDBName = "FireDB", TerminalName = "T1" }.cmdXmitClicked.Execute(null);
+                AppGlobal.IsNetworkReachable = true;
+                AppGlobal.UserName = "inspector";
+                AppGlobal.Pwd = "fire2026";
+                MenuViewModel menu = new MenuViewModel();
+                menu.cmdGetCompletedInspection.Execute(null);
+                Assert.Equal(expectedCount, menu.CompletedInspection);
+                menu.cmdUploadInsClicked.Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => menu.UploadStatus == AppConstants.COMPLETE, 30000), menu.NavagationErrorMsg);
+                menu.cmdGetCompletedInspection.Execute(null);
+                Assert.Equal("0", menu.CompletedInspection);
+            }
+            SynchronizationContext.SetSynchronizationContext(context);
+            Directory.Delete(data, true);
+            return store;
+        }
+
+        [Fact]
+        public void AViolationWithoutTimeExtensionIsEditedAgainAndReachesTheServer()
+        {
+            Start(10);
+            long id = SaveViolation();
+
+            AppGlobal.IsEditViolation = 1;
+            AppGlobal.SelectedViolation = id;
+            ViolationDtlsViewModel edit = new ViolationDtlsViewModel();
+            edit.cmdChkIsFromEdit.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => edit.TimeExtDttm != null || edit.NavagationErrorMsg != "loading...", 10000));
+            Assert.Equal("", edit.TimeExtDttm);
+            Assert.Equal("Keep the exit clear", edit.NatureOrAction);
+
+            Complete();
+            Store store = Upload("1");
+            Assert.Contains(store.Violations, v => v.RegID == 10 && v.ActionPrint == "Keep the exit clear");
+        }
+
+        [Fact]
+        public void OneUploadTapSendsBothCompletedInspections()
+        {
+            Start(10);
+            Complete();
+            Start(11);
+            Complete();
+
+            Store store = Upload("2");
+            Assert.Contains(store.Histories, h => h.RegID == 10);
+            Assert.Contains(store.Histories, h => h.RegID == 11);
+        }
+    }
+}
