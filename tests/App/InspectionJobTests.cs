@@ -1,0 +1,50 @@
+using System.Linq;
+using Xunit;
+
+namespace RemoteInspection.Tests.App
+{
+    /// <summary>Jobs 5, 6 and 7: an inspection started from Select Inspections, performed, finalized and uploaded.</summary>
+    public class InspectionJobTests
+    {
+        static readonly string[] Started = { "item List_pi 0", "click btn_inspection", "wait", "wait", "check chk_action", "click btn_sStart", "wait", "wait",
+            "click btn_detail", "wait", "wait", "type ac_vidnatureaction Keep the exit clear", "click btn_vidsavereturn", "wait", "wait" };
+
+        [Fact]
+        public void AViolationIsSavedOnThePerformedInspection()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started).ToArray(), "screen");
+                Assert.Contains("txt_irnatureaction TextView \"Keep the exit clear\"", shown);
+                Assert.Contains("pi_totalviocount Button \"OPEN VIOLATION (1) \"", shown);
+            }
+        }
+
+        [Fact]
+        public void TheSignedResultIsFinalizedAndUploaded()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started).ToArray(),
+                    "type date_et1 01-15-2027", "click btn_email_print", "wait", "wait", "type editText4 Pat Lindqvist", "screen", "click btn_irViewPdf", "dialog btn_yes", "wait", "wait", "screen");
+                Assert.Contains("btn_irViewPdf Button \"Print/Email Report\"", shown);
+                Assert.Contains("Saving signature as binary Ended", shown);
+                Assert.Contains("InsResultPacket uploaded successfully completed", shown);
+            }
+        }
+
+        [Fact]
+        public void OneTapUploadsBothCompletedInspections()
+        {
+            string[] noEntry = { "item List_pi 0", "click btn_inspection", "wait", "wait", "check chk_action", "click btn_sNoEntry", "wait", "wait" };
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("North zone").Concat(noEntry).Concat(noEntry).ToArray(),
+                    "back", "wait", "wait", "click upload_btn", "wait", "dialog ok_btn", "wait", "wait", "screen");
+                Assert.Contains("RetrieveCompletedInspectedRegID Count is:2", shown);
+                Assert.Contains("Fire Incident Zone - 2 Reports", shown);
+                Assert.Contains("RetrieveCompletedInspectedRegID Count is:0", shown);
+            }
+        }
+    }
+}
