@@ -182,9 +182,8 @@ namespace InspectionServer
                     return false;
                 if (search.loginPfid != long.MinValue && search.loginPfid > 0 && d.AssignedPFID == search.loginPfid)
                     return true;
-                Proxy.InsMaster reg = Registration(d.RegID);
                 return (types.Length == 0 || types.Contains(d.InsType))
-                    && (zones.Length == 0 || (reg != null && zones.Contains(reg.InsZone)))
+                    && (zones.Length == 0 || zones.Contains(Zone(d)))
                     && (search.StartDttm == DateTime.MinValue || d.InsDueDttm >= search.StartDttm)
                     && (search.EndDttm == DateTime.MinValue || d.InsDueDttm <= search.EndDttm);
             }).ToList();
@@ -195,6 +194,14 @@ namespace InspectionServer
             }
             store.Save();
             return Packet(dues.Select(d => d.RegID), dues);
+        }
+
+        /// <summary>The zone of a due: a hydrant's (HY) is its hydrant's inspection zone, any other its registration's.</summary>
+        string Zone(Proxy.InsDue due)
+        {
+            if (due.InsType == "HY")
+                return store.Hydrants.FirstOrDefault(h => h.HydrantID == due.RefID)?.InspectZone;
+            return Registration(due.RegID)?.InsZone;
         }
 
         /// <summary>The registration with that number, or those whose location holds the text given.</summary>
@@ -209,17 +216,33 @@ namespace InspectionServer
             return Packet(regIDs, store.Dues.Where(d => regIDs.Contains(d.RegID) && d.IsInspected != 1 && d.IsInsCancelled != 1));
         }
 
-        Proxy.InspectionPacket Packet(IEnumerable<long> regIDList, IEnumerable<Proxy.InsDue> dues)
+        /// <summary>
+        /// The dues with their registrations (violations, histories, contacts, hazmat remarks, attachments),
+        /// the permit inspections, permits and permit details of permit dues (InsType 7, RefID the permit
+        /// inspection) and the hydrants and hydrant tests of hydrant dues (HY, RefID the hydrant).
+        /// </summary>
+        Proxy.InspectionPacket Packet(IEnumerable<long> regIDList, IEnumerable<Proxy.InsDue> dueList)
         {
             HashSet<long> regIDs = new HashSet<long>(regIDList);
+            Proxy.InsDue[] dues = dueList.ToArray();
+            HashSet<long> permitInspectionIDs = new HashSet<long>(dues.Where(d => d.InsType == "7").Select(d => d.RefID));
+            HashSet<long> hydrantIDs = new HashSet<long>(dues.Where(d => d.InsType == "HY").Select(d => d.RefID));
+            Proxy.InsPermitInspection[] permitInspections = store.PermitInspections.Where(p => permitInspectionIDs.Contains(p.PermitInspectionID)).ToArray();
+            HashSet<long> permitIDs = new HashSet<long>(permitInspections.Select(p => p.PermitID));
             return new Proxy.InspectionPacket
             {
-                ListInsdue = dues.ToArray(),
+                ListInsdue = dues,
                 ListInsMaster = store.Registrations.Where(r => regIDs.Contains(r.RegID)).ToArray(),
                 ListInsViolation = store.Violations.Where(v => regIDs.Contains(v.RegID) && v.IsAbated != 1).ToArray(),
                 ListInsHist = store.Histories.Where(h => regIDs.Contains(h.RegID)).ToArray(),
                 ListGcContacts = store.Contacts.Where(c => regIDs.Contains(c.RegID)).ToArray(),
                 ListHazMatFlagRemarks = store.HazmatFlags.Where(f => regIDs.Contains(f.RegID)).ToArray(),
+                ListTxtAttach = store.Attachments.Where(a => regIDs.Contains(a.RegID)).ToArray(),
+                ListInsPermitInspection = permitInspections,
+                ListInsPermit = store.Permits.Where(p => permitIDs.Contains(p.PermitID)).ToArray(),
+                ListInsPermitDtl = store.PermitDetails.Where(p => permitIDs.Contains(p.PermitID)).ToArray(),
+                ListHydrant = store.Hydrants.Where(h => hydrantIDs.Contains(h.HydrantID)).ToArray(),
+                ListHydrantTest = store.HydrantTests.Where(t => hydrantIDs.Contains(t.HydrantID)).ToArray(),
                 DBNameList = string.Join(",", store.Instances)
             };
         }

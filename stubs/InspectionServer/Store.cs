@@ -1,6 +1,7 @@
 // Stands in for the inspection server: the small store it keeps. It starts from the seed file (users,
-// instances, registrations, inspections due, codes for the static data database) and keeps what uploads add
-// in store.xml beside the copy of the seed, in the WS types of 008, so what is kept is what goes on the wire.
+// instances, registrations, inspections due, histories, permits, hydrants, attachments, codes for the static
+// data database) and keeps what uploads add in store.xml beside the copy of the seed, in the WS types of 008,
+// so what is kept is what goes on the wire.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,6 +31,7 @@ namespace InspectionServer
         public List<Proxy.GcHazMatFlag> HazmatFlags = new List<Proxy.GcHazMatFlag>();
         public List<Proxy.GcAddrFlag> AddressFlags = new List<Proxy.GcAddrFlag>();
         public List<Proxy.InsPermit> Permits = new List<Proxy.InsPermit>();
+        public List<Proxy.InsPermitDtl> PermitDetails = new List<Proxy.InsPermitDtl>();
         public List<Proxy.InsPermitInspection> PermitInspections = new List<Proxy.InsPermitInspection>();
         public List<Proxy.Hydrant> Hydrants = new List<Proxy.Hydrant>();
         public List<Proxy.HydrantTest> HydrantTests = new List<Proxy.HydrantTest>();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -75,10 +76,10 @@ namespace RemoteInspection.Tests.Server
             Assert.Contains("Invalid User name/ password", refused.Message);
         }
 
-        InspectionPacket DownloadDues(LogOnResponse logOn, params string[] zones)
+        InspectionPacket DownloadDues(LogOnResponse logOn, string[] types, params string[] zones)
         {
             BelriniaWebParam web = new BelriniaWebParam { BelriniaSessionID = logOn.sSessionID, sInstanceDBname = "FireDB", JurisID = logOn.iJurisID, PfID = logOn.PFID };
-            BelriniaSearchWebParam search = new BelriniaSearchWebParam { InsZones = new System.Collections.Generic.List<string>(zones), InsTypes = new System.Collections.Generic.List<string> { "ANN" }, JurisID = logOn.iJurisID, loginPfid = long.MinValue };
+            BelriniaSearchWebParam search = new BelriniaSearchWebParam { InsZones = new System.Collections.Generic.List<string>(zones), InsTypes = new System.Collections.Generic.List<string>(types), JurisID = logOn.iJurisID, loginPfid = long.MinValue };
             Tuple<bool, Exception, object> result = Await(done => { client.frwsDueCompleted += args => done(args); client.GetRemoteInsDue(web, search); });
             Assert.Null(result.Item2);
             return (InspectionPacket)result.Item3;
@@ -87,12 +88,29 @@ namespace RemoteInspection.Tests.Server
         [Fact]
         public void DownloadGivesTheDuesOfTheZonesAndTypesAsked()
         {
-            InspectionPacket packet = DownloadDues(LogOn("inspector", "fire2026"), "Z1");
+            InspectionPacket packet = DownloadDues(LogOn("inspector", "fire2026"), new[] { "ANN" }, "Z1");
             Assert.Equal(new long[] { 2001, 2002 }, new[] { packet.ListInsdue[0].InsDueID, packet.ListInsdue[1].InsDueID });
             Assert.Equal(2, packet.ListInsdue.Count);
             Assert.Equal(2, packet.ListInsMaster.Count);
             // A due not yet inspected has no history: the app stores long.MinValue as NULL.
             Assert.Equal(long.MinValue, packet.ListInsdue[0].InsHistoryID);
+        }
+
+        [Fact]
+        public void DownloadCarriesThePermitsAndHydrantsOfTheZonesAsked()
+        {
+            LogOnResponse logOn = LogOn("marshal", "hydrant7");
+            InspectionPacket south = DownloadDues(logOn, new string[0], "Z2");
+            // A hydrant due (HY) is in its hydrant's zone; a permit due (7) names its permit inspection.
+            Assert.Equal(new long[] { 8001, 8002 }, south.ListHydrant.objHydrantList.Select(h => h.HydrantID));
+            Assert.Equal(9101, south.ListInsPermitInspection.objInsPermitInspectionList.Single().PermitInspectionID);
+            Assert.Equal(9500, south.ListInsPermit.objInsPermitList.Single().QAFormID);
+            Assert.Equal(9001, south.ListInsPermitDtl.objInsPermitDtlList.Single().PermitID);
+
+            InspectionPacket north = DownloadDues(logOn, new string[0], "Z1");
+            Assert.Empty(north.ListHydrant.objHydrantList);
+            Assert.Empty(north.ListInsPermit.objInsPermitList);
+            Assert.Equal("PER", north.ListTxtAttach.objTxtAttachList.Single().Category);
         }
 
         [Fact]
@@ -111,7 +129,7 @@ namespace RemoteInspection.Tests.Server
             InsHistory kept = ((InsHistoryList)history.Item3)[0];
             Assert.Equal(result.InsHistoryID, kept.InsHistoryID);
             Assert.Equal("Back room checked", kept.Remarks);
-            Assert.DoesNotContain(DownloadDues(logOn, "Z1").ListInsdue.objInsDueList, d => d.InsDueID == 2001);
+            Assert.DoesNotContain(DownloadDues(logOn, new[] { "ANN" }, "Z1").ListInsdue.objInsDueList, d => d.InsDueID == 2001);
 
             Tuple<bool, Exception, object> report = Await(done => { client.frwsRptDownloadCompleted += args => done(args); client.GetInpectionRpt(kept.InsHistoryID, 1, "FireDB", logOn.sSessionID, "T1", "*", logOn.PFID, "", 0, new string[0]); });
             string pdf = Encoding.ASCII.GetString(Convert.FromBase64String(((InsResultPacket)report.Item3).sInsRptFile));
