@@ -367,10 +367,16 @@ namespace InspectionServer
             return new Proxy.CRInvoiceDtlList { objCRInvoiceDtlList = lines.ToArray() };
         }
 
-        /// <summary>The report of a kept inspection, as a PDF (base64) built from what was uploaded.</summary>
+        /// <summary>
+        /// The report of a kept inspection, as a PDF (base64) built from what was uploaded; asked from the
+        /// registration screen the id is a RegID (InspectionReportViewModel sends it so), and the report is the
+        /// registration's.
+        /// </summary>
         public Proxy.InsResultPacket GetRemoteInspectionRpt(long LHistoryID, int iJurisID, string sInstanceDBname, string BelriniaSessionID, string TerminalName, string ClientIP, long loginPfid, string ToEmailIDs, long FormID, string[] sArrparam)
         {
             Proxy.InsHistory history = store.Histories.FirstOrDefault(h => h.InsHistoryID == LHistoryID);
+            if (history == null && Registration(LHistoryID) != null)
+                return RegistrationReport(Registration(LHistoryID), BelriniaSessionID);
             if (history == null)
                 throw new ServerFault("Inspection history " + LHistoryID + " not found.");
             Proxy.InsMaster reg = Registration(history.RegID);
@@ -398,6 +404,32 @@ namespace InspectionServer
                 RegNo = reg != null ? reg.RegNo : 0,
                 IsUploadedStatus = true,
                 sInsRptFile = Convert.ToBase64String(Report.Pdf("Inspection Report", lines))
+            };
+        }
+
+        /// <summary>A registration's report: its details and its kept inspections, latest first.</summary>
+        Proxy.InsResultPacket RegistrationReport(Proxy.InsMaster reg, string session)
+        {
+            List<string> lines = new List<string>
+            {
+                "RegNo: " + reg.RegNo.ToString(CultureInfo.InvariantCulture) + "   Location: " + reg.Location + ", " + reg.City + ", " + reg.State + " " + reg.Zip,
+                "Occupancy: " + reg.BusinessName + "   Use: " + reg.PropUse,
+                "Zone: " + reg.InsZone + "   Cycle: " + reg.InsCycle + "   Base month: " + reg.BaseMonth,
+                "",
+                "Inspections:"
+            };
+            List<Proxy.InsHistory> histories = store.Histories.Where(h => h.RegID == reg.RegID).OrderByDescending(h => h.InsEndDttm).ToList();
+            foreach (Proxy.InsHistory h in histories)
+                lines.Add("  " + Day(h.InsEndDttm) + "  " + h.InsType + "  " + (h.InsStatus ?? h.Status) + "  " + (h.PFName ?? h.Inspector));
+            if (histories.Count == 0)
+                lines.Add("  none");
+            return new Proxy.InsResultPacket
+            {
+                BelriniaSessionID = session,
+                RegID = reg.RegID,
+                RegNo = reg.RegNo,
+                IsUploadedStatus = true,
+                sInsRptFile = Convert.ToBase64String(Report.Pdf("Registration Report", lines))
             };
         }
 

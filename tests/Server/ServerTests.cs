@@ -136,5 +136,17 @@ namespace RemoteInspection.Tests.Server
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("Back room checked", pdf);
         }
+
+        [Fact]
+        public void TheRegistrationScreensReportIsTheRegistrations()
+        {
+            LogOnResponse logOn = LogOn("inspector", "fire2026");
+            // The registration screen asks with the RegID where the history screen gives a history id.
+            Tuple<bool, Exception, object> report = Await(done => { client.frwsRptDownloadCompleted += args => done(args); client.GetInpectionRpt(1003, 1001, "FireDB", logOn.sSessionID, "T1", "*", logOn.PFID, "", 7711, new string[0]); });
+            Assert.Null(report.Item2);
+            string pdf = Encoding.ASCII.GetString(Convert.FromBase64String(((InsResultPacket)report.Item3).sInsRptFile));
+            Assert.Contains("9 RIVER RD", pdf);
+            Assert.Contains("01/20/2026  ANN", pdf);
+        }
     }
 }
