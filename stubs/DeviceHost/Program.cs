@@ -1,6 +1,7 @@
 // Stand-in for an Android device: loads the app assembly, runs its setup, starts the MainLauncher activity
 // and then takes one command a line from standard input (see ../../README.md):
-//   type <id> <text> | click <id> [n] | item <id> <n> | check <id or text> | dialog <button text> | back | wait | screen | quit
+//   type <id> <text> | click <id> [n] | item <id> <n> | check <id or text> | sign <id> | dialog <button text> | back |
+//   wait | screen | quit
 // Ids are the names in the app's Resource.Id. The start settles first (as `wait`); between commands the posted
 // UI work runs and lists lay out.
 using System;
@@ -107,6 +108,9 @@ namespace DeviceHost
                 case "check":
                     Enabled(CheckBoxFor(line.Substring(verb.Length).Trim())).PerformClick();
                     break;
+                case "sign":
+                    Sign(Enabled(Find<View>(arg)));
+                    break;
                 case "item":
                     Item(Find<AdapterView>(arg), int.Parse(rest));
                     break;
@@ -144,6 +148,19 @@ namespace DeviceHost
                 var row = Find<TextView>(name).Parent as ViewGroup;
                 var box = row == null ? null : Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt).OfType<CompoundButton>().FirstOrDefault();
                 return box ?? throw new ArgumentException("no CompoundButton beside " + name + " on the screen");
+            }
+        }
+
+        /// <summary>A finger draws one stroke (down, moves, up) on the view, or on the view in it that takes touches,
+        /// as a signature on a signature pad.</summary>
+        static void Sign(View view)
+        {
+            float[] xs = { 40, 90, 140, 200, 260, 330, 400, 470, 560, 610 }, ys = { 120, 40, 130, 60, 120, 50, 125, 70, 110, 90 };
+            for (int i = 0; i < xs.Length; i++)
+            {
+                var action = i == 0 ? MotionEventActions.Down : i == xs.Length - 1 ? MotionEventActions.Up : MotionEventActions.Move;
+                if (!view.DispatchTouchEvent(new MotionEvent(action, xs[i], ys[i])) && i == 0)
+                    throw new ArgumentException((Screen.IdName(view) ?? view.GetType().Name) + " takes no touch");
             }
         }
 

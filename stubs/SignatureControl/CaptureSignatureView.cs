@@ -1,5 +1,7 @@
 // Stand-in for the SignatureControl library: CaptureSignatureView, a pad that keeps the strokes drawn on
-// it and gives them as an image: a PNG, black strokes on white, of the pad's size.
+// it and gives them as an image: a PNG, black strokes on white, of the pad's size. A stroke drawn on it
+// (touches down, move, up) marks AppGlobal.IsSignature, the app's flag for new strokes, which the app reads
+// and clears but never sets itself (IsPFscreen beside it is marked as the signature library's).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +25,16 @@ namespace SignatureControl
         public CaptureSignatureView(Context context) : base(context) { }
 
         public void ClearCanvas() { Strokes.Clear(); }
+
+        /// <summary>A finger on the pad: down starts a stroke, move and up add to it; up marks the signature drawn.</summary>
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            var point = new PointF(e.GetX(), e.GetY());
+            if (e.Action == MotionEventActions.Down || Strokes.Count == 0) Strokes.Add(new List<PointF>());
+            Strokes[Strokes.Count - 1].Add(point);
+            if (e.Action == MotionEventActions.Up) RemoteInspection.VM.AppGlobal.IsSignature = true;
+            return true;
+        }
 
         public Bitmap CanvasBitmap()
         {

@@ -71,6 +71,23 @@ namespace Android.Views
             return handler != null;
         }
 
+        public event EventHandler<TouchEventArgs> Touch;
+
+        /// <summary>A touch on the view: its Touch listeners, then (unless one handled it) OnTouchEvent; true when handled.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            var handler = Touch;
+            if (handler != null)
+            {
+                var args = new TouchEventArgs(true, e);
+                handler(this, args);
+                if (args.Handled) return true;
+            }
+            return OnTouchEvent(e);
+        }
+
+        public virtual bool OnTouchEvent(MotionEvent e) { return false; }
+
         public View FindViewById(int id) { return FindViewTraversal(id); }
 
         public T FindViewById<T>(int id) where T : View { return (T)FindViewTraversal(id); }
@@ -82,7 +99,14 @@ namespace Android.Views
 
         public class LongClickEventArgs : EventArgs { }
 
-        public class TouchEventArgs : EventArgs { }
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
+
+            public bool Handled { get; set; }
+
+            public MotionEvent Event { get; private set; }
+        }
 
         public class FocusChangeEventArgs : EventArgs
         {

@@ -34,6 +34,15 @@ namespace Android.Views
 
         public void RemoveAllViewsInLayout() { RemoveAllViews(); }
 
+        /// <summary>A touch goes to the shown children, the top one first (nothing is laid out, so the finger is over
+        /// each), and to the group itself when none handles it.</summary>
+        public override bool DispatchTouchEvent(MotionEvent e)
+        {
+            for (int i = children.Count - 1; i >= 0; i--)
+                if (children[i].Visibility == ViewStates.Visible && children[i].DispatchTouchEvent(e)) return true;
+            return base.DispatchTouchEvent(e);
+        }
+
         protected internal override View FindViewTraversal(int id)
         {
             if (Id == id) return this;
