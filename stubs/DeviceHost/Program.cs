@@ -1,7 +1,7 @@
 // Stand-in for an Android device: loads the app assembly, runs its setup, starts the MainLauncher activity
 // and then takes one command a line from standard input (see ../../README.md):
-//   type <id> <text> | click <id> [n] | item <id> <n> | check <id or text> | sign <id> | dialog <button text> | back |
-//   wait | screen | quit
+//   type <id> <text> | click <id or text> [n] | item <id> <n> | check <id or text> | sign <id> | dialog <button text> |
+//   back | wait | screen | quit
 // Ids are the names in the app's Resource.Id. The start settles first (as `wait`); between commands the posted
 // UI work runs and lists lay out.
 using System;
@@ -103,7 +103,7 @@ namespace DeviceHost
                     Enabled(Find<TextView>(arg)).Text = rest ?? "";
                     break;
                 case "click":
-                    Enabled(Find<View>(arg, rest == null ? 0 : int.Parse(rest))).PerformClick();
+                    Tap(Enabled(Nth(line.Substring(verb.Length).Trim())));
                     break;
                 case "check":
                     Enabled(CheckBoxFor(line.Substring(verb.Length).Trim())).PerformClick();
@@ -149,6 +149,27 @@ namespace DeviceHost
                 var box = row == null ? null : Enumerable.Range(0, row.ChildCount).Select(row.GetChildAt).OfType<CompoundButton>().FirstOrDefault();
                 return box ?? throw new ArgumentException("no CompoundButton beside " + name + " on the screen");
             }
+        }
+
+        /// <summary>The shown view with that id name or text; or, when that ends in a number that is not part of it,
+        /// the n-th such view (e.g. a list row's button).</summary>
+        static View Nth(string name)
+        {
+            try { return Find<View>(name); }
+            catch (ArgumentException)
+            {
+                int cut = name.LastIndexOf(' '), n;
+                if (cut < 0 || !int.TryParse(name.Substring(cut + 1), out n)) throw;
+                return Find<View>(name.Substring(0, cut), n);
+            }
+        }
+
+        /// <summary>A tap: a button takes it; any other view takes it when it listens for clicks, else it goes to the
+        /// group around it (a row built in code, clicked through its label).</summary>
+        static void Tap(View view)
+        {
+            for (var v = view; v != null; v = v.Parent as View)
+                if (v.PerformClick() || v is Button) return;
         }
 
         /// <summary>A finger draws one stroke (down, moves, up) on the view, or on the view in it that takes touches,
