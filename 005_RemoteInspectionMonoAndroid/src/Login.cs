@@ -507,9 +507,6 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Throws when there is no current logon or VehNbr is not numeric. The catch then
-                // skips unlocking the form and leaves the controls disabled.
-                var veh_nbr = int.Parse(AppGlobal.objCurLogOn.VehNbr);
                 if (ViewModel.IsFromWebServiceLogin == true)
                 {
                     var PDF_Is2018 = Convert.ToString(AppGlobal.Is2018);
