@@ -1315,6 +1315,7 @@ namespace RemoteInspection.MonoAndroid
         /// </summary>
         private void ok_click(object sender, EventArgs args)
         {
+            dialog.Cancel();
             URL = txt_Url.Text;
             _preferences.Edit().PutString("DBVersion", "0").Commit();
             if (ButtonType == 1)
@@ -1335,7 +1336,6 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.cmdXmitClicked.Execute();
                 ClearDBandRestartApp();
             }
-            dialog.Cancel();
         }
         private void cancel_click(object sender, EventArgs args)
         {
