@@ -1909,6 +1909,16 @@ namespace RemoteInspection.MonoAndroid
 			public const int webView = 0x7f0906f7;
 			public const int x_ok = 0x7f0906f8;
 			public const int yes_btn = 0x7f0906f9;
+			public const int CompletedInspectionCount = 0x7f090900;
+			public const int btn_setting_about = 0x7f090901;
+			public const int btn_setting_clearolddata = 0x7f090902;
+			public const int txt_aboutappname = 0x7f090903;
+			public const int txt_aboutversion = 0x7f090904;
+			public const int txt_aboutaddress1 = 0x7f090905;
+			public const int txt_aboutaddress2 = 0x7f090906;
+			public const int txt_aboutcopyright = 0x7f090907;
+			public const int txt_abouticccopyright = 0x7f090908;
+			public const int ActivityDetails_txt = 0x7f090909;
 		}
 		public partial class Layout
 		{
