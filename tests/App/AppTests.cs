@@ -5,6 +5,7 @@ using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Widget;
+using Belrinia.Global.Device.DAL;
 using RemoteInspection.MonoAndroid;
 using Xunit;
 
@@ -22,8 +23,13 @@ namespace RemoteInspection.Tests.App
             Host.AppAssembly = typeof(Login).Assembly;
             Host.PrepareUiThread();
             // As on a new device: no database connection of an earlier test stays open.
-            if (Belrinia.Global.Device.DAL.DALUtil.DeviceDBName != "") new Belrinia.Global.Device.DAL.DALUtil().Close(true);
+            if (DALUtil.DeviceDBName != "") new DALUtil().Close(true);
+            DALUtil.DeviceDBName = "";
             new Setup().Initialize();
+            // The app's start (App's worker makes the service client and the local database) is over before the
+            // first tap, as on the device: Login's view model, once collected, leaves that client in its finalizer.
+            string db = Path.Combine(RemoteInspection.VM.AppGlobal.BaseStorageFolderPath, RemoteInspection.VM.AppGlobal.LocalDBName);
+            Settle(() => RemoteInspection.VM.AppGlobal._appGlobal?.objFireRemoteService_WSInt != null && DALUtil.DeviceDBName == db && File.Exists(db));
         }
 
         public void Dispose()
