@@ -1,0 +1,65 @@
+using System.Linq;
+using Xunit;
+
+namespace RemoteInspection.Tests.App
+{
+    /// <summary>Jobs 1 (log in), 2 (settings), 4 (list and filter) and 25 (about), run on the device host.</summary>
+    public class MenuJobTests
+    {
+        // The start of DeviceSession.Downloaded: Settings pointed at the server and saved, then the inspector's login.
+        static readonly string[] Settings = DeviceSession.Downloaded().Take(11).ToArray();
+        static readonly string[] LogIn = DeviceSession.Downloaded().Skip(11).Take(6).ToArray();
+
+        [Fact]
+        public void Login_ARefusedPasswordIsSaidAndTheFormStaysUsable_ThenTheMenuOpens()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(Settings, "type et_username inspector", "type et_password wrongpass", "click btn_login",
+                    "wait", "wait", "screen", "type et_password fire2026", "click btn_login", "wait", "wait", "screen");
+                int menu = shown.IndexOf("activity MenuView");
+                Assert.True(menu > 0, shown);
+                string refused = shown.Substring(0, menu);
+                Assert.Contains("check_tv TextView \"Authentication failed - wrong username or password.", refused);
+                Assert.DoesNotContain("btn_login Button \"\" (disabled)", refused);
+            }
+        }
+
+        [Fact]
+        public void Settings_ClearingLocalDataIsConfirmed_AndTheSavedSettingsServeTheNextStart()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(Settings, "click btn_toolicon", "click btn_ClearDB", "dialog btn_okChanges", "wait", "screen");
+                Assert.Contains("txt_alertchanges TextView \" Local data cleared successfully. \"", shown);
+
+                Assert.Contains("activity MenuView", device.Run(LogIn, "screen"));
+            }
+        }
+
+        [Fact]
+        public void List_FilterByAddressListsTheDueThere_AndNoPermitColumnShowsForBuildings()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("North zone", "South zone"), "click filter_btn",
+                    "type txt_filterAddress OAK", "check chk_DueOnly", "click filterScreenshow_btn", "wait", "screen");
+                string list = shown.Substring(shown.LastIndexOf("activity ViewInspections"));
+                Assert.Contains("List_pi GridView 1 rows", list);
+                Assert.Contains("txt_irfloor TextView \"Oak Street Diner\"", list);
+                Assert.DoesNotContain("buttonLocation", list);
+            }
+        }
+
+        [Fact]
+        public void About_OpensFromSettings()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(new[] { "click btn_login", "click btn_toolicon", "click btn_setting_about" }, "wait", "screen");
+                Assert.Contains("activity AboutView", shown);
+                Assert.Contains("txt_aboutaddress1 TextView \"100 Sample Street,\"", shown);
+            }
+        }
+    }
+}
