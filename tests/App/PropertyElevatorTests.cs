@@ -1,0 +1,27 @@
+using System.Linq;
+using Xunit;
+
+namespace RemoteInspection.Tests.App
+{
+    /// <summary>Elevators added one after the other from More Property Details (job 11).</summary>
+    public class PropertyElevatorTests
+    {
+        [Fact]
+        public void ElevatorsWithoutRoomOrRegistrationNumberAreListedWithWhatWasEntered()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(new[]
+                {
+                    "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu", "item grdinspection 2", "wait", "wait",
+                }).ToArray(),
+                    // the first with its location alone (no registration number), the second after the form was reset (no room picked)
+                    "click AddElevator", "wait", "wait", "type txt_location Shaft A", "click btn_uxmit", "wait", "wait",
+                    "type txt_location Shaft B", "type txt_elevregnbr E-77", "type txt_notes hydraulic", "click btn_uxmit", "wait", "wait", "screen");
+                Assert.Contains("txt_ALocation TextView \"Shaft A\"", shown);
+                Assert.Contains("txt_ALocation TextView \"Shaft B\"", shown);
+                Assert.Contains("txt_SEReg TextView \"E-77\"  txt_SKeyInfo TextView \"\"  txt_Cmts TextView \"hydraulic\"", shown);
+            }
+        }
+    }
+}
