@@ -1,9 +1,10 @@
 // Stand-in for the Android platform: the device side that Android itself runs (no Android type of that
 // name exists). It keeps the activity stack, starts and finishes activities with their lifecycle, keeps
-// the UI queue that RunOnUiThread and the UI synchronization context post to, and what dialogs and toasts
-// were shown. The device host (stubs/DeviceHost) drives it.
+// the UI queue that RunOnUiThread and the UI synchronization context post to, what dialogs and toasts
+// were shown, and the app's web requests still unanswered. The device host (stubs/DeviceHost) drives it.
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using Android.Content;
@@ -24,6 +25,9 @@ namespace Android.App
 
         /// <summary>Toast texts shown since the host last took them.</summary>
         public static readonly List<string> Toasts = new List<string>();
+
+        /// <summary>The intents handed to other apps since the host last took them (action, data, type).</summary>
+        public static readonly List<string> Handed = new List<string>();
 
         /// <summary>The app's assembly: its class Resource names the ids, its folder holds Resources/.</summary>
         public static Assembly AppAssembly
@@ -60,11 +64,14 @@ namespace Android.App
 
         public static bool IsUiThread { get { return Thread.CurrentThread.ManagedThreadId == uiThreadId; } }
 
-        /// <summary>Makes the calling thread the UI thread, with a synchronization context that posts to the UI queue.</summary>
+        /// <summary>Makes the calling thread the UI thread, with a synchronization context that posts to the UI queue;
+        /// the app's web requests are kept from then on.</summary>
         public static void PrepareUiThread()
         {
             uiThreadId = Thread.CurrentThread.ManagedThreadId;
             SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
+            WebRequest.RegisterPrefix("http://", new WebRequests());
+            WebRequest.RegisterPrefix("https://", new WebRequests());
         }
 
         public static void Post(Action action, long delayMillis = 0)
@@ -141,7 +148,8 @@ namespace Android.App
         }
 
         /// <summary>Runs posted work until, for quietMillis, none has come, no pool thread was busy and the app's
-        /// other threads used little processor time (or until timeoutMillis have passed).</summary>
+        /// other threads used little processor time, and then no web request of the app is on its way (or until
+        /// timeoutMillis have passed).</summary>
         public static void RunUntilIdle(int quietMillis, int timeoutMillis)
         {
             var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
@@ -153,29 +161,62 @@ namespace Android.App
                 var quiet = (DateTime.UtcNow - quietSince).TotalMilliseconds;
                 if (quiet >= quietMillis)
                 {
-                    if ((ProcessorTime() - cpuAtQuiet).TotalMilliseconds < quiet / 4) return;
+                    if ((ProcessorTime() - cpuAtQuiet).TotalMilliseconds < quiet / 4 && !WebRequests.Unanswered()) return;
                     quietSince = DateTime.UtcNow; cpuAtQuiet = ProcessorTime();
                 }
                 lock (queue) Monitor.Wait(queue, 20);
             }
         }
 
-        static TimeSpan ProcessorTime() { return System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime; }
-
-        /// <summary>An app's start request: checked now (no other app answers an implicit intent), run from the UI queue.</summary>
-        internal static void RequestStart(Intent intent, Activity caller, int requestCode)
+        /// <summary>The app's web requests (SOAP calls, web clients: all made by WebRequest.Create), each kept until answered.</summary>
+        class WebRequests : IWebRequestCreate
         {
-            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
-                throw new ActivityNotFoundException("No Activity found to handle " + intent.Action); // no viewer, camera or mail app here
-            Post(() => StartActivity(intent, caller, requestCode));
+            static readonly List<WeakReference> made = new List<WeakReference>();
+
+            public WebRequest Create(Uri uri)
+            {
+                var request = WebRequest.CreateHttp(uri); // the platform's own request for the scheme
+                lock (made) made.Add(new WeakReference(request));
+                return request;
+            }
+
+            /// <summary>Whether a request is on its way: held and not answered. One that failed before it was sent
+            /// is let go by the app, so a collection drops it.</summary>
+            public static bool Unanswered()
+            {
+                if (Count() == 0) return false;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                return Count() > 0;
+            }
+
+            static int Count()
+            {
+                lock (made)
+                {
+                    made.RemoveAll(w => (w.Target as HttpWebRequest)?.HaveResponse != false);
+                    return made.Count;
+                }
+            }
         }
 
-        /// <summary>Creates the activity the intent names and runs it to resumed; the one below pauses before and stops after.</summary>
-        public static Activity StartActivity(Intent intent, Activity caller, int requestCode)
+        static TimeSpan ProcessorTime() { return System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime; }
+
+        /// <summary>An app's start request: checked now (an implicit intent goes to another app, see OtherApp), run from the UI queue.</summary>
+        internal static void RequestStart(Intent intent, Activity caller, int requestCode)
+        {
+            var type = intent.ComponentType ?? OtherApp.For(intent);
+            if (type == null || !typeof(Activity).IsAssignableFrom(type))
+                throw new ActivityNotFoundException("No Activity found to handle " + intent.Action); // no mail app here
+            Post(() => StartActivity(intent, caller, requestCode, type));
+        }
+
+        /// <summary>Creates the activity the intent names (or the given one) and runs it to resumed; the one below pauses before and stops after.</summary>
+        public static Activity StartActivity(Intent intent, Activity caller, int requestCode, Type type = null)
         {
             var below = Current;
             if (below != null && below.resumed) { below.resumed = false; below.OnPause(); }
-            var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+            var activity = (Activity)Activator.CreateInstance(type ?? intent.ComponentType, true);
             activity.Intent = intent;
             activity.caller = caller;
             activity.requestCode = requestCode;
