@@ -26,11 +26,12 @@ namespace RemoteInspection.Tests.App
             using (var device = new DeviceSession())
             {
                 string shown = device.Run(RegistrationMenu(1),
-                    "check chk_attic", "type txt_constyearoptionedit 1998", "type txt_hoursofop 9-5", "click btn_Insupdate", "wait", "wait",
+                    "check chk_attic", "type txt_nooffloor 3", "type txt_constyearoptionedit 1998", "type txt_hoursofop 9-5", "click btn_Insupdate", "wait", "wait",
                     "dialog custbtn_ok", "click btn_menu", "item gridmenu 2", "wait", "wait", "click btn_menu", "item menu_buttons 1", "wait", "wait", "screen");
                 Assert.Contains("Property details updated successfully.", shown);
                 string reopened = LastScreen(shown, "PropertyDtls");
                 Assert.Contains("chk_attic CheckBox [x]", reopened);
+                Assert.Contains("txt_nooffloor EditText \"3\"", reopened);
                 Assert.Contains("txt_constyearoptionedit TextView \"1998\"", reopened);
                 Assert.Contains("txt_hoursofop EditText \"9-5\"", reopened);
             }
