@@ -1950,6 +1950,7 @@ namespace RemoteInspection.MonoAndroid
 			public const int et_sprbmonth = 0x7f090b26;
 			public const int et_sprcycle = 0x7f090b27;
 			public const int et_sprcomments = 0x7f090b28;
+			public const int btn_RegistrationDtls = 0x7f090b29;
 		}
 		public partial class Layout
 		{
