@@ -386,6 +386,14 @@ namespace RemoteInspection.MonoAndroid
                 chk_for_assignedRMS.Checked = false;
                 ViewModel.IncludeAssignments = false;
 
+                // A registration just added hands its message over in AddNewAlertMessage. The load
+                // that raises evtDownloadCompleted (which shows it) ran in OnCreate, before the
+                // subscription above, so the message is shown here.
+                if (!string.IsNullOrEmpty(MenuViewModel.AddNewAlertMessage))
+                {
+                    ViewModel.PageNavagationAlert(MenuViewModel.AddNewAlertMessage);
+                }
+
                 ViewModel.WriteLog("OnResume Method Calling is completed");
             }
             catch (Exception ex)
