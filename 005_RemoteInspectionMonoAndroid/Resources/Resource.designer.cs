@@ -1909,6 +1909,49 @@ namespace RemoteInspection.MonoAndroid
 			public const int webView = 0x7f0906f7;
 			public const int x_ok = 0x7f0906f8;
 			public const int yes_btn = 0x7f0906f9;
+			public const int txt_hoursofop = 0x7f090a00;
+			public const int txt_additionaluses = 0x7f090a01;
+			public const int txt_nbrofstairwells = 0x7f090a02;
+			public const int txt_nbrenclosed = 0x7f090a03;
+			public const int txt_exitdoors = 0x7f090a04;
+			public const int txt_firewalls = 0x7f090a05;
+			public const int txt_egresslighting = 0x7f090a06;
+			public const int txt_entrypoints = 0x7f090a07;
+			public const int txt_totsqfeet = 0x7f090a08;
+			public const int txt_propcmnts = 0x7f090a09;
+			public const int btn_PDAddOccupancy = 0x7f090a0a;
+			public const int btn_PDAddERoom = 0x7f090a0b;
+			public const int btn_PDAddElevator = 0x7f090a0c;
+			public const int btn_PDAddFireEsc = 0x7f090a0d;
+			public const int btn_PDAddLockbox = 0x7f090a0e;
+			public const int btn_PDAddAtrium = 0x7f090a0f;
+			public const int btn_PDAddFloor = 0x7f090a10;
+			public const int txt_PDTotalOccupants = 0x7f090a11;
+			public const int txt_PDOccupancyCount = 0x7f090a12;
+			public const int txt_PDERoomCount = 0x7f090a13;
+			public const int txt_PDElevatorCount = 0x7f090a14;
+			public const int txt_PDFireEscCount = 0x7f090a15;
+			public const int txt_PDLockboxCount = 0x7f090a16;
+			public const int txt_PDAtriumCount = 0x7f090a17;
+			public const int txt_PDFloorCount = 0x7f090a18;
+			public const int txt_floordesc = 0x7f090a19;
+			public const int txt_length = 0x7f090a1a;
+			public const int txt_width = 0x7f090a1b;
+			public const int txt_height = 0x7f090a1c;
+			public const int txt_sqfeet = 0x7f090a1d;
+			public const int txt_totalsqfeet = 0x7f090a1e;
+			public const int txt_totalgpm = 0x7f090a1f;
+			public const int btn_calcsqfeet = 0x7f090a20;
+			public const int txt_keyinfo = 0x7f090a21;
+			public const int txt_elevregnbr = 0x7f090a22;
+			public const int txt_sprinktype = 0x7f090a23;
+			public const int txt_sprinksystem = 0x7f090a24;
+			public const int txt_serialnbr = 0x7f090a25;
+			public const int txt_occroom = 0x7f090a26;
+			public const int txt_occupants1 = 0x7f090a27;
+			public const int txt_occupants2 = 0x7f090a28;
+			public const int txt_occupants3 = 0x7f090a29;
+			public const int txt_totaloccupants = 0x7f090a2a;
 			public const int et_sotcompany = 0x7f090b00;
 			public const int et_sobmonth = 0x7f090b01;
 			public const int et_socycle = 0x7f090b02;
@@ -1951,6 +1994,7 @@ namespace RemoteInspection.MonoAndroid
 			public const int et_sprcycle = 0x7f090b27;
 			public const int et_sprcomments = 0x7f090b28;
 			public const int btn_RegistrationDtls = 0x7f090b29;
+			public const int txt_ACSSN = 0x7f090c00;
 		}
 		public partial class Layout
 		{
