@@ -1909,6 +1909,28 @@ namespace RemoteInspection.MonoAndroid
 			public const int webView = 0x7f0906f7;
 			public const int x_ok = 0x7f0906f8;
 			public const int yes_btn = 0x7f0906f9;
+			public const int txt_crossstreet = 0x7f090d00;
+			public const int txt_distance = 0x7f090d01;
+			public const int txt_ratedflow = 0x7f090d02;
+			public const int txt_coefficient = 0x7f090d03;
+			public const int txt_outletsize = 0x7f090d04;
+			public const int txt_outletsize1 = 0x7f090d05;
+			public const int txt_outletsize2 = 0x7f090d06;
+			public const int txt_threadsize = 0x7f090d07;
+			public const int txt_staticpres = 0x7f090d08;
+			public const int txt_residpres = 0x7f090d09;
+			public const int txt_pitotpres = 0x7f090d0a;
+			public const int txt_measureflow = 0x7f090d0b;
+			public const int txt_calculatedflow = 0x7f090d0c;
+			public const int txt_availflow = 0x7f090d0d;
+			public const int txt_permitfrom = 0x7f090d0e;
+			public const int txt_permitto = 0x7f090d0f;
+			public const int txt_painteddate = 0x7f090d10;
+			public const int txt_orificetype = 0x7f090d11;
+			public const int txt_paintcolor = 0x7f090d12;
+			public const int txt_altwater = 0x7f090d13;
+			public const int txt_details = 0x7f090d14;
+			public const int txt_testnotes = 0x7f090d15;
 		}
 		public partial class Layout
 		{
