@@ -455,6 +455,8 @@ namespace RemoteInspection.VM
                     MaxIndex = objHydrantBL.GetAllHydrantInspectionCount(AppGlobal.objCurLogOn.iJurisID);
                     TotalCount = false;
                 }
+                AppGlobal.InspectionsDone = objHydrantBL.GetHydrantCount(AppGlobal.objCurLogOn.iJurisID, false);
+                AppGlobal.TotalInspections = objHydrantBL.GetHydrantCount(AppGlobal.objCurLogOn.iJurisID, true);
                 
                 objHydrantList = objHydrantBL.SelectDueHydrantInspection(AppGlobal.objCurLogOn.iJurisID, CurrentIndex);
                 // Repository lists are loaded after the due list and before the finish event, so
