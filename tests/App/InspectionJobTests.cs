@@ -26,7 +26,7 @@ namespace RemoteInspection.Tests.App
             using (var device = new DeviceSession())
             {
                 string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started).ToArray(),
-                    "type date_et1 01-15-2027", "click btn_email_print", "wait", "wait", "type editText4 Pat Lindqvist", "screen", "click btn_irViewPdf", "dialog btn_yes", "wait", "wait", "screen");
+                    "type date_et1 01-15-2027", "click btn_email_print", "wait", "wait", "check chk_sign", "sign card_addPicture_container", "type editText4 Pat Lindqvist", "screen", "click btn_irViewPdf", "dialog btn_yes", "wait", "wait", "screen");
                 Assert.Contains("btn_irViewPdf Button \"Print/Email Report\"", shown);
                 Assert.Contains("Saving signature as binary Ended", shown);
                 Assert.Contains("InsResultPacket uploaded successfully completed", shown);
