@@ -1,0 +1,48 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Belrinia.Global.Device.DAL;
+using MvvmCross;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+using RemoteInspection.DB;
+using RemoteInspection.VM;
+using ZENDATRO.Phoenix.Object.CAD;
+using ZENDATRO.Phoenix.Object.Inspection;
+using Xunit;
+
+namespace RemoteInspection.Tests.VM
+{
+    /// <summary>The hydrant inquiry's due list, over the real BL/DB on a database from TestDB.Create().</summary>
+    public class HydrantInquiryTests
+    {
+        class Navigation : IMvxNavigationService
+        {
+            public Task Navigate<TViewModel>(object presentationBundle = null) where TViewModel : MvxViewModel
+            {
+                return Task.CompletedTask;
+            }
+        }
+
+        [Fact]
+        public void DueListCountsTheHydrantsStillDueOfAllHydrants()
+        {
+            TestDB.Create();
+            Mvx.RegisterSingleton<IMvxNavigationService>(new Navigation());
+            AppGlobal.GetInstance();
+            DALUtil dal = new DALUtil();
+            foreach (long id in new long[] { 7001, 7002 })
+            {
+                new HydrantDB().Insert(ref dal, new Hydrant { HydrantID = id, JurisID = 1001, HydrantNbr = id.ToString() });
+                new InsDueDB().Insert(ref dal, new InsDue { InsDueID = id, RefID = id, JurisID = 1001, InsType = "HY", IsInspected = (short)(id == 7001 ? 1 : 0), InsDueDttm = DateTime.Today });
+            }
+            AppGlobal.objCurLogOn = new LogOnResponse { PFID = 502, iJurisID = 1001, sSessionID = "S1" };
+            HydrantInquiryViewModel inquiry = new HydrantInquiryViewModel { TotalCount = true };
+            bool loaded = false;
+            inquiry.evtLoadHydrantDataFinish += () => loaded = true;
+            inquiry.cmdLoadDueHydrantInsClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => loaded, 10000));
+            Assert.Equal("Inspections : 1/2", "Inspections : " + AppGlobal.InspectionsDone + "/" + AppGlobal.TotalInspections);
+        }
+    }
+}
