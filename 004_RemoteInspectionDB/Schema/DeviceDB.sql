@@ -1422,7 +1422,7 @@ CREATE TABLE InsPermit (
     PhoneNo VARCHAR,
     Premise VARCHAR,
     QAFormID INTEGER,
-    Quantity TEXT,
+    Quantity INTEGER,
     RegID INTEGER,
     StreetID INTEGER
 );
