@@ -1,0 +1,70 @@
+using System.Linq;
+using Xunit;
+
+namespace RemoteInspection.Tests.App
+{
+    /// <summary>
+    /// Jobs 19, 20 and 22: the downloaded permit inspection opened from the list's permit button, its QA form and
+    /// history; the same inspection passed and finalized up to its report; hydrant mode's inquiry, specification
+    /// and a hydrant inspection.
+    /// </summary>
+    public class PermitHydrantJobTests
+    {
+        /// <summary>The dues downloaded, the permit list shown, its first permit inspection open.</summary>
+        static string[] PermitOpen()
+        {
+            return DeviceSession.Downloaded("South zone").Concat(new[]
+            {
+                "click permit_btn", "wait", "wait", "item List_pi 0", "wait", "click btn_inspection", "wait", "wait", "screen",
+            }).ToArray();
+        }
+
+        [Fact]
+        public void Permits_InspectionOpensWithItsQAFormAndHistory()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(PermitOpen(), "click qaform", "wait", "wait", "screen", "back", "wait", "wait",
+                    "click btn_inspHis", "wait", "wait", "screen");
+                Assert.Contains("activity PermitInspection", shown);
+                Assert.Contains("activity PermitQAForm", shown);
+                Assert.Contains("activity PermitInspectionHistory", shown);
+            }
+        }
+
+        [Fact]
+        public void PermitReport_PassedInspectionIsFinalizedAndReported()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(PermitOpen(), "click PI_Pass", "wait", "click print_btn", "wait", "dialog x_ok",
+                    "wait", "wait", "wait", "screen");
+                Assert.Contains("activity PermitReport", shown);
+            }
+        }
+
+        [Fact]
+        public void Hydrants_SpecificationIsUpdatedAndAnInspectionTakesTheHydrantOffTheDueList()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(new[]
+                {
+                    "click btn_login", "click btn_toolicon", "type edt_ServerURL 127.0.0.1:8080", "type edt_TerminalName T1",
+                    "check chk_http", "click btn_Setting_loaddb", "wait", "wait", "item lstselectedHydrants 0", "click chk_hydrant",
+                    "click btn_Setting_xmit", "wait", "type et_username marshal", "type et_password hydrant7", "click btn_login", "wait", "wait",
+                    "click btn_InspectionZonelookup", "wait", "check South zone", "dialog btn_mlok", "wait", "click dbsync_btn", "wait", "wait",
+                    "dialog ok_btn", "wait", "click view_btn", "wait", "wait", "screen",
+                },
+                    "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_ACSave", "wait", "screen", "dialog ProxbtnOk",
+                    "back", "wait", "wait", "item List_pi 0", "wait", "click btn_inspection", "wait", "wait",
+                    "click btn_activitytype", "item Gv_PfDetails 0", "click btn_fromtime", "dialog btn_DateOk", "click btn_totime", "dialog btn_DateOk",
+                    "click btn_newinspect", "dialog MessageBox_Yes", "wait", "wait", "back", "wait", "wait", "screen");
+                Assert.Contains("activity HydrantEnquiryView", shown);
+                Assert.Contains("List_pi GridView 2 rows", shown);
+                Assert.Contains("txt_dia TextView \"Hydrant updated successfully\"", shown);
+                Assert.Contains("List_pi GridView 1 rows", shown);
+            }
+        }
+    }
+}
