@@ -167,9 +167,10 @@ namespace InspectionServer
         #region Inspections due, registrations, upload, history, reports
 
         /// <summary>
-        /// The open inspections due of the jurisdiction whose type and zone are among those asked (none asked:
-        /// any) and whose date is in the window asked; with assignments included (loginPfid given), also those
-        /// assigned to that inspector. Each comes with its registration, open violations, history and contacts.
+        /// The open inspections due of the jurisdiction whose type and zone are among those asked (no type asked:
+        /// any but hydrants', which the hydrant mode asks by type HY) and whose date is in the window asked; with
+        /// assignments included (loginPfid given), also those assigned to that inspector. Each comes with its
+        /// registration, open violations, history and contacts.
         /// </summary>
         public Proxy.InspectionPacket GetRemoteInsDuesEx(Proxy.BelriniaWebParam objBelriniaWebParam, Proxy.BelriniaSearchWebParam objBelriniaSearchWebParam)
         {
@@ -182,7 +183,7 @@ namespace InspectionServer
                     return false;
                 if (search.loginPfid != long.MinValue && search.loginPfid > 0 && d.AssignedPFID == search.loginPfid)
                     return true;
-                return (types.Length == 0 || types.Contains(d.InsType))
+                return (types.Length == 0 ? d.InsType != "HY" : types.Contains(d.InsType))
                     && (zones.Length == 0 || zones.Contains(Zone(d)))
                     && (search.StartDttm == DateTime.MinValue || d.InsDueDttm >= search.StartDttm)
                     && (search.EndDttm == DateTime.MinValue || d.InsDueDttm <= search.EndDttm);
@@ -196,11 +197,16 @@ namespace InspectionServer
             return Packet(dues.Select(d => d.RegID), dues);
         }
 
-        /// <summary>The zone of a due: a hydrant's (HY) is its hydrant's inspection zone, any other its registration's.</summary>
+        /// <summary>
+        /// The zone of a due: a hydrant's (HY) is its hydrant's inspection zone, a permit inspection's (7) that
+        /// inspection's zone, any other its registration's.
+        /// </summary>
         string Zone(Proxy.InsDue due)
         {
             if (due.InsType == "HY")
                 return store.Hydrants.FirstOrDefault(h => h.HydrantID == due.RefID)?.InspectZone;
+            if (due.InsType == "7")
+                return store.PermitInspections.FirstOrDefault(p => p.PermitInspectionID == due.RefID)?.InsZone;
             return Registration(due.RegID)?.InsZone;
         }
 

@@ -100,15 +100,17 @@ namespace RemoteInspection.Tests.Server
         public void DownloadCarriesThePermitsAndHydrantsOfTheZonesAsked()
         {
             LogOnResponse logOn = LogOn("marshal", "hydrant7");
+            // A permit due (7) names its permit inspection and is in that inspection's zone.
             InspectionPacket south = DownloadDues(logOn, new string[0], "Z2");
-            // A hydrant due (HY) is in its hydrant's zone; a permit due (7) names its permit inspection.
-            Assert.Equal(new long[] { 8001, 8002 }, south.ListHydrant.objHydrantList.Select(h => h.HydrantID));
             Assert.Equal(9101, south.ListInsPermitInspection.objInsPermitInspectionList.Single().PermitInspectionID);
             Assert.Equal(9500, south.ListInsPermit.objInsPermitList.Single().QAFormID);
             Assert.Equal(9001, south.ListInsPermitDtl.objInsPermitDtlList.Single().PermitID);
+            Assert.Empty(south.ListHydrant.objHydrantList);
+            // Hydrant dues (HY, asked by the hydrant mode) are in their hydrant's zone.
+            Assert.Equal(new long[] { 8001, 8002 }, DownloadDues(logOn, new[] { "HY" }, "Z2").ListHydrant.objHydrantList.Select(h => h.HydrantID));
 
+            Assert.Empty(DownloadDues(logOn, new[] { "HY" }, "Z1").ListHydrant.objHydrantList);
             InspectionPacket north = DownloadDues(logOn, new string[0], "Z1");
-            Assert.Empty(north.ListHydrant.objHydrantList);
             Assert.Empty(north.ListInsPermit.objInsPermitList);
             Assert.Equal("PER", north.ListTxtAttach.objTxtAttachList.Single().Category);
         }
