@@ -1,0 +1,52 @@
+using System.Linq;
+using Xunit;
+
+namespace RemoteInspection.Tests.App
+{
+    /// <summary>Jobs 12 (fire systems), 21 (registrations) and 24 (map), each from its screen on the device host.</summary>
+    public class SystemsJobTests
+    {
+        static readonly string[] RegistrationMenu = { "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu" };
+
+        [Fact]
+        public void FireSystems_AFirePumpSavedFromItsScreenIsListed()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(RegistrationMenu).ToArray(),
+                    "item grdinspection 3", "wait", "wait", "click btn_sfpumps", "wait", "wait",
+                    "type editText1 Pump room A", "click uxmit_btn", "wait", "wait", "screen");
+                Assert.Contains("activity Systems", shown);
+                Assert.Contains("txt_location TextView \"Pump room A\"", shown);
+            }
+        }
+
+        [Fact]
+        public void Registrations_ARegistrationAddedFromTheMenuIsCreated()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone"),
+                    "back", "wait", "click btn_addreg", "wait", "wait",
+                    "click btn_Building", "wait", "item gv_lookup_codedlist 0", "click btn_SearchZone", "wait", "item gv_lookup_codedlist 1",
+                    "click btn_SearchCycle", "wait", "item gv_lookup_codedlist 0", "click btn_SearchMonth", "wait", "item gv_lookup_codedlist 0",
+                    "click btn_RegDate", "dialog OK", "type txt_StreetNum 77 ELM ST", "type txt_City Springfield", "type txt_Zip 62704",
+                    "type txt_Business Elm Street Bakery", "click btn_add", "wait", "wait", "wait", "screen");
+                Assert.Contains("Elm Street Bakery\\n77 ELM ST", shown);
+                Assert.Contains("Registration Created Successfully", shown);
+            }
+        }
+
+        [Fact]
+        public void Map_ShowsTheRegistrationsMarker()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("North zone").Concat(RegistrationMenu).ToArray(),
+                    "item grdinspection 5", "wait", "wait", "screen");
+                Assert.Contains("activity MapScreen", shown);
+                Assert.Contains("Corner Hardware 120 MAIN ST[Reg# 1001 ]", shown);
+            }
+        }
+    }
+}
