@@ -3,12 +3,22 @@ using Xunit;
 
 namespace RemoteInspection.Tests.App
 {
-    /// <summary>Jobs 1 (log in), 2 (settings), 4 (list and filter) and 25 (about), run on the device host.</summary>
+    /// <summary>
+    /// Jobs 1 (log in), 2 (settings), 4 (list and filter), 8 (report), 9 (inspection history) and 25 (about), run on
+    /// the device host.
+    /// </summary>
     public class MenuJobTests
     {
         // The start of DeviceSession.Downloaded: Settings pointed at the server and saved, then the inspector's login.
         static readonly string[] Settings = DeviceSession.Downloaded().Take(11).ToArray();
         static readonly string[] LogIn = DeviceSession.Downloaded().Skip(11).Take(6).ToArray();
+
+        /// <summary>The South zone's due (River Self Storage) downloaded, its registration open, menu row <paramref name="row"/> tapped.</summary>
+        static string[] RegistrationMenuRow(int row)
+        {
+            return DeviceSession.Downloaded("South zone").Concat(new[] { "item List_pi 0", "wait", "click btn_registration",
+                "wait", "wait", "click btn_menu", "wait", "item grdinspection " + row, "wait", "wait" }).ToArray();
+        }
 
         [Fact]
         public void Login_ARefusedPasswordIsSaidAndTheFormStaysUsable_ThenTheMenuOpens()
@@ -48,6 +58,43 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("List_pi GridView 1 rows", list);
                 Assert.Contains("txt_irfloor TextView \"Oak Street Diner\"", list);
                 Assert.DoesNotContain("buttonLocation", list);
+            }
+        }
+
+        [Fact]
+        public void List_PermitButtonListsThePermitInspectionsWithTheirColumns()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone"), "click permit_btn", "wait", "wait", "screen");
+                string list = shown.Substring(shown.LastIndexOf("activity ViewInspections"));
+                Assert.Contains("buttonLocation Button", list);
+                Assert.Contains("List_pi GridView 1 rows", list);
+                Assert.Contains("txt_permit_locAddressname TextView \"River Self Storage\"", list);
+            }
+        }
+
+        [Fact]
+        public void Report_TheTickedReportComesFromTheServerAndOpensInAViewer()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(RegistrationMenuRow(12), "click select_check", "wait", "click btn_ins_rlt_send", "wait", "wait", "wait", "screen");
+                Assert.Contains("activity InsReportView", shown);
+                Assert.Contains("select_check CheckBox [x]", shown);
+                Assert.Contains("handed to another app: android.intent.action.VIEW", shown);
+                Assert.Contains("InspectionResult.pdf application/pdf", shown);
+            }
+        }
+
+        [Fact]
+        public void History_ListsTheRegistrationsInspections_AndARowOpensItsViolations()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(RegistrationMenuRow(7), "screen", "item lV_menulookup 0", "wait", "wait", "screen");
+                Assert.Contains("lV_menulookup ListView 1 rows", shown);
+                Assert.Contains("activity ViolationHistory", shown);
             }
         }
 
