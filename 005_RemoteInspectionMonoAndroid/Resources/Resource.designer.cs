@@ -2037,6 +2037,14 @@ namespace RemoteInspection.MonoAndroid
 			public const int txt_altwater = 0x7f090d13;
 			public const int txt_details = 0x7f090d14;
 			public const int txt_testnotes = 0x7f090d15;
+			public const int txt_utility = 0x7f090b2a;
+			public const int txt_Alarms = 0x7f090b2b;
+			public const int txt_Hood = 0x7f090b2c;
+			public const int txt_Sprink = 0x7f090b2d;
+			public const int txt_Pumps = 0x7f090b2e;
+			public const int txt_Pipes = 0x7f090b2f;
+			public const int txt_Generator = 0x7f090b30;
+			public const int txt_Other = 0x7f090b31;
 		}
 		public partial class Layout
 		{
