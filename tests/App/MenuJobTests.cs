@@ -4,8 +4,8 @@ using Xunit;
 namespace RemoteInspection.Tests.App
 {
     /// <summary>
-    /// Jobs 1 (log in), 2 (settings), 4 (list and filter), 8 (report), 9 (inspection history) and 25 (about), run on
-    /// the device host.
+    /// Jobs 1 (log in), 2 (settings), 4 (list and filter), 8 (report), 9 (inspection history), 23 (activity log) and
+    /// 25 (about), run on the device host.
     /// </summary>
     public class MenuJobTests
     {
@@ -95,6 +95,20 @@ namespace RemoteInspection.Tests.App
                 string shown = device.Run(RegistrationMenuRow(7), "screen", "item lV_menulookup 0", "wait", "wait", "screen");
                 Assert.Contains("lV_menulookup ListView 1 rows", shown);
                 Assert.Contains("activity ViolationHistory", shown);
+            }
+        }
+
+        [Fact]
+        public void ActivityLog_SavedActivityIsListed()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(Settings.Concat(LogIn).ToArray(), "click activity_log", "wait", "wait",
+                    "click btn_cptype", "wait", "item grid_lookup 0", "click btn_activitytype", "wait", "item grid_lookup 0",
+                    "click btn_startdate", "dialog btn_mlok", "click btn_fromTime", "dialog btn_mlok", "type Hours_txt 1.5",
+                    "type ActivityDetails_txt Fire drill at station 2", "click btn_save", "wait", "screen");
+                Assert.Contains("gv_actlog GridView 1 rows", shown);
+                Assert.Contains("txt_summary TextView \"Fire drill at station 2\"", shown);
             }
         }
 
