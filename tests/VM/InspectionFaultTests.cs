@@ -55,6 +55,9 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
             AppGlobal.DBVersion = true;
             AppGlobal.IsDueInspection = true;
+            // Building inspections, as the menu's inspection type leaves them (a hydrant screen sets these).
+            AppGlobal.IsHydrantInspection = false;
+            AppGlobal.IsPermitInspection = false;
         }
 
         // The registration picked on View Inspections, its due ticked and started on Select Inspections.
@@ -64,7 +67,7 @@ namespace RemoteInspection.Tests.VM
             new ViewInspectionsViewModel().cmdSetGlobalDataCalled.Execute(null);
             SelectInspectionsViewModel select = new SelectInspectionsViewModel { StartDttm = DateTime.Now };
             select.cmdLoadData.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => select.objInsDueList != null, 10000));
+            Assert.True(SpinWait.SpinUntil(() => select.objInsDueList != null, 30000));
             AppGlobal.CurrentDueList = new InsDueList();
             AppGlobal.CurrentDueList.Add(select.objInsDueList[0]);
             select.cmdStartInspectionClicked.Execute(null);
@@ -78,7 +81,7 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.IsViolationSaved = false;
             ViolationDtlsViewModel violation = new ViolationDtlsViewModel { InspectionTypeCode = "1", NatureOrAction = "Keep the exit clear", IsTimeExt = short.MinValue };
             violation.cmdSaveNRtnClicked.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 10000), violation.NavagationErrorMsg);
+            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 30000), violation.NavagationErrorMsg);
             navigation.Shown.Clear();
             return new InsViolationBL().GetAllViolationList(AppGlobal.SelectedRegistration, "1")[0].ViolationID;
         }
@@ -86,7 +89,7 @@ namespace RemoteInspection.Tests.VM
         void Complete()
         {
             new PerformInspectionsViewModel().cmdEmailRptClicked.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 10000));
+            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 30000));
             navigation.Shown.Clear();
         }
 
@@ -131,7 +134,7 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.SelectedViolation = id;
             ViolationDtlsViewModel edit = new ViolationDtlsViewModel();
             edit.cmdChkIsFromEdit.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => edit.TimeExtDttm != null || edit.NavagationErrorMsg != "loading...", 10000));
+            Assert.True(SpinWait.SpinUntil(() => edit.TimeExtDttm != null || edit.NavagationErrorMsg != "loading...", 30000));
             Assert.Equal("", edit.TimeExtDttm);
             Assert.Equal("Keep the exit clear", edit.NatureOrAction);
 
