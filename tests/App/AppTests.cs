@@ -7,6 +7,7 @@ using Android.Content;
 using Android.Widget;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.MonoAndroid;
+using AppGlobal = RemoteInspection.VM.AppGlobal;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -22,14 +23,19 @@ namespace RemoteInspection.Tests.App
             Host.DataDirectory = data;
             Host.AppAssembly = typeof(Login).Assembly;
             Host.PrepareUiThread();
-            // As on a new device: no database connection of an earlier test stays open.
+            // As on a new device: no database connection of an earlier test stays open,
             if (DALUtil.DeviceDBName != "") new DALUtil().Close(true);
             DALUtil.DeviceDBName = "";
+            // and the settings the start reads back are those of an app never set up (an earlier test's are kept in statics).
+            AppGlobal.BelriniaFireWSBaseURL = "1.0.0.0";
+            AppGlobal.BelriniaFireWSProtocol = "https";
+            AppGlobal.TerminalName = null;
+            AppGlobal.InstanceDBName = null;
             new Setup().Initialize();
-            // The app's start (App's worker makes the service client and the local database) is over before the
-            // first tap, as on the device: Login's view model, once collected, leaves that client in its finalizer.
-            string db = Path.Combine(RemoteInspection.VM.AppGlobal.BaseStorageFolderPath, RemoteInspection.VM.AppGlobal.LocalDBName);
-            Settle(() => RemoteInspection.VM.AppGlobal._appGlobal?.objFireRemoteService_WSInt != null && DALUtil.DeviceDBName == db && File.Exists(db));
+            // The app's start (App's worker makes the service client and names the local database) is over before
+            // the first tap, as on the device: Login's view model, once collected, leaves that client in its finalizer.
+            string db = Path.Combine(AppGlobal.BaseStorageFolderPath, AppGlobal.LocalDBName);
+            Settle(() => AppGlobal._appGlobal?.objFireRemoteService_WSInt != null && DALUtil.DeviceDBName == db);
         }
 
         public void Dispose()

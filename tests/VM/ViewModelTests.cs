@@ -63,6 +63,7 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
             AppGlobal.DBVersion = true;
             AppGlobal.IsDueInspection = true;
+            AppGlobal.IsHydrantInspection = false;
             ViewInspectionsViewModel view = new ViewInspectionsViewModel();
             AppGlobal.SelectedRegistration = 10;
             view.cmdSetGlobalDataCalled.Execute(null);
