@@ -55,6 +55,7 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
             AppGlobal.DBVersion = true;
             AppGlobal.IsDueInspection = true;
+            AppGlobal.IsHydrantInspection = false;
         }
 
         // The registration picked on View Inspections, its due ticked and started on Select Inspections.
