@@ -40,8 +40,16 @@ namespace RemoteInspection.Tests.VM
             HydrantInquiryViewModel inquiry = new HydrantInquiryViewModel { TotalCount = true };
             bool loaded = false;
             inquiry.evtLoadHydrantDataFinish += () => loaded = true;
-            inquiry.cmdLoadDueHydrantInsClicked.Execute(null);
-            Assert.True(SpinWait.SpinUntil(() => loaded, 10000));
+            try
+            {
+                inquiry.cmdLoadDueHydrantInsClicked.Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => loaded, 10000));
+            }
+            finally
+            {
+                // The load switches the app to hydrant mode; the other tests start in building mode.
+                AppGlobal.IsHydrantInspection = false;
+            }
             Assert.Equal("Inspections : 1/2", "Inspections : " + AppGlobal.InspectionsDone + "/" + AppGlobal.TotalInspections);
         }
     }
