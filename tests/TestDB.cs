@@ -2,7 +2,10 @@ using System.IO;
 using Belrinia.Global.Device.DAL;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The tests that run the app's code in this process share its static state (AppGlobal, DALUtil's one connection):
+// they stand in the collection "In process" and run one at a time. Each device session runs the app in its own
+// process, so their classes run beside it.
+[assembly: CollectionBehavior(MaxParallelThreads = 4)]
 
 namespace RemoteInspection.Tests
 {

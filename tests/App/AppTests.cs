@@ -13,6 +13,7 @@ using Xunit;
 namespace RemoteInspection.Tests.App
 {
     /// <summary>The app on the device host's Android stand-in, in-process: its setup, the MainLauncher, taps and typing.</summary>
+    [Collection("In process")]
     public class AppTests : IDisposable
     {
         static readonly string data = Path.Combine(Path.GetTempPath(), "apptests-" + Path.GetRandomFileName());

@@ -11,6 +11,7 @@ namespace RemoteInspection.Tests.BL
     /// The business rules the jobs rest on, through the BL classes as the view models call them,
     /// on a database made from 004's schema.
     /// </summary>
+    [Collection("In process")]
     public class BLRulesTests
     {
         private static void NewDB()

@@ -10,6 +10,7 @@ namespace RemoteInspection.Tests.DB
     /// The inspection rows a download writes and the screens read back, through the DB classes as
     /// the BL calls them, on a database made from 004's schema.
     /// </summary>
+    [Collection("In process")]
     public class InspectionTablesTests
     {
         [Fact]

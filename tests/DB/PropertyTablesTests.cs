@@ -11,6 +11,7 @@ namespace RemoteInspection.Tests.DB
     /// Contacts, flags, floors and the other property tables, hydrants and permits: a save then a
     /// read back through the DB classes as the BL calls them, on a database made from the schema.
     /// </summary>
+    [Collection("In process")]
     public class PropertyTablesTests
     {
         [Fact]

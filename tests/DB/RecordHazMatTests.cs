@@ -6,6 +6,7 @@ using Xunit;
 namespace RemoteInspection.Tests.DB
 {
     /// <summary>The hazmat chemical lookup (job 15) pages the chemicals from the first one on.</summary>
+    [Collection("In process")]
     public class RecordHazMatTests
     {
         [Fact]

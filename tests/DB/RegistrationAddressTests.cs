@@ -6,6 +6,7 @@ using Xunit;
 namespace RemoteInspection.Tests.DB
 {
     /// <summary>The registration read for the registration, map and list headers (InsMasterDB.GetRegData).</summary>
+    [Collection("In process")]
     public class RegistrationAddressTests
     {
         [Fact]

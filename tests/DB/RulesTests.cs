@@ -10,6 +10,7 @@ namespace RemoteInspection.Tests.DB
     /// The rules the jobs rest on: code-book filters and the active switch, due counters and the
     /// revert of a status, inspection dates written to the systems, and the next sequence number.
     /// </summary>
+    [Collection("In process")]
     public class RulesTests
     {
         private static void Code(DALUtil dal, string value, string descr, int active)

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace RemoteInspection.Tests.Foundation
 {
+    [Collection("In process")]
     public class DeviceDBTests
     {
         [Fact]
@@ -47,6 +48,7 @@ namespace RemoteInspection.Tests.Foundation
         }
     }
 
+    [Collection("In process")]
     public class HelperTests
     {
         [Fact]

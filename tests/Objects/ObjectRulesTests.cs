@@ -4,6 +4,7 @@ using Xunit;
 
 namespace RemoteInspection.Tests.Objects
 {
+    [Collection("In process")]
     public class ObjectRulesTests
     {
         [Fact]

@@ -15,6 +15,7 @@ using Xunit;
 namespace RemoteInspection.Tests.Server
 {
     /// <summary>The app's client (008 FireRemoteService) against the inspection server stand-in on loopback.</summary>
+    [Collection("In process")]
     public class ServerTests : IDisposable
     {
         readonly HttpServer server;

@@ -14,6 +14,7 @@ using Xunit;
 namespace RemoteInspection.Tests.VM
 {
     /// <summary>The hydrant inquiry's due list, over the real BL/DB on a database from TestDB.Create().</summary>
+    [Collection("In process")]
     public class HydrantInquiryTests
     {
         class Navigation : IMvxNavigationService

@@ -23,6 +23,7 @@ namespace RemoteInspection.Tests.VM
     /// The faults that jobs 5 and 7 rest on: a violation without a time extension is loaded again and
     /// reaches the server, and one upload tap sends every completed inspection.
     /// </summary>
+    [Collection("In process")]
     public class InspectionFaultTests
     {
         class Navigation : IMvxNavigationService

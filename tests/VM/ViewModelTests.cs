@@ -23,6 +23,7 @@ namespace RemoteInspection.Tests.VM
     /// The view models (007) as their screens use them: properties set, a command run, the alert
     /// text and the navigation read back, over the real BL/DB on a database from TestDB.Create().
     /// </summary>
+    [Collection("In process")]
     public class ViewModelTests
     {
         // Where the view models asked to go; starting the activity is the device host's part.

@@ -10,6 +10,7 @@ using Proxy = RemoteInspection.WSInterface.Android.phone.elnevex.com;
 
 namespace RemoteInspection.Tests.WS
 {
+    [Collection("In process")]
     public class WSInterfaceTests
     {
         [Fact]
