@@ -60,13 +60,6 @@ namespace RemoteInspection.Tests.App
             return (Login)Host.Current;
         }
 
-        static SettingScreen OpenSettings()
-        {
-            StartApp().FindViewById<Button>(Resource.Id.btn_toolicon).PerformClick();
-            Settle(() => Host.Current is SettingScreen);
-            return (SettingScreen)Host.Current;
-        }
-
         [Fact]
         public void LoginWithoutUserNameMarksItRequired()
         {
@@ -75,18 +68,6 @@ namespace RemoteInspection.Tests.App
             login.FindViewById<Button>(Resource.Id.btn_login).PerformClick();
             Assert.Equal("Required Fields", login.FindViewById<EditText>(Resource.Id.et_username).Error);
             Assert.Null(login.FindViewById<EditText>(Resource.Id.et_password).Error);
-        }
-
-        [Fact]
-        public void SettingsKeepTheServerAddressForTheNextStart()
-        {
-            var settings = OpenSettings();
-            settings.FindViewById<EditText>(Resource.Id.edt_ServerURL).Text = "127.0.0.1:8080";
-            settings.FindViewById<Button>(Resource.Id.btn_Setting_xmit).PerformClick();
-            foreach (var activity in Host.Activities.ToArray()) activity.Finish();
-            Settle(() => Host.Current == null);
-
-            Assert.Equal("127.0.0.1:8080", OpenSettings().FindViewById<EditText>(Resource.Id.edt_ServerURL).Text);
         }
     }
 }

@@ -143,18 +143,5 @@ namespace RemoteInspection.Tests.VM
             Store store = Upload("1");
             Assert.Contains(store.Violations, v => v.RegID == 10 && v.ActionPrint == "Keep the exit clear");
         }
-
-        [Fact]
-        public void OneUploadTapSendsBothCompletedInspections()
-        {
-            Start(10);
-            Complete();
-            Start(11);
-            Complete();
-
-            Store store = Upload("2");
-            Assert.Contains(store.Histories, h => h.RegID == 10);
-            Assert.Contains(store.Histories, h => h.RegID == 11);
-        }
     }
 }

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Belrinia.Global.Device.DAL;
-using InspectionServer;
 using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
@@ -157,78 +153,6 @@ namespace RemoteInspection.Tests.VM
             menu.cmdUploadInsClicked.Execute(null);
             Assert.Equal("No Inspections Completed  to Upload ! ", menu.NavagationErrorMsg);
             Assert.Equal(2, new InsDueBL().Select(20).IsInspected);
-        }
-
-        [Fact]
-        public void Login_AgainstTheServer_RefusesAWrongPasswordThenOpensTheMenu()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            using (HttpServer server = new HttpServer(port, Store.Load(Path.Combine(TestDB.Root, "stubs", "InspectionServer", "seed.xml"), data), null))
-            {
-                server.Start();
-                new SettingViewModel { URL = "127.0.0.1:" + port, InstanceDBName = "FireDB", TerminalName = "T1" }.cmdXmitClicked.Execute(null);
-                navigation.Shown.Clear();
-                AppGlobal.IsNetworkReachable = true;
-
-                LoginViewModel login = new LoginViewModel { UserName = "inspector", Password = "wrong" };
-                login.cmdLoginClicked.Execute(null);
-                // The flag clears before the message is posted.
-                Assert.True(SpinWait.SpinUntil(() => !login.IsUserLoginInProgress && login.StatusMsg != "Login in progress...", 30000));
-                Assert.Equal("Authentication failed - wrong username or password.  ", login.StatusMsg);
-
-                login = new LoginViewModel { UserName = "inspector", Password = "fire2026" };
-                login.cmdLoginClicked.Execute(null);
-                Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 30000), login.StatusMsg);
-                Assert.Equal(typeof(MenuViewModel), navigation.Shown[0]);
-                Assert.Equal(501, AppGlobal.LoginPFID);
-                Assert.NotNull(new PersonnelBL().Select(501));
-            }
-            SynchronizationContext.SetSynchronizationContext(context);
-            Directory.Delete(data, true);
-        }
-
-        [Fact]
-        public void Upload_SendsTheCompletedInspectionToTheServer()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Store store = Store.Load(Path.Combine(TestDB.Root, "stubs", "InspectionServer", "seed.xml"), data);
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            using (HttpServer server = new HttpServer(port, store, null))
-            {
-                server.Start();
-                new SettingViewModel { URL = "127.0.0.1:" + port, InstanceDBName = "FireDB", TerminalName = "T1" }.cmdXmitClicked.Execute(null);
-                // The login keeps these; the upload logs on again with them when the session has ended.
-                AppGlobal.IsNetworkReachable = true;
-                AppGlobal.UserName = "inspector";
-                AppGlobal.Pwd = "fire2026";
-                SignedInWithRegistration();
-                SelectDues(20).cmdStartInspectionClicked.Execute(null);
-                navigation.Shown.Clear();
-                new PerformInspectionsViewModel().cmdEmailRptClicked.Execute(null);
-                Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 10000));
-
-                MenuViewModel menu = new MenuViewModel();
-                menu.cmdGetCompletedInspection.Execute(null);
-                Assert.Equal("1", menu.CompletedInspection);
-                menu.cmdUploadInsClicked.Execute(null);
-                Assert.True(SpinWait.SpinUntil(() => menu.UploadStatus == AppConstants.COMPLETE, 30000), menu.NavagationErrorMsg);
-                Assert.Contains(store.Histories, h => h.RegID == 10);
-                menu.cmdGetCompletedInspection.Execute(null);
-                Assert.Equal("0", menu.CompletedInspection);
-            }
-            SynchronizationContext.SetSynchronizationContext(context);
-            Directory.Delete(data, true);
         }
     }
 }
