@@ -636,13 +636,13 @@ namespace InspectionServer
         {
             Proxy.InsMaster reg = store.Registrations.FirstOrDefault(r => Same(r.Location, AddrLocation?.Trim()) && Starts(r.City, City) && Starts(r.Zip, Zipcode));
             if (reg == null)
-                return new Proxy.ValidateAddressResults { IsRegExists = "0", IsRegClosed = "0" };
+                return new Proxy.ValidateAddressResults { IsRegExists = "False", IsRegClosed = "False", StreetId = "0", RangeId = "0", objGcContacts = new Proxy.GcContacts() };
             Proxy.GcContacts contact = store.Contacts.FirstOrDefault(c => c.RegID == reg.RegID);
             return new Proxy.ValidateAddressResults
             {
-                objGcContacts = contact,
-                IsRegExists = "1",
-                IsRegClosed = reg.IsRegClosed == 1 ? "1" : "0",
+                objGcContacts = contact ?? new Proxy.GcContacts(),
+                IsRegExists = "True",
+                IsRegClosed = reg.IsRegClosed == 1 ? "True" : "False",
                 RangeId = reg.RangeID.ToString(CultureInfo.InvariantCulture),
                 StreetId = reg.StreetID.ToString(CultureInfo.InvariantCulture),
                 OccupancyName = reg.BusinessName,
