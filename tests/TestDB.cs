@@ -3,12 +3,15 @@ using Belrinia.Global.Device.DAL;
 using Xunit;
 
 // The tests that run the app's code in this process share its static state (AppGlobal, DALUtil's one connection):
-// they stand in the collection "In process" and run one at a time. Each device session runs the app in its own
-// process, so their classes run beside it.
+// they stand in the collection "In process", which runs one test at a time and alone, after the others. Each device
+// session runs the app in its own process, so their classes run side by side.
 [assembly: CollectionBehavior(MaxParallelThreads = 4)]
 
 namespace RemoteInspection.Tests
 {
+    [CollectionDefinition("In process", DisableParallelization = true)]
+    public class InProcessCollection { }
+
     /// <summary>
     /// A fresh device database on a temp file, made through the code's own path (DALUtil.DeviceDBName,
     /// DALUtil.InitializeDB) and, once 004 ships it, the device database schema.
