@@ -291,6 +291,7 @@ namespace RemoteInspection.VM
 
         public void DoCancel()
         {
+            Back();
         }
 
         /// <summary>

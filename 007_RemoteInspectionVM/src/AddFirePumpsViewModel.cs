@@ -486,6 +486,7 @@ namespace RemoteInspection.VM
 
         public void DoCancel()
         {
+            Back();
         }
 
         /// <summary>

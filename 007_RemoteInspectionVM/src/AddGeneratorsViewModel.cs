@@ -518,6 +518,7 @@ namespace RemoteInspection.VM
 
         public void DoCancel()
         {
+            Back();
         }
 
         /// <summary>

@@ -494,6 +494,7 @@ namespace RemoteInspection.VM
 
         public void DoCancel()
         {
+            Back();
         }
 
         public async void DoChkIsEditHoodSystem()

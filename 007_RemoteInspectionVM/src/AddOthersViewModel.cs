@@ -499,7 +499,7 @@ namespace RemoteInspection.VM
         }
         public void DoCancel()
         {
-
+            Back();
         }
 
         public async void DoChkIsEditOther()

@@ -781,7 +781,7 @@ namespace RemoteInspection.VM
 
         public void DoCancel()
         {
-
+            Back();
         }
 
         #endregion

@@ -527,6 +527,7 @@ namespace RemoteInspection.VM
         }
         public void DoCancel()
         {
+            Back();
         }
 
         /// <summary>

@@ -310,6 +310,7 @@ namespace RemoteInspection.VM
         }
         public void DoCancel()
         {
+            Back();
         }
         public int GetSquenceNbr()
         {

@@ -15,9 +15,10 @@ namespace RemoteInspection.Tests.App
             {
                 string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(RegistrationMenu).ToArray(),
                     "item grdinspection 3", "wait", "wait", "click btn_sfpumps", "wait", "wait",
-                    "type editText1 Pump room A", "click uxmit_btn", "wait", "wait", "screen");
-                Assert.Contains("activity Systems", shown);
+                    "type editText1 Pump room A", "click uxmit_btn", "wait", "wait", "screen", "click btn_sfpumps", "wait", "wait",
+                    "click ucancel_btn", "wait", "wait", "screen");
                 Assert.Contains("txt_location TextView \"Pump room A\"", shown);
+                Assert.StartsWith("activity Systems", shown.Substring(shown.LastIndexOf("activity ")));
             }
         }
 
