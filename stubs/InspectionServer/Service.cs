@@ -382,10 +382,13 @@ namespace InspectionServer
         public Proxy.InsResultPacket GetRemoteInspectionRpt(long LHistoryID, int iJurisID, string sInstanceDBname, string BelriniaSessionID, string TerminalName, string ClientIP, long loginPfid, string ToEmailIDs, long FormID, string[] sArrparam)
         {
             Proxy.InsHistory history = store.Histories.FirstOrDefault(h => h.InsHistoryID == LHistoryID);
-            if (history == null && Registration(LHistoryID) != null)
-                return RegistrationReport(Registration(LHistoryID), BelriniaSessionID);
             if (history == null)
+            {
+                Proxy.InsMaster asked = Registration(LHistoryID);
+                if (asked != null)
+                    return RegistrationReport(asked, BelriniaSessionID);
                 throw new ServerFault("Inspection history " + LHistoryID + " not found.");
+            }
             Proxy.InsMaster reg = Registration(history.RegID);
             List<string> lines = new List<string>
             {
