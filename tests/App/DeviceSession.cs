@@ -34,6 +34,15 @@ namespace RemoteInspection.Tests.App
             }).ToArray();
         }
 
+        /// <summary>The dues of the zone downloaded, the first one's registration open, its menu row <paramref name="row"/> tapped.</summary>
+        public static string[] RegistrationMenuRow(string zone, int row)
+        {
+            return Downloaded(zone).Concat(new[]
+            {
+                "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu", "wait", "item grdinspection " + row, "wait", "wait",
+            }).ToArray();
+        }
+
         public DeviceSession()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -13,13 +13,6 @@ namespace RemoteInspection.Tests.App
         static readonly string[] Settings = DeviceSession.Downloaded().Take(11).ToArray();
         static readonly string[] LogIn = DeviceSession.Downloaded().Skip(11).Take(6).ToArray();
 
-        /// <summary>The South zone's due (River Self Storage) downloaded, its registration open, menu row <paramref name="row"/> tapped.</summary>
-        static string[] RegistrationMenuRow(int row)
-        {
-            return DeviceSession.Downloaded("South zone").Concat(new[] { "item List_pi 0", "wait", "click btn_registration",
-                "wait", "wait", "click btn_menu", "wait", "item grdinspection " + row, "wait", "wait" }).ToArray();
-        }
-
         [Fact]
         public void Login_ARefusedPasswordIsSaidAndTheFormStaysUsable_ThenTheMenuOpens()
         {
@@ -79,7 +72,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(RegistrationMenuRow(12), "click select_check", "wait", "click btn_ins_rlt_send", "wait", "wait", "wait", "screen");
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 12), "click select_check", "wait", "click btn_ins_rlt_send", "wait", "wait", "wait", "screen");
                 Assert.Contains("activity InsReportView", shown);
                 Assert.Contains("select_check CheckBox [x]", shown);
                 Assert.Contains("handed to another app: android.intent.action.VIEW", shown);
@@ -92,7 +85,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(RegistrationMenuRow(7), "screen", "item lV_menulookup 0", "wait", "wait", "screen");
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 7), "screen", "item lV_menulookup 0", "wait", "wait", "screen");
                 Assert.Contains("lV_menulookup ListView 1 rows", shown);
                 Assert.Contains("activity ViolationHistory", shown);
             }

@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -11,10 +10,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(new[]
-                {
-                    "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu", "item grdinspection 2", "wait", "wait",
-                }).ToArray(),
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 2),
                     // the first with its location alone (no registration number), the second after the form was reset (no room picked)
                     "click AddElevator", "wait", "wait", "type txt_location Shaft A", "click btn_uxmit", "wait", "wait",
                     "type txt_location Shaft B", "type txt_elevregnbr E-77", "type txt_notes hydraulic", "click btn_uxmit", "wait", "wait", "screen");

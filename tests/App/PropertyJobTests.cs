@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -6,15 +5,6 @@ namespace RemoteInspection.Tests.App
     /// <summary>Jobs 10 and 11: a downloaded registration's property details and building features, edited from its screens.</summary>
     public class PropertyJobTests
     {
-        // The first due's registration opened from the list, then its menu entry (1 Property Details, 2 More Property Details).
-        static string[] RegistrationMenu(int entry)
-        {
-            return DeviceSession.Downloaded("South zone").Concat(new[]
-            {
-                "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu", "item grdinspection " + entry, "wait", "wait",
-            }).ToArray();
-        }
-
         static string LastScreen(string shown, string activity)
         {
             return shown.Substring(shown.LastIndexOf("activity " + activity));
@@ -25,7 +15,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(RegistrationMenu(1),
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 1),
                     "check chk_attic", "type txt_nooffloor 3", "type txt_constyearoptionedit 1998", "type txt_hoursofop 9-5", "click btn_Insupdate", "wait", "wait",
                     "dialog custbtn_ok", "click btn_menu", "item gridmenu 2", "wait", "wait", "click btn_menu", "item menu_buttons 1", "wait", "wait", "screen");
                 Assert.Contains("Property details updated successfully.", shown);
@@ -42,7 +32,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(RegistrationMenu(2),
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 2),
                     "click AddAtrium", "wait", "wait", "click uxmit_btn", "wait", "screen", "dialog logoncancel",
                     "type txt_ACAddress North lobby", "type txt_address key at desk", "click uxmit_btn", "wait", "wait", "back", "wait", "wait", "screen",
                     "back", "wait", "wait", "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "check chk_regclosed", "type et_reasondesc Business sold", "click btn_closedddtm", "dialog OK",

@@ -12,12 +12,7 @@ namespace RemoteInspection.Tests.App
         /// <summary>The dues downloaded, the first one's registration open, its menu row <paramref name="row"/> tapped.</summary>
         static string Open(DeviceSession device, int row, params string[] then)
         {
-            var commands = DeviceSession.Downloaded("South zone").Concat(new[]
-            {
-                "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu", "wait",
-                "item grdinspection " + row, "wait", "wait",
-            });
-            return device.Run(commands.ToArray(), then.Concat(new[] { "wait", "wait", "screen" }).ToArray());
+            return device.Run(DeviceSession.RegistrationMenuRow("South zone", row), then.Concat(new[] { "wait", "wait", "screen" }).ToArray());
         }
 
         [Fact]

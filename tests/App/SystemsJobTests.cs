@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -6,15 +5,12 @@ namespace RemoteInspection.Tests.App
     /// <summary>Jobs 12 (fire systems), 21 (registrations) and 24 (map), each from its screen on the device host.</summary>
     public class SystemsJobTests
     {
-        static readonly string[] RegistrationMenu = { "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_menu" };
-
         [Fact]
         public void FireSystems_AFirePumpSavedFromItsScreenIsListed()
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(RegistrationMenu).ToArray(),
-                    "item grdinspection 3", "wait", "wait", "click btn_sfpumps", "wait", "wait",
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 3), "click btn_sfpumps", "wait", "wait",
                     "type editText1 Pump room A", "click uxmit_btn", "wait", "wait", "screen", "click btn_sfpumps", "wait", "wait",
                     "click ucancel_btn", "wait", "wait", "screen");
                 Assert.Contains("txt_location TextView \"Pump room A\"", shown);
@@ -43,8 +39,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(DeviceSession.Downloaded("North zone").Concat(RegistrationMenu).ToArray(),
-                    "item grdinspection 5", "wait", "wait", "screen");
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("North zone", 5), "screen");
                 Assert.Contains("activity MapScreen", shown);
                 Assert.Contains("Corner Hardware 120 MAIN ST[Reg# 1001 ]", shown);
             }

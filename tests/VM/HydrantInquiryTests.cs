@@ -1,10 +1,8 @@
 using System;
 using System.Threading;
-using System.Threading.Tasks;
 using Belrinia.Global.Device.DAL;
 using MvvmCross;
 using MvvmCross.Navigation;
-using MvvmCross.ViewModels;
 using RemoteInspection.DB;
 using RemoteInspection.VM;
 using ZENDATRO.Phoenix.Object.CAD;
@@ -17,14 +15,6 @@ namespace RemoteInspection.Tests.VM
     [Collection("In process")]
     public class HydrantInquiryTests
     {
-        class Navigation : IMvxNavigationService
-        {
-            public Task Navigate<TViewModel>(object presentationBundle = null) where TViewModel : MvxViewModel
-            {
-                return Task.CompletedTask;
-            }
-        }
-
         [Fact]
         public void DueListCountsTheHydrantsStillDueOfAllHydrants()
         {

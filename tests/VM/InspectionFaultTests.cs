@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Threading.Tasks;
 using Belrinia.Global.Device.DAL;
 using InspectionServer;
 using MvvmCross;
 using MvvmCross.Navigation;
-using MvvmCross.ViewModels;
 using RemoteInspection.BL;
 using RemoteInspection.DB;
 using RemoteInspection.VM;
@@ -26,17 +23,6 @@ namespace RemoteInspection.Tests.VM
     [Collection("In process")]
     public class InspectionFaultTests
     {
-        class Navigation : IMvxNavigationService
-        {
-            public readonly List<Type> Shown = new List<Type>();
-
-            public Task Navigate<TViewModel>(object presentationBundle = null) where TViewModel : MvxViewModel
-            {
-                Shown.Add(typeof(TViewModel));
-                return Task.CompletedTask;
-            }
-        }
-
         readonly Navigation navigation = new Navigation();
 
         public InspectionFaultTests()

@@ -19,21 +19,21 @@ namespace RemoteInspection.Tests.VM
     /// The view models (007) as their screens use them: properties set, a command run, the alert
     /// text and the navigation read back, over the real BL/DB on a database from TestDB.Create().
     /// </summary>
+    // Where the view models asked to go; starting the activity is the device host's part. The view model tests share it.
+    class Navigation : IMvxNavigationService
+    {
+        public readonly List<Type> Shown = new List<Type>();
+
+        public Task Navigate<TViewModel>(object presentationBundle = null) where TViewModel : MvxViewModel
+        {
+            Shown.Add(typeof(TViewModel));
+            return Task.CompletedTask;
+        }
+    }
+
     [Collection("In process")]
     public class ViewModelTests
     {
-        // Where the view models asked to go; starting the activity is the device host's part.
-        class Navigation : IMvxNavigationService
-        {
-            public readonly List<Type> Shown = new List<Type>();
-
-            public Task Navigate<TViewModel>(object presentationBundle = null) where TViewModel : MvxViewModel
-            {
-                Shown.Add(typeof(TViewModel));
-                return Task.CompletedTask;
-            }
-        }
-
         readonly Navigation navigation = new Navigation();
 
         public ViewModelTests()
