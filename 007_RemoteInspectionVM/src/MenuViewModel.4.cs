@@ -174,10 +174,10 @@ namespace RemoteInspection.VM
                     {
                         try
                         {
-                            // Deletion runs off the calling thread. The packet is read from
+                            // Saving runs off the calling thread. The packet is read from
                             // objDownloadedInsPacket, so that field must stay set until
-                            // InsertDeleteDataDB has read it.
-                            BeginAsync(() => { InsertDeleteDataDB(); });
+                            // SaveDownloadedPacket has read it.
+                            BeginAsync(() => { SaveDownloadedPacket(); });
                         }
                         catch (Exception exMsg)
                         {
@@ -1378,7 +1378,9 @@ namespace RemoteInspection.VM
                 DownloadTaskDialog.CloseTask();
                 GetDueInsCounts();
                 GetCompletedInspection();
-                PageNavagationAlert(strMsg);
+                // strMsg is set above only when an inspection went up.
+                if (strMsg != "")
+                    PageNavagationAlert(strMsg);
                 if (CompletedUploadCount > 0)
                 {
                     DownloadLog(isReDownloadReg ? "Upload Inspection" : "UploadInspectionData", string.Concat(AppGlobal.CustomLblValue.Count > 2568 ? AppGlobal.CustomLblValue[2568] : "Fire Incident Zone") + " - " + strMsgnoOfReports + ", " + strMsgImgNodOfImages);
@@ -1396,6 +1398,8 @@ namespace RemoteInspection.VM
                 // The re-download flag is cleared, so the next download goes back to searching by
                 // number or address.
                 boolDownloadRegDataAfterUpload = false;
+                // The next stage: photos, permits, hydrants and registration changes.
+                GetCompletedInspectionData();
             }
             catch (Exception exMsg)
             {

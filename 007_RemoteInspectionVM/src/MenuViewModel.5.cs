@@ -303,7 +303,7 @@ namespace RemoteInspection.VM
                 {
                     BeginAsync(() =>
                     {
-                        ResetAndPermitInspection();
+                        ResetUploadedPermit();
                     });
 
                 }
@@ -503,9 +503,9 @@ namespace RemoteInspection.VM
                     return;
                 }
 
-                // The server result is read but not used; AllDatatoServer decides whether to
-                // continue based on objInsResultPacket.
-                InsResultPacket hydrantUploadResult = (InsResultPacket)args.Item3;
+                // AllDatatoServer decides whether to continue based on objInsResultPacket, the
+                // server's result, and resets the local hydrant with it.
+                objInsResultPacket = (InsResultPacket)args.Item3;
                 BeginAsync(() =>
                 {
                     AllDatatoServer();
@@ -531,11 +531,7 @@ namespace RemoteInspection.VM
             {
                 if (objInsResultPacket != null)
                 {
-                    // The total is kept from going below zero.
-                    if (TotalAddorEditHydrantCount > 0)
-                    {
-                        TotalAddorEditHydrantCount = TotalAddorEditHydrantCount -= 1;
-                    }
+                    // TotalAddorEditHydrantCount stays, as the bound the index is compared with.
                     // Resets the local hydrant row for the item just sent, passing the result
                     // packet, before the index advances.
                     ResetHydrant(HydrantIDsToUpload[UploadedHydrantCount], objInsResultPacket);
@@ -687,7 +683,7 @@ namespace RemoteInspection.VM
                 {
                     BeginAsync(() =>
                     {
-                        FnHydrantAbout();
+                        UpdateHydrantUploadStatus();
                     });
                 }
                 else

@@ -64,6 +64,15 @@ namespace RemoteInspection.VM
             }
         }
         
+        /// <summary>
+        /// Starts SaveDownloadedPacketStateMachine with this view model, as its async method would.
+        /// </summary>
+        private void SaveDownloadedPacket()
+        {
+            var stateMachine = new SaveDownloadedPacketStateMachine { builder = AsyncVoidMethodBuilder.Create(), viewModel = this, state = -1 };
+            stateMachine.builder.Start(ref stateMachine);
+        }
+
         [CompilerGenerated]
         [StructLayout(LayoutKind.Auto)]
         private struct SaveDownloadedPacketStateMachine : IAsyncStateMachine
@@ -147,6 +156,15 @@ namespace RemoteInspection.VM
             {
                 builder.SetStateMachine(stateMachine);
             }
+        }
+
+        /// <summary>
+        /// Starts ResetUploadedPermitStateMachine with this view model, as its async method would.
+        /// </summary>
+        private void ResetUploadedPermit()
+        {
+            var stateMachine = new ResetUploadedPermitStateMachine { builder = AsyncVoidMethodBuilder.Create(), viewModel = this, state = -1 };
+            stateMachine.builder.Start(ref stateMachine);
         }
 
         [CompilerGenerated]

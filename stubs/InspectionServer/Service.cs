@@ -210,15 +210,13 @@ namespace InspectionServer
             return Registration(due.RegID)?.InsZone;
         }
 
-        /// <summary>The registration with that number, or those whose location holds the text given.</summary>
+        /// <summary>The registration with that number, or those whose location holds the text given (an empty packet when none does).</summary>
         public Proxy.InspectionPacket GetRegistrationDetails(long lAssignedPfid, int iJurisID, long iRegNo, string sLocation, string sInstanceDBname, string BelriniaSessionID, string TerminalName, string ClientIP)
         {
             List<long> regIDs = store.Registrations.Where(r => (iJurisID <= 0 || r.JurisID == iJurisID)
                 && ((iRegNo > 0 && r.RegNo == iRegNo)
                     || (iRegNo <= 0 && !string.IsNullOrEmpty(sLocation) && r.Location != null && r.Location.IndexOf(sLocation.Trim(), StringComparison.OrdinalIgnoreCase) >= 0)))
                 .Select(r => r.RegID).ToList();
-            if (regIDs.Count == 0)
-                throw new ServerFault("No registration found for " + (iRegNo > 0 ? "RegNo " + iRegNo : "'" + sLocation + "'") + ".");
             return Packet(regIDs, store.Dues.Where(d => regIDs.Contains(d.RegID) && d.IsInspected != 1 && d.IsInsCancelled != 1));
         }
 
@@ -476,6 +474,7 @@ namespace InspectionServer
             };
         }
 
+        /// <summary>Adds or updates a registration; an update keeps the stored texts (the business name, say) that the device does not send.</summary>
         void KeepRegistration(Proxy.InsMaster reg, bool isNew)
         {
             if (isNew || reg.RegID <= 0)
@@ -485,6 +484,9 @@ namespace InspectionServer
                 reg.RegNbr = reg.RegNo.ToString(CultureInfo.InvariantCulture);
                 reg.CreatedDttm = DateTime.Now;
             }
+            else if (Registration(reg.RegID) != null)
+                foreach (PropertyInfo text in typeof(Proxy.InsMaster).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(reg) == null))
+                    text.SetValue(reg, text.GetValue(Registration(reg.RegID)));
             store.Registrations.RemoveAll(r => r.RegID == reg.RegID);
             reg.ModifiedDttm = DateTime.Now;
             store.Registrations.Add(reg);
@@ -892,11 +894,17 @@ namespace InspectionServer
             return new Proxy.InsResultPacket { BelriniaSessionID = BelriniaSessionID, IsUploadedStatus = true, HydrantID = hydrant.HydrantID, HydrantNo = hydrant.HydrantNbr };
         }
 
-        /// <summary>Keeps the hydrant, its tests and the inspection history; the hydrant's due is marked inspected.</summary>
+        /// <summary>Keeps the hydrant tests and the inspection history; the due of the hydrant the tests name is marked inspected.</summary>
         public Proxy.InsResultPacket UploadHydrantInspection(Proxy.InspectionPacket objInspectionPacket, string sInstanceDBname, string BelriniaSessionID)
         {
             User user = SessionUser(BelriniaSessionID);
-            Proxy.Hydrant hydrant = KeepHydrants(objInspectionPacket);
+            Proxy.HydrantTest[] tests = objInspectionPacket?.ListHydrantTest ?? new Proxy.HydrantTest[0];
+            if (tests.Length == 0)
+                throw new ServerFault("The packet holds no hydrant test.");
+            Proxy.Hydrant hydrant = store.Hydrants.FirstOrDefault(h => h.HydrantID == tests[0].HydrantID);
+            if (hydrant == null)
+                throw new ServerFault("Hydrant " + tests[0].HydrantID + " not found.");
+            KeepTests(tests, hydrant.HydrantID);
             Proxy.InsResultPacket result = new Proxy.InsResultPacket { BelriniaSessionID = BelriniaSessionID, IsUploadedStatus = true, HydrantID = hydrant.HydrantID, HydrantNo = hydrant.HydrantNbr };
             foreach (Proxy.InsHistory history in objInspectionPacket.ListInsHist ?? new Proxy.InsHistory[0])
             {
@@ -960,16 +968,22 @@ namespace InspectionServer
                 store.Hydrants.Add(hydrant);
             }
             Proxy.Hydrant last = packet.ListHydrant.Last();
-            foreach (Proxy.HydrantTest test in packet.ListHydrantTest ?? new Proxy.HydrantTest[0])
+            KeepTests(packet.ListHydrantTest ?? new Proxy.HydrantTest[0], last.HydrantID);
+            return last;
+        }
+
+        /// <summary>Keeps the tests; a test without a hydrant is given hydrantID.</summary>
+        void KeepTests(Proxy.HydrantTest[] tests, long hydrantID)
+        {
+            foreach (Proxy.HydrantTest test in tests)
             {
                 if (test.HydrantID <= 0)
-                    test.HydrantID = last.HydrantID;
+                    test.HydrantID = hydrantID;
                 if (test.HydrantTestID <= 0 || !store.HydrantTests.Any(t => t.HydrantTestID == test.HydrantTestID))
                     test.HydrantTestID = store.NewID();
                 store.HydrantTests.RemoveAll(t => t.HydrantTestID == test.HydrantTestID);
                 store.HydrantTests.Add(test);
             }
-            return last;
         }
 
         #endregion

@@ -34,6 +34,16 @@ namespace RemoteInspection.Tests.App
             }).ToArray();
         }
 
+        /// <summary>Settings in hydrant mode, logged in as the marshal, the hydrant dues of the South zone downloaded, the list open.</summary>
+        public static readonly string[] HydrantsDownloaded =
+        {
+            "click btn_login", "click btn_toolicon", "type edt_ServerURL 127.0.0.1:8080", "type edt_TerminalName T1",
+            "check chk_http", "click btn_Setting_loaddb", "wait", "wait", "item lstselectedHydrants 0", "click chk_hydrant",
+            "click btn_Setting_xmit", "wait", "type et_username marshal", "type et_password hydrant7", "click btn_login", "wait", "wait",
+            "click btn_InspectionZonelookup", "wait", "check South zone", "dialog btn_mlok", "wait", "click dbsync_btn", "wait", "wait",
+            "dialog ok_btn", "wait", "click view_btn", "wait", "wait", "screen",
+        };
+
         /// <summary>The dues of the zone downloaded, the first one's registration open, its menu row <paramref name="row"/> tapped.</summary>
         public static string[] RegistrationMenuRow(string zone, int row)
         {

@@ -48,14 +48,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(new[]
-                {
-                    "click btn_login", "click btn_toolicon", "type edt_ServerURL 127.0.0.1:8080", "type edt_TerminalName T1",
-                    "check chk_http", "click btn_Setting_loaddb", "wait", "wait", "item lstselectedHydrants 0", "click chk_hydrant",
-                    "click btn_Setting_xmit", "wait", "type et_username marshal", "type et_password hydrant7", "click btn_login", "wait", "wait",
-                    "click btn_InspectionZonelookup", "wait", "check South zone", "dialog btn_mlok", "wait", "click dbsync_btn", "wait", "wait",
-                    "dialog ok_btn", "wait", "click view_btn", "wait", "wait", "screen",
-                },
+                string shown = device.Run(DeviceSession.HydrantsDownloaded,
                     "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_ACSave", "wait", "screen", "dialog ProxbtnOk",
                     "back", "wait", "wait", "item List_pi 0", "wait", "click btn_inspection", "wait", "wait",
                     "click btn_activitytype", "item Gv_PfDetails 0", "click btn_fromtime", "dialog btn_DateOk", "click btn_totime", "dialog btn_DateOk",
