@@ -484,9 +484,9 @@ namespace InspectionServer
                 reg.RegNbr = reg.RegNo.ToString(CultureInfo.InvariantCulture);
                 reg.CreatedDttm = DateTime.Now;
             }
-            else if (Registration(reg.RegID) != null)
+            else if (Registration(reg.RegID) is Proxy.InsMaster stored)
                 foreach (PropertyInfo text in typeof(Proxy.InsMaster).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite && p.GetValue(reg) == null))
-                    text.SetValue(reg, text.GetValue(Registration(reg.RegID)));
+                    text.SetValue(reg, text.GetValue(stored));
             store.Registrations.RemoveAll(r => r.RegID == reg.RegID);
             reg.ModifiedDttm = DateTime.Now;
             store.Registrations.Add(reg);
