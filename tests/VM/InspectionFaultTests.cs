@@ -102,7 +102,9 @@ namespace RemoteInspection.Tests.VM
                 menu.cmdGetCompletedInspection.Execute(null);
                 Assert.Equal(expectedCount, menu.CompletedInspection);
                 menu.cmdUploadInsClicked.Execute(null);
-                Assert.True(SpinWait.SpinUntil(() => menu.UploadStatus == AppConstants.COMPLETE, 30000), menu.NavagationErrorMsg);
+                // The upload ends after the inspections' stage, with the last stage's message ("All Data Uploaded to server",
+                // or "Data Uploaded to server sucessfully" and the dues the server skipped).
+                Assert.True(SpinWait.SpinUntil(() => menu.NavagationErrorMsg.Contains("Data Uploaded to server"), 30000), menu.NavagationErrorMsg);
                 menu.cmdGetCompletedInspection.Execute(null);
                 Assert.Equal("0", menu.CompletedInspection);
             }
