@@ -44,6 +44,19 @@ namespace RemoteInspection.Tests.App
             "dialog ok_btn", "wait", "click view_btn", "wait", "wait", "screen",
         };
 
+        /// <summary>On the hydrant list: the first hydrant's specification saved (its message shown, then closed), back on the list.</summary>
+        public static readonly string[] HydrantSaved =
+        {
+            "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_ACSave", "wait", "screen", "dialog ProxbtnOk", "back", "wait", "wait",
+        };
+
+        /// <summary>On the hydrant list: the first due hydrant inspected and saved, back on the list.</summary>
+        public static readonly string[] HydrantInspected =
+        {
+            "item List_pi 0", "wait", "click btn_inspection", "wait", "wait", "click btn_activitytype", "item Gv_PfDetails 0", "click btn_fromtime",
+            "dialog btn_DateOk", "click btn_totime", "dialog btn_DateOk", "click btn_newinspect", "dialog MessageBox_Yes", "wait", "wait", "back", "wait", "wait",
+        };
+
         /// <summary>The dues of the zone downloaded, the first one's registration open, its menu row <paramref name="row"/> tapped.</summary>
         public static string[] RegistrationMenuRow(string zone, int row)
         {

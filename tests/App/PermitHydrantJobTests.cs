@@ -48,11 +48,7 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(DeviceSession.HydrantsDownloaded,
-                    "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_ACSave", "wait", "screen", "dialog ProxbtnOk",
-                    "back", "wait", "wait", "item List_pi 0", "wait", "click btn_inspection", "wait", "wait",
-                    "click btn_activitytype", "item Gv_PfDetails 0", "click btn_fromtime", "dialog btn_DateOk", "click btn_totime", "dialog btn_DateOk",
-                    "click btn_newinspect", "dialog MessageBox_Yes", "wait", "wait", "back", "wait", "wait", "screen");
+                string shown = device.Run(DeviceSession.HydrantsDownloaded.Concat(DeviceSession.HydrantSaved).Concat(DeviceSession.HydrantInspected).ToArray(), "screen");
                 Assert.Contains("activity HydrantEnquiryView", shown);
                 Assert.Contains("List_pi GridView 2 rows", shown);
                 Assert.Contains("txt_dia TextView \"Hydrant updated successfully\"", shown);

@@ -42,15 +42,10 @@ namespace RemoteInspection.Tests.App
         [Fact]
         public void InHydrantModeTheEditedHydrantAndBothSavedInspectionsGoUp()
         {
-            string[] inspected = { "item List_pi 0", "wait", "click btn_inspection", "wait", "wait", "click btn_activitytype", "item Gv_PfDetails 0",
-                "click btn_fromtime", "dialog btn_DateOk", "click btn_totime", "dialog btn_DateOk", "click btn_newinspect", "dialog MessageBox_Yes",
-                "wait", "wait", "back", "wait", "wait" };
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(DeviceSession.HydrantsDownloaded.Concat(new[]
-                {
-                    "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "click btn_ACSave", "wait", "dialog ProxbtnOk", "back", "wait", "wait",
-                }).Concat(inspected).Concat(inspected).Concat(new[] { "back", "wait", "wait" }).Concat(Upload).ToArray());
+                string shown = device.Run(DeviceSession.HydrantsDownloaded.Concat(DeviceSession.HydrantSaved).Concat(DeviceSession.HydrantInspected)
+                    .Concat(DeviceSession.HydrantInspected).Concat(new[] { "back", "wait", "wait" }).Concat(Upload).ToArray());
                 Assert.Contains("CompletedHydrant Count is:2", shown);
                 Assert.Contains("RetrieveAddorEditHydrantID count is1", shown);
                 Assert.Contains("All Data Uploaded to server", shown);
