@@ -54,11 +54,11 @@ namespace ZENDATRO.Global.Helper
             DateTime dtRelDate = FirstMondayOfApril(dtTemp.Year);
             if (dtTemp < dtRelDate)
             {
-                dtTemp.AddHours(-5);
+                dtTemp = dtTemp.AddHours(-5);
             }
             else
             {
-                dtTemp.AddHours(-4);
+                dtTemp = dtTemp.AddHours(-4);
             }           
             
             return dtTemp;                   
@@ -68,11 +68,11 @@ namespace ZENDATRO.Global.Helper
             DateTime dtRelDate = FirstMondayOfApril(objPresentDttm.Year);
             if (objPresentDttm < dtRelDate)
             {
-                objPresentDttm.AddHours(-5);
+                objPresentDttm = objPresentDttm.AddHours(-5);
             }
             else
             {
-                objPresentDttm.AddHours(-4);
+                objPresentDttm = objPresentDttm.AddHours(-4);
             }
             
             return objPresentDttm;
@@ -84,11 +84,11 @@ namespace ZENDATRO.Global.Helper
             DateTime dtRelDate = FirstMondayOfApril(dtTemp.Year);
             if (dtTemp < dtRelDate)
             {
-                dtTemp.AddHours(5);
+                dtTemp = dtTemp.AddHours(5);
             }
             else
             {
-                dtTemp.AddHours(4);
+                dtTemp = dtTemp.AddHours(4);
             }
 
             return dtTemp;
@@ -98,11 +98,11 @@ namespace ZENDATRO.Global.Helper
             DateTime dtRelDate = FirstMondayOfApril(objPresentDttm.Year);
             if (objPresentDttm < dtRelDate)
             {
-                objPresentDttm.AddHours(5);
+                objPresentDttm = objPresentDttm.AddHours(5);
             }
             else
             {
-                objPresentDttm.AddHours(4);
+                objPresentDttm = objPresentDttm.AddHours(4);
             }
 
             return objPresentDttm;
