@@ -110,6 +110,8 @@ namespace ZENDATRO.Global.Helper
             strXMLEncodedData = strXMLEncodedData.Replace("$#@~", "<");
             strXMLEncodedData = strXMLEncodedData.Replace("*$#!", ">");
             strXMLEncodedData = strXMLEncodedData.Replace("*)$#", "\"");
+            strXMLEncodedData = strXMLEncodedData.Replace("#$()=", "'");
+            strXMLEncodedData = strXMLEncodedData.Replace("#$*~", "&");
             return strXMLEncodedData;
         }
         public static string KPIXMLEncode(string strXMLData)
