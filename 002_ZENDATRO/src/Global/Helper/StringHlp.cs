@@ -122,6 +122,10 @@ namespace ZENDATRO.Global.Helper
 
             //And remove the emty spaces from the string ("WEINER  MARK")
             strOriginalString = strOriginalString.Replace(" ", "");
+            if (strOriginalString.Length == 0)
+            {
+                return null;
+            }
             #endregion
             #region Process Operation
             //StringBuilder object that contains the final SOUNDEX value.            
@@ -139,7 +143,7 @@ namespace ZENDATRO.Global.Helper
                 //Parse the string to evaluate the sequence of letters doesn't have the same                
                 //appearance, for example "WEINER", here first E and S both should not                
                 //become 3.                
-                if (!(strOriginalString.Substring(intStringProg - 1, 1).Equals(strOriginalString.Substring(intStringProg, 1))))
+                if (!(Transform(strOriginalString.Substring(intStringProg - 1, 1)).Equals(Transform(strOriginalString.Substring(intStringProg, 1)))))
                 {
                     //Break the process if there is a space in the string after the first                    
                     //character (eg. the string "Van Der Velde", the SNDX value of "Van Der"                    
