@@ -34,7 +34,7 @@ namespace ZENDATRO.Global.Helper
             // modulo 2,000,000 first.
             double tmpNorth = utm_northing % 2000000F / 100000;
             int row = (int)(utm_northing % 2000000F / 100000);
-            if (tmpNorth < 0) row = Convert.ToInt32(utm_northing % 2000000F / 100000);
+            if (tmpNorth < 0) row = (int)Math.Floor(utm_northing % 2000000F / 100000);
             // Southern northings are negative here, so the row index is wrapped back into the
             // range 0 to 19.
             if (row < 0) row += 20;
@@ -93,8 +93,8 @@ namespace ZENDATRO.Global.Helper
         public string fromLonLat(double lat, double lon, int precision)
         {
             double mlatitude;
-            while (lon < -180.0) lon += 180.0;
-            while (lon > 180.0) lon -= 180.0;
+            while (lon < -180.0) lon += 360.0;
+            while (lon > 180.0) lon -= 360.0;
 
             // Zones are 6° wide starting at -180°, e.g. lon -77 gives (103 / 6) + 1 = 18. A
             // longitude of exactly 180 gives zone 61.
