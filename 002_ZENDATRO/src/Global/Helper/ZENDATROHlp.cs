@@ -106,10 +106,9 @@ namespace ZENDATRO.Global.Helper
         /// <returns>value as character</returns>
         public static char CVC(object objValue)
         {
-            // Convert.ToChar of an empty string throws, so a null input raises an exception here
-            // instead of returning a default character.
+            // A null input returns char.MinValue as the default character.
             if (objValue == null)
-                return System.Convert.ToChar("");
+                return char.MinValue;
             return System.Convert.ToChar(objValue);
         }
         #endregion
@@ -150,11 +149,14 @@ namespace ZENDATRO.Global.Helper
         /// <returns>Value as Int16</returns>
         public static short CVI16(string sValue)
         {
-            // IsNumeric accepts decimals, thousands separators and currency symbols, which ToInt16
-            // with base 10 rejects, so such input can still throw here.
+            // IsNumeric accepts decimals, thousands separators and currency symbols, which the
+            // integer parse below rejects, so such input returns short.MinValue.
             if (IsNumeric(sValue) == false)
                 return short.MinValue;
-            return System.Convert.ToInt16(sValue, 10);
+            short shValue;
+            if (short.TryParse(sValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out shValue) == false)
+                return short.MinValue;
+            return shValue;
         }
         /// <summary>
         /// Get Int32 from converting an input string
@@ -168,7 +170,10 @@ namespace ZENDATRO.Global.Helper
             // be told apart from failed input.
             if (IsNumeric(sValue) == false)
                 return int.MinValue;
-            return System.Convert.ToInt32(sValue, 10);
+            int iValue;
+            if (int.TryParse(sValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out iValue) == false)
+                return int.MinValue;
+            return iValue;
         }
         /// <summary>
         /// Get Int64 from converting an input string
@@ -180,7 +185,10 @@ namespace ZENDATRO.Global.Helper
         {
             if (IsNumeric(sValue) == false)
                 return long.MinValue;
-            return System.Convert.ToInt64(sValue, 10);
+            long lValue;
+            if (long.TryParse(sValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out lValue) == false)
+                return long.MinValue;
+            return lValue;
         }
         /// <summary>
         /// Get Object Value from converting an input string
