@@ -14,7 +14,7 @@ namespace ZENDATRO.Phoenix.Helper
 
             if (isFormat)
             {
-                sPremise.Replace(" ", "");
+                sPremise = sPremise.Replace(" ", "");
                 char[] chars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
                 int pos = sPremise.IndexOfAny(chars);
                 sPremise = sPremise.Trim();
@@ -109,7 +109,7 @@ namespace ZENDATRO.Phoenix.Helper
                     (AptStartRange != null && AptStartRange != String.Empty))
                 {
 
-                    int indexAptNo = AptNo.IndexOf(getString(AptNo));
+                    int indexAptNo = PremiseFormatter(AptNo, false).IndexOf(getString(AptNo));
                     int indexAptStart = AptStartRange.IndexOf(getString(AptStartRange));
                     if (indexAptNo != indexAptStart)
                     {
