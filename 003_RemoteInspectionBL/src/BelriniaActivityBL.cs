@@ -227,12 +227,13 @@ namespace RemoteInspection.BL
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
-                // Any exception in the delete or inserts is swallowed by the empty catch above, so
-                // callers, including InsertDeviceActivityLog, still return the activity ID even if
-                // detail rows are missing.
+                // Any exception in the delete or inserts is rethrown by the catch above, so callers,
+                // including InsertDeviceActivityLog, do not return the activity ID when detail rows
+                // could not be written.
                 pBelriniaActPFDB = null;
             }
         }
