@@ -397,7 +397,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// All failures are swallowed, so the caller cannot tell whether the penalty was written.
+        /// Failures are rethrown.
         /// </summary>
         public void UpdateDevicePenalty(CRInvoice objcrinvoice, long ItemCodeID)
         {
@@ -409,7 +409,7 @@ namespace RemoteInspection.BL
             }
             catch (Exception exp)
             {
-                return;
+                throw exp;
             }
             finally
             {
@@ -419,8 +419,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// totalamt is a string and is passed through unparsed. Failures are swallowed, like
-        /// UpdateDevicePenalty.
+        /// totalamt is a string and is passed through unparsed. Failures are swallowed.
         /// </summary>
         public void UpdateSystemPenalty(long InvoiceID, string Notes, DateTime PenaltyStopDttm, string totalamt, long itemcodeid)
         {
@@ -559,7 +558,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// Unlike the Update*Penalty methods, failures here are rethrown.
+        /// Unlike UpdateSystemPenalty, failures here are rethrown.
         /// </summary>
         public void RevertSystemPenalty(long InvoiceID)
         {
