@@ -53,7 +53,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// The value returned by objHazMatDB.DeviceInsert is not assigned to HazmatID.
+        /// The value returned by objHazMatDB.DeviceInsert is assigned to HazmatID.
         /// </summary>
         public long DeviceInsert(HazMat objHazMat)
         {
@@ -64,7 +64,7 @@ namespace RemoteInspection.BL
                 HazMatDB objHazMatDB = new HazMatDB();
                 try
                 {
-                    objHazMatDB.DeviceInsert(ref objDAL, objHazMat);
+                    HazmatID = objHazMatDB.DeviceInsert(ref objDAL, objHazMat);
                 }
                 catch (ZENDATROException KPIex)
                 {
