@@ -549,7 +549,7 @@ namespace RemoteInspection.BL
         {
             try
             {
-                return SelectFilterBYBuildingCount(AssignedPFID, JurisID);
+                return new InsDueDB().SelectFilterBYBuildingCount(AssignedPFID, JurisID);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
             {
@@ -573,7 +573,7 @@ namespace RemoteInspection.BL
         {
             try
             {
-                return SelectFilterBYPermitCount(AssignedPFID, JurisID);
+                return new InsDueDB().SelectFilterBYPermitCount(AssignedPFID, JurisID);
             }
             catch (Belrinia.Global.Device.ZENDATROException ex)
             {
