@@ -68,6 +68,7 @@ namespace RemoteInspection.BL
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                     try
                     {
