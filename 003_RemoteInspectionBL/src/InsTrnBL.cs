@@ -247,7 +247,7 @@ namespace RemoteInspection.BL
                                 // transaction row.
                                 case 'D':
 
-                                    objInsPayMethodDB.Delete(ref objDALUtil, objInsPayMethod.PayMethodID);
+                                    objInsPayMethodDB.Delete(ref objDALUtil, objInsTrn.PayMethodID);
 
                                     objInsTrnDB.Delete(ref objDALUtil, objInsTrn.InsTrnID);
 
