@@ -48,10 +48,9 @@ namespace RemoteInspection.DB.Android
                 objParamList.Add("AppDttm", objBelriniaApproval.AppDttm, objBelriniaApproval.AppDttmIsNull);
                 objParamList.Add("SecondAppPFID", objBelriniaApproval.SecondAppPFID, objBelriniaApproval.SecondAppPFIDIsNull);
                 objParamList.Add("SecondAppDttm", objBelriniaApproval.SecondAppDttm, objBelriniaApproval.SecondAppDttmIsNull);
-                // LockDttm is written with LockPFIDIsNull as its null flag, so the timestamp is
-                // stored or nulled by the state of LockPFID. LockPFID itself is never written,
-                // though Select reads it back.
-                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockPFIDIsNull);
+                // LockPFID and LockDttm are each written with their own null flag.
+                objParamList.Add("LockPFID", objBelriniaApproval.LockPFID, objBelriniaApproval.LockPFIDIsNull);
+                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockDttmIsNull);
                 objParamList.Add("RejCount", objBelriniaApproval.RejCount, objBelriniaApproval.RejCountIsNull);
                 objParamList.Add("SvrPFID", objBelriniaApproval.SvrPFID, objBelriniaApproval.SvrPFIDIsNull);
                 objParamList.Add("SvrDiv", objBelriniaApproval.SvrDiv, objBelriniaApproval.SvrDivIsNull);
@@ -116,8 +115,9 @@ namespace RemoteInspection.DB.Android
                 objParamList.Add("AppDttm", objBelriniaApproval.AppDttm, objBelriniaApproval.AppDttmIsNull);
                 objParamList.Add("SecondAppPFID", objBelriniaApproval.SecondAppPFID, objBelriniaApproval.SecondAppPFIDIsNull);
                 objParamList.Add("SecondAppDttm", objBelriniaApproval.SecondAppDttm, objBelriniaApproval.SecondAppDttmIsNull);
-                // LockDttm follows LockPFIDIsNull here too, the same as in Insert.
-                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockPFIDIsNull);
+                // LockPFID and LockDttm are each written with their own null flag, the same as in Insert.
+                objParamList.Add("LockPFID", objBelriniaApproval.LockPFID, objBelriniaApproval.LockPFIDIsNull);
+                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockDttmIsNull);
                 objParamList.Add("RejCount", objBelriniaApproval.RejCount, objBelriniaApproval.RejCountIsNull);
                 objParamList.Add("SvrPFID", objBelriniaApproval.SvrPFID, objBelriniaApproval.SvrPFIDIsNull);
                 objParamList.Add("SvrDiv", objBelriniaApproval.SvrDiv, objBelriniaApproval.SvrDivIsNull);
@@ -127,10 +127,9 @@ namespace RemoteInspection.DB.Android
                 objParamList.Add("IsSign", objBelriniaApproval.IsSign, objBelriniaApproval.IsSignIsNull);
                 objParamList.Add("AppRptData", objBelriniaApproval.AppRptData, objBelriniaApproval.AppRptDataIsNull);
                 objParamList.Add("CreatedPFID", objBelriniaApproval.CreatedPFID);
-                // Every update overwrites CreatedDttm with the current local time and rewrites
-                // CreatedPFID, so after an update these fields show the last write, not the
-                // creation.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                // CreatedDttm and CreatedPFID are taken from the object, so they keep the
+                // creation values the object carries.
+                objParamList.Add("CreatedDttm", objBelriniaApproval.CreatedDttm, DALDBType.DateTime, 0);
 
                 // The row is matched by the object's own ApprovalID. ApprovalID is also in the SET
                 // list, so the key is written back to the same value. If no row has this key,
@@ -192,15 +191,15 @@ namespace RemoteInspection.DB.Android
         public ZENDATRO.Phoenix.Object.Inspection.BelriniaApproval Select(long ApprovalID)
         {
             // The reads below go by position, so columns must stay
-            // in this order: moving or adding one shifts every later index. RefType is not listed,
-            // so index 3 is RefID and RefType is never read back.
+            // in this order: moving or adding one shifts every later index. RefType is listed
+            // last, at index 29.
             StringBuilder sbSelect = new StringBuilder("ApprovalID , JurisID, SeqNo , RefID , OffPFID , RptType , " +
                                                        "RptDttm , RptStatus , StatusDttm , " +
                                                        "KeyPFID , KeyDtm , ChgPFID , ChgDttm , " +
                                                        "AppPFID , AppDttm , SecondAppPFID , SecondAppDttm , " +
                                                        "LockPFID , LockDttm , RejCount , SvrPFID , " +
                                                        "SvrDiv , SvrSec , SvrSquad , CurPFID , " +
-                                                       "IsSign , AppRptData , CreatedPFID , CreatedDttm");
+                                                       "IsSign , AppRptData , CreatedPFID , CreatedDttm , RefType");
 
             IDataReader reader = null;
             ZENDATRO.Phoenix.Object.Inspection.BelriniaApproval objBelriniaApproval = null;
@@ -245,15 +244,11 @@ namespace RemoteInspection.DB.Android
                     if (!reader.IsDBNull(23)) { objBelriniaApproval.SvrSquad = reader.GetString(23); }
                     if (!reader.IsDBNull(24)) { objBelriniaApproval.CurPFID = reader.GetInt64(24); }
                     if (!reader.IsDBNull(25)) { objBelriniaApproval.IsSign = reader.GetInt16(25); }
-                    // Index 26 (AppRptData) is skipped, so a selected record never carries its
-                    // report data. An Update built from a selected record therefore sends
-                    // AppRptData in whatever state a fresh object leaves it.
+                    if (!reader.IsDBNull(26)) { objBelriniaApproval.AppRptData = (byte[])reader.GetValue(26); }
                     if (!reader.IsDBNull(27)) { objBelriniaApproval.CreatedPFID = reader.GetInt64(27); }
                     if (!reader.IsDBNull(28)) { objBelriniaApproval.CreatedDttm = reader.GetDateTime(28); }
+                    if (!reader.IsDBNull(29)) { objBelriniaApproval.RefType = reader.GetInt32(29); }
                 }
-                // This close runs only when no exception is thrown. If a read above fails, the
-                // reader is left open.
-                if (!reader.IsClosed) { reader.Close(); }
             }
             catch (ZENDATROException ex)
             {
@@ -265,6 +260,8 @@ namespace RemoteInspection.DB.Android
             }
             finally
             {
+                // The reader is closed here so it is closed even when a read above fails.
+                if (reader != null && !reader.IsClosed) { reader.Close(); }
                 sbSelect = null;
                 // Resetting the parameter here does not affect the return value, because the
                 // object was already built.
