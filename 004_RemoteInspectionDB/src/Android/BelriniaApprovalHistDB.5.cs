@@ -20,11 +20,11 @@ namespace RemoteInspection.DB.Android
 
             try
             {
-                // The counter value for the row's JurisID is written into ApprovalID and also
-                // returned; ApprovalHistID is still taken from the object as given.
-                mActivityId = objBelriniaApprovalHist.ApprovalID = ZENDATROCounter.GetCounterID(objBelriniaApprovalHist.JurisID,  ref objDAL);
+                // The counter value for the row's JurisID is written into ApprovalHistID and also
+                // returned; ApprovalID is still taken from the object as given.
+                mActivityId = objBelriniaApprovalHist.ApprovalHistID = ZENDATROCounter.GetCounterID(objBelriniaApprovalHist.JurisID,  ref objDAL);
 
-                // The counter must run before this list is built, so the new ApprovalID is the one
+                // The counter must run before this list is built, so the new ApprovalHistID is the one
                 // that gets saved.
                 objDbParamList.Add("ApprovalHistID", objBelriniaApprovalHist.ApprovalHistID, objBelriniaApprovalHist.ApprovalHistIDIsNull);
                 objDbParamList.Add("ApprovalID", objBelriniaApprovalHist.ApprovalID, objBelriniaApprovalHist.ApprovalIDIsNull);
@@ -58,7 +58,7 @@ namespace RemoteInspection.DB.Android
                 objBelriniaApprovalHist = null;
             }
 
-            // For example, if the counter hands out 42, ApprovalID is set to 42 and 42 is
+            // For example, if the counter hands out 42, ApprovalHistID is set to 42 and 42 is
             // returned.
             return mActivityId;
         }
