@@ -627,9 +627,9 @@ namespace RemoteInspection.DB
                                                "  from BelriniaActivity PA " +
                                                "left outer join BelriniaActPF PNXPF " +
                                                "left outer join Coded CD on trim(CD.codevalue) = trim(PA.Category) and trim(CD.Codeid) = '5124' and CD.JurisID = PA.JurisId " +
-                                               " left outer join Coded CD1 on trim(CD1.codevalue) = trim(PA.ActivityType) and trim(CD1.Codeid) = '5126' and CD.JurisID = PA.JurisId " +                                               
-                                               " left outer join Vehicle VehicleDesc on trim(VehicleDesc.VehID) = trim(PA.VehID) and CD.JurisID = PA.JurisId " +
-                                               " left outer join UnitC UnitDesc on trim(UnitDesc.UnitID) = trim(PA.UnitID) and CD.JurisID = PA.JurisId " +                                               
+                                               " left outer join Coded CD1 on trim(CD1.codevalue) = trim(PA.ActivityType) and trim(CD1.Codeid) = '5126' and CD1.JurisID = PA.JurisId " +                                               
+                                               " left outer join Vehicle VehicleDesc on trim(VehicleDesc.VehID) = trim(PA.VehID) " +
+                                               " left outer join UnitC UnitDesc on trim(UnitDesc.UnitID) = trim(PA.UnitID) and UnitDesc.JurisID = PA.JurisId " +                                               
                                                 " where PA.BelriniaActivityID=PNXPF.BelriniaActivityID " +
                                                 " and PA.JurisID=PNXPF.JurisID");
 
@@ -1019,9 +1019,9 @@ namespace RemoteInspection.DB
                                                "  from BelriniaActivity PA " +
                                                "left outer join BelriniaActPF PNXPF " +
                                                "left outer join Coded CD on trim(CD.codevalue) = trim(PA.Category) and trim(CD.Codeid) = '5124' and CD.JurisID = PA.JurisId " +
-                                                " left outer join Coded CD1 on trim(CD1.codevalue) = trim(PA.ActivityType) and trim(CD1.Codeid) = '5126' and CD.JurisID = PA.JurisId " +                                               
-                                                " left outer join Vehicle VehicleDesc on trim(VehicleDesc.VehID) = trim(PA.VehID) and CD.JurisID = PA.JurisId " +
-                                               " left outer join UnitC UnitDesc on trim(UnitDesc.UnitID) = trim(PA.UnitID) and CD.JurisID = PA.JurisId " +                                               
+                                                " left outer join Coded CD1 on trim(CD1.codevalue) = trim(PA.ActivityType) and trim(CD1.Codeid) = '5126' and CD1.JurisID = PA.JurisId " +                                               
+                                                " left outer join Vehicle VehicleDesc on trim(VehicleDesc.VehID) = trim(PA.VehID) " +
+                                               " left outer join UnitC UnitDesc on trim(UnitDesc.UnitID) = trim(PA.UnitID) and UnitDesc.JurisID = PA.JurisId " +                                               
                                                " where PA.BelriniaActivityID=PNXPF.BelriniaActivityID " +
                                                " and PA.JurisID=PNXPF.JurisID and PA.BelriniaActivityID =" + BelriniaActivityID.ToString());
             try
