@@ -50,7 +50,7 @@ namespace RemoteInspection.DB
 			objParams.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);		
 			 // DeviceDB is written from isDeviceDB. Update does not write this column, so it keeps
 			 // the value set at insert.
-			 objParams.Add("DeviceDB", objBelriniaQAAns.isDeviceDB, objBelriniaQAAns.SuperCmtIsNull);
+			 objParams.Add("DeviceDB", objBelriniaQAAns.isDeviceDB);
 			objDAL.Insert("BelriniaQAAns", objParams); 
         }    
         catch(ZENDATROException objZENDATROEx) 
