@@ -255,6 +255,8 @@ namespace RemoteInspection.DB
 						objBelriniaQAQnPrompt.SortSeq = objSqlDataReader.GetInt16(5); 
                     }
                     catch (Exception) { }
+                    if (objSqlDataReader.IsDBNull(6) == false) 
+						objBelriniaQAQnPrompt.Score = objSqlDataReader.GetDecimal(6); 
                     
                         objList.Add(objBelriniaQAQnPrompt);
                     }
