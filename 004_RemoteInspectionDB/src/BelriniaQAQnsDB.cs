@@ -286,7 +286,7 @@ namespace RemoteInspection.DB
                         if (objSqlDataReader.IsDBNull(6) == false)
                             objBelriniaQAQns.IsRequired = objSqlDataReader.GetInt16(6);
                         if (objSqlDataReader.IsDBNull(7) == false)
-                            objBelriniaQAQns.JurisID = (int)objSqlDataReader.GetInt16(7);                       
+                            objBelriniaQAQns.JurisID = objSqlDataReader.GetInt32(7);                       
 
                      	
                         objList.Add(objBelriniaQAQns);
