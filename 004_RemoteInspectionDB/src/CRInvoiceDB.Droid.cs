@@ -858,10 +858,10 @@ namespace RemoteInspection.DB
             StringBuilder sbcolumn = new StringBuilder();
             try
             {
-                // TotalAmt, IsDedicated and the ID are written as the current culture's ToString
-                // output. Notes is escaped, and a null Notes ends up as an empty string inside the
-                // quotes.
-                sbcolumn.Append("Update crinvoice set  notes = '" + EscapeSqlValue(objcrinvoice.Notes) + "',TotalAmt = '" + objcrinvoice.TotalAmt + "',IsDedicated='"+ objcrinvoice.IsDedicated + "' where InvoiceID =" + objcrinvoice.InvoiceID);
+                // TotalAmt is written with invariant formatting; IsDedicated and the ID are written
+                // as the current culture's ToString output. Notes is escaped, and a null Notes ends
+                // up as an empty string inside the quotes.
+                sbcolumn.Append("Update crinvoice set  notes = '" + EscapeSqlValue(objcrinvoice.Notes) + "',TotalAmt = '" + objcrinvoice.TotalAmt.ToString(System.Globalization.CultureInfo.InvariantCulture) + "',IsDedicated='"+ objcrinvoice.IsDedicated + "' where InvoiceID =" + objcrinvoice.InvoiceID);
                 objDAL.Execute(sbcolumn.ToString());
                 sbcolumn.Clear();
                 // This updates every detail row of the invoice, not just one penalty sequence.
@@ -966,7 +966,7 @@ namespace RemoteInspection.DB
             IDataReader objDR = null;
             CRInvoiceList objInspLne = new CRInvoiceList();
             CRInvoice objCRInvoice = null;
-            StringBuilder sbColumn = new StringBuilder("SELECT InvoiceID where Accountid =" + RegID);
+            StringBuilder sbColumn = new StringBuilder("SELECT ci.TotalAmt, cid.PenaltySeq FROM crinvoice ci inner join crinvoicedtl cid on  ci.Invoiceid = cid.invoiceid where ci.Accountid =" + RegID);
             try
             {
                 objDR = objDAL.GetCursor(sbColumn.ToString());
