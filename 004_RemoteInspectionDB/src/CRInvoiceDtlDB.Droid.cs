@@ -226,10 +226,10 @@ namespace RemoteInspection.DB
                     ", CreatedDttm, ModifiedPFID, ModifiedDttm";
             IDataReader objDataReader = null;
             CRInvoiceDtl objCRInvoiceDtl = null;
+            // This DALUtil is created per call and is closed in the finally block below.
+            DALUtil objDAL = new DALUtil();
             try
             {
-                // This DALUtil is created per call and is not closed in this method.
-                DALUtil objDAL = new DALUtil();
                 DALWhereList objWhere = new DALWhereList();
                 objWhere.Add("InvoiceDtlID", Operator.EQ, InvoiceDtlID);
                 objDataReader = objDAL.GetCursor("CRInvoiceDtl", strColumn, objWhere);
@@ -329,6 +329,14 @@ namespace RemoteInspection.DB
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                if (objDataReader != null && !objDataReader.IsClosed)
+                {
+                    objDataReader.Close();
+                }
+                objDAL.Close();
             }
             // Returns null when no line has the given id.
             return objCRInvoiceDtl;
@@ -520,7 +528,7 @@ namespace RemoteInspection.DB
                     }
                 }
                 // The reader is closed here only when the DAL uses the global connection. objDAL
-                // itself is not closed in this method.
+                // itself is closed in the finally block.
                 if (objDAL.UseGlobalConnection && !objDataReader.IsClosed)
                 {
                     objDataReader.Close();
@@ -539,6 +547,11 @@ namespace RemoteInspection.DB
             {
                 // Clears the local reference only. The last object added stays in objOrderList.
                 objCRInvoiceDtl = null;
+                if (objDataReader != null && !objDataReader.IsClosed)
+                {
+                    objDataReader.Close();
+                }
+                objDAL.Close();
             }
 
             // The returned list is never null. It is empty when no row matches or when GetCursor
