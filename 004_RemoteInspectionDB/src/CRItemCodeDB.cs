@@ -388,6 +388,10 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(objIDataReader.GetValue(0)))
                             objCRItemCodeInfo.ItemDescr = objIDataReader.GetValue(0).ToString();
+                        if (objDAL.UseGlobalConnection && !objIDataReader.IsClosed)
+                        {
+                            objIDataReader.Close();
+                        }
                        return retStr = objCRItemCodeInfo.ItemDescr;
                     }
                 }
