@@ -97,7 +97,7 @@ namespace RemoteInspection.DB
                 }
                 // The reader is closed here only when UseGlobalConnection is true. In every other
                 // case its lifetime is left to DALUtil.
-                if (objDAL.UseGlobalConnection && !ObjReader.IsClosed)
+                if (objDAL.UseGlobalConnection && ObjReader != null && !ObjReader.IsClosed)
                 {
                     ObjReader.Close();
                 }
@@ -125,7 +125,8 @@ namespace RemoteInspection.DB
                 // The scalar result passes through a string before it becomes a short. Any value
                 // that cannot be parsed as an Int16 throws, and the exception is rethrown to the
                 // caller.
-                _seqNo = Convert.ToInt16(Convert.ToString(objDAL.GetUniq(sqry)));
+                string strMaxSeq = Convert.ToString(objDAL.GetUniq(sqry));
+                _seqNo = string.IsNullOrEmpty(strMaxSeq) ? (short)0 : Convert.ToInt16(strMaxSeq);
                 // The addition is done as int and then cast to short. The cast is unchecked unless
                 // the project enables overflow checking, so a maximum of 32767 would produce
                 // -32768.
@@ -211,7 +212,7 @@ namespace RemoteInspection.DB
                 }
                 // As in SelectPhoneNo, the reader is closed here only when a global connection is
                 // in use.
-                if (objDAL.UseGlobalConnection && !ObjReader.IsClosed)
+                if (objDAL.UseGlobalConnection && ObjReader != null && !ObjReader.IsClosed)
                 {
                     ObjReader.Close();
                 }
@@ -257,9 +258,8 @@ namespace RemoteInspection.DB
                 objParam.Add("FullName", objContacts.FullName, objContacts.IsFullNameNull);
                 objParam.Add("NameStreetID", objContacts.NameStreetID, objContacts.IsNameStreetIDNull);
                 objParam.Add("NamePremisNo", objContacts.NamePremisNo, objContacts.IsNamePremisNoNull);
-                // NameAptNo's null flag is taken from IsAptNoNull, not from a NameAptNo-specific
-                // flag. Keep this in mind when changing either property.
-                objParam.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsAptNoNull);
+                // NameAptNo's null flag is taken from IsNameAptNoNull, not from IsAptNoNull.
+                objParam.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsNameAptNoNull);
                 objParam.Add("NameAddress1", objContacts.NameAddress1, objContacts.IsNameAddress1Null);
                 objParam.Add("NameAddress2", objContacts.NameAddress2, objContacts.IsNameAddress2Null);
                 objParam.Add("NameCity", objContacts.NameCity, objContacts.IsNameCityNull);
@@ -331,9 +331,9 @@ namespace RemoteInspection.DB
                 objParam.Add("FullName", objContacts.FullName, objContacts.IsFullNameNull);
                 objParam.Add("NameStreetID", objContacts.NameStreetID, objContacts.IsNameStreetIDNull);
                 objParam.Add("NamePremisNo", objContacts.NamePremisNo, objContacts.IsNamePremisNoNull);
-                // NameAptNo again takes IsAptNoNull as its null flag, the same as in
+                // NameAptNo again takes IsNameAptNoNull as its null flag, the same as in
                 // InsertDeviceContact.
-                objParam.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsAptNoNull);
+                objParam.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsNameAptNoNull);
                 objParam.Add("NameAddress1", objContacts.NameAddress1, objContacts.IsNameAddress1Null);
                 objParam.Add("NameAddress2", objContacts.NameAddress2, objContacts.IsNameAddress2Null);
                 objParam.Add("NameCity", objContacts.NameCity, objContacts.IsNameCityNull);
