@@ -390,7 +390,7 @@ namespace RemoteInspection.DB
         public GcAddrFlagList SelectGcAddrFlagList(long StreetID, string Premise, string AptNo, int JurisID, long RegID)
         {
             GcAddrFlag AddrFlag = new GcAddrFlag();
-            DALUtil objDAL = new DALUtil();
+            DALUtil objDAL = null;
             GcAddrFlagList objGcAddrFlagList = new GcAddrFlagList();
             IDataReader objIDataReader = null;
             StringBuilder sqlString = null;
@@ -520,6 +520,10 @@ namespace RemoteInspection.DB
             finally
             {
                 sqlString = null;
+                if (objDAL != null)
+                {
+                    objDAL.Close();
+                }
             }
             return objGcAddrFlagList;
         }
@@ -630,7 +634,7 @@ namespace RemoteInspection.DB
         public List<GcAddrFlag> SelectAllgcAddrFlag(long RegID)
         {
             GcAddrFlag AddrFlag = null;
-            DALUtil objDAL = new DALUtil();
+            DALUtil objDAL = null;
             StringBuilder sqlString = null;
             IDataReader objIDataReader = null;
             List<GcAddrFlag> objGcAddrFlagList = new List<GcAddrFlag>();
@@ -648,7 +652,7 @@ namespace RemoteInspection.DB
                 sqlString.Append(" left outer join Insmaster IM on   GF.StreetID = IM.StreetID   and ");
                 sqlString.Append("  case when (GF.Premise is null or GF.Premise=''  ) then (IM.Premise is null or IM.Premise='') else  (IM.Premise = GF.Premise) end  and ");
                 sqlString.Append("  case when (GF.AptNo is null or GF.AptNo='' ) then (IM.AptNo is null or IM.AptNo='' ) else  (IM.AptNo =GF.AptNo ) end  ");
-                sqlString.Append("  where GF.DeviceDB != 0 and '" + RegID.ToString() + "'");
+                sqlString.Append("  where GF.DeviceDB != 0 and GF.RegID = " + RegID.ToString());
 
                 objDAL = new DALUtil();
                 objIDataReader = objDAL.GetCursor(sqlString.ToString());
@@ -763,6 +767,10 @@ namespace RemoteInspection.DB
             {
                 sqlString = null;
                 AddrFlag = null;
+                if (objDAL != null)
+                {
+                    objDAL.Close();
+                }
             }
             return objGcAddrFlagList;
         }
@@ -775,7 +783,7 @@ namespace RemoteInspection.DB
         public GcAddrFlagList SelectAlluploadgcAddrFlag(long RegID)
         {
             GcAddrFlag AddrFlag = null;
-            DALUtil objDAL = new DALUtil();
+            DALUtil objDAL = null;
             StringBuilder sqlString = null;
             IDataReader objIDataReader = null;
             GcAddrFlagList objGcAddrFlagList = new GcAddrFlagList();
@@ -790,7 +798,7 @@ namespace RemoteInspection.DB
                 sqlString.Append(" left outer join Insmaster IM on   GF.StreetID = IM.StreetID   and ");
                 sqlString.Append("  case when (GF.Premise is null or GF.Premise=''  ) then (IM.Premise is null or IM.Premise='') else  (IM.Premise = GF.Premise) end  and ");
                 sqlString.Append("  case when (GF.AptNo is null or GF.AptNo='' ) then (IM.AptNo is null or IM.AptNo='' ) else  (IM.AptNo =GF.AptNo ) end  ");
-                sqlString.Append("  where GF.DeviceDB != 0 and '" + RegID.ToString() + "'");
+                sqlString.Append("  where GF.DeviceDB != 0 and GF.RegID = " + RegID.ToString());
                 objDAL = new DALUtil();
                 objIDataReader = objDAL.GetCursor(sqlString.ToString());
 
@@ -904,6 +912,10 @@ namespace RemoteInspection.DB
             {
                 sqlString = null;
                 AddrFlag = null;
+                if (objDAL != null)
+                {
+                    objDAL.Close();
+                }
             }
             return objGcAddrFlagList;
         }
