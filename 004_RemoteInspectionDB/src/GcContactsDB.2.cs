@@ -308,6 +308,7 @@ namespace RemoteInspection.DB
                 if (!objDataReader.IsClosed) objDataReader.Close();
 
                  if (objDAL != null) objDAL.Close();
+                if (objGcContacts == null) return null;
                 strSQL = string.Empty;
                 strSQLSelect = string.Empty;
                 strSQLSelect = " Distinct PH.PhoneID  , PH.JurisID     , PH.AssocType   , PH.AssocID     ,  PH.PhoneType   , PH.PhoneNbr    , PH.CreatedPFID , PH.CreatedDttm , PH.ModifiedPFID , PH.ModifiedDttm, ";
