@@ -518,7 +518,7 @@ namespace RemoteInspection.DB
                             }
                             if (DALUtil.IsValueNull(cursor.GetValue(42)))
                             {
-                                objInfo.VerifiedBy = Convert.ToInt64(cursor.GetString(42));
+                                objInfo.VerifiedBy = Convert.ToInt64(cursor.GetValue(42));
                             }
                         }
                         objInfo.ListGcContRelationList = GetContactNameRelation(ref objUtil, objInfo.GCContactID);
