@@ -383,6 +383,7 @@ namespace RemoteInspection.DB
 							{
 								// Every earlier entry is compared, so the cost of this check grows
 								// with the square of the row count.
+								IsConExist = false;
 								for (int i = 0; i < objContRelationList.Count; i++)
 								{
 									if (objContRelationList[i].GcContRelationID == ObjRelation.GcContRelationID
@@ -394,8 +395,8 @@ namespace RemoteInspection.DB
 									}
 								}
 
-								// IsConExist is not declared or reset inside this method. Once it
-								// has been set to true, it stays true for the rows that follow.
+								// IsConExist is not declared inside this method. It is reset
+								// before each row is compared.
 								if (!IsConExist)
 								{
 									objContRelationList.Add(ObjRelation);
@@ -726,9 +727,9 @@ namespace RemoteInspection.DB
 						objPhoneList.Add(objPhone);
 					}
 				}
-				// The cursor is closed here only when the DALUtil uses the global connection. If
-				// GetCursor returned null, this check dereferences a null cursor.
-				if (objDbClient.UseGlobalConnection && (!objCursor.IsClosed))
+				// The cursor is closed here only when the DALUtil uses the global connection and
+				// GetCursor returned a cursor.
+				if (objDbClient.UseGlobalConnection && objCursor != null && (!objCursor.IsClosed))
 					objCursor.Close();
 			}
 			catch (Exception e)
