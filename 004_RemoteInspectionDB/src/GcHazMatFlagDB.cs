@@ -221,7 +221,8 @@ namespace RemoteInspection.DB
         }
 
         /// <summary>
-        /// Runs three separate deletes in order: by address, then by RegID, then by HazMatFlagID.
+        /// Runs three separate deletes in order: by address (skipped when neither StreetID nor
+        /// Premise is set), then by RegID, then by HazMatFlagID.
         /// Each one removes rows on its own, so one call can delete far more than the single flag
         /// passed in.
         /// </summary>
@@ -256,7 +257,10 @@ namespace RemoteInspection.DB
                     // flags at the same premise are kept.
                     strQuery += " and ( AptNo IS NUll or AptNo = ''  ) ";
                 }
-                objDAL.Delete(strQuery);
+                if (objHazMatFlag.StreetID > 0 || !String.IsNullOrEmpty(objHazMatFlag.Premise))
+                {
+                    objDAL.Delete(strQuery);
+                }
                 // Removes every flag under the object's RegID, whatever its address. With RegID 0
                 // it removes rows whose RegID is 0.
                 string strQuery1 = "delete from GcHazMatFlag where RegID = " + objHazMatFlag.RegID.ToString();
@@ -641,8 +645,7 @@ namespace RemoteInspection.DB
 
 
         /// <summary>
-        /// Returns flags with DeviceDB above 0 across all registrations. The RegID appears only as
-        /// a literal and does not filter by column.
+        /// Returns flags with DeviceDB above 0 for the given registration.
         /// </summary>
         public HazMatFlagList GetAllHazmatlist(long RegID)
         {
@@ -673,9 +676,8 @@ namespace RemoteInspection.DB
                 // TxtDtl is joined a second time without distinct, so a flag with two text rows
                 // comes back at least twice, and more when the two joins multiply.
                 strQuery.Append(" left outer join TxtDtl TD on   TD.RefID = HF.HazMatFlagID ");
-                // A quoted RegID that SQLite reads as a nonzero number makes this condition true.
-                // The string '0' makes it false and yields no rows.
-                strQuery.Append("  where HF.DeviceDB > 0 and '" + RegID.ToString() + "'");             
+                // Only flags of the requested registration are returned.
+                strQuery.Append("  where HF.DeviceDB > 0 and HF.RegID = '" + RegID.ToString() + "'");             
                 cur = objDAL.GetCursor(strQuery.ToString());
                 if (cur != null)
                 {
@@ -792,9 +794,8 @@ namespace RemoteInspection.DB
                         }
                         if (DALUtil.IsValueNull(cur.GetValue(27)))
                         {
-                            // IntStreetID is read as Int16 here but as Int64 in Select, so a value
-                            // beyond the short range throws at this point.
-                            objGcHazMatFlag.IntStreetID = cur.GetInt16(27);
+                            // IntStreetID is read as Int64, as in Select.
+                            objGcHazMatFlag.IntStreetID = cur.GetInt64(27);
                         }
                         if (DALUtil.IsValueNull(cur.GetValue(28)))
                         {
@@ -849,9 +850,8 @@ namespace RemoteInspection.DB
                 strQuery.Append("  case when (HF.Premise is null or HF.Premise=''  ) then (IM.Premise is null or IM.Premise='') else  (IM.Premise = HF.Premise) end  and ");
                 strQuery.Append("  case when (HF.AptNo is null or HF.AptNo='' ) then (IM.AptNo is null or IM.AptNo='' ) else  (IM.AptNo =HF.AptNo ) end  ");
                 strQuery.Append(" left outer join TxtDtl TD on   TD.RefID = HF.HazMatFlagID ");
-                // The RegID is a bare quoted literal here, not a RegID filter. The same truth rule
-                // as GetAllHazmatlist applies.
-                strQuery.Append("  where HF.DeviceDB > 0 and '" + RegID.ToString() + "'");
+                // The RegID filters by column, as in GetAllHazmatlist.
+                strQuery.Append("  where HF.DeviceDB > 0 and HF.RegID = '" + RegID.ToString() + "'");
                 cur = objDAL.GetCursor(strQuery.ToString());
                 if (cur != null)
                 {
@@ -968,9 +968,8 @@ namespace RemoteInspection.DB
                         }
                         if (DALUtil.IsValueNull(cur.GetValue(27)))
                         {
-                            // This is an Int16 read of IntStreetID, with the same range limit as
-                            // in GetAllHazmatlist.
-                            objGcHazMatFlag.IntStreetID = cur.GetInt16(27);
+                            // This is an Int64 read of IntStreetID, as in GetAllHazmatlist.
+                            objGcHazMatFlag.IntStreetID = cur.GetInt64(27);
                         }
                         if (DALUtil.IsValueNull(cur.GetValue(28)))
                         {
