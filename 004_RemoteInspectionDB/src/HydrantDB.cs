@@ -2717,9 +2717,9 @@ namespace RemoteInspection.DB
                         {
                             objedit.Longitude = IRead.GetDecimal(21);
                         }
-                        if (DALUtil.IsValueNull(IRead.GetValue(23)))
+                        if (DALUtil.IsValueNull(IRead.GetValue(27)))
                         {
-                            objedit.ActivityTypeDesc = IRead.GetString(23);
+                            objedit.ActivityTypeDesc = IRead.GetString(27);
                         }
 
 
