@@ -306,9 +306,8 @@ namespace RemoteInspection.DB
 
             try
             {
-                // The join on inschecklist only checks that CheckListID exists. The category rows
-                // are not limited to that checklist, so CheckListID on each entry is the
-                // category's own value.
+                // The join on inschecklist ties each category row to the given checklist, so
+                // CheckListID on each entry is that checklist's id.
                 sbSQLQuery = new System.Text.StringBuilder("select distinct  a.category,b.description,a.CheckListID " +
                                                             " from inschecklistcat a " +
 
@@ -316,7 +315,7 @@ namespace RemoteInspection.DB
                                                             "trim(a.category) = trim(b.codevalue) " +
 
                                                             "inner join inschecklist c on " +
-                                                            "c.checklistid = " + CheckListID.ToString());
+                                                            "a.checklistid = c.checklistid and c.checklistid = " + CheckListID.ToString());
 
                 DALUtil objDALUtil = new DALUtil();
                 objIDR = objDALUtil.GetCursor(sbSQLQuery.ToString());
@@ -348,13 +347,11 @@ namespace RemoteInspection.DB
                  
                         if (cursor != null)
                         {
-                            // A single InsAction is reused for all rows. A column that is NULL on
-                            // a later row keeps the previous row's value, and that value is copied
-                            // into the mapping.
-                            objInsAction = new InsAction();
-
+                            // A new InsAction is made for each row, so a column that is NULL keeps
+                            // the InsAction default in the mapping.
                             while (cursor.Read())
                             {
+                                objInsAction = new InsAction();
                                 objInsCheckListMapping = new InsCheckListMapping();
                                 if (DALUtil.IsValueNull(cursor.GetValue(0)))
                                     objInsAction.ActionDescr = (String)cursor.GetValue(0);
