@@ -283,9 +283,9 @@ namespace RemoteInspection.DB
                         {
                             objIdue.BusinessName = objIDataReader.GetValue(6).ToString();
                         }
-                        if (DALUtil.IsValueNull(objIDataReader.GetValue(7)))
+                        if (DALUtil.IsValueNull(objIDataReader.GetValue(8)))
                         {
-                            objIdue.InsZoneDesc = objIDataReader.GetValue(7).ToString();
+                            objIdue.InsZoneDesc = objIDataReader.GetValue(8).ToString();
                         }
                           objInsDueList.Add(objIdue);
                     }
