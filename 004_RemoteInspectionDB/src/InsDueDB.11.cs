@@ -109,7 +109,7 @@ namespace RemoteInspection.DB
 
                 // The reader is closed here only when the shared connection is in use. Otherwise
                 // it is left to DALUtil's connection handling.
-                if ((objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -225,7 +225,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if ((objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -334,7 +334,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -379,7 +379,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -422,7 +422,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -467,7 +467,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -510,7 +510,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -558,7 +558,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -602,7 +602,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -645,7 +645,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -688,7 +688,7 @@ namespace RemoteInspection.DB
                     if (dr.Read() && DALUtil.IsValueNull(dr.GetValue(0)))
                         inscount = dr.GetInt32(0);
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
 
             }
@@ -747,7 +747,7 @@ namespace RemoteInspection.DB
                         lstInspections.Add(objIns);
                     }
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
             }
             catch (ZENDATROException ZENDATROExp)
@@ -803,7 +803,7 @@ namespace RemoteInspection.DB
                         lstInspections.Add(objIns);
                     }
                 }
-                if ((objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDalUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
             }
             catch (ZENDATROException ZENDATROExp)
@@ -891,7 +891,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if ((objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
             }
             catch (ZENDATROException ZENDATROExp)
@@ -960,7 +960,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if ((objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
+                if (dr != null && (objDALUtil.UseGlobalConnection) && !(dr.IsClosed))
                     dr.Close();
             }
             catch (ZENDATROException ZENDATROExp)
