@@ -55,9 +55,9 @@ namespace RemoteInspection.DB
                 else
                 {
                     // The sort order must be deterministic for LIMIT and OFFSET to page
-                    // consistently. Rows that tie on isnoentry can move between pages from one
-                    // call to the next.
-                    objStr.Append(" order by isnoentry asc LIMIT 100 OFFSET " + Index.ToString());
+                    // consistently. Rows that tie on isnoentry are ordered by the due record ID
+                    // so they keep the same place from one call to the next.
+                    objStr.Append(" order by isnoentry asc, ID.InsdueID asc LIMIT 100 OFFSET " + Index.ToString());
                 }
 
 
