@@ -198,7 +198,7 @@ namespace RemoteInspection.DB
 
                 // The reader is closed here only when DALUtil shares a global connection. In every
                 // other case, closing it is left to DataManager.
-                if (DataManager.UseGlobalConnection && !Reader.IsClosed)
+                if (DataManager.UseGlobalConnection && Reader != null && !Reader.IsClosed)
                 {
                     Reader.Close();
                 }
@@ -504,7 +504,7 @@ namespace RemoteInspection.DB
                 }
                 // The reader is closed only on a shared global connection. Otherwise closing is
                 // left to DataManager.
-                if (DataManager.UseGlobalConnection && !Reader.IsClosed)
+                if (DataManager.UseGlobalConnection && Reader != null && !Reader.IsClosed)
                 {
                     Reader.Close();
                 }
@@ -793,7 +793,7 @@ namespace RemoteInspection.DB
                 }
                 // The reader is closed here only on the shared global connection. On any other
                 // connection, DataManager handles it.
-                if (DataManager.UseGlobalConnection && !Reader.IsClosed)
+                if (DataManager.UseGlobalConnection && Reader != null && !Reader.IsClosed)
                 {
                     Reader.Close();
                 }
