@@ -173,7 +173,7 @@ namespace RemoteInspection.DB
 
                 // The reader is closed here only when the shared connection is in use. Any other
                 // case is left to DALUtil.
-                if (oDALUtil.UseGlobalConnection && !drInsDue.IsClosed)
+                if (oDALUtil.UseGlobalConnection && drInsDue != null && !drInsDue.IsClosed)
                 {
                     drInsDue.Close();
                 }
@@ -334,7 +334,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if (oDALUtil.UseGlobalConnection && !drInsDue.IsClosed)
+                if (oDALUtil.UseGlobalConnection && drInsDue != null && !drInsDue.IsClosed)
                 {
                     drInsDue.Close();
                 }
@@ -458,7 +458,7 @@ namespace RemoteInspection.DB
                 }
 
                 // The same close rule as in SeachFilter applies here.
-                if (oDALUtil.UseGlobalConnection && !drFilterCount.IsClosed)
+                if (oDALUtil.UseGlobalConnection && drFilterCount != null && !drFilterCount.IsClosed)
                 {
                     drFilterCount.Close();
                 }
@@ -563,7 +563,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if (oDALUtil.UseGlobalConnection && !drFilterCount.IsClosed)
+                if (oDALUtil.UseGlobalConnection && drFilterCount != null && !drFilterCount.IsClosed)
                 {
                     drFilterCount.Close();
                 }
