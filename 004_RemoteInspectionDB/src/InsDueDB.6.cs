@@ -141,7 +141,7 @@ namespace RemoteInspection.DB
                     }
                 }
                 // The reader is closed here only when the shared connection is in use.
-                if (objDB.UseGlobalConnection && !rCol.IsClosed)
+                if (objDB.UseGlobalConnection && rCol != null && !rCol.IsClosed)
                 {
                     rCol.Close();
                 }
@@ -264,7 +264,7 @@ namespace RemoteInspection.DB
                         arrCol.Add(objColl);
                     }
                 }
-                if (objDB.UseGlobalConnection && !rCol.IsClosed)
+                if (objDB.UseGlobalConnection && rCol != null && !rCol.IsClosed)
                 {
                     rCol.Close();
                 }
