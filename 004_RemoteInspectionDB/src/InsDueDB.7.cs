@@ -544,7 +544,7 @@ namespace RemoteInspection.DB
                                                             "Left outer Join Coded C2 On  trim(IM.InsGroup) = trim(C2.CodeValue) and C2.CodeID=5710 and C2.JurisID =  Im.Jurisid  " +
                                                             "Left Outer join InsHistory IH  on IH.RegID = IM.RegID and IH.JurisID = IM.JurisID and IH.Islatest = 1  " +
                                                             "Left Outer join InsReport IR On  IR.RegID = IM.RegID  where " +
-                                                            "ID.RegID=IM.RegID or IH.RegID = IM.RegID  or IR.RegID=IM.RegID and (IM.IsRegClosed <= 0 or IM.IsRegClosed is  null) ");
+                                                            "(ID.RegID=IM.RegID or IH.RegID = IM.RegID  or IR.RegID=IM.RegID) and (IM.IsRegClosed <= 0 or IM.IsRegClosed is  null) ");
                 // Index is a row offset and not a page number. Each call returns at most 100 rows,
                 // so Index 200 returns rows 201 to 300 of the chosen order.
                 string orderBy = GetOrderByQuery(OrderBy);
@@ -554,9 +554,10 @@ namespace RemoteInspection.DB
                 }
                 else
                 {
-                    // The default sort is on isnoentry. Keeping a fixed order is what makes
-                    // successive OFFSET pages line up without skipping or repeating rows.
-                    sbSql.Append(" order by isnoentry asc Limit 100  OFFSET " + Index.ToString());
+                    // The default sort is on isnoentry, then the registration. Keeping a fixed
+                    // order is what makes successive OFFSET pages line up without skipping or
+                    // repeating rows.
+                    sbSql.Append(" order by isnoentry asc, IM.RegID asc Limit 100  OFFSET " + Index.ToString());
                 }
 
                 dRdr = dbUtility.GetCursor(sbSql.ToString());
