@@ -43,7 +43,7 @@ namespace RemoteInspection.DB
                             Left Outer join InsHistory IH  on IH.RegID = IM.RegID and IH.JurisID = IM.JurisID and IH.Islatest = 1
 
                   Left Outer join InsReport IR On  IR.RegID = IM.RegID
-                            where ID.RegID=IM.RegID or IH.RegID = IM.RegID  or IR.RegID=IM.RegID and (IM.IsRegClosed <= 0 or IM.IsRegClosed is  null) ");
+                            where (ID.RegID=IM.RegID or IH.RegID = IM.RegID  or IR.RegID=IM.RegID) and (IM.IsRegClosed <= 0 or IM.IsRegClosed is  null) ");
 
                 string _queryString = "";
                 // The text from GetOrderByQuery goes straight into the SQL. It has to be a valid
@@ -60,8 +60,8 @@ namespace RemoteInspection.DB
                 else
                 {
                     // When no sort is given, rows are ordered by the no-entry flag from the latest
-                    // history row.
-                    _strSQL.Append(" order by isnoentry asc Limit 100  OFFSET " + Index.ToString());
+                    // history row, then by the registration.
+                    _strSQL.Append(" order by isnoentry asc, IM.RegID asc Limit 100  OFFSET " + Index.ToString());
                 }
 
 
@@ -576,10 +576,9 @@ namespace RemoteInspection.DB
             try
             {
                 // The RegNo case returns Regnbr when RegNo is 0, and returns RegNo when Regnbr is
-                // null. Otherwise it yields null. For example, RegNo 0 with Regnbr 55 gives 55,
-                // RegNo 12 with Regnbr null gives 12, and RegNo 12 with Regnbr 40 gives null, so
-                // RegNo is left unset.
-                _strSQL = new StringBuilder(@"Select Distinct IM.RegID, case when (IM.RegNo = 0 )then IM. Regnbr when (IM.Regnbr is null) then IM.RegNo end  as RegNo,ID.JurisID,ID.IsInspected,ID.RefID,
+                // null. Otherwise it falls back to RegNo. For example, RegNo 0 with Regnbr 55 gives
+                // 55, RegNo 12 with Regnbr null gives 12, and RegNo 12 with Regnbr 40 gives 12.
+                _strSQL = new StringBuilder(@"Select Distinct IM.RegID, case when (IM.RegNo = 0 )then IM. Regnbr when (IM.Regnbr is null) then IM.RegNo else IM.RegNo end  as RegNo,ID.JurisID,ID.IsInspected,ID.RefID,
                                  ID.InsDueID ,ID.InsDueDttm , ID.InsType,C1.description ,ID.InsCycle,ID.AssignedPFID,C2.description ,
                                  ID.InsSysType ,C3.Description , ID.ReqComplaint
                          From InsMaster IM 
