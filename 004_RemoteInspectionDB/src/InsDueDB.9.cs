@@ -18,8 +18,8 @@ namespace RemoteInspection.DB
 			try
 			{
 				// The RegNo column uses Regnbr when RegNo is 0 and RegNo when Regnbr is null; when
-				// neither holds, the CASE yields null and RegNo is left unset on the object.
-				sbSQLQuery = new StringBuilder("Select Distinct IM.RegID, case when (IM.RegNo = 0 )then IM. Regnbr when (IM.Regnbr is null) then IM.RegNo end  as RegNo ,ID.JurisID,ID.IsInspected,ID.RefID,ID.InsDueID ,ID.InsDueDttm , ID.InsType,C1.description ,ID.InsCycle,ID.AssignedPFID,C2.description ,  ID.InsSysType ,C3.Description , ID.ReqComplaint From InsMaster IM  Inner Join InsDue ID On IM.RegID = ID.RegID And IM.JurisID = ID.JurisID  Left Outer Join Coded C1 On trim(ID.InsType) = trim(C1.CodeValue)  And C1.CodeID = 2911 And C1.JurisID = ID.JurisID  Left Outer Join Coded C2 On trim(ID.InsCycle) = trim(C2.CodeValue)  And C2.CodeID = 2657 And C2.JurisID = ID.JurisID  left outer Join Coded C3 On  trim(ID.InsSysType) = trim(C3.CodeValue) and C3.CodeID=2911 and C3.JurisID =  Im.Jurisid WHERE ID.RegID = " + RegID + " And IM.JurisID=" + JurisID.ToString());
+				// neither holds, the CASE falls back to RegNo.
+				sbSQLQuery = new StringBuilder("Select Distinct IM.RegID, case when (IM.RegNo = 0 )then IM. Regnbr when (IM.Regnbr is null) then IM.RegNo else IM.RegNo end  as RegNo ,ID.JurisID,ID.IsInspected,ID.RefID,ID.InsDueID ,ID.InsDueDttm , ID.InsType,C1.description ,ID.InsCycle,ID.AssignedPFID,C2.description ,  ID.InsSysType ,C3.Description , ID.ReqComplaint From InsMaster IM  Inner Join InsDue ID On IM.RegID = ID.RegID And IM.JurisID = ID.JurisID  Left Outer Join Coded C1 On trim(ID.InsType) = trim(C1.CodeValue)  And C1.CodeID = 2911 And C1.JurisID = ID.JurisID  Left Outer Join Coded C2 On trim(ID.InsCycle) = trim(C2.CodeValue)  And C2.CodeID = 2657 And C2.JurisID = ID.JurisID  left outer Join Coded C3 On  trim(ID.InsSysType) = trim(C3.CodeValue) and C3.CodeID=2911 and C3.JurisID =  Im.Jurisid WHERE ID.RegID = " + RegID + " And IM.JurisID=" + JurisID.ToString());
 				objReader = dalUtil.GetCursor(sbSQLQuery.ToString());
 				objInsDueList = null;
 				if (objReader != null)
