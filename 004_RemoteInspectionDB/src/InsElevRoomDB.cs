@@ -313,6 +313,8 @@ namespace RemoteInspection.DB
                             objInsElevRoom.Custom1 = objCursor.GetString(10);
                         if (!objCursor.IsDBNull(11))
                             objInsElevRoom.Custom2 = objCursor.GetString(11);
+                        if (!objCursor.IsDBNull(12))
+                            objInsElevRoom.IsDeviceDB = Convert.ToInt16(objCursor.GetValue(12));
                         
                     }
                 }
