@@ -181,13 +181,20 @@ namespace RemoteInspection.DB
             string selQry = null;
             try
             {
-                // The statement is built as literal text, so every text value goes through
-                // EscapeQuotes to keep an embedded single quote from ending the literal early; a
-                // null text value concatenates as nothing, so that column is stored as an empty
-                // string rather than NULL.
-                selQry = "Update InsEscape set EscapeType ='" + EscapeQuotes(objInsEscape.EscapeType) + "' , EscapeLoc = '" + EscapeQuotes(objInsEscape.EscapeLoc) + "' , LastInsDttm = '" + objInsEscape.LastInsDttm.ToString() + "' , Comments = '" + EscapeQuotes(objInsEscape.Comments) + "' , InsCycle = '" + EscapeQuotes(objInsEscape.InsCycle) + "' , CompanyID = '" + objInsEscape.CompanyID.ToString() + "' , DeviceDB = '" + objInsEscape.IsDeviceDB.ToString() + "' where EscapeID = '" + objInsEscape.EscapeID.ToString() + "' ";
+                // Values are passed as parameters, as in Update; a null text value is passed as
+                // an empty string, so that column is stored as an empty string rather than NULL.
+                DALParamList objDALparam = new DALParamList();
+                objDALparam.Add("EscapeType", objInsEscape.EscapeType ?? "", false);
+                objDALparam.Add("EscapeLoc", objInsEscape.EscapeLoc ?? "", false);
+                objDALparam.Add("LastInsDttm", objInsEscape.LastInsDttm, objInsEscape.LastInsDttmIsNull, DALDBType.DateTime);
+                objDALparam.Add("Comments", objInsEscape.Comments ?? "", false);
+                objDALparam.Add("InsCycle", objInsEscape.InsCycle ?? "", false);
+                objDALparam.Add("CompanyID", objInsEscape.CompanyID, false);
+                objDALparam.Add("DeviceDB", objInsEscape.IsDeviceDB, false);
 
-                objDAL.Execute(selQry);
+                DALWhereList objDALWhereList = new DALWhereList();
+                objDALWhereList.Add("EscapeID", Operator.EQ, objInsEscape.EscapeID);
+                objDAL.Update("InsEscape", objDALparam, objDALWhereList);
             }
             catch (ZENDATROException exp)
             {
@@ -212,11 +219,18 @@ namespace RemoteInspection.DB
             string selQry = null;
             try
             {
-                // Same literal-text update as DeviceUpdate, but InsCycle and CompanyID are not
-                // touched, so values already stored in those columns stay as they are.
-                selQry = "Update InsEscape set EscapeType ='" + EscapeQuotes(objInsEscape.EscapeType) + "' , EscapeLoc = '" + EscapeQuotes(objInsEscape.EscapeLoc) + "' , LastInsDttm = '" + objInsEscape.LastInsDttm.ToString() + "' , Comments = '" + EscapeQuotes(objInsEscape.Comments) + "' , DeviceDB = '" + objInsEscape.IsDeviceDB.ToString() + "' where EscapeID = '" + objInsEscape.EscapeID.ToString() + "' ";
+                // Same parameters as DeviceUpdate, but InsCycle and CompanyID are not touched, so
+                // values already stored in those columns stay as they are.
+                DALParamList objDALparam = new DALParamList();
+                objDALparam.Add("EscapeType", objInsEscape.EscapeType ?? "", false);
+                objDALparam.Add("EscapeLoc", objInsEscape.EscapeLoc ?? "", false);
+                objDALparam.Add("LastInsDttm", objInsEscape.LastInsDttm, objInsEscape.LastInsDttmIsNull, DALDBType.DateTime);
+                objDALparam.Add("Comments", objInsEscape.Comments ?? "", false);
+                objDALparam.Add("DeviceDB", objInsEscape.IsDeviceDB, false);
 
-                objDAL.Execute(selQry);
+                DALWhereList objDALWhereList = new DALWhereList();
+                objDALWhereList.Add("EscapeID", Operator.EQ, objInsEscape.EscapeID);
+                objDAL.Update("InsEscape", objDALparam, objDALWhereList);
             }
             catch (ZENDATROException exp)
             {
