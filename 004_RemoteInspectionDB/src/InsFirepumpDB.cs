@@ -296,7 +296,7 @@ namespace RemoteInspection.DB
             // every later index.
             sbSQL.Append("SELECT FirepumpID, RegID, IFP.JurisID, IFP.SeqNo, LastInsDttm, PumpLocation, IsInsReq, HeadPressure,");
             sbSQL.Append("	RatedCap, PowerSource, CompanyID, Comments, c.Description HeadPressureDesc, c1.Description RatedCapDesc, c2.Description PowerSourceDesc, ");
-            sbSQL.Append(" AN.FullName CompanyIDDesc,NV.BusinessID CompanyIDCode ,InsCycle,C3.Description InsCycleDesc,BaseMonth,c4.Description BaseMonthDesc, IFP.DeviceDB , NextInsDttm,IsTestRecords ");
+            sbSQL.Append(" AN.FullName CompanyIDDesc,NV.BusinessID CompanyIDCode ,InsCycle,C3.Description InsCycleDesc,BaseMonth,c4.Description BaseMonthDesc, IFP.DeviceDB , NextInsDttm,IsTestRecords, LastTestDttm ");
             sbSQL.Append(" FROM InsFirepump IFP ");
             // The joins are outer joins, so a pump without a matching code or vendor is still
             // returned, with its description left unset. trim on both sides lets codes that differ
@@ -338,7 +338,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(dr.GetValue(3)))
                             objInsFirepump.SeqNo = Convert.ToInt16(dr.GetValue(3));
                         if (DALUtil.IsValueNull(dr.GetValue(4)))
-                            objInsFirepump.LastTestDttm = Convert.ToDateTime(dr.GetValue(4));
+                            objInsFirepump.LastInsDttm = Convert.ToDateTime(dr.GetValue(4));
                         if (DALUtil.IsValueNull(dr.GetValue(5)))
                             objInsFirepump.PumpLocation = dr.GetString(5);
                         if (DALUtil.IsValueNull(dr.GetValue(6)))
@@ -377,6 +377,8 @@ namespace RemoteInspection.DB
                             objInsFirepump.NextInsDttm = Convert.ToDateTime(dr.GetValue(22));
                         if (DALUtil.IsValueNull(dr.GetValue(23)))
                             objInsFirepump.IsTestRecords = Convert.ToInt16(dr.GetValue(23));
+                        if (DALUtil.IsValueNull(dr.GetValue(24)))
+                            objInsFirepump.LastTestDttm = Convert.ToDateTime(dr.GetValue(24));
 
                     }
                 }
@@ -419,7 +421,7 @@ namespace RemoteInspection.DB
                 // than once.
                 sbSQL.Append("SELECT distinct FirepumpID, RegID, IFP.JurisID, IFP.SeqNo, LastInsDttm, PumpLocation, IsInsReq, HeadPressure,");
                 sbSQL.Append("	RatedCap, PowerSource, CompanyID, Comments, c.Description HeadPressureDesc, c1.Description RatedCapDesc, c2.Description PowerSourceDesc, ");
-                sbSQL.Append(" AN.FullName CompanyIDDesc,NV.BusinessID CompanyIDCode ,InsCycle,C3.Description InsCycleDesc,BaseMonth,c4.Description BaseMonthDesc, IFP.DeviceDB , NextInsDttm ,IsTestRecords ");
+                sbSQL.Append(" AN.FullName CompanyIDDesc,NV.BusinessID CompanyIDCode ,InsCycle,C3.Description InsCycleDesc,BaseMonth,c4.Description BaseMonthDesc, IFP.DeviceDB , NextInsDttm ,IsTestRecords, LastTestDttm ");
                 sbSQL.Append(" FROM InsFirepump IFP ");
                 sbSQL.Append(" LEFT OUTER JOIN coded c on trim(c.codevalue) = trim(IFP.HeadPressure) and c.CodeID = 4905 and c.JurisID = IFP.JurisID ");
                 sbSQL.Append(" LEFT OUTER JOIN coded c1 on trim(c1.codevalue) = trim(IFP.RatedCap) and c1.CodeID = 4906 and c1.JurisID = IFP.JurisID ");
@@ -449,7 +451,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(dr.GetValue(3)))
                             objInsFirepump.SeqNo = Convert.ToInt16(dr.GetValue(3));
                         if (DALUtil.IsValueNull(dr.GetValue(4)))
-                            objInsFirepump.LastTestDttm = Convert.ToDateTime(dr.GetValue(4));
+                            objInsFirepump.LastInsDttm = Convert.ToDateTime(dr.GetValue(4));
                         if (DALUtil.IsValueNull(dr.GetValue(5)))
                             objInsFirepump.PumpLocation = dr.GetString(5);
                         if (DALUtil.IsValueNull(dr.GetValue(6)))
@@ -488,6 +490,8 @@ namespace RemoteInspection.DB
                             objInsFirepump.NextInsDttm = Convert.ToDateTime(dr.GetValue(22));
                         if (DALUtil.IsValueNull(dr.GetValue(23)))
                             objInsFirepump.IsTestRecords = Convert.ToInt16(dr.GetValue(23));
+                        if (DALUtil.IsValueNull(dr.GetValue(24)))
+                            objInsFirepump.LastTestDttm = Convert.ToDateTime(dr.GetValue(24));
                         objColInsFirepump.Add(objInsFirepump);
                     }
                 }
@@ -503,6 +507,8 @@ namespace RemoteInspection.DB
             finally
             {
                 sbSQL = null;
+                if (objDAL.UseGlobalConnection && dr != null && !dr.IsClosed)
+                    dr.Close();
             }
             return (objColInsFirepump);
         }
