@@ -88,7 +88,7 @@ namespace RemoteInspection.DB
                 oPL.Add("NoticeToID", objInsHistory.NoticeToID, objInsHistory.NoticeToIDIsNull);
                 oPL.Add("IsGenInvoice", objInsHistory.IsGenInvoice, objInsHistory.IsGenInvoiceIsNull);
                 oPL.Add("IsBatchPrint", objInsHistory.IsBatchPrint, objInsHistory.IsBatchPrintIsNull);
-                oPL.Add("IsPrintCode", objInsHistory.IsPrintRemarks, objInsHistory.IsPrintRemarksIsNull);
+                oPL.Add("IsPrintRemarks", objInsHistory.IsPrintRemarks, objInsHistory.IsPrintRemarksIsNull);
                 oPL.Add("RepresSignature", objInsHistory.RepresSignature, objInsHistory.RepresSignatureIsNull);
                 oPL.Add("RepresName", objInsHistory.RepresName, objInsHistory.RepresNameIsNull);
                 oPL.Add("StartLatitude", objInsHistory.StartLatitude, objInsHistory.StartLatitudeIsNull);
@@ -255,7 +255,7 @@ namespace RemoteInspection.DB
                 oPL.Add("NoticeToID", objInsHistory.NoticeToID, objInsHistory.NoticeToIDIsNull);
                 oPL.Add("IsGenInvoice", objInsHistory.IsGenInvoice, objInsHistory.IsGenInvoiceIsNull);
                 oPL.Add("IsBatchPrint", objInsHistory.IsBatchPrint, objInsHistory.IsBatchPrintIsNull);
-                oPL.Add("IsPrintCode", objInsHistory.IsPrintRemarks, objInsHistory.IsPrintRemarksIsNull);
+                oPL.Add("IsPrintRemarks", objInsHistory.IsPrintRemarks, objInsHistory.IsPrintRemarksIsNull);
                 oPL.Add("RepresSignature", objInsHistory.RepresSignature, objInsHistory.RepresSignatureIsNull);
                 oPL.Add("RepresName", objInsHistory.RepresName, objInsHistory.RepresNameIsNull);
                 oPL.Add("StartLatitude", objInsHistory.StartLatitude, objInsHistory.StartLatitudeIsNull);
@@ -747,8 +747,8 @@ namespace RemoteInspection.DB
         }
 
         /// <summary>
-        /// Sets IsLatest = 1 on every row whose RegID column equals the value passed in. The
-        /// argument is compared with RegID, not with InsHistoryID.
+        /// Sets IsLatest = 1 on the row whose InsHistoryID column equals the value passed in. The
+        /// argument is compared with InsHistoryID, not with RegID.
         /// </summary>
         public void UpdateHistoryIDToLatest(Int64 HistoryID)
         {
@@ -756,7 +756,7 @@ namespace RemoteInspection.DB
             System.Text.StringBuilder objSB = null;
             try
             {
-                objSB = new StringBuilder("Update InsHistory set IsLatest = 1 Where RegID = " + HistoryID.ToString() + "");
+                objSB = new StringBuilder("Update InsHistory set IsLatest = 1 Where InsHistoryID = " + HistoryID.ToString() + "");
                 objDALUtil.Update(objSB.ToString());
             }
             catch (ZENDATROException objEx)
@@ -1136,11 +1136,10 @@ namespace RemoteInspection.DB
                             objObj.BuildStatus = objDR.GetString(29);
                         if (DALUtil.IsValueNull(objDR.GetValue(30)))
                             objObj.IsPrintCode = objDR.GetInt16(30);
-                        // NoticeToID is read as Int16 and widened. The stored value must fit in a
-                        // 16-bit integer or the reader throws, whereas the other readers use
-                        // GetInt64 for this column.
+                        // NoticeToID is read with GetInt64, as in the other readers of this
+                        // column.
                         if (DALUtil.IsValueNull(objDR.GetValue(31)))
-                            objObj.NoticeToID = (Int64)objDR.GetInt16(31);
+                            objObj.NoticeToID = objDR.GetInt64(31);
                         if (DALUtil.IsValueNull(objDR.GetValue(32)))
                             objObj.IsGenInvoice = objDR.GetInt16(32);
                         if (DALUtil.IsValueNull(objDR.GetValue(33)))
@@ -1280,7 +1279,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(objDR.GetValue(30)))
                             objObj.IsPrintCode = objDR.GetInt16(30);
                         if (DALUtil.IsValueNull(objDR.GetValue(31)))
-                            objObj.NoticeToID = (Int64)objDR.GetInt16(31);
+                            objObj.NoticeToID = objDR.GetInt64(31);
                         if (DALUtil.IsValueNull(objDR.GetValue(32)))
                             objObj.IsGenInvoice = objDR.GetInt16(32);
                         if (DALUtil.IsValueNull(objDR.GetValue(33)))
@@ -1410,7 +1409,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(objDR.GetValue(30)))
                             objObj.IsPrintCode = objDR.GetInt16(30);
                         if (DALUtil.IsValueNull(objDR.GetValue(31)))
-                            objObj.NoticeToID = (Int64)objDR.GetInt16(31);
+                            objObj.NoticeToID = objDR.GetInt64(31);
                         if (DALUtil.IsValueNull(objDR.GetValue(32)))
                             objObj.IsGenInvoice = objDR.GetInt16(32);
                         if (DALUtil.IsValueNull(objDR.GetValue(33)))
@@ -1535,8 +1534,8 @@ namespace RemoteInspection.DB
                             objObj.BuildStatus = objDR.GetString(29);
                         if (DALUtil.IsValueNull(objDR.GetValue(30)))
                             objObj.IsPrintCode = objDR.GetInt16(30);
-                        // This reader uses GetInt64 for NoticeToID, whereas the registration and
-                        // permit lists use GetInt16.
+                        // This reader uses GetInt64 for NoticeToID, as do the registration and
+                        // permit lists.
                         if (DALUtil.IsValueNull(objDR.GetValue(31)))
                             objObj.NoticeToID = objDR.GetInt64(31);
                         if (DALUtil.IsValueNull(objDR.GetValue(32)))
