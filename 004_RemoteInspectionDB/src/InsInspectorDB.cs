@@ -92,7 +92,7 @@ namespace RemoteInspection.DB
 
                 // The statement runs through GetCursor even though it returns no rows. The rows
                 // are written as a side effect of execution.
-                objDAL.GetCursor(cmdText.ToString()); 
+                if (objInsInspectorList != null && objInsInspectorList.Count > 0) objDAL.GetCursor(cmdText.ToString());
             }
             catch (ZENDATROException ex)
             {
@@ -126,7 +126,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                objDAL.GetCursor(cmdText.ToString());
+                if (objInsInspectorList != null && objInsInspectorList.Count > 0) objDAL.GetCursor(cmdText.ToString());
             }
             catch (ZENDATROException ex)
             {
