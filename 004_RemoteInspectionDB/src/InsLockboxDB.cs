@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using System.Text;
+using System.Globalization;
 using ZENDATRO.Phoenix.Object.Inspection;
 
 using Belrinia.Global.Device.DAL;
@@ -131,9 +132,10 @@ namespace RemoteInspection.DB
 
         /// <summary>
         /// Updates the row by building an inline SQL string instead of using parameters. Text
-        /// fields go through EscapeSql. Numbers and InstalledDttm are put in with ToString(), so
-        /// their text follows the current culture. ModifiedPFID and ModifiedDttm are not touched
-        /// here.
+        /// fields go through EscapeSql. Numbers are put in with ToString(), so their text follows
+        /// the current culture. InstalledDttm goes in as invariant text in the form the
+        /// parameterised insert stores (yyyy-MM-dd HH:mm:ss), or NULL when unset. ModifiedPFID
+        /// and ModifiedDttm are not touched here.
         /// </summary>
         public void DeviceUpdate(ref DALUtil objDAL, InsLockbox objInsLockbox, short Is2018)
         {
@@ -149,8 +151,8 @@ namespace RemoteInspection.DB
                              + "' , Manufacturer = '" + EscapeSql(objInsLockbox.Manufacturer)
                              + "' , LockBoxType= '" + EscapeSql(objInsLockbox.LockBoxType)
                              + "' , SerialNbr  = '" + EscapeSql(objInsLockbox.SerialNbr)
-                             + "' , InstalledDttm = '" + objInsLockbox.InstalledDttm.ToString()
-            + "' , IsAlarmed= '" + objInsLockbox.IsAlarmed.ToString()
+                             + "' , InstalledDttm = " + (objInsLockbox.InstalledDttmIsNull ? "NULL" : "'" + objInsLockbox.InstalledDttm.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture) + "'")
+            + " , IsAlarmed= '" + objInsLockbox.IsAlarmed.ToString()
                              + "' where InsLockboxID = '" + objInsLockbox.InsLockboxID.ToString() + "' ";
                 }
                 else
