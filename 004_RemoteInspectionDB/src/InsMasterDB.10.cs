@@ -508,7 +508,7 @@ namespace RemoteInspection.DB
                 // RegID equals its ParentRegID. It yields the chain of ancestors above the
                 // starting registration.
                 strSQL = new StringBuilder("WITH recursive Ins_Master AS (SELECT RegNo,ParentRegID From InsMaster Where RegID  = " + RegID.ToString() + "  Union All  ");
-                strSQL.Append("  Select e.regid,e.ParentRegID  From InsMaster e INNER JOIN Ins_Master B ON B.ParentRegID =e.RegID  ");
+                strSQL.Append("  Select e.RegNo,e.ParentRegID  From InsMaster e INNER JOIN Ins_Master B ON B.ParentRegID =e.RegID  ");
                 strSQL.Append(" )  ");
                 // Each row of the chain is returned as a RegNo and ParentRegID pair.
                 strSQL.Append("  Select RegNo,ParentRegID FROM Ins_Master ");
