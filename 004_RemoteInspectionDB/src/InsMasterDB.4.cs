@@ -220,7 +220,7 @@ namespace RemoteInspection.DB
                 // case an open reader would keep holding the connection that other queries share.
                 if (util.UseGlobalConnection == true)
                 {
-                    if (reader.IsClosed == false)
+                    if (reader != null && reader.IsClosed == false)
                     { reader.Close(); }
                 }
             }
