@@ -428,7 +428,7 @@ namespace RemoteInspection.DB
                 // The reader is closed here only when the DALUtil instance reports
                 // UseGlobalConnection. In the other case its lifetime is left to whatever
                 // GetCursor set up for it.
-                if (_dalUtil.UseGlobalConnection && !_dr.IsClosed)
+                if (_dalUtil.UseGlobalConnection && _dr != null && !_dr.IsClosed)
                     _dr.Close();
 
             }
