@@ -181,9 +181,9 @@ namespace RemoteInspection.DB
                         // C11.BusinessName appear here a second time, after 35 and 36.
                         if (DALUtil.IsValueNull(objReader.GetValue(56))) objInsMaster.BaseLocation = objReader.GetString(56);
                         if (DALUtil.IsValueNull(objReader.GetValue(57))) objInsMaster.ParentNameID = objReader.GetInt64(57);
-                        // The parent RegNo is read as Int32 here, while the record's own RegNo at
-                        // column 2 is read as Int64.
-                        if (DALUtil.IsValueNull(objReader.GetValue(58))) objInsMaster.ParentRegNbr = objReader.GetInt32(58).ToString();
+                        // The parent RegNo is read as Int64, like the record's own RegNo at
+                        // column 2.
+                        if (DALUtil.IsValueNull(objReader.GetValue(58))) objInsMaster.ParentRegNbr = objReader.GetInt64(58).ToString();
                         if (DALUtil.IsValueNull(objReader.GetValue(59))) objInsMaster.ParentRegName = objReader.GetString(59);
                     }
                 }
