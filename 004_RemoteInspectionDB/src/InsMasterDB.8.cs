@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Belrinia.Global.Device.DAL;
 using System.Data;
+using System.Globalization;
 using Belrinia.Global.Device;
 using ZENDATRO.Phoenix.Object.Inspection;
 
@@ -353,7 +354,7 @@ namespace RemoteInspection.DB
 
                 // The reader is closed here only when the DAL uses its global connection.
                 // Otherwise it is left as GetCursor returned it.
-                if (objDAL.UseGlobalConnection && !objReader.IsClosed)
+                if (objReader != null && objDAL.UseGlobalConnection && !objReader.IsClosed)
                 {
                     objReader.Close();
                 }
@@ -458,9 +459,9 @@ namespace RemoteInspection.DB
             try
             {
 
-                // double.ToString uses the current culture. Where the decimal separator is a
-                // comma, a value such as 40.5 is written as "40,5".
-                objSql = new StringBuilder("update InsMaster set Latitude = '" + lat.ToString() + "' , Longitude = '" + lon.ToString() +"' , DeviceDB = ' 2 ' where RegID = '" + regID.ToString() +"' ");
+                // The coordinates are formatted with the invariant culture, so the decimal
+                // separator is always a point.
+                objSql = new StringBuilder("update InsMaster set Latitude = '" + lat.ToString(CultureInfo.InvariantCulture) + "' , Longitude = '" + lon.ToString(CultureInfo.InvariantCulture) +"' , DeviceDB = ' 2 ' where RegID = '" + regID.ToString() +"' ");
                 // The update statement is run through GetCursor, and nothing is returned to the
                 // caller.
                 objDAL.GetCursor(objSql.ToString());
