@@ -555,7 +555,7 @@ namespace RemoteInspection.DB
                 }
                 // The reader is closed here only when DALUtil reports a global connection and the
                 // reader is still open. In other cases it is left open for DALUtil to manage.
-                if (dalUtil.UseGlobalConnection && !insMasterReader.IsClosed)
+                if (dalUtil.UseGlobalConnection && insMasterReader != null && !insMasterReader.IsClosed)
                 {
                     insMasterReader.Close();
                 }
