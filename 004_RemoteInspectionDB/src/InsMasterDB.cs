@@ -121,8 +121,6 @@ namespace RemoteInspection.DB
                 item.Add("HoursOfOperation", objInsMaster.HoursOfOperation, objInsMaster.HoursOfOperationIsNull);
                 item.Add("TrussType", objInsMaster.TrussType, objInsMaster.TrussTypeIsNull);
                 item.Add("BusinessName", objInsMaster.BusinessName);
-                item.Add("Latitude", objInsMaster.Latitude, objInsMaster.LatitudeIsNull);
-                item.Add("Longitude", objInsMaster.Longitude, objInsMaster.LongitudeIsNull);
                 item.Add("ImgID", objInsMaster.ImgID, objInsMaster.ImgIDIsNull);
                 item.Add("GcAddrID", objInsMaster.GcAddrID);
                 item.Add("NextDueDttm", objInsMaster.NextDueDttm, objInsMaster.NextDueDttmIsNull);
@@ -204,7 +202,7 @@ namespace RemoteInspection.DB
 
                 item.Add("Custom1", objInsMore.Custom1, objInsMore.Custom1IsNull);
                 item.Add("DeviceDB", objInsMore.IsDeviceDB, objInsMore.IsDeviceDBIsNull);
-                item.Add("Custom2", objInsMore.Custom2, objInsMore.Custom1IsNull);
+                item.Add("Custom2", objInsMore.Custom2, objInsMore.Custom2IsNull);
                 // CreatedDttm and ModifiedDttm above use the device clock at insert time, not
                 // values carried on objInsMore.
                 objDAL.Insert("InsMore", item);
@@ -264,7 +262,7 @@ namespace RemoteInspection.DB
 
                 item.Add("Custom1", objInsMore.Custom1, objInsMore.Custom1IsNull);
                 item.Add("DeviceDB", objInsMore.IsDeviceDB, objInsMore.IsDeviceDBIsNull);
-                item.Add("Custom2", objInsMore.Custom2, objInsMore.Custom1IsNull);
+                item.Add("Custom2", objInsMore.Custom2, objInsMore.Custom2IsNull);
                 objDAL.Insert("InsMore", item);
             }
             catch (Belrinia.Global.Device.ZENDATROException ZENDATROEx)
