@@ -164,7 +164,7 @@ namespace RemoteInspection.DB
 				objParamList.Add("IsDeleted",objInsOther.IsDeleted,objInsOther.IsDeletedIsNull);
 				objParamList.Add("DeviceDB",objInsOther.IsDeviceDB,objInsOther.IsDeviceDBIsNull);
 				objParamList.Add("InsType",objInsOther.InspectionType,objInsOther.InspectionTypeIsNull);  
-				objParamList.Add("InsCycle",objInsOther.InsCycle,objInsOther.InsCycleDescIsNull);  
+				objParamList.Add("InsCycle",objInsOther.InsCycle,objInsOther.InsCycleIsNull);  
 				objParamList.Add("BaseMonth",objInsOther.BaseMonth,objInsOther.BaseMonthIsNull); 
 				objParamList.Add("IsDeleted",objInsOther.IsDeleted,objInsOther.IsDeletedIsNull);
                 objParamList.Add("IsCookProtTestRec", objInsOther.IsCookProtTestRec, objInsOther.IsCookProtTestRecIsNull);
