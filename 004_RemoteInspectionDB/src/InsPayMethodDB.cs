@@ -218,7 +218,8 @@ namespace RemoteInspection.DB
                     }
 
                 }
-                // The reader is closed here only when the DAL reports a global connection.
+                // The reader is closed here when the DAL reports a global connection; the finally
+                // block below closes it on every other path.
                 if (objDAL.UseGlobalConnection)
                 {
                     if (!dr.IsClosed) dr.Close();
@@ -232,6 +233,10 @@ namespace RemoteInspection.DB
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed) dr.Close();
             }
             return itm;
         }
