@@ -218,7 +218,7 @@ namespace RemoteInspection.DB
                 alParams.Add("IsDeleted", objInsSprinkler.IsDeleted, objInsSprinkler.IsDeletedIsNull);
                 alParams.Add("DeviceDB", objInsSprinkler.IsDeviceDB, objInsSprinkler.IsDeviceDBIsNull);
                 alParams.Add("BaseMonth", objInsSprinkler.BaseMonth, objInsSprinkler.BaseMonthIsNull);
-                alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleDescIsNull);
+                alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleIsNull);
                 alParams.Add("IsFull", objInsSprinkler.IsFull, objInsSprinkler.IsFullIsNull);
                 alParams.Add("IsTestrecords", objInsSprinkler.IsTestRecords, objInsSprinkler.IsTestRecordsIsNull);
                 alParams.Add("IsBasement", objInsSprinkler.IsBasement, objInsSprinkler.IsBasementIsNull);
@@ -285,7 +285,7 @@ namespace RemoteInspection.DB
                 alParams.Add("IsDeleted", objInsSprinkler.IsDeleted, objInsSprinkler.IsDeletedIsNull);
                 alParams.Add("LastInsDttm", objInsSprinkler.LastInsDttm, objInsSprinkler.LastInsDttmIsNull, DALDBType.DateTime);
                 alParams.Add("BaseMonth", objInsSprinkler.BaseMonth, objInsSprinkler.BaseMonthIsNull);
-                alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleDescIsNull);
+                alParams.Add("InsCycle", objInsSprinkler.InsCycle, objInsSprinkler.InsCycleIsNull);
                 alParams.Add("IsFull", objInsSprinkler.IsFull, objInsSprinkler.IsFullIsNull);
                 alParams.Add("IsTestrecords", objInsSprinkler.IsTestRecords, objInsSprinkler.IsTestRecordsIsNull);
                 alParams.Add("IsBasement", objInsSprinkler.IsBasement, objInsSprinkler.IsBasementIsNull);
@@ -813,7 +813,8 @@ namespace RemoteInspection.DB
         /// <summary>
         /// Lists every sprinkler of one registration within one jurisdiction, ordered by SeqNo,
         /// with the joined descriptions and Comments. It runs on the caller's DAL passed by ref, so
-        /// it shares that connection. This method never closes the reader it opens.
+        /// it shares that connection. The reader is closed here only when the global connection is
+        /// in use.
         /// </summary>
         public InsSprinklerList SelectAllSprinklerByList(ref DALUtil objDAL, long RegID, Int32 JurisID)
         {
@@ -1017,6 +1018,10 @@ namespace RemoteInspection.DB
                         }
                         // add the object to the list
                         objInsSprinklerList.Add(objInsSprinkler);
+                    }
+                    if (objDAL.UseGlobalConnection && !iDtReader.IsClosed)
+                    {
+                        iDtReader.Close();
                     }
                 }
             }
