@@ -275,6 +275,8 @@ namespace RemoteInspection.DB
             {
                 // Only clears the local reference. The list built so far is still returned.
                 objInsUtility = null;
+                if (objDAL.UseGlobalConnection && reader != null && !reader.IsClosed)
+                    reader.Close();
             }
             return objInsUtilityList;
         }
