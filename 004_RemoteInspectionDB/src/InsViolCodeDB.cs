@@ -351,12 +351,11 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(dr.GetValue(29)))
                         {
-                            objInsViolCode.Custom1 = dr.GetString(29);
+                            objInsViolCode.Custom2 = dr.GetString(29);
                         }
-                        if (DALUtil.IsValueNull(dr.GetValue(30)))
-                        {
-                            objInsViolCode.Custom2 = dr.GetString(30);
-                        }
+                        // Column 30 (IVC.Custom3) is not read: Custom3 carries the Coded
+                        // description of the Priority, which the violation screen shows as the
+                        // severity.
                         if (DALUtil.IsValueNull(dr.GetValue(31)))
                         {
                             objInsViolCode.Custom3 = dr.GetString(31);
