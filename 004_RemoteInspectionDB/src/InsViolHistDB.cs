@@ -213,7 +213,7 @@ namespace RemoteInspection.DB
                     }
                 }
                 // The reader is closed here only when the DAL shares a global connection.
-                // Otherwise this method leaves it open as returned by GetCursor.
+                // Otherwise it is closed by the finally block below.
                 if (objDAL.UseGlobalConnection && !dbReader.IsClosed)
                 {
                     dbReader.Close();
@@ -226,6 +226,13 @@ namespace RemoteInspection.DB
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                if (dbReader != null && !dbReader.IsClosed)
+                {
+                    dbReader.Close();
+                }
             }
             return objInsViolHist;
         }
