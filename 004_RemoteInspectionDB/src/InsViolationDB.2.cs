@@ -270,14 +270,12 @@ namespace  RemoteInspection.DB
                 
                 object VSeqNo = objDAL.GetUniq(strSQL);
                 // When no violation matches, the SQL max returns a null value. strSQL1 is built
-                // whenever GetUniq returns a non-null object, so the outcome in that case depends
-                // on how GetUniq represents a database null.
-                if (VSeqNo != null)
+                // and run only when GetUniq returns an actual value.
+                if (VSeqNo != null && VSeqNo != DBNull.Value && !string.IsNullOrEmpty(VSeqNo.ToString()))
                 {
                     strSQL1 = "update insviolationtemp set violseqno=" + VSeqNo + ",devicedb=1 where insdueid='" + EscapeSqlLiteral(InsDueID) + "' and instype='" + EscapeSqlLiteral(InsType) + "' and regid='" + EscapeSqlLiteral(RegID) + "'";
+                    objDAL.Execute(strSQL1);
                 }
-
-                objDAL.Execute(strSQL1);
 			}
 			catch (ZENDATROException zendatroEx)
 			{
@@ -296,21 +294,30 @@ namespace  RemoteInspection.DB
       /// </summary>
       public void UpdateSystemViolation(ref DALUtil objDAL, InsViolation objInsViolation)
 			{
-				string strSQL1 = null;
 				try
 				{
-					// Every value is written as a quoted text literal using its default ToString
-					// form. This includes the booleans, the dates and ViolationID. Stored dates
-					// therefore follow the current culture's date format.
-					strSQL1 = "update Insviolation set IsInspected ='" + objInsViolation.IsInspected + "' , IsAbated = '" + objInsViolation.IsAbated + "' , DeviceDB = '" + objInsViolation.IsDeviceDB + 
-                        "' , AbateDttm = '" + objInsViolation.AbateDttm + "' , IsTimeExt ='" + objInsViolation.IsTimeExt + 
-                        "' , TimeExtDttm ='" + objInsViolation.TimeExtDttm + "' , Severity ='" + EscapeSqlLiteral(objInsViolation.SeverityCode) + 
-                        "' , IsImminentHazard = '" + objInsViolation.IsImminentHazard + "' , IsPrintViolDescr = '" + objInsViolation.IsPrintViolDescr + 
-                        "' , IsRecurring = '" + objInsViolation.IsRecurring + "' , IsPremRemoved ='" + objInsViolation.IsPremRemoved + 
-                        "' , IsPremClosed ='" + objInsViolation.IsPremClosed + "' , IsPremVacated ='" + objInsViolation.IsPremVacated + 
-                        "' , IHRemoved = '" + EscapeSqlLiteral(objInsViolation.IHRemoved) + "' , IHDeadLineDate ='" + objInsViolation.IHDeadLineDate + 
-                        "' , IHDeadLineTime ='" + EscapeSqlLiteral(objInsViolation.IHDeadLineTime) + "' where ViolationID = '" + objInsViolation.ViolationID + "' ";
-					objDAL.Execute(strSQL1);
+					// Every value is written as a parameter, in the same way as the full Update,
+					// with each IsNull flag sending a database null.
+					DALParamList objParams = new DALParamList();
+					objParams.Add("IsInspected", objInsViolation.IsInspected, objInsViolation.IsInspectedIsNull);
+					objParams.Add("IsAbated", objInsViolation.IsAbated, objInsViolation.IsAbatedIsNull);
+					objParams.Add("DeviceDB", objInsViolation.IsDeviceDB, objInsViolation.IsDeviceDBIsNull);
+					objParams.Add("AbateDttm", objInsViolation.AbateDttm, objInsViolation.AbateDttmIsNull, DALDBType.DateTime);
+					objParams.Add("IsTimeExt", objInsViolation.IsTimeExt);
+					objParams.Add("TimeExtDttm", objInsViolation.TimeExtDttm);
+					objParams.Add("Severity", objInsViolation.SeverityCode, objInsViolation.SeverityCodeIsNull);
+					objParams.Add("IsImminentHazard", objInsViolation.IsImminentHazard, objInsViolation.IsImminentHazardIsNull);
+					objParams.Add("IsPrintViolDescr", objInsViolation.IsPrintViolDescr, objInsViolation.IsPrintViolDescrIsNull);
+					objParams.Add("IsRecurring", objInsViolation.IsRecurring, objInsViolation.IsRecurringIsNull);
+					objParams.Add("IsPremRemoved", objInsViolation.IsPremRemoved, objInsViolation.IsPremRemovedIsNull);
+					objParams.Add("IsPremClosed", objInsViolation.IsPremClosed, objInsViolation.IsPremClosedIsNull);
+					objParams.Add("IsPremVacated", objInsViolation.IsPremVacated, objInsViolation.IsPremVacatedIsNull);
+					objParams.Add("IHRemoved", objInsViolation.IHRemoved, objInsViolation.IHRemovedIsNull);
+					objParams.Add("IHDeadLineDate", objInsViolation.IHDeadLineDate, objInsViolation.IHDeadLineDateIsNull);
+					objParams.Add("IHDeadLineTime", objInsViolation.IHDeadLineTime, objInsViolation.IHDeadLineTimeIsNull);
+					DALWhereList objWhere = new DALWhereList();
+					objWhere.Add("ViolationID", Operator.EQ, objInsViolation.ViolationID);
+					objDAL.Update("Insviolation", objParams, objWhere);
 				}
 				catch (ZENDATROException zendatroEx)
 				{
