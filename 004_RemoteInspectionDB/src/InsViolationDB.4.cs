@@ -342,7 +342,8 @@ namespace RemoteInspection.DB
                  
                 }
 
-                // The reader is closed here only when the utility is using its global connection.
+                // The reader is closed here when the utility is using its global connection, and
+                // by the finally block on every other path.
                 if (util.UseGlobalConnection)
                 {
                     if (!reader.IsClosed)
@@ -358,6 +359,11 @@ namespace RemoteInspection.DB
             catch (Exception ex1)
             {
                 throw ex1;
+            }
+            finally
+            {
+                if (reader != null && !reader.IsClosed)
+                    reader.Close();
             }
 
             // This is null when the query returned no row.
