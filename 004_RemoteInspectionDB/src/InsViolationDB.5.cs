@@ -465,7 +465,7 @@ namespace RemoteInspection.DB
             {
                 // The finally block closes the reader on every path, but only for the global
                 // connection.
-                if (objDAL.UseGlobalConnection)
+                if (objDAL.UseGlobalConnection && objDataReader != null)
                 {
                     if (!objDataReader.IsClosed)
                     {
