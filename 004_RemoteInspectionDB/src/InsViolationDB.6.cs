@@ -325,7 +325,7 @@ namespace RemoteInspection.DB
                 }
                 // The reader is closed here only when the global connection is in use. Otherwise
                 // its cleanup is left to DALUtil's handling of that connection.
-                if (_dbConnect.UseGlobalConnection && !cur.IsClosed)
+                if (_dbConnect.UseGlobalConnection && cur != null && !cur.IsClosed)
                 {
                     cur.Close();
                 }
