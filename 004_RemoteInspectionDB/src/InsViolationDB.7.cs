@@ -626,6 +626,7 @@ namespace RemoteInspection.DB
                     if (obj3 != null && obj3.GetType().ToString() != "System.DBNull")
                     {
                         cretVal = Convert.ToInt64(obj3);
+                        l_InsViolation.InsDueID = cretVal;
                     }
 
                     sSQL = "select instype from insduetemp where regid=" + RegID.ToString()
