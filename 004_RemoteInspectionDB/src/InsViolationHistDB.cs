@@ -356,7 +356,7 @@ namespace RemoteInspection.DB
 
                 // As in the list method, the reader is closed only when the global connection is
                 // in use.
-                if (objDAL.UseGlobalConnection && drInsViolationHist.IsClosed == false)
+                if (objDAL.UseGlobalConnection && drInsViolationHist != null && drInsViolationHist.IsClosed == false)
                     drInsViolationHist.Close();
             }
             catch (ZENDATROException Ex)
@@ -410,7 +410,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(drResultSet.GetValue(2)) == true)
                             objInsViolationHist.RegID = drResultSet.GetInt64(2);
                         if (DALUtil.IsValueNull(drResultSet.GetValue(3)) == true)
-                            objInsViolationHist.JurisID = drResultSet.GetInt16(3);
+                            objInsViolationHist.JurisID = drResultSet.GetInt32(3);
                         if (DALUtil.IsValueNull(drResultSet.GetValue(4)) == true)
                             objInsViolationHist.SeqNo = drResultSet.GetInt16(4);
                         if (DALUtil.IsValueNull(drResultSet.GetValue(5)) == true)
@@ -468,7 +468,7 @@ namespace RemoteInspection.DB
                 }
                 // The reader is closed here only when the DALUtil uses the global connection.
                 // Otherwise it is left as the DALUtil returned it.
-                if (objDAL.UseGlobalConnection && drResultSet.IsClosed == false)
+                if (objDAL.UseGlobalConnection && drResultSet != null && drResultSet.IsClosed == false)
                     drResultSet.Close();
             }
             catch (ZENDATROException Ex)
