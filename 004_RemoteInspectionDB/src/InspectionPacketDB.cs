@@ -68,7 +68,7 @@ namespace RemoteInspection.DB
             {
                 // The reader is closed here only when the DAL shares a global connection.
                 // Otherwise it is left to the DAL. objDr is still null if GetCursor threw.
-                if (objDAL.UseGlobalConnection && !objDr.IsClosed)
+                if (objDAL.UseGlobalConnection && objDr != null && !objDr.IsClosed)
                     objDr.Close();
             }
 
@@ -90,11 +90,9 @@ namespace RemoteInspection.DB
 
             try
             {
-                // AND binds before OR, so this reads as (DeviceDB = 1 and InsStatus = '1' and
-                // RegID is null) or RegID < 0. Any row with a negative RegID qualifies whatever
-                // its DeviceDB or InsStatus. Add parentheses only if that is the intended
-                // grouping.
-                sqlStr = "Select distinct RefID from Inshistory where DeviceDB = 1 and InsStatus = '1' and RegID is null or RegID < 0";
+                // Only device-made histories (DeviceDB = 1) in status '1' qualify, and only when
+                // their RegID is null or negative.
+                sqlStr = "Select distinct RefID from Inshistory where DeviceDB = 1 and InsStatus = '1' and (RegID is null or RegID < 0)";
 
                 objDr = objDAL.GetCursor(sqlStr);
 
@@ -505,10 +503,12 @@ namespace RemoteInspection.DB
             catch (ZENDATROException ex)
             {
                 ZENDATROLog.Debug("InspectionPackedDB", ex.Message);
+                throw ex;
             }
             catch (Exception ex)
             {
                 ZENDATROLog.Debug("InspectionPackedDB", ex.Message);
+                throw ex;
             }
           
             return objInspectionPacket;
@@ -588,6 +588,7 @@ namespace RemoteInspection.DB
                 }
                 catch (Exception ex)
                 {
+                    throw ex;
                 }
                 try
                 {
@@ -614,6 +615,7 @@ namespace RemoteInspection.DB
                 }
                 catch (Exception ex)
                 {
+                    throw ex;
                 }
                 try
                 {
@@ -1055,10 +1057,9 @@ namespace RemoteInspection.DB
                 try
                 {
                     objHydrantTestList = objHydranttestDB.GetCompletedHydrantTestList(RefID);
-                    // Reading element zero throws when the list is null or empty. The outer catch
-                    // (Exception) logs that and rethrows it, so a hydrant with no test rows aborts
-                    // the whole packet instead of returning one without tests.
-                    long test = objHydrantTestList[0].HydrantTestID;
+                    // Element zero is read only when the list has rows, so a hydrant with no test
+                    // rows gives a packet without tests.
+                    long test = (objHydrantTestList != null && objHydrantTestList.Count > 0) ? objHydrantTestList[0].HydrantTestID : long.MinValue;
                 }
                 catch (Exception ex)
                 {
@@ -2383,7 +2384,7 @@ namespace RemoteInspection.DB
         }
 
         /// <summary>
-        /// Reset the DeviceDB flags of the registration tables and clear the flag tables
+        /// Reset the DeviceDB flags of the registration tables and clear the flag tables of its address
         /// </summary>
         /// <param name="RegID"></param>
         public void ResetReg(long RegID)
@@ -2412,10 +2413,11 @@ namespace RemoteInspection.DB
                 objDAL.Execute("update TxtMaster set DeviceDb = 0 where RefID = " + RegID.ToString());
                 objDAL.Execute("update TxtDtl set DeviceDb = 0 where RefID = " + RegID.ToString());
 
-                // These two deletes have no RegID filter. Resetting one registration empties the
-                // address and hazmat flag tables for every address on the device.
-                objDAL.Execute("delete from GcAddrFlag ");
-                objDAL.Execute("delete from GchazmatFlag");
+                // These two deletes are limited to the address of this registration in InsMaster.
+                DALWhereList objRegWhereList = new DALWhereList();
+                objRegWhereList.Add("@RegID", Operator.EQ, RegID);
+                objDAL.InsertEx("delete from GcAddrFlag" + RegAddressFilter("GcAddrFlag"), objRegWhereList);
+                objDAL.InsertEx("delete from GchazmatFlag" + RegAddressFilter("GchazmatFlag"), objRegWhereList);
                 // This runs after the TxtDtl update above has set DeviceDb to 0 for this RefID. It
                 // therefore removes only rows of other RefIDs that still have devicedb = 1. Moving
                 // it before the update would also delete this registration's device-made detail
@@ -2430,6 +2432,14 @@ namespace RemoteInspection.DB
             {
                 throw ex;
             }
+        }
+
+        private static string RegAddressFilter(string TableName)
+        {
+            return " where exists (select 1 from InsMaster IM where IM.RegID = @RegID" +
+                " and " + TableName + ".StreetID = IM.StreetID and" +
+                " case when (" + TableName + ".Premise is null or " + TableName + ".Premise = '') then (IM.Premise is null or IM.Premise = '') else (IM.Premise = " + TableName + ".Premise) end and" +
+                " case when (" + TableName + ".AptNo is null or " + TableName + ".AptNo = '') then (IM.AptNo is null or IM.AptNo = '') else (IM.AptNo = " + TableName + ".AptNo) end)";
         }
 
         public void ResetHydrant(long HydrantID, InsResultPacket objInsResultPacket)
