@@ -265,7 +265,7 @@ namespace RemoteInspection.DB
                         }
                         if (Desc != string.Empty)
                         {
-                            strColumns = strColumns + " AND CL.CheckListName @Desc";
+                            strColumns = strColumns + " AND CL.CheckListName LIKE @Desc";
                             objWhereList.Add("@Desc", Operator.LIKE, "%" + Desc + "%");
                         }
                         strColumns = strColumns + " Order By CL.CheckListName ";
@@ -277,7 +277,11 @@ namespace RemoteInspection.DB
                 }
 
                 ZENDATROTrace.Debug(TraceWeight.DebugClass, "Calling GetCursor for Non coded tables.");
-                if (strTable != "")
+                if (strQuery != "")
+                {
+                    objReader = objDAL.GetCursorEx(strQuery, objWhereList);
+                }
+                else if (strTable != "")
                 {
                     objReader = objDAL.GetCursor(strTable, strColumns, objWhereList);
                 }
