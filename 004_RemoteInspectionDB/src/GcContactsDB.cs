@@ -37,7 +37,7 @@ namespace RemoteInspection.DB
                 ParamList.Add("FullName", objContacts.FullName, objContacts.IsFullNameNull);
                 ParamList.Add("NameStreetID", objContacts.NameStreetID, objContacts.IsNameStreetIDNull);
                 ParamList.Add("NamePremisNo", objContacts.NamePremisNo, objContacts.IsNamePremisNoNull);
-                ParamList.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsAptNoNull);
+                ParamList.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsNameAptNoNull);
                 ParamList.Add("NameAddress1", objContacts.NameAddress1, objContacts.IsNameAddress1Null);
                 ParamList.Add("NameAddress2", objContacts.NameAddress2, objContacts.IsNameAddress2Null);
                 ParamList.Add("NameCity", objContacts.NameCity, objContacts.IsNameCityNull);
@@ -138,7 +138,7 @@ namespace RemoteInspection.DB
                 ParamList.Add("FullName", objContacts.FullName, objContacts.IsFullNameNull);
                 ParamList.Add("NameStreetID", objContacts.NameStreetID, objContacts.IsNameStreetIDNull);
                 ParamList.Add("NamePremisNo", objContacts.NamePremisNo, objContacts.IsNamePremisNoNull);
-                ParamList.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsAptNoNull);
+                ParamList.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsNameAptNoNull);
                 ParamList.Add("NameAddress1", objContacts.NameAddress1, objContacts.IsNameAddress1Null);
                 ParamList.Add("NameAddress2", objContacts.NameAddress2, objContacts.IsNameAddress2Null);
                 ParamList.Add("NameCity", objContacts.NameCity, objContacts.IsNameCityNull);
@@ -203,7 +203,7 @@ namespace RemoteInspection.DB
                 ParamList.Add("FullName", objContacts.FullName, objContacts.IsFullNameNull);
                 ParamList.Add("NameStreetID", objContacts.NameStreetID, objContacts.IsNameStreetIDNull);
                 ParamList.Add("NamePremisNo", objContacts.NamePremisNo, objContacts.IsNamePremisNoNull);
-                ParamList.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsAptNoNull);
+                ParamList.Add("NameAptNo", objContacts.NameAptNo, objContacts.IsNameAptNoNull);
                 ParamList.Add("NameAddress1", objContacts.NameAddress1, objContacts.IsNameAddress1Null);
                 ParamList.Add("NameAddress2", objContacts.NameAddress2, objContacts.IsNameAddress2Null);
                 ParamList.Add("NameCity", objContacts.NameCity, objContacts.IsNameCityNull);
