@@ -487,9 +487,9 @@ namespace RemoteInspection.DB
                 else
                 {
                     // With no usable sort key from GetOrderByQuery the list falls back to
-                    // IsNoEntry ascending, so every paged query still has an ORDER BY and
-                    // LIMIT/OFFSET pages follow one order.
-                    sbSQL.Append(" order by isnoentry asc LIMIT 100 OFFSET " + Index.ToString());
+                    // IsNoEntry ascending, then the due record ID, so every paged query still has
+                    // an ORDER BY and LIMIT/OFFSET pages follow one order.
+                    sbSQL.Append(" order by isnoentry asc, ID.InsdueID asc LIMIT 100 OFFSET " + Index.ToString());
                 }
                 dbReader = dalUtil.GetCursor(sbSQL.ToString());
 
