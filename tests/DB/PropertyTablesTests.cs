@@ -54,5 +54,75 @@ namespace RemoteInspection.Tests.DB
             Assert.Equal("1 Main St", permit.Location);
             Assert.Equal("Final", new InsPermitInspectionDB().Select(110).InsName);
         }
+
+        [Fact]
+        public void FirePump_EditReadsTheLastTestDateNotTheLastInspectionDate()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsFirepumpDB().Insert(ref dal, new InsFirepump { FirepumpID = 120, RegID = 10, JurisID = 1, SeqNo = 1, PumpLocation = "Pump room",
+                LastInsDttm = new DateTime(2025, 1, 10), LastTestDttm = new DateTime(2025, 6, 20) });
+
+            InsFirepump pump = new InsFirepumpDB().Select(120);
+            Assert.Equal(new DateTime(2025, 6, 20), pump.LastTestDttm.Date);
+            Assert.Equal(new DateTime(2025, 1, 10), pump.LastInsDttm.Date);
+        }
+
+        [Fact]
+        public void Sprinkler_EditKeepsACycleThatHasNoCodedDescription()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            InsSprinklerDB sprinklers = new InsSprinklerDB();
+            sprinklers.Insert(ref dal, new InsSprinkler { SprinklerID = 120, RegID = 10, JurisID = 1, SeqNo = 1, SprinkType = "WET", InsCycle = "QTR" }, 1);
+
+            InsSprinkler sprinkler = sprinklers.Select(120);
+            sprinkler.AreaProt = "Lobby";
+            sprinklers.Update(ref dal, sprinkler, 1);
+            Assert.Equal("QTR", sprinklers.Select(120).InsCycle);
+
+            sprinkler.AreaProt = "Basement";
+            sprinklers.DeviceUpdate(ref dal, sprinkler, 1);
+            Assert.Equal("QTR", sprinklers.Select(120).InsCycle);
+        }
+
+        [Fact]
+        public void AddressFlags_RegistrationPacketTakesOnlyItsOwnFlags()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new GcAddrFlagDB().Insert(ref dal, new GcAddrFlag { AddrFlagID = 50, JurisID = 1, RegID = 10, StreetID = 3, Description = "Dog on site", IsDeviceDB = 1 });
+            new GcAddrFlagDB().Insert(ref dal, new GcAddrFlag { AddrFlagID = 51, JurisID = 1, RegID = 20, StreetID = 4, Description = "Gate code", IsDeviceDB = 1 });
+
+            Assert.Equal(50, new GcAddrFlagDB().SelectAllgcAddrFlag(10).Single().AddrFlagID);
+            GcAddrFlagList upload = new GcAddrFlagDB().SelectAlluploadgcAddrFlag(20);
+            Assert.Equal(1, upload.Count);
+            Assert.Equal(51, upload[0].AddrFlagID);
+        }
+
+        [Fact]
+        public void ResettingAnUploadedRegistration_KeepsTheFlagsOfOtherAddresses()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, StreetID = 3, Premise = "9" });
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 11, JurisID = 1, StreetID = 4, Premise = "200" });
+            new GcAddrFlagDB().Insert(ref dal, new GcAddrFlag { AddrFlagID = 50, JurisID = 1, RegID = 10, StreetID = 3, Premise = "9", Description = "Dog on site", ProductID = 2 });
+            new GcAddrFlagDB().Insert(ref dal, new GcAddrFlag { AddrFlagID = 51, JurisID = 1, RegID = 11, StreetID = 4, Premise = "200", Description = "Gate code", ProductID = 2 });
+
+            new InspectionPacketDB().ResetReg(10);
+
+            Assert.Null(new GcAddrFlagDB().Select(50, 1));
+            Assert.Equal("Gate code", new GcAddrFlagDB().Select(51, 1).Description);
+        }
+
+        [Fact]
+        public void AnInProgressInspectionOfADeviceRegistration_IsNoCompletedPermitInspection()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            dal.Execute("insert into InsHistory (InsHistoryID, RegID, JurisID, DeviceDB, InsStatus) values (70, -5, 1, 1, '2')");
+            Assert.Empty(new InspectionPacketDB().RetrieveCompletedPermitInsID());
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
@@ -22,6 +23,20 @@ namespace RemoteInspection.Tests.DB
             HazmatList page = hazmat.GetChemicalName("", 1, 1);
             Assert.Equal(3, page.Count);
             Assert.Equal("Gasoline", page[0].ChemicalName);
+        }
+
+        [Fact]
+        public void HazmatFlags_UploadTakesOnlyTheRegistrationsOwnFlags()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new GcHazMatFlagDB().Insert(ref dal, new GcHazMatFlag { HazMatFlagID = 60, HazMatID = 61, JurisID = 1, RegID = 10, ChemicalName = "Chlorine", IsDeviceDB = 1 });
+            new GcHazMatFlagDB().Insert(ref dal, new GcHazMatFlag { HazMatFlagID = 62, HazMatID = 63, JurisID = 1, RegID = 20, ChemicalName = "Propane", IsDeviceDB = 1 });
+
+            HazMatFlagList upload = new GcHazMatFlagDB().GetAllHazmatlist(10);
+            Assert.Equal(1, upload.Count);
+            Assert.Equal(60, upload[0].HazMatFlagID);
+            Assert.Equal(62, new GcHazMatFlagDB().SelectAllHazmatFlag(20).Single().HazMatFlagID);
         }
     }
 }
