@@ -178,7 +178,26 @@ namespace RemoteInspection.DB
         /// <paramref name="objInsEscape">InsEscape class reference</paramref>
         public void DeviceUpdate(ref DALUtil objDAL, InsEscape objInsEscape)
         {
-            string selQry = null;
+            DeviceUpdate(ref objDAL, objInsEscape, true);
+        }
+        #endregion
+
+        #region DeviceUpdateFor2020
+        /// <summary>
+        /// To update a record using EscapeID of 'InsEscape' table. Unlike DeviceUpdate, InsCycle
+        /// and CompanyID are not touched, so values already stored in those columns stay as they
+        /// are.
+        /// </summary>        
+        /// <paramref name="objDAL">DALUtil class reference</paramref>		
+        /// <paramref name="objInsEscape">InsEscape class reference</paramref>
+        public void DeviceUpdateFor2020(ref DALUtil objDAL, InsEscape objInsEscape)
+        {
+            DeviceUpdate(ref objDAL, objInsEscape, false);
+        }
+        #endregion
+
+        private void DeviceUpdate(ref DALUtil objDAL, InsEscape objInsEscape, bool WithCycleAndCompany)
+        {
             try
             {
                 // Values are passed as parameters, as in Update; a null text value is passed as
@@ -188,8 +207,11 @@ namespace RemoteInspection.DB
                 objDALparam.Add("EscapeLoc", objInsEscape.EscapeLoc ?? "", false);
                 objDALparam.Add("LastInsDttm", objInsEscape.LastInsDttm, objInsEscape.LastInsDttmIsNull, DALDBType.DateTime);
                 objDALparam.Add("Comments", objInsEscape.Comments ?? "", false);
-                objDALparam.Add("InsCycle", objInsEscape.InsCycle ?? "", false);
-                objDALparam.Add("CompanyID", objInsEscape.CompanyID, false);
+                if (WithCycleAndCompany)
+                {
+                    objDALparam.Add("InsCycle", objInsEscape.InsCycle ?? "", false);
+                    objDALparam.Add("CompanyID", objInsEscape.CompanyID, false);
+                }
                 objDALparam.Add("DeviceDB", objInsEscape.IsDeviceDB, false);
 
                 DALWhereList objDALWhereList = new DALWhereList();
@@ -206,55 +228,6 @@ namespace RemoteInspection.DB
                 throw exp;
             }
         }
-        #endregion
-
-        #region DeviceUpdateFor2020
-        /// <summary>
-        /// To update a record using EscapeID of 'InsEscape' table.
-        /// </summary>        
-        /// <paramref name="objDAL">DALUtil class reference</paramref>		
-        /// <paramref name="objInsEscape">InsEscape class reference</paramref>
-        public void DeviceUpdateFor2020(ref DALUtil objDAL, InsEscape objInsEscape)
-        {
-            string selQry = null;
-            try
-            {
-                // Same parameters as DeviceUpdate, but InsCycle and CompanyID are not touched, so
-                // values already stored in those columns stay as they are.
-                DALParamList objDALparam = new DALParamList();
-                objDALparam.Add("EscapeType", objInsEscape.EscapeType ?? "", false);
-                objDALparam.Add("EscapeLoc", objInsEscape.EscapeLoc ?? "", false);
-                objDALparam.Add("LastInsDttm", objInsEscape.LastInsDttm, objInsEscape.LastInsDttmIsNull, DALDBType.DateTime);
-                objDALparam.Add("Comments", objInsEscape.Comments ?? "", false);
-                objDALparam.Add("DeviceDB", objInsEscape.IsDeviceDB, false);
-
-                DALWhereList objDALWhereList = new DALWhereList();
-                objDALWhereList.Add("EscapeID", Operator.EQ, objInsEscape.EscapeID);
-                objDAL.Update("InsEscape", objDALparam, objDALWhereList);
-            }
-            catch (ZENDATROException exp)
-            {
-                throw exp;
-
-            }
-            catch (Exception exp)
-            {
-                throw exp;
-            }
-        }
-        #endregion
-
-        #region EscapeQuotes
-        /// <summary>
-        /// Doubles single quotes so a value can be placed inside a SQL string literal.
-        /// </summary>
-        private static string EscapeQuotes(string value)
-        {
-            // Each single quote becomes two, so O'Brien is written as O''Brien inside the quotes;
-            // null passes through as null.
-            return value == null ? null : value.Replace("'", "''");
-        }
-        #endregion
 
         #region GetSquenceNo
 
