@@ -226,10 +226,10 @@ namespace RemoteInspection.DB
                     ", CreatedDttm, ModifiedPFID, ModifiedDttm";
             IDataReader objDataReader = null;
             CRInvoiceDtl objCRInvoiceDtl = null;
-            // This DALUtil is created per call and is closed in the finally block below.
-            DALUtil objDAL = new DALUtil();
             try
             {
+                // This DALUtil is created per call and is not closed in this method.
+                DALUtil objDAL = new DALUtil();
                 DALWhereList objWhere = new DALWhereList();
                 objWhere.Add("InvoiceDtlID", Operator.EQ, InvoiceDtlID);
                 objDataReader = objDAL.GetCursor("CRInvoiceDtl", strColumn, objWhere);
@@ -336,7 +336,6 @@ namespace RemoteInspection.DB
                 {
                     objDataReader.Close();
                 }
-                objDAL.Close();
             }
             // Returns null when no line has the given id.
             return objCRInvoiceDtl;
@@ -528,7 +527,7 @@ namespace RemoteInspection.DB
                     }
                 }
                 // The reader is closed here only when the DAL uses the global connection. objDAL
-                // itself is closed in the finally block.
+                // itself is not closed in this method.
                 if (objDAL.UseGlobalConnection && !objDataReader.IsClosed)
                 {
                     objDataReader.Close();
@@ -551,7 +550,6 @@ namespace RemoteInspection.DB
                 {
                     objDataReader.Close();
                 }
-                objDAL.Close();
             }
 
             // The returned list is never null. It is empty when no row matches or when GetCursor

@@ -390,7 +390,7 @@ namespace RemoteInspection.DB
         public GcAddrFlagList SelectGcAddrFlagList(long StreetID, string Premise, string AptNo, int JurisID, long RegID)
         {
             GcAddrFlag AddrFlag = new GcAddrFlag();
-            DALUtil objDAL = null;
+            DALUtil objDAL = new DALUtil();
             GcAddrFlagList objGcAddrFlagList = new GcAddrFlagList();
             IDataReader objIDataReader = null;
             StringBuilder sqlString = null;
@@ -520,10 +520,6 @@ namespace RemoteInspection.DB
             finally
             {
                 sqlString = null;
-                if (objDAL != null)
-                {
-                    objDAL.Close();
-                }
             }
             return objGcAddrFlagList;
         }
@@ -634,7 +630,7 @@ namespace RemoteInspection.DB
         public List<GcAddrFlag> SelectAllgcAddrFlag(long RegID)
         {
             GcAddrFlag AddrFlag = null;
-            DALUtil objDAL = null;
+            DALUtil objDAL = new DALUtil();
             StringBuilder sqlString = null;
             IDataReader objIDataReader = null;
             List<GcAddrFlag> objGcAddrFlagList = new List<GcAddrFlag>();
@@ -767,10 +763,6 @@ namespace RemoteInspection.DB
             {
                 sqlString = null;
                 AddrFlag = null;
-                if (objDAL != null)
-                {
-                    objDAL.Close();
-                }
             }
             return objGcAddrFlagList;
         }
@@ -783,7 +775,7 @@ namespace RemoteInspection.DB
         public GcAddrFlagList SelectAlluploadgcAddrFlag(long RegID)
         {
             GcAddrFlag AddrFlag = null;
-            DALUtil objDAL = null;
+            DALUtil objDAL = new DALUtil();
             StringBuilder sqlString = null;
             IDataReader objIDataReader = null;
             GcAddrFlagList objGcAddrFlagList = new GcAddrFlagList();
@@ -912,10 +904,6 @@ namespace RemoteInspection.DB
             {
                 sqlString = null;
                 AddrFlag = null;
-                if (objDAL != null)
-                {
-                    objDAL.Close();
-                }
             }
             return objGcAddrFlagList;
         }
