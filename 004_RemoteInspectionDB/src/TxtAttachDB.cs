@@ -262,12 +262,12 @@ namespace RemoteInspection.DB
                         {
                             objTxtAttach.FileName = objCursor.GetString(4);
                             // A stored name holding a triple underscore is cut back to the part
-                            // after its last underscore, so "abc___photo.jpg" becomes "photo.jpg".
-                            // A name like "abc___my_photo.jpg" becomes "photo.jpg", because the
-                            // cut is made at the last underscore and not at the marker.
+                            // after that marker, so "abc___photo.jpg" becomes "photo.jpg".
+                            // A name like "abc___my_photo.jpg" becomes "my_photo.jpg", because the
+                            // cut is made at the marker and not at the last underscore.
                             if (objTxtAttach.FileName.Contains("___"))
                             {
-                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.LastIndexOf('_') + 1);
+                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.IndexOf("___") + 3);
                             }
                         }
                         if (DALUtil.IsValueNull(objCursor.GetValue(5))) objTxtAttach.Category = objCursor.GetString(5);
@@ -359,10 +359,10 @@ namespace RemoteInspection.DB
                         {
                             objTxtAttach.FileName = objCursor.GetString(4);
                             // Same name trimming as in Select: everything up to and including the
-                            // last underscore is dropped when the name holds a triple underscore.
+                            // first triple underscore is dropped when the name holds one.
                             if (objTxtAttach.FileName.Contains("___"))
                             {
-                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.LastIndexOf('_') + 1);
+                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.IndexOf("___") + 3);
                             }
                         }
                         if (DALUtil.IsValueNull(objCursor.GetValue(5))) objTxtAttach.Category = objCursor.GetString(5);
@@ -457,10 +457,10 @@ namespace RemoteInspection.DB
                         {
                             objTxtAttach.FileName = objCursor.GetString(4);
                             // Same name trimming as in Select: everything up to and including the
-                            // last underscore is dropped when the name holds a triple underscore.
+                            // first triple underscore is dropped when the name holds one.
                             if (objTxtAttach.FileName.Contains("___"))
                             {
-                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.LastIndexOf('_') + 1);
+                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.IndexOf("___") + 3);
                             }
                         }
                         if (DALUtil.IsValueNull(objCursor.GetValue(5))) objTxtAttach.Category = objCursor.GetString(5);
@@ -750,10 +750,10 @@ namespace RemoteInspection.DB
                         {
                             objTxtAttach.FileName = objCursor.GetString(4);
                             // Same name trimming as in Select: everything up to and including the
-                            // last underscore is dropped when the name holds a triple underscore.
+                            // first triple underscore is dropped when the name holds one.
                             if (objTxtAttach.FileName.Contains("___"))
                             {
-                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.LastIndexOf('_') + 1);
+                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.IndexOf("___") + 3);
                             }
                         }
                         if (DALUtil.IsValueNull(objCursor.GetValue(5))) objTxtAttach.Category = objCursor.GetString(5);
@@ -846,10 +846,10 @@ namespace RemoteInspection.DB
                         {
                             objTxtAttach.FileName = objCursor.GetString(4);
                             // Same name trimming as in Select: everything up to and including the
-                            // last underscore is dropped when the name holds a triple underscore.
+                            // first triple underscore is dropped when the name holds one.
                             if (objTxtAttach.FileName.Contains("___"))
                             {
-                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.LastIndexOf('_') + 1);
+                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.IndexOf("___") + 3);
                             }
                         }
                         if (DALUtil.IsValueNull(objCursor.GetValue(5))) objTxtAttach.Category = objCursor.GetString(5);
@@ -1003,10 +1003,10 @@ namespace RemoteInspection.DB
                         {
                             objTxtAttach.FileName = objCursor.GetString(4);
                             // Same name trimming as in Select: everything up to and including the
-                            // last underscore is dropped when the name holds a triple underscore.
+                            // first triple underscore is dropped when the name holds one.
                             if (objTxtAttach.FileName.Contains("___"))
                             {
-                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.LastIndexOf('_') + 1);
+                                objTxtAttach.FileName = objTxtAttach.FileName.Substring(objTxtAttach.FileName.IndexOf("___") + 3);
                             }
                         }
                         if (DALUtil.IsValueNull(objCursor.GetValue(5))) objTxtAttach.Category = objCursor.GetString(5);
