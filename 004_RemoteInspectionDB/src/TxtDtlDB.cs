@@ -350,7 +350,7 @@ namespace RemoteInspection.DB
                     }
                 }
                 // The reader is closed here only when the DAL uses its global connection.
-                if (objDAL.UseGlobalConnection && !objIDR.IsClosed)
+                if (objDAL.UseGlobalConnection && objIDR != null && !objIDR.IsClosed)
                 {
                     objIDR.Close();
                 }
@@ -463,7 +463,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if (objDAL.UseGlobalConnection && !objIDR.IsClosed)
+                if (objDAL.UseGlobalConnection && objIDR != null && !objIDR.IsClosed)
                 {
                     objIDR.Close();
                 }
@@ -543,7 +543,7 @@ namespace RemoteInspection.DB
                     }
                 }
 
-                if (objDAL.UseGlobalConnection && !objIDR.IsClosed)
+                if (objDAL.UseGlobalConnection && objIDR != null && !objIDR.IsClosed)
                 {
                     objIDR.Close();
                 }
