@@ -461,6 +461,7 @@ namespace RemoteInspection.DB
             }
             catch (System.Exception ex)
             {
+                throw ex;
             }
         }
       
