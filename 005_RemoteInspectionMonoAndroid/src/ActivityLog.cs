@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Net;
 using Android.Content;
 using Android.Net;
@@ -383,9 +384,8 @@ namespace RemoteInspection.MonoAndroid
         }
         /// <summary>
         /// Each handler added here is removed in OnPause, so resume and pause cycles do not stack
-        /// duplicate subscriptions. The approval and hold radio Click handlers and
-        /// InspectorgridAdapter.evtdeleteMailId are not removed there, so they gain one more
-        /// subscription on every resume.
+        /// duplicate subscriptions. The approval and hold radio Click handlers are not removed
+        /// there, so they gain one more subscription on every resume.
         /// </summary>
         protected override void OnResume()
         {
@@ -426,7 +426,7 @@ namespace RemoteInspection.MonoAndroid
                 btn_addInspectors.Click += Btn_addInspectors_Click;
 
                 // evtdeleteMailId is a static event on the adapter type, so the subscription is
-                // shared across instances and outlives this screen.
+                // shared across instances; it is removed again in OnPause.
                 InspectorgridAdapter.evtdeleteMailId += InspectorgridAdapter_evtdeleteMailId;
 
                 // Upload stays disabled until bindinglist finds at least one activity after the
@@ -662,6 +662,7 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.evtStatusYes -= ViewModel_evtStatusYes;
                 ViewModel.evtStatusNo -= ViewModel_evtStatusNo;
                 btn_addInspectors.Click -= Btn_addInspectors_Click;
+                InspectorgridAdapter.evtdeleteMailId -= InspectorgridAdapter_evtdeleteMailId;
 
                 // Finish is called only after back or the map-back button, so pausing for a QA
                 // form or other screen keeps this one alive.
@@ -909,16 +910,18 @@ namespace RemoteInspection.MonoAndroid
                     {
                         if (!string.IsNullOrEmpty(txt_addInspectors.Text))
                         {
-                            // A new list is also created whenever no inspector is picked. If
-                            // objInsInspector is null, the Find below then throws and the catch
-                            // shows the message.
-                            if (objInsInspectorList == null || objInsInspector == null)
+                            // A new list is created only when none exists yet.
+                            if (objInsInspectorList == null)
                             {
                                 objInsInspectorList = new InsInspectorList();
                             }
                             // Duplicates are detected by PFID, so the same person cannot be added
                             // twice under different text.
-                            if (objInsInspectorList.Find(objInsInspector.PFID))
+                            if (objInsInspector == null)
+                            {
+                                ViewModel.ActivityLogErrorAlert("Require Entry missing");
+                            }
+                            else if (objInsInspectorList.Find(objInsInspector.PFID))
                             {
                                 ViewModel.ActivityLogErrorAlert("Inspector name already exist");
                             }
@@ -1457,10 +1460,9 @@ namespace RemoteInspection.MonoAndroid
                 // TextChanged handler calls this, so a partial entry leaves Hours untouched.
                 if (!string.IsNullOrEmpty(ViewModel.ActivityStartDt) && !string.IsNullOrEmpty(ViewModel.ActivityStartTime) && !string.IsNullOrEmpty(ViewModel.ActivityEndDt) && !string.IsNullOrEmpty(ViewModel.ActivityEndTime))
                 {
-                    // Dates are stored as "MM-dd-yy" strings, so Convert.ToDateTime parses them
-                    // with the current culture. A culture with day-first order may swap day and
-                    // month or throw.
-                    if (Convert.ToDateTime(ViewModel.ActivityStartDt) == Convert.ToDateTime(ViewModel.ActivityEndDt))
+                    // Dates are stored as "MM-dd-yy" strings, so they are parsed with the
+                    // invariant culture, which reads the month first.
+                    if (Convert.ToDateTime(ViewModel.ActivityStartDt, CultureInfo.InvariantCulture) == Convert.ToDateTime(ViewModel.ActivityEndDt, CultureInfo.InvariantCulture))
                     {
                         // Identical time strings mean no worked time. This is checked before
                         // parsing so that zero gives "00:00" without calling CalculateHoursWorked.
@@ -1484,24 +1486,22 @@ namespace RemoteInspection.MonoAndroid
                             // Only an end date after the start date is computed here. Equal dates
                             // take the branch above, and an earlier end date is rejected by
                             // ValidateDateDiff.
-                            if (DateTime.Parse(ViewModel.ActivityEndDt) > DateTime.Parse(ViewModel.ActivityStartDt))
+                            if (DateTime.Parse(ViewModel.ActivityEndDt, CultureInfo.InvariantCulture) > DateTime.Parse(ViewModel.ActivityStartDt, CultureInfo.InvariantCulture))
                             {
                                 TimeSpan diff = Convert.ToDateTime(ViewModel.ActivityEndTime) - Convert.ToDateTime(ViewModel.ActivityStartTime);
-                                TimeSpan diffDay = Convert.ToDateTime(ViewModel.ActivityEndDt) - Convert.ToDateTime(ViewModel.ActivityStartDt);
+                                TimeSpan diffDay = Convert.ToDateTime(ViewModel.ActivityEndDt, CultureInfo.InvariantCulture) - Convert.ToDateTime(ViewModel.ActivityStartDt, CultureInfo.InvariantCulture);
                                 var hrsDifference = diff.TotalHours;
                                 var MinDifference = diff.TotalMinutes;
                                 double totalDays = diffDay.TotalDays + 1;
                                 // For a multi-day range, the same daily time window is counted on
                                 // every day, inclusive of both ends. Example: 08:00 to 10:00 from
                                 // day 1 to day 3 gives diff = 120 minutes and totalDays = 3, so
-                                // 360 / 60 = 6.0. The result is decimal hours, not hours and
-                                // minutes.
-                                double totalminutes = (Convert.ToDouble(diff.TotalMinutes * totalDays)) / 60;
-                                totalminutes = Math.Round(totalminutes, 2);
-                                // The decimal point becomes a colon, so 7.5 hours is shown as
-                                // "7:5", not "7:30". A window whose end time is before its start
-                                // time gives a negative total, which leaves Hours empty.
-                                ViewModel.Hours = totalminutes > 0 ? System.Convert.ToString(totalminutes).Replace('.', ':') : "";
+                                // 360 minutes, shown as "06:00" in hours and minutes.
+                                double totalminutes = Convert.ToDouble(diff.TotalMinutes * totalDays);
+                                totalminutes = Math.Round(totalminutes);
+                                // A window whose end time is before its start time gives a
+                                // negative total, which leaves Hours empty.
+                                ViewModel.Hours = totalminutes > 0 ? ((long)totalminutes / 60).ToString().PadLeft(2, '0') + ":" + ((long)totalminutes % 60).ToString().PadLeft(2, '0') : "";
                             }
                         }
                         catch (Exception ex)
@@ -1535,8 +1535,8 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (!string.IsNullOrEmpty(ViewModel.ActivityStartDt) && !string.IsNullOrEmpty(ViewModel.ActivityEndDt))
                 {
-                    DateTime dValue = Convert.ToDateTime(ViewModel.ActivityStartDt);
-                    if (Convert.ToDateTime(ViewModel.ActivityEndDt) >= dValue)
+                    DateTime dValue = Convert.ToDateTime(ViewModel.ActivityStartDt, CultureInfo.InvariantCulture);
+                    if (Convert.ToDateTime(ViewModel.ActivityEndDt, CultureInfo.InvariantCulture) >= dValue)
                     {
                         ValidDate = true;
                     }
@@ -2056,11 +2056,16 @@ namespace RemoteInspection.MonoAndroid
                         ViewModel.CurrentActivityIndex = e.Position;
                         ViewModel.cmdEditActivityLog.Execute();
 
-                        // This assumes cmdEditActivityLog leaves objInsInspectorList non-null. A
-                        // null list throws here and the catch shows the message.
-                        if (ViewModel.objInsInspectorList.Count > 0)
+                        // An entry without crew leaves objInsInspectorList null, which clears the
+                        // screen's list too.
+                        if (ViewModel.objInsInspectorList != null && ViewModel.objInsInspectorList.Count > 0)
                         {
                             objInsInspectorList = ViewModel.objInsInspectorList;
+                            RenameInsBtn();
+                        }
+                        else
+                        {
+                            objInsInspectorList = null;
                             RenameInsBtn();
                         }
                     }
@@ -2149,8 +2154,8 @@ namespace RemoteInspection.MonoAndroid
                     Button btn_no = (Button)Errordialog.FindViewById(Resource.Id.btn_no);
                     btn_yes.Click += delegate
                     {
-                        // Yes saves without dismissing, so the dialog stays until a later alert or
-                        // pause replaces it.
+                        // Yes closes the prompt and then saves.
+                        Errordialog.Dismiss();
                         ViewModel.cmdSaveActivity.Execute();
                     };
                     btn_no.Click += delegate
@@ -2206,7 +2211,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.ActivityLogErrorAlert(ex.Message);
+                ZENDATROLog.Debug(ex.Message);
             }
         }
         public void AlertDialog()
