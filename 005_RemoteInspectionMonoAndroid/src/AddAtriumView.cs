@@ -69,6 +69,7 @@ namespace RemoteInspection.MonoAndroid
                 objInsAtriumList = null;
                 if (objAtrium != null)
                 {
+                    Grid.Adapter = null;
                     objAtrium.Dispose();
                 }
                 objAtrium = null;
@@ -89,8 +90,8 @@ namespace RemoteInspection.MonoAndroid
         protected override void OnPause()
         {
             base.OnPause();
-            // Unlike the elevator room screen, this pause dismisses any open spinner and dialog
-            // before dropping them, so neither outlives the window.
+            // Unlike the elevator room screen, this pause dismisses the open dialog as well as the
+            // spinner before dropping them, so neither outlives the window.
             try
             {
                 ViewModel.Debug("OnPause method is calling...");
