@@ -373,7 +373,7 @@ namespace RemoteInspection.MonoAndroid
                 IsUpdate = 1;
 
                 // Only rows that already have a PhoneID above 0 mark an edit of an existing
-                // number; rows with no id yet are treated as new when saved in edit mode.
+                // number; rows with no id yet are rewritten in place but stay marked as new.
                 if (ViewModel.PhoneNoList[Convert.ToInt32(position)].PhoneID > 0)
                 {
                     AppGlobal.IsEditSystem = true;
@@ -413,9 +413,10 @@ namespace RemoteInspection.MonoAndroid
                         else
                         {
 
-                            // In edit mode CreatePhNbrObj updates the selected row only when
-                            // IsEditSystem was set by grid_ItemClick (that is, the row has a
-                            // PhoneID above 0); otherwise it appends a new entry.
+                            // In edit mode CreatePhNbrObj updates a row selected in the grid,
+                            // marking it as changed only when IsEditSystem was set by
+                            // grid_ItemClick (that is, the row has a PhoneID above 0); with no
+                            // selected row it appends a new entry.
                             CreatePhNbrObj();
 
                             ViewModel.InsertAdditionalDevicePh();
@@ -505,8 +506,8 @@ namespace RemoteInspection.MonoAndroid
 
         /// <summary>
         /// Adds a new GCPhoneNumber built from the new-entry fields, or, in edit mode with a
-        /// selected row that already has an id, rewrites that row and marks it with cMode 'C' and
-        /// IsDeviceDB 2. IsEditSystem is always cleared afterwards.
+        /// selected row, rewrites that row and, when it already has an id, marks it with cMode 'C'
+        /// and IsDeviceDB 2. IsEditSystem is always cleared afterwards.
         /// </summary>
         public GCPhoneNumber CreatePhNbrObj()
         {
@@ -536,14 +537,17 @@ namespace RemoteInspection.MonoAndroid
                 }
                 else
                 {
-                    if (AppGlobal.IsEditContact == 1 && AppGlobal.IsEditSystem && position != null)
+                    if (AppGlobal.IsEditContact == 1 && position != null)
                     {
                         ViewModel.PhoneNoList[Convert.ToInt32(position)].PhoneType = txt_invisible.Text;
                         ViewModel.PhoneNoList[Convert.ToInt32(position)].PhoneTypeDesc = txt_NewEntry.Text;
                         ViewModel.PhoneNoList[Convert.ToInt32(position)].PhoneNbr = txt_NewEntryNum.Text;
                         ViewModel.PhoneNoList[Convert.ToInt32(position)].Extension = txt_NewEntryExt.Text;
-                        ViewModel.PhoneNoList[Convert.ToInt32(position)].cMode = 'C';
-                        ViewModel.PhoneNoList[Convert.ToInt32(position)].IsDeviceDB = 2;//2 for update
+                        if (AppGlobal.IsEditSystem)
+                        {
+                            ViewModel.PhoneNoList[Convert.ToInt32(position)].cMode = 'C';
+                            ViewModel.PhoneNoList[Convert.ToInt32(position)].IsDeviceDB = 2;//2 for update
+                        }
                     }
                     else
                     {
@@ -589,6 +593,7 @@ namespace RemoteInspection.MonoAndroid
             {
                 position = null;
             }
+            IsUpdate = 0;
             txt_invisible.Text = string.Empty;
             txt_NewEntry.Text = string.Empty;
             txt_NewEntryNum.Text = string.Empty;
