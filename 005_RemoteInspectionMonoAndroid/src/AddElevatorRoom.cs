@@ -54,6 +54,7 @@ namespace RemoteInspection.MonoAndroid
                 objInsElevRoomList = null;
                 if (objElevatorRoom != null)
                 {
+                    Grid.Adapter = null;
                     objElevatorRoom.Dispose();
                 }
                 objElevatorRoom = null;
@@ -64,7 +65,7 @@ namespace RemoteInspection.MonoAndroid
             }
         }
         /// <summary>
-        /// Here the spinner is only dropped, not dismissed, and the dialog is left as is; handlers
+        /// Here the spinner is dismissed and dropped, and the dialog is left as is; handlers
         /// are detached in the same order as on the atrium screen.
         /// </summary>
         protected override void OnPause()
@@ -72,6 +73,7 @@ namespace RemoteInspection.MonoAndroid
             base.OnPause();
             if (spinner != null)
             {
+                spinner.Dismiss();
                 spinner = null;
             }
             ViewModel.evtElevatorRoomError -= ViewModel_evtElevatorRoomError;
@@ -81,9 +83,9 @@ namespace RemoteInspection.MonoAndroid
             // recreate the disposed adapter.
             RemoveUIDeclaration();
             ViewModel.RemoveWSEvents();
-            performback_btn.Click -= performback_btn_Click;
-            btn_uxmit.Click -= btn_uxmit_Click;
-            btn_ucancel.Click -= btn_ucancel_Click;
+            if (performback_btn != null) performback_btn.Click -= performback_btn_Click;
+            if (btn_uxmit != null) btn_uxmit.Click -= btn_uxmit_Click;
+            if (btn_ucancel != null) btn_ucancel.Click -= btn_ucancel_Click;
             // Only the back, submit and cancel buttons or the back key set this flag; other pauses
             // keep the activity alive.
             if (IsBackCalled)
