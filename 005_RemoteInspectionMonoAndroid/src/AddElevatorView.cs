@@ -86,6 +86,7 @@ namespace RemoteInspection.MonoAndroid
 
                 if (objElevator != null)
                 {
+                    Grid.Adapter = null;
                     objElevator.Dispose();
                 }
                 objElevator = null;
@@ -312,11 +313,9 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Formatting to "MM-dd-yy" and parsing it back drops the hour and minute picked in
-                // the dialog, so only the day reaches the view model. The parse depends on the
-                // current culture; if it throws, the empty catch leaves LastInsDttm unchanged and
-                // shows nothing to the user.
-                ViewModel.LastInsDttm = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                // Taking the date part drops the hour and minute picked in the dialog, so only the
+                // day reaches the view model.
+                ViewModel.LastInsDttm = date.Date;
             }
             catch (Exception)
             {
@@ -737,7 +736,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.NotifyErrorToUI(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
             }
         }
 
@@ -879,15 +878,9 @@ namespace RemoteInspection.MonoAndroid
 
 
                 //Set the values to boolean variables for Edit
-                if (objInsElevList[e.Position].IsStandBy == 1)
-                {
-                    chk_sp.Checked = true;
-                }
+                chk_sp.Checked = objInsElevList[e.Position].IsStandBy == 1;
 
-                if (objInsElevList[e.Position].IsRecall == 1)
-                {
-                    chk_recall.Checked = true;
-                }
+                chk_recall.Checked = objInsElevList[e.Position].IsRecall == 1;
 
                 // The edit command runs before the room lookup below, so
                 // ViewModel.ElevatorRoomCode already holds the selected elevator's room when the
