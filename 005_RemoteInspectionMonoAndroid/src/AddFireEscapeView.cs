@@ -26,6 +26,7 @@ namespace RemoteInspection.MonoAndroid
         private CodedList bindcodelist = null;
         private int ButtonType;
         private DateTime date;
+        private DateTime lastInspectionBeforePicker;
         private LookupControl objLookupControl;
         FireEscape objFireEscape = null;
         private bool IsBackCalled = false;
@@ -237,9 +238,9 @@ namespace RemoteInspection.MonoAndroid
         }
         private void btn_lisearch_Click(object obj, EventArgs args)
         {
-            // The previous value is cleared before the dialog opens, so cancelling the dialog
-            // leaves the view model with DateTime.MinValue even though the text box still shows
-            // the old date.
+            // The previous value is kept before it is cleared, and cancelling the dialog puts it
+            // back so the view model matches the date still shown in the text box.
+            lastInspectionBeforePicker = ViewModel.LastInspectionDttm;
             ViewModel.LastInspectionDttm = DateTime.MinValue;
             date = DateTime.Today;
             ShowDateTimeDialog();
@@ -263,6 +264,7 @@ namespace RemoteInspection.MonoAndroid
                 datetimedialog.Window.SetSoftInputMode(SoftInput.StateHidden);
                 datetimedialog.Window.SetGravity(GravityFlags.Center);
                 datetimedialog.SetCanceledOnTouchOutside(false);
+                datetimedialog.CancelEvent += (c, e) => { ViewModel.LastInspectionDttm = lastInspectionBeforePicker; };
                 datetimedialog.SetContentView(Resource.Layout.timedatepicker);
                 if (AppGlobal.DeviceSize == 7 && AppGlobal.Orientation == 0)
                 {
@@ -306,6 +308,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     try
                     {
+                        ViewModel.LastInspectionDttm = lastInspectionBeforePicker;
                         datetimedialog.Dismiss();
                     }
                     catch (Exception ex) { ViewModel.NotifyErrorToUI(ex.Message); }
@@ -318,15 +321,12 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Compares against today's date at midnight (the short date string parsed back),
-                // so any time later than 00:00 today counts as future; a date picked for today
-                // with the time picker's current hour and minute is rejected unless both are zero.
-                if ((Convert.ToDateTime(date) <= (Convert.ToDateTime(DateTime.Now.ToShortDateString()))))
+                // Compares the picked calendar day against today's date at midnight (the short
+                // date string parsed back), so any time on today's date is accepted.
+                if ((Convert.ToDateTime(date).Date <= (Convert.ToDateTime(DateTime.Now.ToShortDateString()))))
                 {
-                    // Formatting to "MM-dd-yy" and parsing back drops the time of day and folds
-                    // the year to two digits; the parse depends on the current culture reading
-                    // month first, otherwise it throws or swaps day and month.
-                    ViewModel.LastInspectionDttm = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    // Taking the date part drops the time of day picked in the dialog.
+                    ViewModel.LastInspectionDttm = date.Date;
                     et_lsdvalue.Text = ViewModel.LastInspectionDttm.ToString("MM-dd-yy");
                 }
                 else
@@ -391,8 +391,7 @@ namespace RemoteInspection.MonoAndroid
                 }
                 objInsEscapeList = null;
                 objInsEscapeList = ViewModel.objInsEscapeList;
-                // An empty or missing list leaves the grid adapter and the previous objFireEscape
-                // as they were.
+                // An empty or missing list clears the grid.
                 if (objInsEscapeList != null && objInsEscapeList.Count > 0)
                 {
                     objFireEscape = new FireEscape(this, objInsEscapeList);
@@ -401,6 +400,10 @@ namespace RemoteInspection.MonoAndroid
                     // reloaded.
                     Grid.ItemClick -= OnListItemClick;
                     Grid.ItemClick += OnListItemClick;
+                }
+                else
+                {
+                    Grid.Adapter = null;
                 }
             }
             catch (Exception ex) { ViewModel.NotifyErrorToUI(ex.Message); }

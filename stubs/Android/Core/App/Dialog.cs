@@ -50,14 +50,23 @@ namespace Android.App
             lock (Host.Dialogs) Host.Dialogs.Add(this);
         }
 
+        public event EventHandler DismissEvent;
+
+        public event EventHandler CancelEvent;
+
         public virtual void Dismiss()
         {
             if (!IsShowing) return;
             IsShowing = false;
             lock (Host.Dialogs) Host.Dialogs.Remove(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
-        public virtual void Cancel() { Dismiss(); }
+        public virtual void Cancel()
+        {
+            if (IsShowing) CancelEvent?.Invoke(this, EventArgs.Empty);
+            Dismiss();
+        }
 
         public void Hide() { Dismiss(); }
     }
