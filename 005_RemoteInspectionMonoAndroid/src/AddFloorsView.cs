@@ -58,7 +58,10 @@ namespace RemoteInspection.MonoAndroid
                 bindcodelist = null;
                 objInsFloorList = null;
                 if (objFireFloors != null)
+                {
+                    Grid.Adapter = null;
                     objFireFloors.Dispose();
+                }
                 objFireFloors = null;
                 if (objLookupControl != null)
                     objLookupControl.Dispose();
@@ -392,7 +395,7 @@ namespace RemoteInspection.MonoAndroid
                 }
                 objInsFloorList = null;
                 objInsFloorList = ViewModel.objInsFloorList;
-                // With an empty or null list the grid keeps its previous adapter.
+                // With an empty or null list the grid's adapter is cleared.
                 if (objInsFloorList != null && objInsFloorList.Count > 0)
                 {
                     objFireFloors = new FireFloors(this, objInsFloorList);
@@ -401,6 +404,10 @@ namespace RemoteInspection.MonoAndroid
                     // loads.
                     Grid.ItemClick -= OnListItemClick;
                     Grid.ItemClick += OnListItemClick;
+                }
+                else
+                {
+                    Grid.Adapter = null;
                 }
                 setExposures();
                 SetTotalSqFeet();
