@@ -309,7 +309,10 @@ namespace RemoteInspection.MonoAndroid
             try
             {
                 dialog = new Dialog(this);
-                objProgressDialog = new ProgressDialog(this);
+                if (objProgressDialog == null)
+                {
+                    objProgressDialog = new ProgressDialog(this);
+                }
 
                 // Every handler added here is removed in OnPause, so resuming repeatedly never
                 // stacks duplicate handlers. Keep the two lists in step.
