@@ -565,8 +565,8 @@ namespace RemoteInspection.MonoAndroid
             { }
         }
         /// <summary>
-        /// The grid adapter is replaced only when the list has items. For an empty result, the
-        /// previous adapter stays in place.
+        /// The grid adapter is replaced when the list has items. For an empty result, the grid
+        /// is cleared.
         /// </summary>
         private void ViewModel_evtLoadLockBoxFinished()
         {
@@ -588,6 +588,11 @@ namespace RemoteInspection.MonoAndroid
                     // Same remove-then-add pattern, because this handler runs on every reload.
                     Grid.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(OnListItemClick);
                     Grid.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(OnListItemClick);
+                }
+                else
+                {
+                    objLockBox = null;
+                    Grid.Adapter = null;
                 }
             }
             catch (Exception ex)
