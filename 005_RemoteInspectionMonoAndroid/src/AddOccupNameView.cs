@@ -629,6 +629,14 @@ namespace RemoteInspection.MonoAndroid
                 if (ViewModel.CurrentIndex == 0 && ParentRegDialog == null)
                 {
                     ParentRegDialog = new Dialog(this);
+                    var regDialog = ParentRegDialog;
+                    ParentRegDialog.DismissEvent += (s, ev) =>
+                    {
+                        if (ParentRegDialog == regDialog)
+                        {
+                            ParentRegDialog = null;
+                        }
+                    };
                     ParentRegDialog.Window.SetSoftInputMode(SoftInput.StateHidden);
                     ParentRegDialog.Window.RequestFeature(WindowFeatures.NoTitle);
                     ParentRegDialog.SetContentView(Resource.Layout.viewlist_occupancymaster);
@@ -1422,8 +1430,8 @@ namespace RemoteInspection.MonoAndroid
                                     {
                                         if (string.IsNullOrEmpty(ViewModel.NameRelation))
                                         {
-                                            ViewModel.NameRelation = objCodedList[i].Description;
-                                            ViewModel.NameRelationAndCode = objCodedList[i].Description + "!" + objCodedList[i].CodeValue;
+                                            ViewModel.NameRelation = objCoded[i].Description;
+                                            ViewModel.NameRelationAndCode = objCoded[i].Description + "!" + objCoded[i].CodeValue;
                                         }
                                         else
                                         {
@@ -1432,8 +1440,8 @@ namespace RemoteInspection.MonoAndroid
                                             // contained in an earlier one is skipped as well.
                                             if (!ViewModel.NameRelation.Contains(objCoded[i].Description))
                                             {
-                                                ViewModel.NameRelation = ViewModel.NameRelation + "," + objCodedList[i].Description;
-                                                ViewModel.NameRelationAndCode = ViewModel.NameRelationAndCode + "," + objCodedList[i].Description + "!" + objCodedList[i].CodeValue;
+                                                ViewModel.NameRelation = ViewModel.NameRelation + "," + objCoded[i].Description;
+                                                ViewModel.NameRelationAndCode = ViewModel.NameRelationAndCode + "," + objCoded[i].Description + "!" + objCoded[i].CodeValue;
                                             }
                                         }
                                     }
@@ -1946,10 +1954,10 @@ namespace RemoteInspection.MonoAndroid
             }
         }
         /// <summary>
-        /// Searches the loaded rows by RegNo, Location or BusinessName, ignoring case. When there
-        /// are matches, AllParentRegList is replaced by them, so later clicks and further searches
-        /// work on the filtered set. When nothing matches, the grid keeps its current rows.
-        /// Clearing the box rebinds whatever AllParentRegList holds at that point.
+        /// Searches the page the view model loaded by RegNo, Location or BusinessName, ignoring
+        /// case. When there are matches, AllParentRegList is replaced by them, so later clicks
+        /// work on the filtered set. When nothing matches, the grid is cleared. Clearing the box
+        /// rebinds the whole page.
         /// </summary>
         void Custtxt_codevalue_TextChanged(object C, TextChangedEventArgs e)
         {
@@ -1957,6 +1965,7 @@ namespace RemoteInspection.MonoAndroid
                 try
                 {
                     SearchParentRegList = new InsMasterList();
+                    AllParentRegList = ViewModel.objInsMasterList;
                     if (!string.IsNullOrEmpty(custtxt_codevalue.Text))
                     {
                         if (AllParentRegList != null)
@@ -1984,10 +1993,10 @@ namespace RemoteInspection.MonoAndroid
                                         objParentRegNoDetails.BaseStreetID = AllParentRegList[i].BaseStreetID;
                                     }
 
-                                    // The base apartment and premise are taken from the row's own
-                                    // AptNo and Premise.
-                                    objParentRegNoDetails.BaseAptNo = AllParentRegList[i].AptNo;
-                                    objParentRegNoDetails.BasePremise = AllParentRegList[i].Premise;                                    
+                                    // The base apartment and premise are taken from the row's
+                                    // BaseAptNo and BasePremise.
+                                    objParentRegNoDetails.BaseAptNo = AllParentRegList[i].BaseAptNo;
+                                    objParentRegNoDetails.BasePremise = AllParentRegList[i].BasePremise;                                    
                                     SearchParentRegList.Add(objParentRegNoDetails);
                                 }
                             }
@@ -1996,6 +2005,10 @@ namespace RemoteInspection.MonoAndroid
                                 AllParentRegList = null;
                                 AllParentRegList = SearchParentRegList;
                                 BindParentRegList();
+                            }
+                            else
+                            {
+                                Gv_Violcode.Adapter = null;
                             }
                         }
                     }
