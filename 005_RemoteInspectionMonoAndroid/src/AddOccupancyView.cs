@@ -61,7 +61,10 @@ namespace RemoteInspection.MonoAndroid
                 objLookupControl = null;
 
                 if (objOccupancyAdaptor != null)
+                {
+                    Grid.Adapter = null;
                     objOccupancyAdaptor.Dispose();
+                }
                 objOccupancyAdaptor = null;
             }
             catch (Exception ex)
@@ -80,7 +83,10 @@ namespace RemoteInspection.MonoAndroid
                     dialog = null;
                 }
                 if (spinner != null)
+                {
+                    spinner.Dismiss();
                     spinner = null;
+                }
                 // Every subscription removed here is added again in OnResume. The two lists must
                 // stay paired, or a handler fires twice or keeps this activity alive after it is
                 // gone.
@@ -170,11 +176,11 @@ namespace RemoteInspection.MonoAndroid
 
                 if (!string.IsNullOrEmpty(txt_ocnamedesc.Text))
                 {
+                    // Typed text that differs from the picked description goes into both the
+                    // description and the code. A space name picked from the lookup keeps its code.
+                    if (txt_ocnamedesc.Text != ViewModel.OccupanySpaceNameDesc)
+                        ViewModel.OccupanySpaceNameCode = txt_ocnamedesc.Text;
                     ViewModel.OccupanySpaceNameDesc = txt_ocnamedesc.Text;
-                    // The typed text goes into both the description and the code. A space name
-                    // picked from the lookup is therefore overwritten whenever the text box is not
-                    // empty.
-                    ViewModel.OccupanySpaceNameCode = txt_ocnamedesc.Text;
                 }
                 ViewModel.cmdXmitClicked.Execute();
             }
@@ -373,8 +379,8 @@ namespace RemoteInspection.MonoAndroid
                     spinner.Dismiss();
                 objInsOccupancyList = null;
                 objInsOccupancyList = ViewModel.objAddInsOccupancyList;
-                // With an empty or null list, the grid keeps its previous adapter, so stale rows
-                // can still show.
+                // With an empty or null list, the grid keeps its previous adapter, which OnPause
+                // has already cleared.
                 if (objInsOccupancyList != null && objInsOccupancyList.Count > 0)
                 {
                     objOccupancyAdaptor = new OccupancyAdaptor(this, objInsOccupancyList);
