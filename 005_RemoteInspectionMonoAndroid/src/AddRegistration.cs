@@ -33,6 +33,7 @@ namespace RemoteInspection.MonoAndroid
         private int LookUpType = 0;
         private string CodedType = null;
         public CodedList UtilityCodedList = null;
+        private CodedList BoundCodedList = null;
         private Dialog LookUpDialog = null;
         List<GcContacts> bindGcContactList = null;
         List<GcContacts> SelectGcContactList = null;
@@ -520,11 +521,10 @@ namespace RemoteInspection.MonoAndroid
 
                 try
                 {
-                    // Branches on substrings of the view model's message. The order matters
-                    // because "Invalid Address" is also a substring of "Contacts can't be added
-                    // for Invalid Address", so that message shows the generic invalid-address
-                    // prompt.
-                    if (ViewModel.NavagationErrorMsg.Contains("Invalid Address"))
+                    // Branches on substrings of the view model's message. "Invalid Address" is
+                    // also a substring of "Contacts can't be added for Invalid Address", so the
+                    // first test excludes that message.
+                    if (ViewModel.NavagationErrorMsg.Contains("Invalid Address") && !ViewModel.NavagationErrorMsg.Contains("Contacts can't be added for Invalid Address"))
                     {
                         ShowMessage();
                         // The wording "Do you want to continue?" must stay as it is: the Cancel
@@ -939,17 +939,14 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // UtilityCodedList is overwritten with the filtered list here. The filter lambdas
-                // in CodedList then search this narrowed list, so typing more narrows the previous
-                // result; clearing a box rebinds this same narrowed list and does not bring back
-                // the full one.
-                UtilityCodedList = objCSZ;
-                // A null or empty list leaves the grid with its previous adapter, so a filter with
-                // no matches keeps the last matches on screen.
-                if (UtilityCodedList != null && UtilityCodedList.Count > 0)
+                // The bound list is kept in BoundCodedList, so the filter lambdas in CodedList
+                // always search the full UtilityCodedList.
+                BoundCodedList = objCSZ;
+                // A null list leaves the grid with its previous adapter; an empty list clears it.
+                if (BoundCodedList != null)
                 {
                     GridView gv_lookup_codedlist = (GridView)LookUpDialog.FindViewById(Resource.Id.gv_lookup_codedlist);
-                    gv_lookup_codedlist.Adapter = new LookupControl(this, UtilityCodedList, LookUpType);
+                    gv_lookup_codedlist.Adapter = new LookupControl(this, BoundCodedList, LookUpType);
                     // Removed before it is added so that repeated rebinding while filtering leaves
                     // one handler on the grid.
                     gv_lookup_codedlist.ItemClick -= new System.EventHandler<Android.Widget.AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
@@ -1174,8 +1171,8 @@ namespace RemoteInspection.MonoAndroid
             try
             {
                 // Indexes the list last bound to the grid, which BindingLookUp stores in
-                // UtilityCodedList, so the position matches the filtered rows.
-                Coded objCoded = UtilityCodedList[e.Position];
+                // BoundCodedList, so the position matches the filtered rows.
+                Coded objCoded = BoundCodedList[e.Position];
                 // Branches on CodedType, the display caption set in Coded_Button_Click, not on the
                 // button tag; a caption changed there must be changed here too, or the item falls
                 // through to the not-found message.
