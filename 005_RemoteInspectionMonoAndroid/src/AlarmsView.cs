@@ -47,6 +47,7 @@ namespace RemoteInspection.MonoAndroid
         LookupControl objLookupControl;
 
         bool IsBackCalled;
+        bool IsAlarmLoaded;
 
         Button performback_btn;
         Button btn_uxmit;
@@ -173,9 +174,9 @@ namespace RemoteInspection.MonoAndroid
                 btn_uxmit.Click += btn_uxmit_Click;
                 btn_ucancel.Click += btn_ucancel_Click;
 
-                // Existing alarm data is reloaded on every resume when editing. Completion arrives
-                // through evtLoadAlarmFinished.
-                if (AppGlobal.IsEditSystem)
+                // Existing alarm data is loaded when editing until a load has finished. Completion
+                // arrives through evtLoadAlarmFinished.
+                if (AppGlobal.IsEditSystem && !IsAlarmLoaded)
                 {
                     ViewModel.cmdIsEditAlarm.Execute();
                 }
@@ -679,6 +680,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
+                IsAlarmLoaded = true;
                 PropertyActionChanged();
             }
             catch (Exception ex)
@@ -751,8 +753,7 @@ namespace RemoteInspection.MonoAndroid
                 chk_annunciator.Checked = ViewModel.IsAnnunciator == 1;
                 txt_allocesc.Enabled = chk_annunciator.Checked ? true : false;
 
-                // This setting is overwritten by the unconditional enable at the end of this
-                // method, so the date button always ends up enabled.
+                // The date button is enabled only for cycles that require a last test date.
                 btn_aldate.Enabled = ret;
 
                 // Hidden first so that a reload which no longer qualifies for the due-date row
@@ -795,8 +796,6 @@ namespace RemoteInspection.MonoAndroid
                 {
                     chk_test.Checked = false;
                 }
-
-                btn_aldate.Enabled = true;
             }
             catch (Exception error)
             {
@@ -836,6 +835,8 @@ namespace RemoteInspection.MonoAndroid
                 {
                     try
                     {
+                        Gv_PfDetails.ItemClick -= OnCodedListItemClick;
+                        Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                         // A fresh list on every keystroke. Item clicks on filtered rows read this
                         // field, so it must match what the adapter currently shows.
                         bindcodelist = new CodedList();
@@ -871,8 +872,8 @@ namespace RemoteInspection.MonoAndroid
                                     objLookupControl = new LookupControl(this, bindcodelist, 2);
                                     Gv_PfDetails.Adapter = objLookupControl;
                                     // Removing the handler before adding it prevents duplicate
-                                    // calls when the filter is typed repeatedly. Note that the
-                                    // unfiltered handler attached earlier is not removed.
+                                    // calls when the filter is typed repeatedly. Both handlers
+                                    // are detached at the start of each text change.
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -911,6 +912,8 @@ namespace RemoteInspection.MonoAndroid
                 {
                     try
                     {
+                        Gv_PfDetails.ItemClick -= OnCodedListItemClick;
+                        Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                         bindcodelist = new CodedList();
                         if (!string.IsNullOrEmpty(custtxt_codedesc.Text))
                         {
@@ -1014,10 +1017,10 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Compares against midnight today, so any time on today's date counts as "in the
-                // future". Only dates before today are accepted. A rejected date clears both the
+                // Compares calendar dates, so any time on today's date is accepted. Only dates
+                // after today are rejected. A rejected date clears both the
                 // field and the view model value (DateTime.MinValue).
-                if ((Convert.ToDateTime(date)) <= (Convert.ToDateTime(DateTime.Now.ToShortDateString())))
+                if ((Convert.ToDateTime(date)).Date <= DateTime.Today)
                 {
                     et_alcurrendate.Text = date.ToString("MM-dd-yy");
                     ViewModel.LastTestDate = date;
@@ -1142,6 +1145,35 @@ namespace RemoteInspection.MonoAndroid
                 {
                     ViewModel.AlarmTypeCode = codedlist.CodeValue;
                     ViewModel.AlarmTypeDesc = codedlist.Description;
+                }
+                else if (ButtonType == 2)
+                {
+                    ViewModel.SupervisionTypeCode = codedlist.CodeValue;
+                    ViewModel.SupervisionTypeDesc = codedlist.Description;
+                }
+                else if (ButtonType == 4)
+                {
+                    ViewModel.InsBaseMonthCode = codedlist.CodeValue;
+                    ViewModel.InsBaseMonthDesc = codedlist.Description;
+                }
+                else if (ButtonType == 5)
+                {
+                    // Ask for confirmation before changing the cycle of an existing system
+                    if (AppGlobal.IsEditSystem && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != codedlist.CodeValue)
+                    {
+                        AlertDialog(codedlist.CodeValue, codedlist.Description);
+                        return;
+                    }
+
+                    ViewModel.InsCycleCode = codedlist.CodeValue;
+                    ViewModel.InsCycleDesc = codedlist.Description;
+                    PropertyActionChanged();
+                }
+                else if (ButtonType == 6)
+                {
+                    ViewModel.AlarmCompanyCode = codedlist.CodeValue;
+                    ViewModel.AlarmCompanyDesc = codedlist.Description;
+                    ViewModel.CompanyID = !string.IsNullOrEmpty(codedlist.Custom1) ? Convert.ToInt64(codedlist.Custom1) : Int64.MinValue;
                 }
 
                 dialog.Dismiss();
