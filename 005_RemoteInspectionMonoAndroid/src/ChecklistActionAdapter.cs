@@ -69,6 +69,8 @@ namespace RemoteInspection.MonoAndroid
 
             // A recycled row keeps the previous item's tick and text, so it is reset here before
             // this item's saved state is applied.
+            holder.chk_action.Click -= holder.ClickHandler;
+            holder.et_actiondesc.TextChanged -= holder.TCCahngeHandler;
             holder.et_actiondesc.Enabled = false;
             holder.et_actiondesc.Text = "";
             holder.chk_action.Checked = false;
