@@ -446,6 +446,7 @@ namespace RemoteInspection.MonoAndroid
                 // state changes.
                 ViewModel.CodeBookID = String.IsNullOrEmpty(listItem.CodeValue) ? long.MinValue : Convert.ToInt64(listItem.CodeValue);
                 ViewModel.CodeBookName = listItem.Description;
+                this.ParentId = long.MinValue;
                 ViewModel.SelectedViolCode = "";
                 ViewModel.SelectedViolCodeDesc = "";
                 ViewModel.SelectedNoticeTxt = "";
@@ -760,6 +761,7 @@ namespace RemoteInspection.MonoAndroid
                             ViewModel.SelectedNoticeTxt = "";
                             codedesc.LoadData("<Html></Html>", "text/html", "UTF-8");
                             ParentIds.Add(objInsViolCodeList[i].ParentID);
+                            this.ParentId = long.MinValue;
                             // Loads the children of CurrentParentID. The result comes back through
                             // the Finish or Completed event, which rebinds both tables.
                             ViewModel.cmdGetViolationCode.Execute();
