@@ -99,6 +99,7 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.evtContactsLoaded += new BelriniaNotification(ViewModel_evtContactsLoaded);
                 ViewModel.evtContactsLoadedStart += new BelriniaNotification(ViewModel_evtContactsLoadedStart);
                 ViewModel.evtContactsLoadedEnd += new BelriniaNotification(ViewModel_evtContactsLoadedEnd);
+                ViewModel.evtEditContactLoaded += new BelriniaNotification(ViewModel_evtEditContactLoaded);
                 performback_btn.Click += new EventHandler(performback_btn_Click);
                 btn_menu.Click += new EventHandler(btn_menu_Click);
                 // The registration status event triggers a reload of the header from the data
