@@ -54,6 +54,9 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder.txt_phone = view.FindViewById<TextView>(Resource.Id.txt_phone);
                 ViewHolder.txt_relation = view.FindViewById<TextView>(Resource.Id.txt_relation);
                 ViewHolder.btn_cedit = view.FindViewById<Button>(Resource.Id.btn_cedit);
+                ViewHolder.name_colors = ViewHolder.txt_name.TextColors;
+                ViewHolder.phone_colors = ViewHolder.txt_phone.TextColors;
+                ViewHolder.relation_colors = ViewHolder.txt_relation.TextColors;
                 view.Tag = ViewHolder;
             }
             else
@@ -80,17 +83,24 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder.txt_type.Text = "FD";
                 ViewHolder.txt_type.SetTextColor(Android.Graphics.Color.Red);
             }
-            // Only inactive contacts ("0") get a text colour set, so a recycled row can keep dark
-            // red from an earlier contact.
+            // Inactive contacts ("0") are shown in dark red; other contacts get the layout's
+            // original text colours back.
             if (item.IsActive == "0")
             {
                 ViewHolder.txt_name.SetTextColor(Android.Graphics.Color.DarkRed);
                 ViewHolder.txt_phone.SetTextColor(Android.Graphics.Color.DarkRed);
                 ViewHolder.txt_relation.SetTextColor(Android.Graphics.Color.DarkRed);
             }
+            else
+            {
+                ViewHolder.txt_name.SetTextColor(ViewHolder.name_colors);
+                ViewHolder.txt_phone.SetTextColor(ViewHolder.phone_colors);
+                ViewHolder.txt_relation.SetTextColor(ViewHolder.relation_colors);
+            }
             ViewHolder.txt_name.Text = !string.IsNullOrEmpty(item.FullName) ? item.FullName : "";
             // The phone text is set only when the first number exists and is non-empty; otherwise
-            // a recycled row keeps its previous text.
+            // it stays empty.
+            ViewHolder.txt_phone.Text = "";
             if (item.GcPhoneNoList != null)
             {
                 if (item.GcPhoneNoList.Count > 0)
@@ -130,6 +140,9 @@ namespace RemoteInspection.MonoAndroid
             public TextView txt_relation;
             public Button btn_cedit;
             public EventHandler ClickHandler;            
+            public Android.Content.Res.ColorStateList name_colors;
+            public Android.Content.Res.ColorStateList phone_colors;
+            public Android.Content.Res.ColorStateList relation_colors;
         }
 
     }

@@ -43,6 +43,8 @@ namespace Android.Widget
         /// <summary>Stand-in: the text colour last set (kept, not drawn).</summary>
         public Color TextColor { get; private set; }
 
+        public Android.Content.Res.ColorStateList TextColors { get { return new Android.Content.Res.ColorStateList { Color = TextColor }; } }
+
         public Typeface Typeface { get; private set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
@@ -58,6 +60,8 @@ namespace Android.Widget
         public void SetText(Java.Lang.ICharSequence value) { Text = value?.ToString(); }
 
         public void SetTextColor(Color color) { TextColor = color; }
+
+        public void SetTextColor(Android.Content.Res.ColorStateList colors) { TextColor = colors.Color; }
 
         public void SetHintTextColor(Color color) { }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Android platform: Android.Content.Res (resources, configuration, assets). The device
+// Stand-in for the Android platform: Android.Content.Res (resources, configuration, assets, colour lists). The device
 // is a 10-inch tablet held upright: 1200 x 1920 pixels at 224 dpi.
 namespace Android.Content.Res
 {
@@ -10,6 +10,12 @@ namespace Android.Content.Res
     }
 
     public class AssetManager : Java.Lang.Object { }
+
+    /// <summary>Stand-in: a view's text colours, kept as the one colour it was built from.</summary>
+    public class ColorStateList : Java.Lang.Object
+    {
+        internal Android.Graphics.Color Color;
+    }
 
     public class Resources : Java.Lang.Object
     {
