@@ -53,6 +53,7 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder.txt_notes = view.FindViewById<TextView>(Resource.Id.txt_notes);
                 ViewHolder.btn_cpedit = view.FindViewById<Button>(Resource.Id.btn_cpedit);
                 ViewHolder.btn_cpdelete = view.FindViewById<Button>(Resource.Id.btn_cpdelete);
+                ViewHolder.defaultColors = new Android.Content.Res.ColorStateList[] { ViewHolder.txt_order.TextColors, ViewHolder.txt_phtype.TextColors, ViewHolder.txt_phone.TextColors, ViewHolder.txt_extphno.TextColors, ViewHolder.txt_notes.TextColors };
                 view.Tag = ViewHolder;
             }
             else
@@ -65,8 +66,8 @@ namespace RemoteInspection.MonoAndroid
             // Both buttons share one handler, so it must come off both before a new one is
             // attached for the current position.
             ViewHolder.btn_cpdelete.Click -= ViewHolder.ClickHandler;
-            // Only inactive numbers (0) get red text; no colour is reset for active ones, so
-            // recycled rows can stay red.
+            // Only inactive numbers (0) get red text; active ones get the layout's original
+            // colours back.
             if (item.IsActive == 0)
             {
                 ViewHolder.txt_order.SetTextColor(Android.Graphics.Color.Red);
@@ -75,13 +76,25 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder.txt_extphno.SetTextColor(Android.Graphics.Color.Red);
                 ViewHolder.txt_notes.SetTextColor(Android.Graphics.Color.Red);
             }
+            else
+            {
+                ViewHolder.txt_order.SetTextColor(ViewHolder.defaultColors[0]);
+                ViewHolder.txt_phtype.SetTextColor(ViewHolder.defaultColors[1]);
+                ViewHolder.txt_phone.SetTextColor(ViewHolder.defaultColors[2]);
+                ViewHolder.txt_extphno.SetTextColor(ViewHolder.defaultColors[3]);
+                ViewHolder.txt_notes.SetTextColor(ViewHolder.defaultColors[4]);
+            }
             ViewHolder.txt_order.Text = item.OrderNo.ToString();
             ViewHolder.txt_phtype.Text = !string.IsNullOrEmpty(item.PhoneTypeDesc) ? item.PhoneTypeDesc : "";
             if (!string.IsNullOrEmpty(item.PhoneNbr))
             {
-                // A number shorter than 10 characters shows blank; a null or empty number leaves
-                // the previous text in place.
+                // A number shorter than 10 characters shows blank; a null or empty number also
+                // shows blank.
                 ViewHolder.txt_phone.Text = item.PhoneNbr.Length >= 10 ? AppGlobal.FormatPhoneNbr(item.PhoneNbr) : "";
+            }
+            else
+            {
+                ViewHolder.txt_phone.Text = "";
             }
             ViewHolder.txt_extphno.Text = item.Extension;
             ViewHolder.txt_notes.Text = item.Notes;
@@ -119,6 +132,7 @@ namespace RemoteInspection.MonoAndroid
             public Button btn_cpedit;
             public Button btn_cpdelete;
             public EventHandler ClickHandler;            
+            public Android.Content.Res.ColorStateList[] defaultColors;
         }
 
     }
