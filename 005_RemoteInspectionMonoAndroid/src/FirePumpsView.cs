@@ -61,6 +61,7 @@ namespace RemoteInspection.MonoAndroid
         ProgressDialog spinner;
         LookupControl objLookupControl;
         bool IsBackCalled;
+        bool IsFirepumpLoaded;
         private String StateRegNo = string.Empty;
         Button performback_btn, btn_uxmit, btn_ucancel;
         char lblStateRegNo;
@@ -140,9 +141,9 @@ namespace RemoteInspection.MonoAndroid
                 btn_uxmit.Click += btn_uxmit_Click;
                 btn_ucancel.Click += btn_ucancel_Click;
                 
-                // In edit mode, the record is reloaded on every resume. When loading ends,
+                // In edit mode, the record is loaded until a load has finished. When loading ends,
                 // evtLoadFirepumpFinished refreshes the controls.
-                if (AppGlobal.IsEditSystem)
+                if (AppGlobal.IsEditSystem && !IsFirepumpLoaded)
                     ViewModel.cmdIsEditFirepump.Execute();
             }
             catch (Exception exe)
@@ -507,6 +508,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
+                IsFirepumpLoaded = true;
                 PropertyActionChanged();
             }
             catch (Exception ex)
@@ -638,6 +640,7 @@ namespace RemoteInspection.MonoAndroid
                                     Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
                                     // The adapter now shows the filtered list, so item taps are
                                     // routed to the handler that reads bindcodelist.
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
 
@@ -655,6 +658,7 @@ namespace RemoteInspection.MonoAndroid
                                 Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
                                 // Clearing the filter restores the full list, so taps go back to
                                 // the handler that reads NotesCodedList.
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
                             }
@@ -696,6 +700,7 @@ namespace RemoteInspection.MonoAndroid
                                 {
                                     this.objLookupControl = new LookupControl(this, bindcodelist, 2);
                                     Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
 
@@ -711,6 +716,7 @@ namespace RemoteInspection.MonoAndroid
                             {
                                 this.objLookupControl = new LookupControl(this, NotesCodedList, 2);
                                 Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
                             }
@@ -774,8 +780,6 @@ namespace RemoteInspection.MonoAndroid
                    chk_test.Checked =true;
                 else
                     chk_test.Checked = false;
-                
-                btn_SLTDate.Enabled = true;
             }
             catch (Exception exe)
             {
@@ -789,11 +793,10 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // The left side keeps the picked hour and minute, but the right side is the
-                // current date rebuilt from its short date string, so it carries no time of day. A
-                // failing date clears both the field and the model value, so a rejected date is
-                // never kept.
-                if (Convert.ToDateTime(date) <= Convert.ToDateTime(DateTime.Now.ToShortDateString()))
+                // Both sides are compared by calendar date only, so any time of day today is
+                // accepted. A failing date clears both the field and the model value, so a
+                // rejected date is never kept.
+                if (Convert.ToDateTime(date).Date <= DateTime.Today)
                 {
                     et_date.Text = date.ToString("MM-dd-yy");
                     ViewModel.LastTestDate = date;
@@ -912,6 +915,29 @@ namespace RemoteInspection.MonoAndroid
                 {
                     ViewModel.PowerSourceCode = objPfcode.CodeValue;
                     ViewModel.PowerSourceDesc = objPfcode.Description;
+                }
+                else if (ButtonType == 4)
+                {
+                    ViewModel.InsBaseMonthCode = objPfcode.CodeValue;
+                    ViewModel.InsBaseMonthDesc = objPfcode.Description;
+                }
+                else if (ButtonType == 5)
+                {
+                    if (AppGlobal.IsEditSystem && (!string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != objPfcode.CodeValue))
+                    {
+                        this.AlertDialog(objPfcode.CodeValue, objPfcode.Description);
+                        return;
+                    }
+                    ViewModel.InsCycleCode = objPfcode.CodeValue;
+                    ViewModel.InsCycleDesc = objPfcode.Description;
+
+                    PropertyActionChanged();
+                }
+                else if (ButtonType == 6)
+                {
+                    ViewModel.TestCompanyCode = objPfcode.CodeValue;
+                    ViewModel.TestCompanyDesc = objPfcode.Description;
+                    ViewModel.CompanyID = !string.IsNullOrEmpty(objPfcode.Custom1) ? Convert.ToInt64(objPfcode.Custom1) : long.MinValue;
                 }
                 dialog.Dismiss();
             }
