@@ -562,7 +562,6 @@ namespace RemoteInspection.MonoAndroid
                 { chk_test.Checked = true; }
                 else
                 { chk_test.Checked = false; }
-                btn_GLTDatesearch.Enabled = true;
             }
             catch (Exception ex)
             {
@@ -682,6 +681,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
                                     Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(Gv_PfDetails_ItemClick);
                                     Gv_PfDetails.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(Gv_PfDetails_ItemClick);
                                 }
@@ -698,6 +698,7 @@ namespace RemoteInspection.MonoAndroid
                             if (NotesCodedList != null && NotesCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, NotesCodedList, 2);
+                                Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(Gv_PfDetails_ItemClick);
                                 Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
                                 Gv_PfDetails.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
                             }
@@ -741,6 +742,7 @@ namespace RemoteInspection.MonoAndroid
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
                                     Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
+                                    Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(Gv_PfDetails_ItemClick);
                                     Gv_PfDetails.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(Gv_PfDetails_ItemClick);
                                 }
                                 else
@@ -754,6 +756,7 @@ namespace RemoteInspection.MonoAndroid
                             if (NotesCodedList != null && NotesCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, NotesCodedList, 2);
+                                Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(Gv_PfDetails_ItemClick);
                                 Gv_PfDetails.ItemClick -= new EventHandler<AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
                                 Gv_PfDetails.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(OnCodedListItemClick);
                             }
@@ -846,6 +849,32 @@ namespace RemoteInspection.MonoAndroid
                 {
                     ViewModel.ManufacturerCode = codedvalue.CodeValue;
                     ViewModel.ManufacturerDesc = codedvalue.Description;
+                }
+                else if (ButtonType == 2)
+                {
+                    ViewModel.FuelTypeCode = codedvalue.CodeValue;
+                    ViewModel.FuelTypeDesc = codedvalue.Description;
+                }
+                else if (ButtonType == 3)
+                {
+                    ViewModel.EnclosureCode = codedvalue.CodeValue;
+                    ViewModel.EnclosureDesc = codedvalue.Description;
+                }
+                else if (ButtonType == 4)
+                {
+                    ViewModel.InsBaseMonthCode = codedvalue.CodeValue;
+                    ViewModel.InsBaseMonthDesc = codedvalue.Description;
+                }
+                else if (ButtonType == 5)
+                {
+                    if (AppGlobal.IsEditSystem && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != codedvalue.CodeValue)
+                    {
+                        AlertDialog(codedvalue.CodeValue, codedvalue.Description);
+                        return;
+                    }
+                    ViewModel.InsCycleCode = codedvalue.CodeValue;
+                    ViewModel.InsCycleDesc = codedvalue.Description;
+                    PropertyActionChanged();
                 }
                 dialog.Dismiss();
             }
