@@ -62,7 +62,10 @@ namespace RemoteInspection.MonoAndroid
                 // Dialogs are created again on each resume because OnPause dismisses and clears
                 // the old one.
                 dialog = new Dialog(this);
-                objProgressDialog = new ProgressDialog(this);
+                if (objProgressDialog == null)
+                {
+                    objProgressDialog = new ProgressDialog(this);
+                }
                 ViewModel.evtPageNavagationAlert += new RemoteInspection.VM.BelriniaNotification(ViewModel_evtPageNavagationAlert);
                 ViewModel.evtHazmatDataReceived += new RemoteInspection.VM.BelriniaNotification(ViewModel_evtHazmatDataReceived);
                 ViewModel.evtAddHazmatFlagStarted += new RemoteInspection.VM.BelriniaNotification(ViewModel_evtAddHazmatFlagStarted);
@@ -148,7 +151,7 @@ namespace RemoteInspection.MonoAndroid
                 btnok.Click += btnok_Click;
                 dialog.Show();
             }
-            catch (Exception ex) { ViewModel.PageNavagationAlert(ex.Message); return; }
+            catch (Exception ex) { Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message); return; }
         }
 
         private void btnok_Click(Object sender, EventArgs e)
