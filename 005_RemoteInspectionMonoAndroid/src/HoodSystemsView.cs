@@ -564,8 +564,7 @@ namespace RemoteInspection.MonoAndroid
 
                 et_date.Text = (ViewModel.LastTestDate != DateTime.MinValue) ? ViewModel.LastTestDate.ToString("MM-dd-yy") : "";
                 chk_hslisreq.Checked = (ViewModel.IsInspectionReq == 1);
-                // This Enabled value is always overwritten by the assignment at the end of the
-                // method, so the date button ends up enabled whatever the cycle is.
+                // The date button is enabled only for cycles that require a last test date.
                 btn_hsdate.Enabled = (ActualTestDate == true) ? true : false;
 
                 // Hides the due date row before the edit check below, so it shows only when that
@@ -610,7 +609,6 @@ namespace RemoteInspection.MonoAndroid
                 {
                     chk_test.Checked = false;
                 }
-                btn_hsdate.Enabled = true;
             }
             catch(Exception ex)
             {
@@ -753,6 +751,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -771,6 +770,7 @@ namespace RemoteInspection.MonoAndroid
                                 Gv_PfDetails.Adapter = new LookupControl(this, HoodCodedList, 2);
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                             }
                             else
                             {
@@ -811,6 +811,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -827,6 +828,7 @@ namespace RemoteInspection.MonoAndroid
                                 Gv_PfDetails.Adapter = new LookupControl(this, HoodCodedList, 2);
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                             }
                             else
                             {
@@ -909,14 +911,35 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Positions here point into the filtered bindcodelist. Only the system type
-                // (ButtonType 1) is applied from a filtered pick; for any other ButtonType the
-                // dialog just closes.
+                // Positions here point into the filtered bindcodelist. A filtered pick is applied
+                // the same way as a pick from the full list.
                 Coded Obj = bindcodelist[e.Position];
                 if (ButtonType == 1) //InspectionType
                 {
                     ViewModel.HoodSystemTypeCode = Obj.CodeValue;
                     ViewModel.HoodSystemTypeDesc = Obj.Description;
+                }
+                else if (ButtonType == 2) //TestingCompany
+                {
+                    ViewModel.TestCompanyCode = Obj.CodeValue;
+                    ViewModel.TestCompanyDesc = Obj.Description;
+                    ViewModel.CompanyID = (!string.IsNullOrEmpty(Obj.Custom1)) ? Convert.ToInt64(Obj.Custom1) : long.MinValue;
+                }
+                else if (ButtonType == 4) //IROnSiteOTSbasis
+                {
+                    ViewModel.InsBaseMonthCode = Obj.CodeValue;
+                    ViewModel.InsBaseMonthDesc = Obj.Description;
+                }
+                else if (ButtonType == 5)//InspectionCycle
+                {
+                    if (AppGlobal.IsEditSystem && !String.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != Obj.CodeValue)
+                    {
+                        AlertDialog(Obj.CodeValue, Obj.Description);
+                        return;
+                    }
+                    ViewModel.InsCycleCode = Obj.CodeValue;
+                    ViewModel.InsCycleDesc = Obj.Description;
+                    PropertyActionChanged();
                 }
                 dialog.Dismiss();
             }
