@@ -384,6 +384,7 @@ namespace RemoteInspection.MonoAndroid
                                 else if (objViewHolderFilter.chk_DueOnly.Checked)
                                 {
                                     ViewModel.IsFilterForDueIspection = true;
+                                    chk_showinsDueOnly.Checked = true;
                                     chk_showAll.Checked = false;
                                     if (!string.IsNullOrEmpty(pref_sortby))
                                         objViewHolderFilter.txt_OrderBy.Text = pref_sortby;
@@ -1598,12 +1599,16 @@ namespace RemoteInspection.MonoAndroid
                             AppGlobal.SelectedRegistration = objHydrantList[i].HydrantID;
 
                             // Only hydrants that already have an inspection switch the next
-                            // inspection to edit mode. The flag is not cleared here for hydrants
-                            // without one.
+                            // inspection to edit mode; for hydrants without one the flag is
+                            // cleared.
                             if (objHydrantList[i].HydrantTestID > 0)
                             {
                                 AppGlobal.IsEditHydrantInspection = true;
                                 AppGlobal.HydrantTestID = objHydrantList[i].HydrantTestID;
+                            }
+                            else
+                            {
+                                AppGlobal.IsEditHydrantInspection = false;
                             }
                             AddMarkersToMap(Latlong, objHydrantList[i].Location, objHydrantList[i].HydrantNbr);
                         }
@@ -1749,6 +1754,10 @@ namespace RemoteInspection.MonoAndroid
                     {
                         AppGlobal.IsEditHydrantInspection = true;
                         AppGlobal.HydrantTestID = objHydrantList[e.Position].HydrantTestID;
+                    }
+                    else
+                    {
+                        AppGlobal.IsEditHydrantInspection = false;
                     }
                     // A hydrant with no coordinates is shown at the device position instead.
                     if (!objHydrantList[e.Position].LatitudeIsNull && !objHydrantList[e.Position].LongitudeIsNull)
@@ -2116,7 +2125,8 @@ namespace RemoteInspection.MonoAndroid
 
         /// <summary>
         /// Handlers are attached before the due list is loaded, so its start and finish events
-        /// reach this screen. Every resume reloads the due-only list.
+        /// reach this screen. Every resume reloads the list whose checkbox is checked, or the
+        /// due-only list when none is.
         /// </summary>
         protected override void OnResume()
         {
@@ -2127,7 +2137,19 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.evtLoadHydrantDataFinish += ViewModel_evtLoadHydrantDataFinish;
                 ViewModel.evtAddHydrantError += ViewModel_evtAddHydrantError;
                 objViewHolderFilter = new ViewHolderFilter();
-                ViewModel.cmdLoadDueHydrantInsClicked.Execute();
+                if (chk_showAll.Checked)
+                {
+                    ViewModel.cmdLoadAllHydrant.Execute();
+                }
+                else if (chk_showinsDueAll.Checked)
+                {
+                    ViewModel.cmdLoadDoneHydrantInsClicked.Execute();
+                }
+                else
+                {
+                    chk_showinsDueOnly.Checked = true;
+                    ViewModel.cmdLoadDueHydrantInsClicked.Execute();
+                }
                 button1.Click += button1_Click;
                 button2.Click += button2_Click;
                 button3.Click += button3_Click;
