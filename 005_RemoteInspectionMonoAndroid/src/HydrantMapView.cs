@@ -301,8 +301,11 @@ namespace RemoteInspection.MonoAndroid
                 // The drag handlers are attached lazily in MarkerDragStart. Removing a handler
                 // that was never added has no effect in C#, so this is valid even when no drag
                 // happened.
-                _map.MarkerDrag -= _map_MarkerDrag;
-                _map.MarkerDragEnd -= MarkerDragEnd;
+                if (_map != null)
+                {
+                    _map.MarkerDrag -= _map_MarkerDrag;
+                    _map.MarkerDragEnd -= MarkerDragEnd;
+                }
                 _locationManager.RemoveUpdates(this);
             }
             catch (System.Exception ex)
@@ -411,7 +414,9 @@ namespace RemoteInspection.MonoAndroid
                             .InvokeIcon(icon)
                             .Draggable(true));
                     }
+                    _map.MarkerClick -= _map_MarkerClick;
                     _map.MarkerClick += _map_MarkerClick;
+                    _map.MarkerDragStart -= MarkerDragStart;
                     _map.MarkerDragStart += MarkerDragStart;
                     // Zoom level 18 gives a street-level view, close enough to place a hydrant
                     // precisely.
@@ -551,11 +556,13 @@ namespace RemoteInspection.MonoAndroid
                         // as "address not found" and leaves the previous position in place.
                         if (objdoc.SelectSingleNode("GeocodeResponse/status").InnerText == "OK")
                         {
-                            ViewModel.Latitude = objdoc.SelectSingleNode("GeocodeResponse/result/geometry/location/lat").InnerText;
-                            ViewModel.Longitude = objdoc.SelectSingleNode("GeocodeResponse/result/geometry/location/lng").InnerText;
+                            double lat = Convert.ToDouble(objdoc.SelectSingleNode("GeocodeResponse/result/geometry/location/lat").InnerText, System.Globalization.CultureInfo.InvariantCulture);
+                            double lng = Convert.ToDouble(objdoc.SelectSingleNode("GeocodeResponse/result/geometry/location/lng").InnerText, System.Globalization.CultureInfo.InvariantCulture);
+                            ViewModel.Latitude = lat.ToString();
+                            ViewModel.Longitude = lng.ToString();
                             LocationForCustomIconMarkers = new LatLng[]
                         {
-                            new LatLng(Convert.ToDouble(ViewModel.Latitude), Convert.ToDouble(ViewModel.Longitude)),
+                            new LatLng(lat, lng),
                         };
                         }
                         else
