@@ -702,7 +702,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception err)
             {
-                ViewModel.ProcessError(err.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(err.Message);
             }
         }
 
@@ -748,6 +748,7 @@ namespace RemoteInspection.MonoAndroid
             try
             {
                 objRetrieveNameList = new RetrieveNameList();
+                ViewModel.objRetrieveName = null;
                 // The default recipient is added only when both the address (ToEmail[0]) and the
                 // name (ToEmail[1]) are present.
                 if (!string.IsNullOrEmpty(ViewModel.ToEmail[0]) && !string.IsNullOrEmpty(ViewModel.ToEmail[1]))
@@ -758,7 +759,7 @@ namespace RemoteInspection.MonoAndroid
                     ViewModel.objRetrieveName.DefaultMailID = true;
                 }
 
-                if (ViewModel.objRetrieveName != null)
+                if (ViewModel.objRetrieveName != null && !ViewModel.objRetrieveNameList.objRetrieveNameList.Any(x => x.MailID == ViewModel.objRetrieveName.MailID))
                 {
                     ViewModel.objRetrieveNameList.Add(ViewModel.objRetrieveName);
                     // The multi-select list shares the same list instance as objRetrieveNameList,
