@@ -75,6 +75,8 @@ namespace RemoteInspection.MonoAndroid
 
             if (!string.IsNullOrEmpty(item.ViolLocationDescr))
                 view.txt_location.Text = item.ViolLocationDescr;
+            else
+                view.txt_location.Text = string.Empty;
             view.txt_nature.Text = item.ActionPrint;
             view.txt_abate.Text = item.Custom2;
             // IsAbated codes 0 to 6 each map to one status label.
