@@ -955,8 +955,9 @@ namespace RemoteInspection.MonoAndroid
 
             holder.chk_type.Click += holder.ClickHandler;
            
-            // Rows are only ever checked here, never cleared. A recycled row that was checked
-            // stays checked even when its description is not in MenuType.
+            // The checkbox is cleared first, so a recycled row is checked only when its
+            // description is in MenuType.
+            holder.chk_type.Checked = false;
             if (MenuType != null)
             {
                 if (MenuType.Length > 0)
