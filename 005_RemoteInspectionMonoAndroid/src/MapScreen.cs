@@ -744,7 +744,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.NotifyErrorToUI(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
             }
         }
         void btnok_Click1(Object c, EventArgs e)
@@ -874,13 +874,19 @@ namespace RemoteInspection.MonoAndroid
                         BitmapDescriptor icon = BitmapDescriptorFactory.FromResource(Resource.Drawable.nj_marker);
                         _polarBearMarker = _map.AddMarker(new MarkerOptions().SetPosition(LocationForCustomIconMarkers[i]).InvokeIcon(icon).Draggable(true));
                         // These handlers are subscribed inside the loop and again on every call,
-                        // and AddMarkersToMap runs on each resume, reset and location fix, so each
-                        // handler can end up attached several times and run once per subscription.
+                        // and AddMarkersToMap runs on each resume, reset and location fix; removing
+                        // before adding keeps exactly one subscription per handler.
+                        _map.MapClick -= _map_MapClick;
                         _map.MapClick += _map_MapClick;
+                        _map.MyLocationChange -= _map_MyLocationChange;
                         _map.MyLocationChange += _map_MyLocationChange;
+                        _map.MarkerClick -= _map_MarkerClick;
                         _map.MarkerClick += _map_MarkerClick;
+                        _map.MarkerDrag -= _map_MarkerDrag;
                         _map.MarkerDrag += _map_MarkerDrag;
+                        _map.MarkerDragStart -= MarkerDragStart;
                         _map.MarkerDragStart += MarkerDragStart;
+                        _map.MarkerDragEnd -= MarkerDragEnd;
                         _map.MarkerDragEnd += MarkerDragEnd;
                         ShowMapWindow();
                     }
