@@ -563,7 +563,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception exce)
             {
-                ViewModel.PageNavagationAlert(exce.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(exce.Message);
             }
         }
         private void okay_btn_Click(object c, EventArgs e)
@@ -618,6 +618,17 @@ namespace RemoteInspection.MonoAndroid
         /// Section headers. Their layout text gets a row-count suffix when a list has rows.
         /// </summary>
         TextView txt_POccupany, txt_PERoom, txt_PElevator, txt_PFireEsc, txt_PLockBox, txt_PAtrium, txt_PAFloor;
+        private readonly System.Collections.Generic.Dictionary<int, string> headerTexts = new System.Collections.Generic.Dictionary<int, string>();
+        private string HeaderText(TextView header)
+        {
+            string text;
+            if (!headerTexts.TryGetValue(header.Id, out text))
+            {
+                text = header.Text;
+                headerTexts[header.Id] = text;
+            }
+            return text;
+        }
 
         /// <summary>
         /// Every loader follows the same pattern: take the view model's list, and if it has rows,
@@ -634,9 +645,9 @@ namespace RemoteInspection.MonoAndroid
                 txt_POccupany = (TextView)FindViewById(Resource.Id.txt_PDOccupanyHeader);
                 if (objInsOccupancyList != null && objInsOccupancyList.Count > 0)
                 {
-                    // Appends to the current header text. A header "Occupancy" with 3 rows becomes
-                    // "Occupancy ( 3 ) ", and each further call adds another suffix.
-                    txt_POccupany.Text = txt_POccupany.Text + " ( " + objInsOccupancyList.Count.ToString() + " ) ";
+                    // Appends to the original header text. A header "Occupancy" with 3 rows becomes
+                    // "Occupancy ( 3 ) ", and each further call replaces the suffix.
+                    txt_POccupany.Text = HeaderText(txt_POccupany) + " ( " + objInsOccupancyList.Count.ToString() + " ) ";
                     GridView gv_pditblOccupancy = FindViewById<GridView>(Resource.Id.gv_p_DOccupancyData);
                     // The adapter is created inline, so objPropertyDetailOccupancyAdapter stays
                     // unset.
@@ -661,7 +672,7 @@ namespace RemoteInspection.MonoAndroid
                 txt_PERoom = (TextView)FindViewById(Resource.Id.txt_PDERoomHeader);
                 if (objInsElevRoomList != null && objInsElevRoomList.Count > 0)
                 {
-                    txt_PERoom.Text = txt_PERoom.Text + " ( " + objInsElevRoomList.Count.ToString() + " ) ";
+                    txt_PERoom.Text = HeaderText(txt_PERoom) + " ( " + objInsElevRoomList.Count.ToString() + " ) ";
                     // The elevator-room list uses PropertyDetailElevatorAdapter. The elevator list
                     // below uses PropertyElevatorAdapter.
                     objPropertyDetailElevatorAdapter = new PropertyDetailElevatorAdapter(this, objInsElevRoomList);
@@ -687,7 +698,7 @@ namespace RemoteInspection.MonoAndroid
                 txt_PElevator = (TextView)FindViewById(Resource.Id.txt_PDElevatorHeader);
                 if (objInsElevList != null && objInsElevList.Count > 0)
                 {
-                    txt_PElevator.Text = txt_PElevator.Text + " ( " + objInsElevList.Count.ToString() + " ) ";
+                    txt_PElevator.Text = HeaderText(txt_PElevator) + " ( " + objInsElevList.Count.ToString() + " ) ";
                     objPropertyElevatorAdapter = new PropertyElevatorAdapter(this, objInsElevList);
                     GridView gv_pditblElev = FindViewById<GridView>(Resource.Id.gv_p_DElevatorData);
                     gv_pditblElev.Adapter = objPropertyElevatorAdapter;
@@ -711,7 +722,7 @@ namespace RemoteInspection.MonoAndroid
                 txt_PFireEsc = (TextView)FindViewById(Resource.Id.txt_PDFireEscHeader);
                 if (objInsEscapeList != null && objInsEscapeList.Count > 0)
                 {
-                    txt_PFireEsc.Text = txt_PFireEsc.Text + " ( " + objInsEscapeList.Count.ToString() + " ) ";
+                    txt_PFireEsc.Text = HeaderText(txt_PFireEsc) + " ( " + objInsEscapeList.Count.ToString() + " ) ";
                     objPropertyFireEscAdapter = new PropertyFireEscAdapter(this, objInsEscapeList);
                     GridView gv_pditblFireEsc = FindViewById<GridView>(Resource.Id.gv_p_DFireEscData);
                     gv_pditblFireEsc.Adapter = objPropertyFireEscAdapter;
@@ -736,7 +747,7 @@ namespace RemoteInspection.MonoAndroid
                 txt_PLockBox = (TextView)FindViewById(Resource.Id.txt_PDLockboxHeader);
                 if (objInsLockboxList != null && objInsLockboxList.Count > 0)
                 {
-                    txt_PLockBox.Text = txt_PLockBox.Text + " ( " + objInsLockboxList.Count.ToString() + " ) ";
+                    txt_PLockBox.Text = HeaderText(txt_PLockBox) + " ( " + objInsLockboxList.Count.ToString() + " ) ";
                     objPropertyLockBoxAdapter = new PropertyLockBoxAdapter(this, objInsLockboxList);
                     GridView gv_pditblLockbox = FindViewById<GridView>(Resource.Id.gv_p_DLockboxData);
                     gv_pditblLockbox.Adapter = objPropertyLockBoxAdapter;
@@ -761,7 +772,7 @@ namespace RemoteInspection.MonoAndroid
                 txt_PAtrium = (TextView)FindViewById(Resource.Id.txt_PDAtriumHeader);
                 if (objInsAtriumList != null && objInsAtriumList.Count > 0)
                 {
-                    txt_PAtrium.Text = txt_PAtrium.Text + " ( " + objInsAtriumList.Count.ToString() + " ) ";
+                    txt_PAtrium.Text = HeaderText(txt_PAtrium) + " ( " + objInsAtriumList.Count.ToString() + " ) ";
                     objPropertyAtriumAdapter = new PropertyAtriumAdapter(this, objInsAtriumList);
                     GridView gv_pditblAtrium = FindViewById<GridView>(Resource.Id.gv_p_DAtriumData);
                     gv_pditblAtrium.Adapter = objPropertyAtriumAdapter;
@@ -790,7 +801,7 @@ namespace RemoteInspection.MonoAndroid
                 txt_PAFloor = (TextView)FindViewById(Resource.Id.txt_PDFloorHeader);
                 if (objInsFloorList != null && objInsFloorList.Count > 0)
                 {
-                    txt_PAFloor.Text = txt_PAFloor.Text + " ( " + objInsFloorList.Count.ToString() + " ) ";
+                    txt_PAFloor.Text = HeaderText(txt_PAFloor) + " ( " + objInsFloorList.Count.ToString() + " ) ";
                     objPropertyFloorFireflowAdapter = new PropertyFloorFireflowAdapter(this, objInsFloorList);
                     GridView gv_pditblFloor = FindViewById<GridView>(Resource.Id.gv_p_DFloorData);
                     gv_pditblFloor.Adapter = objPropertyFloorFireflowAdapter;
