@@ -652,6 +652,7 @@ namespace RemoteInspection.MonoAndroid
 									// Matching on the code value is a case-sensitive substring
 									// test, while matching on the description is case-insensitive.
 									if (!string.IsNullOrEmpty (NotesCodedList[i].CodeValue) && NotesCodedList[i].CodeValue.Contains (custtxt_codevalue.Text)) {
+										objcoded.CodeID = NotesCodedList[i].CodeID;
 										objcoded.CodeValue = NotesCodedList[i].CodeValue;
 										objcoded.Description = NotesCodedList[i].Description;
 										objcoded.Custom1 = NotesCodedList[i].CodeID.ToString ();
@@ -662,6 +663,7 @@ namespace RemoteInspection.MonoAndroid
 								if (bindcodelist != null && bindcodelist.Count > 0) {
 									GridView custGrid = (GridView)dialog.FindViewById (Resource.Id.gridview1);
 									custGrid.Adapter = new LookupControl (this, bindcodelist, 2);
+									custGrid.ItemClick -= OnCodedListItemClick;
 									// The filtered grid's positions index bindcodelist, not the
 									// full list, so it needs its own click handler.
 									custGrid.ItemClick -= Gv_PfDetails_ItemClick;
@@ -673,6 +675,7 @@ namespace RemoteInspection.MonoAndroid
 							// that indexes it.
 							GridView custGrid = (GridView)dialog.FindViewById (Resource.Id.gridview1);
 							custGrid.Adapter = new LookupControl (this, NotesCodedList, 2);
+							custGrid.ItemClick -= Gv_PfDetails_ItemClick;
 							custGrid.ItemClick -= OnCodedListItemClick;
 							custGrid.ItemClick += OnCodedListItemClick;
 						}
@@ -692,6 +695,7 @@ namespace RemoteInspection.MonoAndroid
 									objcoded = new Coded ();
 									// Both sides are upper-cased, so "abc" matches "ABC Co".
 									if (!string.IsNullOrEmpty (NotesCodedList[i].Description) && NotesCodedList[i].Description.ToUpper ().Contains (custtxt_codedesc.Text.ToUpper ())) {
+										objcoded.CodeID = NotesCodedList[i].CodeID;
 										objcoded.CodeValue = NotesCodedList[i].CodeValue;
 										objcoded.Description = NotesCodedList[i].Description;
 										objcoded.Custom1 = NotesCodedList[i].CodeID.ToString ();
@@ -702,6 +706,7 @@ namespace RemoteInspection.MonoAndroid
 								if (bindcodelist != null && bindcodelist.Count > 0) {
 									GridView custGrid = (GridView)dialog.FindViewById (Resource.Id.gridview1);
 									custGrid.Adapter = new LookupControl (this, bindcodelist, 2);
+									custGrid.ItemClick -= OnCodedListItemClick;
 									custGrid.ItemClick -= Gv_PfDetails_ItemClick;
 									custGrid.ItemClick += Gv_PfDetails_ItemClick;
 								}
@@ -709,6 +714,7 @@ namespace RemoteInspection.MonoAndroid
 						} else {
 							GridView custGrid = (GridView)dialog.FindViewById (Resource.Id.gridview1);
 							custGrid.Adapter = new LookupControl (this, NotesCodedList, 2);
+							custGrid.ItemClick -= Gv_PfDetails_ItemClick;
 							custGrid.ItemClick -= OnCodedListItemClick;
 							custGrid.ItemClick += OnCodedListItemClick;
 						}
