@@ -739,10 +739,10 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Only dates up to the start of today pass. The short date string parses back to
-                // today at midnight, and the picked value includes the hour and minute from the
-                // time picker, so both are part of the comparison.
-                if (Convert.ToDateTime(date) <= Convert.ToDateTime(System.DateTime.Now.ToShortDateString()))
+                // Only dates up to the end of today pass. The short date string parses back to
+                // today at midnight, and only the calendar date of the picked value is compared,
+                // so its hour and minute do not matter.
+                if (Convert.ToDateTime(date).Date <= Convert.ToDateTime(System.DateTime.Now.ToShortDateString()))
                 {
                     et_lsdvalue.Text = date.ToString("MM-dd-yy");
                     ViewModel.LastTestDate = date;
@@ -857,6 +857,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);                   
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -869,6 +870,7 @@ namespace RemoteInspection.MonoAndroid
                         else if (NotesCodedList != null && NotesCodedList.Count > 0)
                         {
                             Gv_PfDetails.Adapter = new LookupControl(this, NotesCodedList, 2);
+                            Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                             Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                             Gv_PfDetails.ItemClick += OnCodedListItemClick;
                         }
@@ -908,6 +910,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);                   
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -920,6 +923,7 @@ namespace RemoteInspection.MonoAndroid
                         else if (NotesCodedList != null && NotesCodedList.Count > 0)
                         {
                             Gv_PfDetails.Adapter = new LookupControl(this, NotesCodedList, 2);
+                            Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                             Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                             Gv_PfDetails.ItemClick += OnCodedListItemClick;
                         }
@@ -1029,6 +1033,44 @@ namespace RemoteInspection.MonoAndroid
                 {
                     ViewModel.OthersTypeCode = c.CodeValue;
                     ViewModel.OthersTypeDesc = c.Description;
+
+                    if (c != null && !string.IsNullOrEmpty(c.Description) && c.Description.Equals("Extinguishers"))
+                    {
+                        chk_cookreg.Visibility = ViewStates.Visible;
+                        chk_cooktest.Visibility = ViewStates.Visible;
+                    }
+                    else
+                    {
+                        chk_cookreg.Visibility = ViewStates.Gone;
+                        chk_cooktest.Visibility = ViewStates.Gone;
+                    }
+                }
+                else if (ButtonType == 2)
+                {
+                    ViewModel.TestCompanyCode = c.CodeValue;
+                    ViewModel.TestCompanyDesc = c.Description;
+                    ViewModel.CompanyID = !string.IsNullOrEmpty(c.Custom1) ? Convert.ToInt64(c.Custom1) : Int64.MinValue;
+                }
+                else if (ButtonType == 4)
+                {
+                    ViewModel.InsBaseMonthCode = c.CodeValue;
+                    ViewModel.InsBaseMonthDesc = c.Description;
+                }
+                else if (ButtonType == 5)
+                {
+                    if (AppGlobal.IsEditSystem == true && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != c.CodeValue)
+                    {
+                        AlertDialog(c.CodeValue, c.Description);
+                        return;
+                    }
+                    ViewModel.InsCycleCode = c.CodeValue;
+                    ViewModel.InsCycleDesc = c.Description;
+                    PropertyActionChanged();
+                }
+                else if (ButtonType == 6)
+                {
+                    ViewModel.InspectionTypeCode = c.CodeValue;
+                    ViewModel.InspectionTypeDesc = c.Description;
                 }
                 dialog.Dismiss();
             }
