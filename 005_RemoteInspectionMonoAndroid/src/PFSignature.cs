@@ -136,6 +136,12 @@ namespace RemoteInspection.MonoAndroid
                 txt_email = FindViewById<TextView>(Resource.Id.txtemail);
                 txt_phone = FindViewById<TextView>(Resource.Id.txtphone);
                 txt_PFcode = FindViewById<EditText>(Resource.Id.txt_PFcode);
+                this.btn_SavePic.Enabled = false; //Disabling the Save Button
+                // Update and Clear stay disabled, and the signature area stays hidden, until a
+                // staff member is picked and their details finish loading; a resume keeps them.
+                btn_update.Enabled = false;
+                btn_clear.Enabled = false;
+                layout.Visibility = Android.Views.ViewStates.Gone;
                
                 CreateDirectoryForPictures();
 
@@ -157,7 +163,10 @@ namespace RemoteInspection.MonoAndroid
             {
                 AppGlobal.IsPFscreen = true;
 
-                objProgressDialog = new ProgressDialog(this);
+                if (objProgressDialog == null)
+                {
+                    objProgressDialog = new ProgressDialog(this);
+                }
                 btn_SavePic.Click += btn_SavePic_Click;
                 ViewModel.evtPFCodedList += ViewModel_evtPFCodedList;
                 ViewModel.evtDownLoadFinished += ViewModel_evtDownLoadFinished;
@@ -168,14 +177,8 @@ namespace RemoteInspection.MonoAndroid
                 btn_cancel.Click += btn_cancel_Click;
                 btn_update.Click += btn_update_Click;
                 btn_clear.Click += btn_clear_Click;
-                this.btn_SavePic.Enabled = false; //Disabling the Save Button
                 btn_pf.Click += btn_pf_Click;
 
-                // Update and Clear stay disabled, and the signature area stays hidden, until a
-                // staff member is picked and their details finish loading.
-                btn_update.Enabled = false;
-                btn_clear.Enabled = false;
-                layout.Visibility = Android.Views.ViewStates.Gone;
                 // Loads the code list. The result arrives through evtPFCodedList, which must
                 // already be subscribed, hence this call comes last.
                 ViewModel.cmdGetCodedList.Execute();
@@ -955,9 +958,9 @@ namespace RemoteInspection.MonoAndroid
                                 if (TempPFCodeList != null && TempPFCodeList.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, TempPFCodeList, 2);
-                                    // The full-list handler stays attached as well, so a click on
-                                    // filtered results can also run OnListItemClick, which indexes
-                                    // objcodedList.
+                                    // The full-list handler is detached, so a click on filtered
+                                    // results runs only OnSearchListItemClick.
+                                    Gv_PfDetails.ItemClick -= OnListItemClick;
                                     Gv_PfDetails.ItemClick -= OnSearchListItemClick; Gv_PfDetails.ItemClick += OnSearchListItemClick;
                                 }
                                 else
@@ -969,6 +972,7 @@ namespace RemoteInspection.MonoAndroid
                         else if (objcodedList != null && objcodedList.Count > 0)
                         {
                             Gv_PfDetails.Adapter = new LookupControl(this, objcodedList, 2);
+                            Gv_PfDetails.ItemClick -= OnSearchListItemClick;
                             Gv_PfDetails.ItemClick -= OnListItemClick; Gv_PfDetails.ItemClick += OnListItemClick;
                         }
                         else
@@ -1008,6 +1012,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (TempPFCodeList != null && TempPFCodeList.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, TempPFCodeList, 2);
+                                    Gv_PfDetails.ItemClick -= OnListItemClick;
                                     Gv_PfDetails.ItemClick -= OnSearchListItemClick; Gv_PfDetails.ItemClick += OnSearchListItemClick;
                                 }
                                 else
@@ -1019,6 +1024,7 @@ namespace RemoteInspection.MonoAndroid
                         else if (objcodedList != null && objcodedList.Count > 0)
                         {
                             Gv_PfDetails.Adapter = new LookupControl(this, objcodedList, 2);
+                            Gv_PfDetails.ItemClick -= OnSearchListItemClick;
                             Gv_PfDetails.ItemClick -= OnListItemClick; Gv_PfDetails.ItemClick += OnListItemClick;
                         }
                     }
@@ -1058,6 +1064,7 @@ namespace RemoteInspection.MonoAndroid
                 catch (Exception)
                 {
                 }
+                AppGlobal.IsSignature = false;
                 IsSignature = false;
                 txt_address.Text = string.Empty;
                 Lbl_pfcode.Text = string.Empty;
@@ -1133,6 +1140,8 @@ namespace RemoteInspection.MonoAndroid
                 layout.RemoveAllViews();
                 ViewModel.SignatureBytes = "";
                 layout.AddView(_capture);
+                _capture.ClearCanvas();
+                AppGlobal.IsSignature = false;
                 IsSignature = false;
                 txt_address.Text = string.Empty;
                 Lbl_pfcode.Text = string.Empty;
