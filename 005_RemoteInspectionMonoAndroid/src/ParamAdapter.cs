@@ -21,6 +21,7 @@ namespace RemoteInspection.MonoAndroid
         string[] ParamNames;
         string[] ParamTypes;
         string[] IsParamReq;
+        string[] ParamValues;
 
         public ParamAdapter(IMvxAndroidView objactivity, string[] items)
         {
@@ -30,6 +31,7 @@ namespace RemoteInspection.MonoAndroid
             this.ParamNames = new string[items.Length];
             this.ParamTypes = new string[items.Length];
             this.IsParamReq = new string[items.Length];
+            this.ParamValues = new string[items.Length];
         }
         public override long GetItemId(int position)
         {
@@ -95,9 +97,17 @@ namespace RemoteInspection.MonoAndroid
             ViewHolder.chk_bool.Visibility = ViewStates.Visible;
             ViewHolder.chk_yes.Visibility = ViewStates.Gone;
             ViewHolder.chk_no.Visibility = ViewStates.Gone;
+            ViewHolder.linear_choice.Visibility = ViewStates.Gone;
+            ViewHolder.linear_txt.Visibility = ViewStates.Gone;
+            ViewHolder.linear_date.Visibility = ViewStates.Gone;
+            if (ViewHolder.ClickHandler != null)
+            {
+                ViewHolder.btn_dt.Click -= ViewHolder.ClickHandler;
+                ViewHolder.btn_strngvalue.Click -= ViewHolder.ClickHandler;
+                ViewHolder.chk_bool.Click -= ViewHolder.ClickHandler;
+            }
 
-            // Only "DateTime", "String" and "Boolean" get an editor; any other type leaves the row
-            // as last shown.
+            // Only "DateTime", "String" and "Boolean" get an editor; any other type shows none.
             if (ParamTypes[position] == "DateTime")
             {
                 ViewHolder.linear_date.Visibility = ViewStates.Visible;
@@ -143,12 +153,19 @@ namespace RemoteInspection.MonoAndroid
                         });
                     ViewHolder.btn_strngvalue.Click += ViewHolder.ClickHandler;
                 }
+                else
+                {
+                    ViewHolder.et_strngvalue.Enabled = true;
+                    ViewHolder.btn_strngvalue.Visibility = ViewStates.Gone;
+                }
                 // Each keystroke reports the text with code "2"; the old handler is removed so
                 // recycled rows do not report for a stale position.
                 ViewHolder.et_strngvalue.TextChanged -= ViewHolder.TCCahngeHandler;
+                ViewHolder.et_strngvalue.Text = ParamValues[position] ?? "";
                 ViewHolder.TCCahngeHandler =
                     ((sender, evtarg) =>
                     {
+                        ParamValues[position] = ViewHolder.et_strngvalue.Text;
                         if (evtPromptAdapterCall != null)
                         {
                             evtPromptAdapterCall(position, "2", null, ViewHolder.et_strngvalue.Text);
