@@ -103,8 +103,8 @@ namespace RemoteInspection.MonoAndroid
 				item.Floor = "General";
 			}
 
-			// The row fields are only filled when IsAbated is not 1.
-			if (item.IsAbated != 1)
+			// The row fields are filled for every status.
+			if (item != null)
 			{
                 if (!string.IsNullOrEmpty(item.FloorDescr))
                 {
