@@ -848,7 +848,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.PageNavagationAlert(ex.Message);
+                ViewModel.Debug(ex.Message);
             }
         }
         protected override void OnRestart()
@@ -1031,10 +1031,9 @@ namespace RemoteInspection.MonoAndroid
             // days are refused.
             if (Convert.ToDateTime(date) >= Convert.ToDateTime(DateTime.Now.ToShortDateString()))
             {
-                // The box holds a two-digit-year month-day-year string. Email, Save for Later and
-                // PDF read it back with Convert.ToDateTime, so that parse depends on the current
-                // culture reading this format.
-                date_et.Text = date.ToString("MM-dd-yy");
+                // The box holds a four-digit-year year-month-day string. Email, Save for Later and
+                // PDF read it back with Convert.ToDateTime, which reads this order in any culture.
+                date_et.Text = date.ToString("yyyy-MM-dd");
             }
             else
             {
@@ -1042,7 +1041,7 @@ namespace RemoteInspection.MonoAndroid
                 // already held in AppGlobal, if there is one. Otherwise the box keeps whatever
                 // text it had.
                 if (AppGlobal.InsReInsDttm != DateTime.MinValue)
-                    date_et.Text = AppGlobal.InsReInsDttm.ToString("MM-dd-yy");
+                    date_et.Text = AppGlobal.InsReInsDttm.ToString("yyyy-MM-dd");
                 ViewModel.PageNavagationAlert("Start date and time should be greater than the end date and time");
             }
         }
