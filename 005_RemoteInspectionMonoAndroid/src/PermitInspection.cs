@@ -605,14 +605,14 @@ namespace RemoteInspection.MonoAndroid
 
         }
         /// <summary>
-        /// The field is written only when NextInsDt is null or empty, so a non-empty due date from
-        /// this event never reaches the screen.
+        /// The field is written only when NextInsDt is non-empty, so an empty value from this event
+        /// leaves the shown due date as it was.
         /// </summary>
         private void ViewModel_EvtNextDueDt()
         {
             try
             {
-                if (string.IsNullOrEmpty(ViewModel.NextInsDt))
+                if (!string.IsNullOrEmpty(ViewModel.NextInsDt))
                 {
                     et_nextinsduedesc.Text = ViewModel.NextInsDt;
                 }
@@ -715,10 +715,13 @@ namespace RemoteInspection.MonoAndroid
             {
                 objProgressDialog = new ProgressDialog(this);
                 dialog = new Android.App.Dialog(this);
-                // A new capture view is created on every resume and added to the signature area,
-                // so any drawing from before the pause is lost.
-                _capture = new CaptureSignatureView(this);
-                layout.AddView(_capture as View);
+                // The capture view is created and added to the signature area on the first resume
+                // only, so drawing from before a pause is kept.
+                if (_capture == null)
+                {
+                    _capture = new CaptureSignatureView(this);
+                    layout.AddView(_capture as View);
+                }
 
                 ViewModel.evtNotifyCodedList += new BelriniaNotification(ViewModel_evtNotifyCodedList);
                 ViewModel.evtPermitInsError += new BelriniaNotification(ViewModel_evtPermitInsError);
@@ -2216,7 +2219,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception eMsg)
             {
-                ViewModel.PermitInsErrorAlert(eMsg.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(eMsg.Message);
             }
         }
         /// <summary>
@@ -2515,27 +2518,28 @@ namespace RemoteInspection.MonoAndroid
         }
 
         /// <summary>
-        /// With Isstrattime true, only date modes update the start date; StartDttm is re-parsed
-        /// from the "MM-dd-yy" text, so its time part is always midnight. The inner DTTMType == 2
-        /// test cannot pass because the outer test excludes it.
+        /// With Isstrattime true, date modes update the start date and keep the shown start time;
+        /// a start-time pick keeps the start date and sets only the time part of StartDttm.
         /// </summary>
         private void UpdateDateDisplay()
         {
             try
             {
-                if (Isstrattime)
+                if (Isstrattime || DTTMType == 2)
                 {
                     if (DTTMType != 2)
                     {
                         et_startdate.Text = (date).ToString("MM-dd-yy");
-                        // Round-tripping through "MM-dd-yy" depends on the current culture; e.g.
-                        // 03-15-24 parses only where month comes first.
-                        ViewModel.StartDttm = Convert.ToDateTime(date.ToString("MM-dd-yy"));
-                        if (!string.IsNullOrEmpty(et_starttime.Text) && DTTMType == 2)
+                        ViewModel.StartDttm = date.Date;
+                        if (!string.IsNullOrEmpty(et_starttime.Text))
                         {
-                            ViewModel.StartDttm = DateTime.ParseExact(DateTime.Now.ToString("HH:mm"), "HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+                            ViewModel.StartDttm = ViewModel.StartDttm.Add(TimeSpan.Parse(et_starttime.Text, System.Globalization.CultureInfo.InvariantCulture));
                         }
 
+                    }
+                    else
+                    {
+                        ViewModel.StartDttm = ViewModel.StartDttm.Date.Add(date.TimeOfDay);
                     }
 
 
@@ -2543,7 +2547,7 @@ namespace RemoteInspection.MonoAndroid
                 else
                 {
                     // When Isstrattime is false this writes the picked date into the next-due
-                    // field, also for a start-time pick made after a next-due pick.
+                    // field; start-time picks are handled above.
                     et_nextinsduedesc.Text = (date).ToString("MM-dd-yy");
                     if (DTTMType == 2)
                     {
