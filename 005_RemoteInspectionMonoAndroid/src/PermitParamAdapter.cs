@@ -109,6 +109,13 @@ namespace RemoteInspection.MonoAndroid
             // type.
             ViewHolder.chk_bool.Checked = false;
             ViewHolder.chk_bool.Visibility = ViewStates.Gone;
+            ViewHolder.linear_choice.Visibility = ViewStates.Gone;
+            ViewHolder.linear_txt.Visibility = ViewStates.Gone;
+            ViewHolder.linear_date.Visibility = ViewStates.Gone;
+            ViewHolder.btn_dt.Click -= ViewHolder.ClickHandler;
+            ViewHolder.btn_strngvalue.Click -= ViewHolder.ClickHandler;
+            ViewHolder.chk_yes.Click -= ViewHolder.ClickHandler;
+            ViewHolder.chk_no.Click -= ViewHolder.ClickHandler;
             
             // Type names are matched exactly and are case-sensitive. Any other type shows no
             // editor panel at all.
@@ -163,10 +170,16 @@ namespace RemoteInspection.MonoAndroid
                     };
                     ViewHolder.btn_strngvalue.Click += ViewHolder.ClickHandler;
                 }
+                else
+                {
+                    ViewHolder.et_strngvalue.Enabled = true;
+                    ViewHolder.btn_strngvalue.Visibility = ViewStates.Gone;
+                }
 
                 // The old TextChanged handler is removed first, so typing does not report to the
                 // position this view showed before.
                 ViewHolder.et_strngvalue.TextChanged -= ViewHolder.TCCahngeHandler;
+                ViewHolder.et_strngvalue.Text = "";
                 ViewHolder.TCCahngeHandler = (sender, evtarg) => {
                     if (PermitParamAdapter.evtPromptAdapterCall != null)
                     {
@@ -201,14 +214,16 @@ namespace RemoteInspection.MonoAndroid
 
                 ViewHolder.chk_yes.Click -= ViewHolder.ClickHandler;
                 ViewHolder.chk_no.Click -= ViewHolder.ClickHandler;
+                ViewHolder.chk_yes.Checked = false;
+                ViewHolder.chk_no.Checked = false;
 
                     // This reports only a tick that is being set. Clearing a box sends nothing, so
                     // a parameter can end up with neither yes nor no ticked and the host is not
                     // told.
                     ViewHolder.ClickHandler = (sender, evtarg) =>
                     {
-                        // The value is read before the other box is cleared, so "yes" sends "true"
-                        // and "no" sends "false". Yes uses action "1" and no uses "NoP".
+                        // "Yes" sends "true" with action "1" and "no" sends "false" with action
+                        // "NoP".
                         string value = ViewHolder.chk_yes.Checked ? "true" : "false";
                         
                         if (ViewHolder.chk_yes == (CheckBox)sender)
@@ -230,7 +245,7 @@ namespace RemoteInspection.MonoAndroid
                                 ViewHolder.chk_yes.Checked = false;
                                 if (PermitParamAdapter.evtPromptAdapterCall != null)
                                 {
-                                    PermitParamAdapter.evtPromptAdapterCall(position, "NoP", null, value);
+                                    PermitParamAdapter.evtPromptAdapterCall(position, "NoP", null, "false");
                                 }
                             }
                         }
