@@ -250,10 +250,10 @@ namespace RemoteInspection.MonoAndroid
                     ViewModel.objRetrieveName = new RetrieveName();
                     ViewModel.objRetrieveName.MailID = ViewModel.ApplicantEmail.ToString();
                     ViewModel.objRetrieveName.DefaultMailID = true;
-                }
-                if (ViewModel.objRetrieveName != null)
-                {
-                    ViewModel.objRetrieveNameList.Add(ViewModel.objRetrieveName);
+                    if (ViewModel.objRetrieveName != null)
+                    {
+                        ViewModel.objRetrieveNameList.Add(ViewModel.objRetrieveName);
+                    }
                 }
                 if (ViewModel.objRetrieveNameList != null && ViewModel.objRetrieveNameList.Count > 0)
                 {
@@ -640,7 +640,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.PermitInsErrorAlert(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
             }
             finally
             {
