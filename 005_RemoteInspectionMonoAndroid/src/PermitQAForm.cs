@@ -91,6 +91,9 @@ namespace RemoteInspection.MonoAndroid
             base.OnCreate(bundle);
             try
             {
+                // A new form, registration ones too, starts with no answers from a form left
+                // earlier; a pause keeps the answers given here.
+                QuestionForm.objBelriniaQAAnsList = null;
                 if (AppGlobal.objCurLogOn != null)
                 {
 
@@ -230,9 +233,12 @@ namespace RemoteInspection.MonoAndroid
                 done_btn.Click -= done_btn_Click;
                 mapback_btn.Click -= mapback_btn_Click;
                 cancel_btn.Click -= cancel_btn_Click;
-                // The shared answer list and coded list are cleared on every pause. bindQAForm
-                // rebuilds them when the form loads again.
-                QuestionForm.objBelriniaQAAnsList = null;
+                // The shared answer list is cleared when the activity is closing, and the coded
+                // list on every pause. bindQAForm rebuilds them when the form loads again.
+                if (IsFinishing || IsBackCalled)
+                {
+                    QuestionForm.objBelriniaQAAnsList = null;
+                }
                 AppGlobal.objQAFormCodedList = null;
 
                 // Only back, cancel or map-back set IsBackCalled, so only those paths finish the
@@ -337,7 +343,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.QAFormErrorAlert(ex.Message);
+                ZENDATROLog.Debug(ex.Message);
             }
         }
 
@@ -458,14 +464,6 @@ namespace RemoteInspection.MonoAndroid
 
                     objBelriniaQAQnsList = null;
 
-                    // A new, unsaved registration form always starts with no answers, even if
-                    // earlier answers were loaded.
-                    if (AppGlobal.IsfromRegistration && !AppGlobal.IsQASaved)
-                    {
-                        QuestionForm.objBelriniaQAAnsList = null;
-                        QuestionForm.objBelriniaQAAnsList = new BelriniaQAAnsList();
-                    }
-
                     AppGlobal.objBelriniaQAQnsList = ViewModel.objBelriniaQAQnsList;
                     AppGlobal.objBelriniaQAQnPromptCtrlList = ViewModel.objBelriniaQAQnPromptCtrlList;
 
@@ -543,6 +541,7 @@ namespace RemoteInspection.MonoAndroid
                     // Each child of tempLayout is added at the same index as its question.
                     // HideShowQuestion and the loop below look up children by this index, so
                     // nothing else may be inserted into tempLayout before these.
+                    tempLayout.RemoveAllViews();
                     for (int i = 0; i < noOfQustn; i++)
                     {
                         QuestionForm question = new QuestionForm(this);
@@ -918,11 +917,11 @@ namespace RemoteInspection.MonoAndroid
                 else
                 {
 
-                    // For other lookups the tapped row index is also used as an index into
-                    // objBelriniaQAQnPromptData. That only holds when objCodedList was built from those
-                    // prompts in the same order.
+                    // For other lookups the answer goes to the prompt whose QnPromptID is the row's
+                    // CodeID (fixed lookups build their rows from the prompts so), else to the first
+                    // prompt, as a coded-list row matches no prompt.
                     objsender.Text = objCodedList[e.Position].Description;
-                    QNSAdapter_evtQAFormPrompt(objBelriniaQAQnPromptData[e.Position], objsender.Text);
+                    QNSAdapter_evtQAFormPrompt(objBelriniaQAQnPromptData.FirstOrDefault(x => x.QnPromptID == objCodedList[e.Position].CodeID) ?? objBelriniaQAQnPromptData[0], objsender.Text);
                 }
 
                 // Only codes with a non-zero CodeID are looked up in dictPromptQustn to show or
