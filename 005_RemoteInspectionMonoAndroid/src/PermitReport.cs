@@ -263,7 +263,7 @@ namespace RemoteInspection.MonoAndroid
                     // Joins every recipient with ";". When the only recipient is the applicant's
                     // own address, the joined string equals ApplicantEmail and no reset prompt is
                     // shown, because there is nothing to reset.
-                    string strValue = string.Join(";", ViewModel.objRetrievePermitNameMultiList.objRetrievePermitNameList.Select(x => x.MailID).ToList<string>().ToArray());
+                    string strValue = ViewModel.objRetrievePermitNameList == null ? string.Empty : string.Join(";", ViewModel.objRetrievePermitNameList.objRetrievePermitNameList.Select(x => x.MailID).ToList<string>().ToArray());
 
                     if (!string.IsNullOrEmpty(strValue) && strValue != ViewModel.ApplicantEmail)
                     {
@@ -724,7 +724,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.ProcessError(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
             }
         }
 
