@@ -62,8 +62,8 @@ namespace RemoteInspection.MonoAndroid
         protected override void OnCreate(Bundle bundle)
         {
 
-            // This flag lets only one alert show at a time; later alerts are dropped until OK is
-            // pressed.
+            // This flag lets only one alert show at a time; later alerts are dropped until the
+            // alert is dismissed.
             bool IsErrorExits = true;
             base.OnCreate(bundle);
             // The handler is added on every OnCreate; because the view model raises the event, it
@@ -77,6 +77,7 @@ namespace RemoteInspection.MonoAndroid
                     dialog.Window.RequestFeature(WindowFeatures.NoTitle);
                     dialog.SetContentView(Resource.Layout.customAlert);
                     dialog.SetCanceledOnTouchOutside(false);
+                    dialog.DismissEvent += delegate { IsErrorExits = true; };
 
                     TextView alerttext = (TextView)dialog.FindViewById(Resource.Id.txt_alert);
 
