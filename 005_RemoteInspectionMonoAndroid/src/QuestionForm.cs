@@ -301,8 +301,7 @@ namespace RemoteInspection.MonoAndroid
                         {
                             // Tag holds the prompt id set by the prompt loop above. That loop only
                             // sets it when a prompt with a matching ChoicePrompt exists.
-                            long key = (long)chk_yes.Tag;
-                            if (dictPromptQustn.TryGetValue(key, out lstPositionValue))
+                            if (chk_yes.Tag != null && dictPromptQustn.TryGetValue((long)chk_yes.Tag, out lstPositionValue))
                             {
                                 for (int i = 0; i < lstPositionValue.Count; i++)
                                 {
@@ -329,8 +328,7 @@ namespace RemoteInspection.MonoAndroid
                     {
                         if (chk_no.Checked)
                         {
-                            long key = (long)chk_no.Tag;
-                            if (dictPromptQustn.TryGetValue(key, out lstPositionValue))
+                            if (chk_no.Tag != null && dictPromptQustn.TryGetValue((long)chk_no.Tag, out lstPositionValue))
                             {
                                 for (int i = 0; i < lstPositionValue.Count; i++)
                                 {
@@ -380,13 +378,13 @@ namespace RemoteInspection.MonoAndroid
                 List<BelriniaQAAns> objBelriniaQAAns = Validation(objBelriniaQAQns.QnID);
 
                 // Multiple saved answers are joined with ";", so "A" and "B" become "A;B". The
-                // join appends to any text already in the box, and no description lookup is done
+                // join replaces any text already in the box, and no description lookup is done
                 // in this branch.
                 if (objBelriniaQAQns.IsAllowMultiple == 1)
                 {
                     if (objBelriniaQAAns.ToList() != null && objBelriniaQAAns.ToList().Count > 0)
                     {
-
+                        txt_desc.Text = "";
                         for (int i = 0; i < objBelriniaQAAns.ToList().Count; i++)
                         {
                             if (string.IsNullOrEmpty(txt_desc.Text))
@@ -611,10 +609,11 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // Type 10 only swaps which date layout is visible. It attaches no handler and
-                // pre-fills nothing.
+                // Type 10 swaps which date layout is visible, then uses the same picker handler and
+                // pre-fill as type 9.
                 view.FindViewById<LinearLayout>(Resource.Id.linearLayout_edt_dt).Visibility = ViewStates.Gone;
                 view.FindViewById<LinearLayout>(Resource.Id.linearLayout_spn_dt).Visibility = ViewStates.Visible;
+                AnsTypeNine();
             }
             catch (Exception ex)
             {
