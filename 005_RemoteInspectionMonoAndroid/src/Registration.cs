@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 
 using Android.App;
@@ -461,9 +462,9 @@ namespace RemoteInspection.MonoAndroid
                                         objInsMoreData[i].SeqNo = Convert.ToInt16(i);
                                     }
                                 }
-                                // With exactly one saved record, slot 0 is always filled from it
-                                // with SeqNo 1, even if it already matched at another index.
-                                if (ViewModel.objLHURegDatalist.Count == 1)
+                                // With exactly one saved record that matched no coded item, slot 0
+                                // is filled from it with SeqNo 1.
+                                if (ViewModel.objLHURegDatalist.Count == 1 && objInsMoreData.All(x => x == null))
                                 {
                                     objInsMoreData[0] = new InsMore();
                                     objInsMoreData[0].RefID = ViewModel.objLHURegDatalist[0].RefID;
@@ -480,6 +481,7 @@ namespace RemoteInspection.MonoAndroid
                         {
                         }
                     }
+                    countCheckedItems = 0;
                     if (objInsMoreData != null)
                     {
                         for (int l = 0; l < objInsMoreData.Length; l++)
@@ -488,8 +490,8 @@ namespace RemoteInspection.MonoAndroid
                             {
                                 if (objInsMoreData[l] != null)
                                 {
-                                    // In the single-record case the count stops at 1, so the extra
-                                    // slot 0 copy is not counted twice.
+                                    // In the single-record case the count stops at 1, so the
+                                    // record is not counted twice.
                                     if (ViewModel.objLHURegDatalist.Count != 1 || countCheckedItems != 1)
                                     {
                                         countCheckedItems++;
@@ -919,8 +921,15 @@ namespace RemoteInspection.MonoAndroid
                         {
                             ViewModel.RegIDs = new List<long>();
                         }
-                        ViewModel.RegIDs.Add(_regId);
+                        if (!ViewModel.RegIDs.Contains(_regId))
+                        {
+                            ViewModel.RegIDs.Add(_regId);
+                        }
                     }
+                }
+                else if (ViewModel.RegIDs != null)
+                {
+                    ViewModel.RegIDs.Remove(ViewModel.ViewLinkedRegList[SelectItemCount].RegID);
                 }
             }
             catch (Exception)
@@ -1863,7 +1872,12 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                if (!string.IsNullOrEmpty(txt_regregistration.Text))
+                if (!chk_billparent.Checked)
+                {
+                    ViewModel.IsParentBill = 0;
+                    ViewModel._objRegData.IsParentBill = 0;
+                }
+                else if (!string.IsNullOrEmpty(txt_regregistration.Text))
                 {
                     chk_billnotice.Checked = false;
                     ViewModel.IsParentBill = 1;
@@ -2413,9 +2427,8 @@ namespace RemoteInspection.MonoAndroid
         }
        
         /// <summary>
-        /// Proposes the tapped candidate as parent. Find returns the first entry whose number
-        /// differs, so the same-number message appears only when every entry shares the tapped
-        /// number.
+        /// Proposes the tapped candidate as parent. Find returns the tapped entry unless its number
+        /// is the current registration's, in which case the same-number message appears.
         /// </summary>
         protected void OnListItemParentClick(object sender, AdapterView.ItemClickEventArgs e)
         {
@@ -2424,7 +2437,7 @@ namespace RemoteInspection.MonoAndroid
                 int position = e.Position;
                 if (AllParentRegList != null && AllParentRegList.Count > 0)
                 {
-                    var finditem = ViewModel.AllParentRegList.objInsMasterList.Find(x => x.RegNo != AllParentRegList[position].RegNo);
+                    var finditem = ViewModel.AllParentRegList.objInsMasterList.Find(x => x.RegNo == AllParentRegList[position].RegNo && x.RegNo != AppGlobal.SelectedRegistrationData.RegNo);
                     if (dialog != null)
                     {
                         dialog.Dismiss();
@@ -2447,7 +2460,7 @@ namespace RemoteInspection.MonoAndroid
                         btn_yes.Text = "Yes";
                         btn_yes.Click += (c, args) =>
                                             {
-                                                AppGlobal.SelectedRegistrationData.RegID = AllParentRegList[position].RegID;
+                                                ViewModel.ParentRegNo = Convert.ToString(AllParentRegList[position].RegNo);
 
                                                 ViewModel.BaseStreetID = Convert.ToInt64(AllParentRegList[position].BaseStreetID);
                                                 ViewModel.BaseAptNo = AllParentRegList[position].BaseAptNo;
@@ -3043,7 +3056,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception exp)
             {
-                ViewModel.PageNavagationAlert(exp.Message);
+                ZENDATROLog.Debug(exp.Message);
             }
         }
         /// <summary>
@@ -3087,7 +3100,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception exp)
             {
-                ViewModel.PageNavagationAlert(exp.Message);
+                ZENDATROLog.Debug("Registration", exp.Message);
             }
         }
        
