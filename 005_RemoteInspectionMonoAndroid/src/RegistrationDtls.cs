@@ -163,7 +163,10 @@ namespace RemoteInspection.MonoAndroid
                     spec.Dispose();
                     spec = null;
                 }
-                performback_btn.Click -= performback_btn_Click;
+                if (performback_btn != null)
+                {
+                    performback_btn.Click -= performback_btn_Click;
+                }
                 AppGlobal.objBelriniaRegistrationStatus.evtRegistrationStatusDelegate -= objBelriniaRegistrationStatus_evtRegistrationStatusDelegate;
                 // The screen is closed only when leaving after a back request; other pauses keep
                 // it.
