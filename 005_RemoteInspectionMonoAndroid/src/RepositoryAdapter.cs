@@ -102,6 +102,8 @@ namespace RemoteInspection.MonoAndroid
                         this.Sender = sender;
                     }
 
+                    this.NotifyDataSetChanged();
+
                     if (evtAddLookupControl != null)
                     {
                         // The row position, not the FormID, is passed to subscribers.

@@ -27,6 +27,9 @@ namespace Android.Widget
         public abstract long GetItemId(int position);
 
         public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+        /// <summary>Stand-in: nothing to do, as a list lays out its rows again after each command.</summary>
+        public void NotifyDataSetChanged() { }
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter
