@@ -111,10 +111,9 @@ namespace RemoteInspection.MonoAndroid
                 if (ViewHolder.select_check == (CheckBox)sender)
                 {
                     ViewHolder.select_check.Checked = true;
-                    // Sender is the checkbox ticked last; unticking it by hand keeps the
-                    // one-selection rule without redrawing the whole list. If that checkbox has
-                    // since been recycled for another row, the row being unticked may be a
-                    // different one.
+                    // Sender is the checkbox ticked last; it is unticked by hand, and the list is
+                    // then redrawn so every visible row shows the tick that matches FormID, even
+                    // if that checkbox has since been recycled for another row.
                     if (Sender != null && Sender != sender)
                     {
                         ((CheckBox)Sender).Checked = false;
@@ -126,6 +125,7 @@ namespace RemoteInspection.MonoAndroid
                         FormID = item.FormID;
                         Sender = sender;
                     }
+                    NotifyDataSetChanged();
                     // The static event is shared by every instance of this adapter, so a
                     // subscriber gets clicks from any list that uses it.
                     if (RepositoryPermitAdapter.evtAddLookupControl != null)
