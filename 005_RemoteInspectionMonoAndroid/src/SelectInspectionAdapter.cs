@@ -174,9 +174,13 @@ namespace RemoteInspection.MonoAndroid
 
                 if(item.ReqComplaint == null || item.ReqComplaint == "")
                 {
-                    // The request button is hidden when there is no complaint text, and nothing in
-                    // this method makes it visible again on a recycled row.
+                    // The request button is hidden when there is no complaint text and shown
+                    // otherwise, so a recycled row matches its current item.
                     ViewHolder.btn_Requestaction.Visibility = ViewStates.Invisible;
+                }
+                else
+                {
+                    ViewHolder.btn_Requestaction.Visibility = ViewStates.Visible;
                 }
                 // Handlers are removed before new ones are attached so a recycled row does not
                 // pile up handlers from earlier positions.
@@ -201,7 +205,7 @@ namespace RemoteInspection.MonoAndroid
                         if (AppGlobal.UniqueViolSeqNo == "1")
                         {
 
-                            if (AppGlobal.InstypeParam != "11")
+                            if (AppGlobal.InstypeParam != "11" && string.IsNullOrEmpty(objInsSysType))
                             {
                                 // objInsSysType builds up the non-"11" types selected so far by
                                 // string concatenation, for example "10" plus "12" gives "1012".
@@ -245,22 +249,21 @@ namespace RemoteInspection.MonoAndroid
                                 {
 
 
-                                    if (item.InsType == "11")
+                                    if (item.InsType == "11" && AppGlobal.InstypeParam == "11")
                                     {
                                         var objInsViolation = new InsViolation();
                                         objInsViolation.InsType = item.InsType;
                                         AppGlobal.currentViolationList.Add(objInsViolation);
 
                                     }
-                                    else
+                                    else if (item.InsType != "11" && AppGlobal.InstypeParam != "11")
                                     {
                                         objInsSysType = objInsSysType + item.InsType;
                                     }
                                     if (item.InsType == "10" && AppGlobal.InstypeParam == "11")
                                     {
-                                        // Rejected combinations just untick the box with no Add
-                                        // event, yet the violation entry or type text appended
-                                        // above stays.
+                                        // Rejected combinations just untick the box, with no Add
+                                        // event and no type text kept.
                                         ViewHolder.chk_action.Checked = false;
                                     }
                                     else if (item.InsType == "11" && AppGlobal.InstypeParam == "10")
@@ -342,16 +345,16 @@ namespace RemoteInspection.MonoAndroid
                                 {
                                     if (objInsSysType.Contains(item.InsType))
                                     {
-                                        // Removed type codes become the marker "' '"; once any
-                                        // marker remains the accumulated string is emptied, which
+                                        // Removed type codes become the marker "' '"; once only
+                                        // markers remain the accumulated string is emptied, which
                                         // frees InstypeParam for a new type.
                                         objInsSysType = objInsSysType.Replace(item.InsType, "' '");
 
-                                        if (objInsSysType.Contains("' '' '' '"))
+                                        if (objInsSysType.Contains("' '' '' '") && objInsSysType.Replace("' '", "").Length == 0)
                                         {
                                             objInsSysType = string.Empty;
                                         }
-                                        else if (objInsSysType.Contains("' '"))
+                                        else if (objInsSysType.Contains("' '") && objInsSysType.Replace("' '", "").Length == 0)
                                         {
                                             objInsSysType = string.Empty;
                                         }
