@@ -261,7 +261,7 @@ namespace RemoteInspection.MonoAndroid
                         // Typed text without a lookup pick leaves objInsInspector null.
                         if (!string.IsNullOrEmpty(txt_addInspectors.Text))
                         {
-                            if (objInsInspectorList == null || objInsInspector == null)
+                            if (objInsInspectorList == null)
                             {
                                 objInsInspectorList = new InsInspectorList();
                             }
@@ -668,8 +668,8 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // With no manual type set, IsManualInspectionInvoice keeps whatever value it had
-                // before.
+                // With no manual type set, IsManualInspectionInvoice is false.
+                IsManualInspectionInvoice = false;
                 if (!string.IsNullOrEmpty(ViewModel.InspectionType))
                 {
                     IsManualInspectionInvoice = ViewModel.SetInsGenInvoice(ViewModel.InspectionType) ? true : false;
@@ -834,9 +834,9 @@ namespace RemoteInspection.MonoAndroid
                 button4 = (Button)datetimedialog.FindViewById(Resource.Id.button4);
                 datePicker1 = (DatePicker)datetimedialog.FindViewById(Resource.Id.datePicker1);
                 timePicker1 = (TimePicker)datetimedialog.FindViewById(Resource.Id.timePicker1);
-                // Android DatePicker months are zero-based, so the current month is passed minus
-                // 1, for example March as 2.
-                datePicker1.UpdateDate(DateTime.Now.Year, DateTime.Now.Month - 1, DateTime.Now.Day);
+                // Android DatePicker months are zero-based, so the stored date's month is passed
+                // minus 1, for example March as 2.
+                datePicker1.UpdateDate(date.Year, date.Month - 1, date.Day);
                 // 24-hour mode, so CurrentHour is 0–23 and matches the "HH:mm" format used
                 // elsewhere.
                 timePicker1.SetIs24HourView(Java.Lang.Boolean.True);
@@ -984,6 +984,7 @@ namespace RemoteInspection.MonoAndroid
                 btn_vidStationlookup.Click -= new EventHandler(btn_vidStationlookup_Click);
                 btn_vidBuildinglookup.Click -= new EventHandler(btn_vidBuildinglookup_Click);
                 cmdBack.Click -= new EventHandler(cmdBack_Click);
+                noentry_btn.Click -= new EventHandler(noentry_btn_Click);
                 btn_download.Click -= new EventHandler(btn_download_Click);
                 startinspection_btn.Click -= new EventHandler(startinspection_btn_Click);
                 ViewModel.evtDownloadFutureDueStarted -= new BelriniaNotification(ViewModel_evtDownloadstart);
@@ -1200,8 +1201,9 @@ namespace RemoteInspection.MonoAndroid
                 {
                     btn_addInsPectors.Text = "Additional Inspectors";
                 }
-                // A cancelled history disables start, no entry and cancel. Otherwise all three are
-                // enabled, which also undoes the in-progress disabling above.
+                // A cancelled history disables start, no entry and cancel. Otherwise start is
+                // enabled, and no entry and cancel are enabled unless the inspection is done or in
+                // progress.
                 if (ViewModel.IsInsCancelledHistoryID == 1)
                 {
                     startinspection_btn.Enabled = false;
@@ -1213,8 +1215,8 @@ namespace RemoteInspection.MonoAndroid
                 else
                 {
                     startinspection_btn.Enabled = true;
-                    noentry_btn.Enabled = true;
-                    btncancel.Enabled = true;
+                    noentry_btn.Enabled = !ViewModel.IsDoneRInProgIns;
+                    btncancel.Enabled = !ViewModel.IsDoneRInProgIns;
                 }
                 // Runs after the block above, so when DBVersion is false cancel is enabled even
                 // for a cancelled history.
@@ -1267,7 +1269,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.DoNotAllowNavagation(ex.Message);
+                ViewModel.Debug(ex.Message);
             }
 
         }
