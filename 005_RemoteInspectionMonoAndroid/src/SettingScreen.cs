@@ -187,8 +187,14 @@ namespace RemoteInspection.MonoAndroid
                         System.IO.File.Delete(array[i]);
                     }
                 }
-                AppGlobal.Latitude = Convert.ToDouble(txt_lat.Text);
-                AppGlobal.Longitude = Convert.ToDouble(txt_long.Text);
+                if (!string.IsNullOrEmpty(txt_lat.Text))
+                {
+                    AppGlobal.Latitude = Convert.ToDouble(txt_lat.Text);
+                }
+                if (!string.IsNullOrEmpty(txt_long.Text))
+                {
+                    AppGlobal.Longitude = Convert.ToDouble(txt_long.Text);
+                }
             }
             catch (System.Exception ex)
             {
@@ -739,7 +745,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (System.Exception ex)
             {
-                ViewModel.DoNotAllowSetting(ex.Message);
+                ZENDATROLog.Debug(ex.Message);
             }
         }
         private void ViewModel_evtDBNameLoaded()
@@ -852,8 +858,8 @@ namespace RemoteInspection.MonoAndroid
                         // When results exist, the coordinates come from the first result node.
                         if (doc.InnerText != "ZERO_RESULTS")
                         {
-                            ViewModel.Latitude = doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lat").InnerText;
-                            ViewModel.Longitude = doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lng").InnerText;
+                            ViewModel.Latitude = Convert.ToDouble(doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lat").InnerText, System.Globalization.CultureInfo.InvariantCulture).ToString();
+                            ViewModel.Longitude = Convert.ToDouble(doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lng").InnerText, System.Globalization.CultureInfo.InvariantCulture).ToString();
                         }
                         else
                         {
@@ -1244,7 +1250,7 @@ namespace RemoteInspection.MonoAndroid
                         // Example: 05032024~BelriniaLog.belrinia becomes 05032024~BelriniaLog.txt. These .txt
                         // copies are deleted on the next OnResume.
                         newname = System.IO.Path.ChangeExtension(path, ".txt");
-                        System.IO.File.Create(newname);
+                        System.IO.File.Create(newname).Dispose();
                         System.IO.File.Copy(path, newname, true);
                         Java.IO.File files = new Java.IO.File(newname);
                         Android.Net.Uri uri = Android.Net.Uri.FromFile(files);
@@ -1339,15 +1345,17 @@ namespace RemoteInspection.MonoAndroid
         }
         private void cancel_click(object sender, EventArgs args)
         {
-            // Cancel flips the inspection type back to the other choice. The dialog was raised by
-            // a type switch, so this returns the boxes to their previous state.
-            if (chk_hydrant.Checked == true)
+            // Cancel flips the inspection type back to the other choice only when the shown type
+            // differs from the saved one, which returns the boxes to their previous state.
+            string savedType = _preferences.GetString("InspectionType", "");
+            bool typeChanged = !string.IsNullOrEmpty(savedType) && !string.IsNullOrEmpty(ModifiedInsType) && ModifiedInsType != savedType;
+            if (typeChanged && chk_hydrant.Checked == true)
             {
                 chk_all.Checked = true;
                 chk_hydrant.Checked = false;
                 ModifiedInsType = "All";
             }
-            else if (chk_all.Checked == true)
+            else if (typeChanged && chk_all.Checked == true)
             {
                 ModifiedInsType = "8";
                 chk_all.Checked = false;
