@@ -376,14 +376,11 @@ namespace RemoteInspection.MonoAndroid
                 txt_rdcontact.SetTextColor(Android.Graphics.Color.Red);
 
                 var repdate = AppGlobal.SelectedRegistrationData.NextInsDttm;
-                // DateTime.MinValue means no next inspection date; the formatted round trip
-                // through "MM-dd-yy" drops the time of day.
+                // DateTime.MinValue means no next inspection date; only the date part is kept,
+                // dropping the time of day.
                 if (AppGlobal.SelectedRegistrationData.NextInsDttm != DateTime.MinValue)
                 {
-                    // Formatting to "MM-dd-yy" and parsing back relies on the current culture
-                    // reading that pattern as month-day-year; a two-digit year is expanded by the
-                    // culture's calendar rules.
-                    ViewModel.LastTestDate = Convert.ToDateTime(AppGlobal.SelectedRegistrationData.NextInsDttm.ToString("MM-dd-yy"));
+                    ViewModel.LastTestDate = AppGlobal.SelectedRegistrationData.NextInsDttm.Date;
                 }
 
                 // In edit mode the existing system is loaded; evtLoadSprinklerFinished then fills
@@ -797,9 +794,6 @@ namespace RemoteInspection.MonoAndroid
                 {
                     chk_spray.Checked = false;
                 }
-                // This unconditionally re-enables the last-date button, overriding the IsCycleReq
-                // setting made above.
-                btn_sprldate.Enabled = true;
             }
             catch (Exception ex) { ViewModel.NotifyErrorToUI(ex.Message); }
         }
@@ -840,34 +834,34 @@ namespace RemoteInspection.MonoAndroid
                 if (Datetype == 0)
                 {
                     et_alcurrendate.Text = date.ToString("MM-dd-yy");
-                    // The round trip through "MM-dd-yy" keeps the date only, dropping the time
+                    // Only the date part is kept, dropping the time
                     // taken from the picker.
-                    ViewModel.LastTestDate = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    ViewModel.LastTestDate = date.Date;
                 }
                 if (Datetype == 1)
                 {
                     txt_ttdttm.Text = date.ToString("MM-dd-yy");
-                    ViewModel.TripTestDt = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    ViewModel.TripTestDt = date.Date;
                 }
                 if (Datetype == 2)
                 {
                     txt_fdttm.Text = date.ToString("MM-dd-yy");
-                    ViewModel.FlowTestDt = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    ViewModel.FlowTestDt = date.Date;
                 }
                 if (Datetype == 3)
                 {
                     txt_stdttm.Text = date.ToString("MM-dd-yy");
-                    ViewModel.StaticTestDt = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    ViewModel.StaticTestDt = date.Date;
                 }
                 if (Datetype == 4)
                 {
                     txt_ipdttm.Text = date.ToString("MM-dd-yy");
-                    ViewModel.TenYearInternalPipeDt = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    ViewModel.TenYearInternalPipeDt = date.Date;
                 }
                 if (Datetype == 5)
                 {
                     txt_afdttm.Text = date.ToString("MM-dd-yy");
-                    ViewModel.AntiFreezeTestDt = Convert.ToDateTime(date.ToString("MM-dd-yy"));
+                    ViewModel.AntiFreezeTestDt = date.Date;
                 }
 
             }
@@ -963,9 +957,9 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {                                    
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
-                                    // The grid can end up with both handlers attached, since
-                                    // switching between filtered and full lists never removes the
-                                    // other one.
+                                    // The full-list handler is removed so only this one reads
+                                    // the filtered positions.
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -980,6 +974,7 @@ namespace RemoteInspection.MonoAndroid
                             if (SprinklerCodedList != null && SprinklerCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, SprinklerCodedList, 2);
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
                             }
@@ -1018,6 +1013,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {                                    
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -1032,6 +1028,7 @@ namespace RemoteInspection.MonoAndroid
                             if (SprinklerCodedList != null && SprinklerCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, SprinklerCodedList, 2);
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
                             }
@@ -1148,8 +1145,7 @@ namespace RemoteInspection.MonoAndroid
         }
 
         /// <summary>
-        /// Handles a pick from a filtered list; only system and supervision types are set, so a
-        /// pick of any other kind just closes the dialog.
+        /// Handles a pick from a filtered list; the position indexes bindcodelist.
         /// </summary>
         protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
@@ -1163,10 +1159,32 @@ namespace RemoteInspection.MonoAndroid
                         ViewModel.SystemTypeCode = selecteditem.CodeValue;
                         ViewModel.SystemTypeDesc = selecteditem.Description;
                     }
+                    else if (ButtonType == 2)
+                    {
+                        ViewModel.MaintenanceCompanyCode = selecteditem.CodeValue;
+                        ViewModel.MaintenanceCompanyDesc = selecteditem.Description;
+                        ViewModel.CompanyID = !string.IsNullOrEmpty(selecteditem.Custom1) ? Convert.ToInt64(selecteditem.Custom1) : long.MinValue;
+                    }
                     else if (ButtonType == 3)
                     {
                         ViewModel.SupervisionTypeCode = selecteditem.CodeValue;
                         ViewModel.SupervisionTypeDesc = selecteditem.Description;
+                    }
+                    else if (ButtonType == 4)
+                    {
+                        if (AppGlobal.IsEditSystem == true && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != selecteditem.CodeValue)
+                        {
+                            AlertDialog(selecteditem.CodeValue, selecteditem.Description);
+                            return;
+                        }
+                        ViewModel.InsCycleCode = selecteditem.CodeValue;
+                        ViewModel.InsCycleDesc = selecteditem.Description;
+                        PropertyActionChanged();
+                    }
+                    else if (ButtonType == 5)
+                    {
+                        ViewModel.InsBaseMonthCode = selecteditem.CodeValue;
+                        ViewModel.InsBaseMonthDesc = selecteditem.Description;
                     }
                     dialog.Dismiss();
                 }
