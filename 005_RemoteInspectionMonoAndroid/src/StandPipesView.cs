@@ -632,10 +632,6 @@ namespace RemoteInspection.MonoAndroid
                     chk_test.Checked = false;
                 }
 
-                // This runs after every branch above and enables the last-test-date button again,
-                // so the Enabled = false set earlier does not last past this method.
-                btn_SLTDate.Enabled = true;
-
             }
             catch (Exception ex)
             {
@@ -769,9 +765,9 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
-                                    // Both handlers can end up attached to the grid after
-                                    // switching between filtered and full lists. Each one indexes
-                                    // its own list by the same position.
+                                    // The full-list handler is swapped for the filtered one, so
+                                    // only the handler for the shown list is attached.
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
 
@@ -787,6 +783,7 @@ namespace RemoteInspection.MonoAndroid
                             if (StandPipesCodedList != null && StandPipesCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, StandPipesCodedList, 2);
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
 
@@ -833,6 +830,7 @@ namespace RemoteInspection.MonoAndroid
                                 {
 
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
 
@@ -848,6 +846,7 @@ namespace RemoteInspection.MonoAndroid
                             if (StandPipesCodedList != null && StandPipesCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, StandPipesCodedList, 2);
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
 
