@@ -481,6 +481,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
                                 }
@@ -495,6 +496,7 @@ namespace RemoteInspection.MonoAndroid
                             if (UtilityCodedList != null && UtilityCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, UtilityCodedList, 2);
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
                             }
@@ -540,8 +542,13 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     Gv_PfDetails.Adapter = new LookupControl(this, bindcodelist, 2);
+                                    Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
+                                }
+                                else
+                                {
+                                    Gv_PfDetails.Adapter = null;
                                 }
                             }
                         }
@@ -550,6 +557,7 @@ namespace RemoteInspection.MonoAndroid
                             if (UtilityCodedList != null && UtilityCodedList.Count > 0)
                             {
                                 Gv_PfDetails.Adapter = new LookupControl(this, UtilityCodedList, 2);
+                                Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;
                             }
@@ -622,6 +630,12 @@ namespace RemoteInspection.MonoAndroid
                     {
                         ViewModel.UtilityTypeCode = _coded.CodeValue;
                         ViewModel.UtilityTypeDesc = _coded.Description;
+                    }
+                    else if (ButtonType == 2)
+                    {
+                        ViewModel.ServiceCompanyCode = _coded.CodeValue;
+                        ViewModel.ServiceCompanyDesc = _coded.Description;
+                        ViewModel.CompanyID = !String.IsNullOrEmpty(_coded.Custom1) ? Convert.ToInt64(_coded.Custom1) : Int64.MinValue;
                     }
                     dialog.Dismiss();
                 }
