@@ -111,8 +111,8 @@ namespace RemoteInspection.MonoAndroid
                 // in the same inflated layout.
                 ViewHolder.linearPermit_data.Visibility = ViewStates.Visible;
                 ViewHolder.linearviewIns_data.Visibility = ViewStates.Gone;
-                // Without permit data the text fields keep whatever a recycled row last showed;
-                // only the flags and status below are reset.
+                // Without permit data the text fields are cleared so a recycled row shows nothing
+                // stale; the flags and status below are reset either way.
                 if(item.objInsPermit != null)
                 {
                     // DateTime.MinValue marks an unset date and is shown as empty, e.g. 3 March
@@ -125,6 +125,17 @@ namespace RemoteInspection.MonoAndroid
                     ViewHolder.txt_LocalId.Text = (!string.IsNullOrEmpty(item.objInsPermit.InsName) ? item.objInsPermit.InsName.Trim() : "");
                     ViewHolder.txt_zone.Text = (!string.IsNullOrEmpty(item.objInsPermit.PhoneNo) ? item.objInsPermit.PhoneNo.Trim() : "");
                     ViewHolder.txt_Group.Text = (!string.IsNullOrEmpty(item.objInsPermit.Email) ? item.objInsPermit.Email : "");
+                }
+                else
+                {
+                    ViewHolder.txt_irsno.Text = "";
+                    ViewHolder.txt_irnatureaction.Text = "";
+                    ViewHolder.txt_irfloor.Text = "";
+                    ViewHolder.txt_irlocation.Text = "";
+                    ViewHolder.txt_StateID.Text = "";
+                    ViewHolder.txt_LocalId.Text = "";
+                    ViewHolder.txt_zone.Text = "";
+                    ViewHolder.txt_Group.Text = "";
                 }
                 
                 // Permit rows never show the address, hazmat, critical or red flags.
