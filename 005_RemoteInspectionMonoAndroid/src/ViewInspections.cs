@@ -891,10 +891,10 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // This is the default start: the due building list with filtering on, so paging
-                // reissues cmdShowClicked.
+                // This is the default start: the due building list with filtering off, so paging
+                // reissues cmdBindList.
                 AppGlobal.IsPermitInspection = false;
-                IsFilter = true;
+                IsFilter = false;
                 IsShowRecord = true;
                 button1.Text = "Due";
                 type = "Due";
@@ -1037,6 +1037,8 @@ namespace RemoteInspection.MonoAndroid
                 else
                 {
                     button1.Text = "Due";
+                    type = "Due";
+                    IsFilter = false;
                     MaxCount = 0;
                     ViewModel.CurrentIndex = 0;
                     chk_showinsDueOnly.Checked = true;
@@ -1074,6 +1076,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     button1.Text = "Due";
                     type = "Due";
+                    IsFilter = false;
                     ViewModel.CurrentIndex = 0;
                     chk_showinsDueOnly.Checked = true;
                     ViewModel.cmdBindList.Execute();
@@ -1102,6 +1105,7 @@ namespace RemoteInspection.MonoAndroid
                     MaxCount = 0;
                     ViewModel.CurrentIndex = 0;
                     IsShowRecord = false;
+                    IsFilter = false;
                     ViewModel.cmdBindList.Execute();
                     chk_showinsDueAll.Checked = false;
                     chk_showAll.Checked = false;
@@ -1126,14 +1130,15 @@ namespace RemoteInspection.MonoAndroid
                 // button is disabled on the last page by ViewModel_evtDueInspectionDataReceived.
                 ViewModel.CurrentIndex = ViewModel.CurrentIndex + 100;
                 // The reload command is picked in priority order: permit mode first, then
-                // whichever of the three list checkboxes is checked, then the filter flag. The
+                // whichever of the three list checkboxes is checked (due-only only when no filter
+                // is set), then the filter flag. The
                 // same order appears in btn_vpri_Click, and the two must stay matched so that both
                 // directions page the same query.
                 if (AppGlobal.IsPermitInspection)
                 {
                     ViewModel.cmdPermitsClicked.Execute();
                 }
-                else if (chk_showinsDueOnly.Checked)
+                else if (chk_showinsDueOnly.Checked && !IsFilter)
                 {
                     ViewModel.cmdBindList.Execute();
                     chk_showinsDueAll.Checked = false;
@@ -1183,7 +1188,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     ViewModel.cmdPermitsClicked.Execute();
                 }
-                else if (chk_showinsDueOnly.Checked)
+                else if (chk_showinsDueOnly.Checked && !IsFilter)
                 {
                     ViewModel.cmdBindList.Execute();
                     chk_showinsDueAll.Checked = false;
@@ -2801,7 +2806,7 @@ namespace RemoteInspection.MonoAndroid
                 // The captions are captured again because this handler may have just changed
                 // button1 or button2 for the current mode, for example "Due Date" for hydrants or
                 // "Business" for buildings.
-                strbutton1 = button1.Text;
+                strbutton1 = button1.Text.Replace(" v", "").Replace(" ^", "");
                 strbutton2 = button2.Text;
             }
             catch (Exception ex)
