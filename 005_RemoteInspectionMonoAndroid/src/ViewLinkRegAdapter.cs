@@ -32,6 +32,8 @@ namespace RemoteInspection.MonoAndroid
 
         private int CurrentIndex;
 
+        private System.Collections.Generic.HashSet<int> checkedPositions = new System.Collections.Generic.HashSet<int>();
+
         public ViewLinkRegAdapter(IMvxAndroidView objactivity, InsMasterList items, int CurrentIndex)
         {
             this.objactivity = objactivity;
@@ -104,25 +106,41 @@ namespace RemoteInspection.MonoAndroid
                     ViewHolder = (ViewHolder)view.Tag;
                 }
 
-                // Fields are set only when not null, so a null value leaves the text from
-                // whichever row last used this recycled view.
+                // Null values blank the field so a recycled view does not keep the text from
+                // whichever row last used it.
                 if (item.RegNbr != null)
                 {
                     ViewHolder.txt_Regno.Text = item.RegNbr.ToString();
+                }
+                else
+                {
+                    ViewHolder.txt_Regno.Text = "";
                 }
                 if (item.BusinessName != null)
                 {
                     ViewHolder.txt_Occupancy.Text = item.BusinessName.ToString();
                 }
+                else
+                {
+                    ViewHolder.txt_Occupancy.Text = "";
+                }
                 if (item.Location != null)
                 {
                     ViewHolder.txt_location.Text = item.Location.ToString();
+                }
+                else
+                {
+                    ViewHolder.txt_location.Text = "";
                 }
                 // The contact field is filled from BusinessName as well, so it shows the same text
                 // as the occupancy field.
                 if (item.BusinessName != null)
                 {
                     ViewHolder.txt_contact.Text = item.BusinessName.ToString();
+                }
+                else
+                {
+                    ViewHolder.txt_contact.Text = "";
                 }
 
                 // Detach the handlers from the previous binding before replacing them; otherwise a
@@ -133,6 +151,7 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder.txt_Occupancy.Click -= ViewHolder.RecordsClickHandler;
                 ViewHolder.txt_location.Click -= ViewHolder.RecordsClickHandler;
                 ViewHolder.txt_contact.Click -= ViewHolder.RecordsClickHandler;
+                ViewHolder.chk_Regno.Checked = checkedPositions.Contains(position);
 
                 // The lambda captures this call's position, which is why it is rebuilt on every
                 // bind instead of once when the view is made.
@@ -140,6 +159,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     // Click fires after the checkbox has toggled, so Checked already holds the new
                     // state.
+                    if (ViewHolder.chk_Regno.Checked) checkedPositions.Add(position); else checkedPositions.Remove(position);
                     if (ViewHolder.chk_Regno.Checked)
                     {
                         if (evtViewLinkPrentRegcontrol != null)
@@ -399,6 +419,7 @@ namespace RemoteInspection.MonoAndroid
 
             // Reset the description box and checkbox first so a recycled view starts blank before
             // this row's state is applied.
+            ViewHolder.et_actiondesc.TextChanged -= ViewHolder.TCCahngeHandler;
             ViewHolder.et_actiondesc.Visibility = ViewStates.Gone;
             ViewHolder.et_actiondesc.Text = "";
             ViewHolder.chk_action.Checked = false;
@@ -429,10 +450,9 @@ namespace RemoteInspection.MonoAndroid
             // Label reads "code - description".
             ViewHolder.chk_action.Text = item.CodeValue + " - " + item.Description;
 
-            // Detach both handlers from the previous binding so a recycled view does not report
+            // Detach the click handler from the previous binding so a recycled view does not report
             // changes for another row.
             ViewHolder.chk_action.Click -= ViewHolder.ClickHandler;
-            ViewHolder.et_actiondesc.TextChanged -= ViewHolder.TCCahngeHandler;
 
             ViewHolder.ClickHandler = (sender, evtarg) =>
             {
