@@ -96,14 +96,19 @@ namespace RemoteInspection.MonoAndroid
 
             view.txt_type.Text = item.PenaltyType;
 
-            // Both penalty columns are written only when the amount is positive; with zero or less
-            // a recycled row keeps the text of the item it showed before.
+            // Both penalty columns show the amount only when it is positive; with zero or less
+            // they are left empty.
             if (item.ItemAmt > 0)
             {
                 view.txt_Bpenalty.Text = item.ItemAmt.ToString();
 
                 view.txt_totpen.Text = item.ItemAmt.ToString();
 
+            }
+            else
+            {
+                view.txt_Bpenalty.Text = "";
+                view.txt_totpen.Text = "";
             }
             // Sequence codes "1" and "2" become words; any other code stays as the raw value set
             // above.
