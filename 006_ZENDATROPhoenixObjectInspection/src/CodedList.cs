@@ -34,8 +34,8 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 				if (objCodedList != null)
 				{
 					// This is a case-sensitive substring match: "Zone Others" is removed, "others"
-					// is kept. A null Description throws, and the catch swallows it.
-					objCodedList.RemoveAll(x => x.Description.Contains("Others"));
+					// is kept. An item with a null Description is kept.
+					objCodedList.RemoveAll(x => x.Description != null && x.Description.Contains("Others"));
 				}
 			}
 			catch (Exception)
