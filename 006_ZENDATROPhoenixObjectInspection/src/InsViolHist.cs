@@ -23,6 +23,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 			_ViolationID= Int64.MinValue; 
 			_JurisID= Int32.MinValue; 
 			_SeqNo= Int16.MinValue; 
+			_ViolSeqNo= Int16.MinValue; 
 			_InsNo= Int64.MinValue; 
 			_InsType= null; 
 			_RefID= Int64.MinValue; 
@@ -54,8 +55,8 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 		private int _JurisID;
 		private short _SeqNo;
 		/// <summary>
-		/// ViolSeqNo is not set in the constructor, so it starts at 0 rather than Int16.MinValue
-		/// and ViolSeqNoIsNull reads false on a new record.
+		/// ViolSeqNo is set to Int16.MinValue in the constructor, so ViolSeqNoIsNull reads true
+		/// on a new record.
 		/// </summary>
 		private short _ViolSeqNo;
 		private Int64 _InsNo;
@@ -125,8 +126,8 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 		
 		public bool ViolSeqNoIsNull 
 		{
-			 // For a freshly built record this is false, because the field defaults to 0 and not
-			 // to the sentinel.
+			 // For a freshly built record this is true, because the field starts at the
+			 // sentinel.
 			 get { return (_ViolSeqNo == Int16.MinValue) ;}
 		}
 		public bool JurisIDIsNull 
