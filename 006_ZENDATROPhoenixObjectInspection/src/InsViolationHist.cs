@@ -690,6 +690,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
             this._RegID = long.MinValue;
             this._JurisID = int.MinValue;
             this._SeqNo = short.MinValue;
+            this._ViolSeqNo = short.MinValue;
             this._ViolLocation = null;
             this._Floor = null;
             this._ViolSectID = long.MinValue;
