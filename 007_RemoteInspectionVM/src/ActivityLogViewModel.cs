@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.NetworkInformation;
 using System.Collections.Generic;
 using System.Linq;
@@ -746,13 +747,14 @@ namespace RemoteInspection.VM
                 ApprovalStatus = objBelriniaActivity.ApprovalRequest;
 
                 // Dates are written as "MM-dd-yyyy" and times as "HH:mm". Saving joins the two and
-                // parses them with Convert.ToDateTime, which follows the current culture.
+                // parses them with the invariant culture, which reads the month first.
                 ActivityStartDt = !objBelriniaActivity.ActivityDttmIsNull ? objBelriniaActivity.ActivityDttm.ToString("MM-dd-yyyy") : "";
                 ActivityStartTime = !objBelriniaActivity.ActivityDttmIsNull ? objBelriniaActivity.ActivityDttm.ToString("HH:mm") : "";
                 ActivityEndDt = !objBelriniaActivity.ActivityToDttmIsNull ? objBelriniaActivity.ActivityToDttm.ToString("MM-dd-yyyy") : "";
                 ActivityEndTime = !objBelriniaActivity.ActivityToDttmIsNull ? objBelriniaActivity.ActivityToDttm.ToString("HH:mm") : "";
 
                 objBelriniaActPFList = objBelriniaActivityBL.SelectDevicePFList(BelriniaActivityID);
+                objInsInspectorList = null;
                 if (objBelriniaActPFList != null && objBelriniaActPFList.Count > 0)
                 {
                     objInsInspectorList = new InsInspectorList();
@@ -893,8 +895,8 @@ namespace RemoteInspection.VM
 
         #region Calculate Hours
         /// <summary>
-        /// Works on the full start and end timestamps. It builds "H:M" from the TimeSpan's Hours
-        /// and Minutes components without padding, e.g. 2 h 30 min → "2:30". A span of zero or less
+        /// Works on the full start and end timestamps. It builds "H:M" from the TimeSpan's whole
+        /// total hours and Minutes component without padding, e.g. 2 h 30 min → "2:30". A span of zero or less
         /// gives "0". All four fields must be filled, otherwise Hours is left alone.
         /// </summary>
         public void DoCalculateHours()
@@ -910,7 +912,7 @@ namespace RemoteInspection.VM
 
                     if (totTime.TotalHours > 0)
                     {
-                        Hours = totTime.Hours.ToString() + ":" + totTime.Minutes.ToString();
+                        Hours = ((int)totTime.TotalHours).ToString() + ":" + totTime.Minutes.ToString();
                     }
                     else
                     {
@@ -949,7 +951,7 @@ namespace RemoteInspection.VM
                         {
                             // Across dates, the daily clock span is counted once per calendar day
                             // with both end dates included. Example: 09:00 to 17:00 from the 1st
-                            // to the 3rd is 480 min × 3 days ÷ 60 = 24 → "24". If the end date is
+                            // to the 3rd is 480 min × 3 days ÷ 60 = 24 → "24:0". If the end date is
                             // before the start date, Hours keeps its previous value.
                             if (DateTime.Parse(ActivityEndDt) > DateTime.Parse(ActivityStartDt))
                             {
@@ -960,9 +962,9 @@ namespace RemoteInspection.VM
                                 double totDays = totDayTime.TotalDays + 1;
                                 double totTimeTemp = (Convert.ToDouble(totTime.TotalMinutes * totDays)) / 60;
                                 totTimeTemp = Math.Round(totTimeTemp, 2);
-                                // The hour total is rounded to two places and its decimal point
-                                // replaced by a colon. Zero or less gives "".
-                                Hours = totTimeTemp > 0 ? Convert.ToString(totTimeTemp).Replace('.', ':') : "";
+                                // The total is written as whole hours and leftover minutes, "H:M".
+                                // Zero or less gives "".
+                                Hours = totTimeTemp > 0 ? ((int)(totTime.TotalMinutes * totDays / 60)).ToString() + ":" + ((int)(totTime.TotalMinutes * totDays % 60)).ToString() : "";
                             }
                         }
                         catch (Exception ex)
@@ -1227,6 +1229,10 @@ namespace RemoteInspection.VM
                 objBelriniaActivityBL = new BelriniaActivityBL();
                 LoadingActivityLogStart("Saving ActivityLog in progress...");
                 belriniaActivity = CreateBelriniaActivityObject();
+                if (belriniaActivity == null)
+                {
+                    return;
+                }
                 // Besides returning the user's record, CreateBelriniaActPFObject rebuilds
                 // objBelriniaActPFList from the selected inspectors. It must run before that list is
                 // passed to the insert or update below.
@@ -1289,11 +1295,11 @@ namespace RemoteInspection.VM
                     objBelriniaActivity = objIsEditBelriniaActivity;
                     objBelriniaActivity.ActivityNo = objIsEditBelriniaActivity.BelriniaActivityID;
                     objBelriniaActivity.Category = CategoryCode;
-                    objBelriniaActivity.ActivityDttm = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime);
+                    objBelriniaActivity.ActivityDttm = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime, CultureInfo.InvariantCulture);
                     // Empty end date or time, minutes, unit and fleet are stored as MinValue
                     // markers. LoadActivityLog reads Int64.MinValue and hours of zero or less back
                     // as empty fields.
-                    objBelriniaActivity.ActivityToDttm = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime) : DateTime.MinValue;
+                    objBelriniaActivity.ActivityToDttm = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime, CultureInfo.InvariantCulture) : DateTime.MinValue;
                     objBelriniaActivity.Subject = (!String.IsNullOrEmpty(ActivityDetails)) ? ActivityDetails : "";
                     objBelriniaActivity.ActivityType = (!String.IsNullOrEmpty(ActivtyTypeCode)) ? ActivtyTypeCode : "";
                     // TotalMinutes must be whole-number text at this point, since Convert.ToInt32
@@ -1312,8 +1318,8 @@ namespace RemoteInspection.VM
                 {
                     objBelriniaActivity = new BelriniaActivity();
                     objBelriniaActivity.Category = CategoryCode;
-                    objBelriniaActivity.ActivityDttm = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime);
-                    objBelriniaActivity.ActivityToDttm = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime) : DateTime.MinValue;
+                    objBelriniaActivity.ActivityDttm = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime, CultureInfo.InvariantCulture);
+                    objBelriniaActivity.ActivityToDttm = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime, CultureInfo.InvariantCulture) : DateTime.MinValue;
                     objBelriniaActivity.Subject = (!String.IsNullOrEmpty(ActivityDetails)) ? ActivityDetails : "";
                     objBelriniaActivity.ActivityType = (!String.IsNullOrEmpty(ActivtyTypeCode)) ? ActivtyTypeCode : "";
                     objBelriniaActivity.Hours = (!String.IsNullOrEmpty(TotalMinutes)) ? Convert.ToInt32(TotalMinutes) : Int32.MinValue;
@@ -1329,6 +1335,7 @@ namespace RemoteInspection.VM
             catch (Exception ex)
             {
                 ActivityLogErrorAlert(ex.Message);
+                objBelriniaActivity = null;
             }
 
             return objBelriniaActivity;
@@ -1353,8 +1360,8 @@ namespace RemoteInspection.VM
                     objBelriniaActPF.JurisID = AppGlobal.objCurLogOn.iJurisID;
                     objBelriniaActPF.PFID = AppGlobal.objCurLogOn.PFID;
                     objBelriniaActPF.CreatedPFID = AppGlobal.objCurLogOn.PFID;
-                    objBelriniaActPF.StartTime = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime);
-                    objBelriniaActPF.EndTime = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime) : DateTime.MinValue;
+                    objBelriniaActPF.StartTime = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime, CultureInfo.InvariantCulture);
+                    objBelriniaActPF.EndTime = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime, CultureInfo.InvariantCulture) : DateTime.MinValue;
                     objBelriniaActPF.HoursWrk = (!String.IsNullOrEmpty(TotalMinutes)) ? Convert.ToInt32(TotalMinutes) : Int32.MinValue;
                 }
                 else
@@ -1363,8 +1370,8 @@ namespace RemoteInspection.VM
                     objBelriniaActPF.JurisID = AppGlobal.objCurLogOn.iJurisID;
                     objBelriniaActPF.PFID = AppGlobal.objCurLogOn.PFID;
                     objBelriniaActPF.CreatedPFID = AppGlobal.objCurLogOn.PFID;
-                    objBelriniaActPF.StartTime = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime);
-                    objBelriniaActPF.EndTime = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime) : DateTime.MinValue;
+                    objBelriniaActPF.StartTime = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime, CultureInfo.InvariantCulture);
+                    objBelriniaActPF.EndTime = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime, CultureInfo.InvariantCulture) : DateTime.MinValue;
                     objBelriniaActPF.HoursWrk = (!String.IsNullOrEmpty(TotalMinutes)) ? Convert.ToInt32(TotalMinutes) : Int32.MinValue;
                 }
 
@@ -1379,8 +1386,8 @@ namespace RemoteInspection.VM
                         objBelriniaActPF2.JurisID = AppGlobal.objCurLogOn.iJurisID;
                         objBelriniaActPF2.PFID = objInsInspectorList[i].PFID;
                         objBelriniaActPF2.CreatedPFID = AppGlobal.objCurLogOn.PFID;
-                        objBelriniaActPF2.StartTime = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime);
-                        objBelriniaActPF2.EndTime = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime) : DateTime.MinValue;
+                        objBelriniaActPF2.StartTime = Convert.ToDateTime(ActivityStartDt + " " + ActivityStartTime, CultureInfo.InvariantCulture);
+                        objBelriniaActPF2.EndTime = (!string.IsNullOrEmpty(ActivityEndDt) && !string.IsNullOrEmpty(ActivityEndTime)) ? Convert.ToDateTime(ActivityEndDt + " " + ActivityEndTime, CultureInfo.InvariantCulture) : DateTime.MinValue;
                         objBelriniaActPF2.HoursWrk = (!String.IsNullOrEmpty(TotalMinutes)) ? Convert.ToInt32(TotalMinutes) : Int32.MinValue;
                         objBelriniaActPFList.Add(objBelriniaActPF2);
                     }
@@ -1432,6 +1439,7 @@ namespace RemoteInspection.VM
                 ActivityEndDt = "";
                 ActivityEndTime = "";
                 Hours = "";
+                TotalMinutes = "";
                 UnitCode = "";
                 UnitDesc = "";
                 FleetCode = "";
@@ -1621,6 +1629,7 @@ namespace RemoteInspection.VM
             catch (Exception ex)
             {
                 ActivityLogErrorAlert(ex.Message);
+                return null;
             }
             return objBelriniaActPocket;
         }
