@@ -196,7 +196,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                this.ViewModel.PageNavagationAlert(ex.Message);
+                ZENDATROLog.Debug(ex.Message);
             }
 
         }

@@ -519,7 +519,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.NotifyErrorToUI(ex);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
             }
 
         }

@@ -1211,7 +1211,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.HydrantInsErrorAlert(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
             }
 
         }

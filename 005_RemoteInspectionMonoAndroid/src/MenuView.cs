@@ -1254,7 +1254,7 @@ namespace RemoteInspection.MonoAndroid
                 }
                 catch (Exception ex)
                 {
-                    ViewModel.PageNavagationAlert(ex.Message);
+                    ZENDATROLog.Debug(ex.Message);
                 }
 
 
@@ -1263,7 +1263,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.PageNavagationAlert(ex.Message);
+                ZENDATROLog.Debug(ex.Message);
             }
         }
 

@@ -410,7 +410,7 @@ namespace RemoteInspection.MonoAndroid
 			}
 			catch (Exception ex)
 			{
-				ViewModel.NotifyErrorToUI(ex);
+				Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
 				return;
 			}
 		}

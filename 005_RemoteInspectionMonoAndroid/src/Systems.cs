@@ -774,7 +774,7 @@ namespace RemoteInspection.MonoAndroid
       }
       catch (Exception ex)
       {
-        ViewModel.PageNavagationAlert(ex.Message);
+        Belrinia.Global.Device.State.ZENDATROLog.Debug(ex.Message);
       }
     }
 

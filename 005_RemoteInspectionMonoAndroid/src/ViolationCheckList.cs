@@ -704,7 +704,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.PageNavagationAlert(ex.Message);
+                ViewModel.Debug(ex.Message);
             }
         }
         private void asd_back_btn_Click(object c, EventArgs e)

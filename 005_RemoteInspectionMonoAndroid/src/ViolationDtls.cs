@@ -2110,7 +2110,7 @@ namespace RemoteInspection.MonoAndroid
             }
             catch (Exception ex)
             {
-                ViewModel.PageNavagationAlert(ex.Message);
+                ViewModel.Debug(ex.Message);
             }
         }
         protected override void OnRestart()
