@@ -21,6 +21,30 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void AnAbatedViolationIsListedWithItsStatus()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started).ToArray(),
+                    "item pi_list 0", "wait", "wait", "click rdb_vidabated", "click btn_vidsavereturn", "wait", "wait", "check chk_showonlyunabt", "wait", "wait", "screen");
+                Assert.Contains("txt_irnatureaction TextView \"Keep the exit clear\"", shown);
+                Assert.Contains("txt_irstatus TextView \"Abated\"", shown);
+            }
+        }
+
+        [Fact]
+        public void AStartedInspectionCanNoLongerBeMarkedNoEntryOrCancelled()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started.Take(8)).ToArray(), "back", "wait", "wait", "screen");
+                string select = shown.Substring(shown.LastIndexOf("activity SelectInspections"));
+                Assert.Contains("btn_sNoEntry Button \"\" (disabled)", select);
+                Assert.Contains("btn_sCancel Button \"\" (disabled)", select);
+            }
+        }
+
+        [Fact]
         public void TheSignedResultIsFinalizedAndUploaded()
         {
             using (var device = new DeviceSession())

@@ -41,6 +41,18 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void Settings_ClearingLocalDataCancelled_KeepsTheInspectionType()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(Settings, "click btn_toolicon", "click btn_ClearDB", "dialog btn_alertchanges", "screen");
+                string after = shown.Substring(shown.LastIndexOf("activity SettingScreen"));
+                Assert.Contains("chk_hydrant CheckBox [ ]", after);
+                Assert.Contains("chk_all CheckBox [x]", after);
+            }
+        }
+
+        [Fact]
         public void List_FilterByAddressListsTheDueThere_AndNoPermitColumnShowsForBuildings()
         {
             using (var device = new DeviceSession())
@@ -51,6 +63,19 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("List_pi GridView 1 rows", list);
                 Assert.Contains("txt_irfloor TextView \"Oak Street Diner\"", list);
                 Assert.DoesNotContain("buttonLocation", list);
+            }
+        }
+
+        [Fact]
+        public void List_UncheckingAllInspectionsShowsTheDueListWithItsDueDates()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("North zone", "South zone"), "check chk_showinsDueAll", "wait", "wait",
+                    "check chk_showinsDueAll", "wait", "wait", "screen");
+                string list = shown.Substring(shown.LastIndexOf("activity ViewInspections"));
+                Assert.Contains("txt_irsno TextView \"01/15/27\"", list);
+                Assert.DoesNotContain("txt_irsno TextView \"1001\"", list);
             }
         }
 

@@ -33,6 +33,16 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void PermitQAForm_CancelButtonReturnsToThePermitInspection()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(PermitOpen(), "click qaform", "wait", "wait", "click cancel_btn", "wait", "wait", "screen");
+                Assert.Equal("activity PermitInspection", shown.Split('\n').Last(l => l.StartsWith("activity ")).Trim());
+            }
+        }
+
+        [Fact]
         public void PermitReport_PassedInspectionIsFinalizedAndReported()
         {
             using (var device = new DeviceSession())
@@ -53,6 +63,20 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("List_pi GridView 2 rows", shown);
                 Assert.Contains("txt_dia TextView \"Hydrant updated successfully\"", shown);
                 Assert.Contains("List_pi GridView 1 rows", shown);
+            }
+        }
+
+        [Fact]
+        public void Hydrants_AHydrantWithoutInspectionChosenAfterAnInspectedOne_StartsANewInspection()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.HydrantsDownloaded.Concat(DeviceSession.HydrantInspected).ToArray(),
+                    "click chk_showinsDueAll", "wait", "wait", "item List_pi 0", "wait", "click chk_showinsDueOnly", "wait", "wait",
+                    "item List_pi 0", "wait", "click btn_inspection", "wait", "wait", "screen");
+                string inspection = shown.Substring(shown.LastIndexOf("activity HydrantInspectionView"));
+                Assert.DoesNotMatch("btn_activitytype Button .*\\(disabled\\)", inspection);
+                Assert.Contains("btn_quit Button \"\" (disabled)", inspection);
             }
         }
     }

@@ -19,5 +19,19 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("txt_SEReg TextView \"E-77\"  txt_SKeyInfo TextView \"\"  txt_Cmts TextView \"hydraulic\"", shown);
             }
         }
+
+        [Fact]
+        public void PickingAnElevatorWithoutStandbyPowerUnchecksTheBoxThatTheLastPickChecked()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 2),
+                    "click AddElevator", "wait", "wait", "type txt_location Shaft A", "check chk_sp", "click btn_uxmit", "wait", "wait",
+                    "type txt_location Shaft B", "click btn_uxmit", "wait", "wait", "item gvElevator 0", "wait", "item gvElevator 1", "wait", "screen");
+                string last = shown.Substring(shown.LastIndexOf("activity AddElevatorView"));
+                Assert.Contains("txt_location EditText \"Shaft B\"", last);
+                Assert.Contains("chk_sp CheckBox [ ]", last);
+            }
+        }
     }
 }

@@ -43,5 +43,17 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("activity AddOccupNameView", shown);
             }
         }
+
+        [Fact]
+        public void TodayIsAcceptedAsAFireEscapesLastInspectionDate()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 2),
+                    "click AddFireEscape", "wait", "wait", "click btn_FSLIdate", "dialog btn_Dateok", "wait", "screen");
+                Assert.DoesNotContain("Date Must not be in Future", shown);
+                Assert.Contains("et_lsdvalue EditText \"" + System.DateTime.Today.ToString("MM-dd-yy") + "\"", LastScreen(shown, "AddFireEscapeView"));
+            }
+        }
     }
 }

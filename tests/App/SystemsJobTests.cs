@@ -19,6 +19,28 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void FireSystems_ACompanyPickedFromAFilteredLookupIsTheOneTapped()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 3), "click btn_ssprinkler", "wait", "wait",
+                    "click sprctcpid", "wait", "wait", "type descedittxt Water", "item codvalsearchview 0", "wait", "screen");
+                Assert.Contains("et_sprmcompany EditText \"City Water, Light and Power\"", shown);
+            }
+        }
+
+        [Fact]
+        public void FireSystems_TodayIsAcceptedAsTheLastTestDate()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 3), "click btn_salarms", "wait", "wait",
+                    "click btn_aldate", "dialog btn_dateok", "wait", "screen");
+                Assert.Contains("et_alcurrendate EditText \"" + System.DateTime.Today.ToString("MM-dd-yy") + "\"", shown);
+            }
+        }
+
+        [Fact]
         public void Registrations_ARegistrationAddedFromTheMenuIsCreated()
         {
             using (var device = new DeviceSession())

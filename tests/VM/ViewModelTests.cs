@@ -141,6 +141,29 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
+        public void ActivityLog_AnEntrySavedWithoutHoursKeepsNoHoursOfTheEntryBefore()
+        {
+            new DALUtil().Execute("INSERT INTO BigCounter (CounterID) VALUES (1)");
+            AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
+            ActivityLogViewModel log = new ActivityLogViewModel();
+            foreach (string[] entry in new[] { new[] { "First", "1.5" }, new[] { "Second", "" } })
+            {
+                log.CategoryCode = "01";
+                log.ActivtyTypeCode = "02";
+                log.ActivityStartDt = "03-04-26";
+                log.ActivityStartTime = "09:00";
+                log.ActivityDetails = entry[0];
+                log.Hours = entry[1];
+                log.cmdSaveActivity.Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => log.ActivityDetails == "", 10000), log.ErrorMsg);
+            }
+            BelriniaActivityList saved = new BelriniaActivityBL().SelectDeviceActivityLog();
+            Assert.Equal(2, saved.Count);
+            for (int i = 0; i < saved.Count; i++)
+                Assert.Equal(saved[i].Subject == "First" ? 90 : int.MinValue, saved[i].Hours);
+        }
+
+        [Fact]
         public void Upload_LeavesAnInspectionInProgress()
         {
             SignedInWithRegistration();
