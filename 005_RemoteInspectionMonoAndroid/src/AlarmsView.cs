@@ -1074,11 +1074,22 @@ namespace RemoteInspection.MonoAndroid
 
         protected void OnCodedListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            // Used only while the grid shows the unfiltered AlarmCodedList, so the adapter
+            // position equals the index in that list.
+            PickCoded(AlarmCodedList, e.Position);
+        }
+
+        protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            // Positions index bindcodelist, the filtered list the grid shows.
+            PickCoded(bindcodelist, e.Position);
+        }
+
+        void PickCoded(CodedList list, int position)
+        {
             try
             {
-                // Used only while the grid shows the unfiltered AlarmCodedList, so the adapter
-                // position equals the index in that list.
-                Coded codedlist = AlarmCodedList[e.Position];
+                Coded codedlist = list[position];
 
                 if (ButtonType == 1)
                 {
@@ -1124,58 +1135,6 @@ namespace RemoteInspection.MonoAndroid
                 }
 
                 // Closes the lookup dialog after the pick has been stored.
-                dialog.Dismiss();
-            }
-            catch (Exception error)
-            {
-                ViewModel.NotifyErrorToUI(error.Message);
-            }
-        }
-
-        protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
-        {
-            try
-            {
-                // Filtered results come from bindcodelist, so e.Position indexes the filtered copy
-                // and not AlarmCodedList. Every filter keystroke rebuilds bindcodelist, and the
-                // handler reads whatever list the grid is showing at that moment.
-                Coded codedlist = bindcodelist[e.Position];
-
-                if (ButtonType == 1)
-                {
-                    ViewModel.AlarmTypeCode = codedlist.CodeValue;
-                    ViewModel.AlarmTypeDesc = codedlist.Description;
-                }
-                else if (ButtonType == 2)
-                {
-                    ViewModel.SupervisionTypeCode = codedlist.CodeValue;
-                    ViewModel.SupervisionTypeDesc = codedlist.Description;
-                }
-                else if (ButtonType == 4)
-                {
-                    ViewModel.InsBaseMonthCode = codedlist.CodeValue;
-                    ViewModel.InsBaseMonthDesc = codedlist.Description;
-                }
-                else if (ButtonType == 5)
-                {
-                    // Ask for confirmation before changing the cycle of an existing system
-                    if (AppGlobal.IsEditSystem && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != codedlist.CodeValue)
-                    {
-                        AlertDialog(codedlist.CodeValue, codedlist.Description);
-                        return;
-                    }
-
-                    ViewModel.InsCycleCode = codedlist.CodeValue;
-                    ViewModel.InsCycleDesc = codedlist.Description;
-                    PropertyActionChanged();
-                }
-                else if (ButtonType == 6)
-                {
-                    ViewModel.AlarmCompanyCode = codedlist.CodeValue;
-                    ViewModel.AlarmCompanyDesc = codedlist.Description;
-                    ViewModel.CompanyID = !string.IsNullOrEmpty(codedlist.Custom1) ? Convert.ToInt64(codedlist.Custom1) : Int64.MinValue;
-                }
-
                 dialog.Dismiss();
             }
             catch (Exception error)

@@ -837,11 +837,16 @@ namespace RemoteInspection.MonoAndroid
         }
         protected void OnCodedListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            // Positions here index the full list. This handler must stay attached only while
+            // the grid shows the full list, or a tap picks the wrong entry.
+            PickCoded(NotesCodedList, e.Position);
+        }
+
+        void PickCoded(CodedList list, int position)
+        {
             try
             {
-                // Positions here index the full list. This handler must stay attached only while
-                // the grid shows the full list, or a tap picks the wrong entry.
-                Coded objcode = NotesCodedList[e.Position];
+                Coded objcode = list[position];
                 if (ButtonType == 1)
                 {
                     ViewModel.HeadPressureCode = objcode.CodeValue;
@@ -896,55 +901,8 @@ namespace RemoteInspection.MonoAndroid
         }
         protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            try
-            {
-                // Positions here index the filtered list. This handler must stay attached only
-                // while the grid shows a filtered result.
-                Coded objPfcode = bindcodelist[e.Position];
-                if (ButtonType == 1)
-                {
-                    ViewModel.HeadPressureCode = objPfcode.CodeValue;
-                    ViewModel.HeadPressureDesc = objPfcode.Description;
-                }
-                else if (ButtonType == 2)
-                {
-                    ViewModel.RatedCapacityCode = objPfcode.CodeValue;
-                    ViewModel.RatedCapacityDesc = objPfcode.Description;
-                }
-                else if (ButtonType == 3)
-                {
-                    ViewModel.PowerSourceCode = objPfcode.CodeValue;
-                    ViewModel.PowerSourceDesc = objPfcode.Description;
-                }
-                else if (ButtonType == 4)
-                {
-                    ViewModel.InsBaseMonthCode = objPfcode.CodeValue;
-                    ViewModel.InsBaseMonthDesc = objPfcode.Description;
-                }
-                else if (ButtonType == 5)
-                {
-                    if (AppGlobal.IsEditSystem && (!string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != objPfcode.CodeValue))
-                    {
-                        this.AlertDialog(objPfcode.CodeValue, objPfcode.Description);
-                        return;
-                    }
-                    ViewModel.InsCycleCode = objPfcode.CodeValue;
-                    ViewModel.InsCycleDesc = objPfcode.Description;
-
-                    PropertyActionChanged();
-                }
-                else if (ButtonType == 6)
-                {
-                    ViewModel.TestCompanyCode = objPfcode.CodeValue;
-                    ViewModel.TestCompanyDesc = objPfcode.Description;
-                    ViewModel.CompanyID = !string.IsNullOrEmpty(objPfcode.Custom1) ? Convert.ToInt64(objPfcode.Custom1) : long.MinValue;
-                }
-                dialog.Dismiss();
-            }
-            catch (Exception ex)
-            {
-                ViewModel.NotifyErrorToUI(ex.Message);
-            }
+            // Positions index bindcodelist, the filtered list the grid shows.
+            PickCoded(bindcodelist, e.Position);
         }
        
         /// <summary>

@@ -782,12 +782,23 @@ namespace RemoteInspection.MonoAndroid
         }
         protected void OnCodedListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            // The position is used to index the full NotesCodedList, so this handler must only
+            // be attached while the grid shows that full list. When a filtered list is shown,
+            // positions differ and Gv_PfDetails_ItemClick reads from bindcodelist instead.
+            PickCoded(NotesCodedList, e.Position);
+        }
+
+        protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            // Positions index bindcodelist, the filtered list the grid shows.
+            PickCoded(bindcodelist, e.Position);
+        }
+
+        void PickCoded(CodedList list, int position)
+        {
             try
             {
-                // The position is used to index the full NotesCodedList, so this handler must only
-                // be attached while the grid shows that full list. When a filtered list is shown,
-                // positions differ and Gv_PfDetails_ItemClick reads from bindcodelist instead.
-                Coded codedvalue = NotesCodedList[e.Position];
+                Coded codedvalue = list[position];
                 if (ButtonType == 1)
                 {
                     ViewModel.ManufacturerCode = codedvalue.CodeValue;
@@ -831,52 +842,6 @@ namespace RemoteInspection.MonoAndroid
                         }
                     }
                     dialog.Dismiss();
-            }
-            catch (Exception ex)
-            {
-                ViewModel.NotifyErrorToUI(ex.Message);
-            }
-        }
-
-        protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
-        {
-            try
-            {
-                // This indexes bindcodelist, the filtered result from the latest keystroke. It
-                // matches the grid only while the adapter built from that same list is showing.
-                Coded codedvalue = bindcodelist[e.Position];
-                if (ButtonType == 1)
-                {
-                    ViewModel.ManufacturerCode = codedvalue.CodeValue;
-                    ViewModel.ManufacturerDesc = codedvalue.Description;
-                }
-                else if (ButtonType == 2)
-                {
-                    ViewModel.FuelTypeCode = codedvalue.CodeValue;
-                    ViewModel.FuelTypeDesc = codedvalue.Description;
-                }
-                else if (ButtonType == 3)
-                {
-                    ViewModel.EnclosureCode = codedvalue.CodeValue;
-                    ViewModel.EnclosureDesc = codedvalue.Description;
-                }
-                else if (ButtonType == 4)
-                {
-                    ViewModel.InsBaseMonthCode = codedvalue.CodeValue;
-                    ViewModel.InsBaseMonthDesc = codedvalue.Description;
-                }
-                else if (ButtonType == 5)
-                {
-                    if (AppGlobal.IsEditSystem && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != codedvalue.CodeValue)
-                    {
-                        AlertDialog(codedvalue.CodeValue, codedvalue.Description);
-                        return;
-                    }
-                    ViewModel.InsCycleCode = codedvalue.CodeValue;
-                    ViewModel.InsCycleDesc = codedvalue.Description;
-                    PropertyActionChanged();
-                }
-                dialog.Dismiss();
             }
             catch (Exception ex)
             {

@@ -852,12 +852,23 @@ namespace RemoteInspection.MonoAndroid
 
         protected void OnCodedListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            // Indexes the full list, so this handler is only for the unfiltered adapter. After
+            // filtering, positions point into bindcodelist, which is why the grid swaps
+            // handlers with each adapter.
+            PickCoded(HoodCodedList, e.Position);
+        }
+
+        protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            // Positions index bindcodelist, the filtered list the grid shows.
+            PickCoded(bindcodelist, e.Position);
+        }
+
+        void PickCoded(CodedList list, int position)
+        {
             try
             {
-                // Indexes the full list, so this handler is only for the unfiltered adapter. After
-                // filtering, positions point into bindcodelist, which is why the grid swaps
-                // handlers with each adapter.
-                Coded Obj = HoodCodedList[e.Position];
+                Coded Obj = list[position];
                 if (ButtonType == 1) //InspectionType
                 {
                    ViewModel.HoodSystemTypeCode = Obj.CodeValue;
@@ -898,48 +909,6 @@ namespace RemoteInspection.MonoAndroid
                         // cycle.
                         PropertyActionChanged();
                     }
-                }
-                dialog.Dismiss();
-            }
-            catch (Exception ex)
-            {
-                this.ViewModel.NotifyErrorToUI(ex.Message);
-            }
-        }
-
-        protected void Gv_PfDetails_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
-        {
-            try
-            {
-                // Positions here point into the filtered bindcodelist. A filtered pick is applied
-                // the same way as a pick from the full list.
-                Coded Obj = bindcodelist[e.Position];
-                if (ButtonType == 1) //InspectionType
-                {
-                    ViewModel.HoodSystemTypeCode = Obj.CodeValue;
-                    ViewModel.HoodSystemTypeDesc = Obj.Description;
-                }
-                else if (ButtonType == 2) //TestingCompany
-                {
-                    ViewModel.TestCompanyCode = Obj.CodeValue;
-                    ViewModel.TestCompanyDesc = Obj.Description;
-                    ViewModel.CompanyID = (!string.IsNullOrEmpty(Obj.Custom1)) ? Convert.ToInt64(Obj.Custom1) : long.MinValue;
-                }
-                else if (ButtonType == 4) //IROnSiteOTSbasis
-                {
-                    ViewModel.InsBaseMonthCode = Obj.CodeValue;
-                    ViewModel.InsBaseMonthDesc = Obj.Description;
-                }
-                else if (ButtonType == 5)//InspectionCycle
-                {
-                    if (AppGlobal.IsEditSystem && !String.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != Obj.CodeValue)
-                    {
-                        AlertDialog(Obj.CodeValue, Obj.Description);
-                        return;
-                    }
-                    ViewModel.InsCycleCode = Obj.CodeValue;
-                    ViewModel.InsCycleDesc = Obj.Description;
-                    PropertyActionChanged();
                 }
                 dialog.Dismiss();
             }

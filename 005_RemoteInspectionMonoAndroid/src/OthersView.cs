@@ -947,12 +947,23 @@ namespace RemoteInspection.MonoAndroid
 
         protected void OnCodedListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            // Positions index the unfiltered NotesCodedList. This only lines up while the grid
+            // is bound to that list. Once a filter is typed, the grid switches to
+            // Gv_PfDetails_ItemClick over bindcodelist.
+            PickCoded(NotesCodedList, e.Position);
+        }
+
+        protected void Gv_PfDetails_ItemClick(object sender, Android.Widget.AdapterView.ItemClickEventArgs e)
+        {
+            // Positions index bindcodelist, the filtered list the grid shows.
+            PickCoded(bindcodelist, e.Position);
+        }
+
+        void PickCoded(CodedList list, int position)
+        {
             try
             {
-                // Positions index the unfiltered NotesCodedList. This only lines up while the grid
-                // is bound to that list. Once a filter is typed, the grid switches to
-                // Gv_PfDetails_ItemClick over bindcodelist.
-                Coded c = NotesCodedList[e.Position];
+                Coded c = list[position];
                 if (ButtonType == 1)
                 {
                     ViewModel.OthersTypeCode = c.CodeValue;
@@ -1012,66 +1023,6 @@ namespace RemoteInspection.MonoAndroid
                     ViewModel.InspectionTypeDesc = c.Description;
                 }
 
-                dialog.Dismiss();
-            }
-            catch (Exception ex)
-            {
-                ViewModel.NotifyErrorToUI(ex.Message);
-            }
-        }
-
-        protected void Gv_PfDetails_ItemClick(object sender, Android.Widget.AdapterView.ItemClickEventArgs e)
-        {
-            try
-            {
-
-                // Positions here index bindcodelist, the filtered copy that the text-change
-                // handlers built. bindcodelist is rebuilt on every keystroke, so it always matches
-                // the adapter currently shown.
-                Coded c = bindcodelist[e.Position];
-                if (ButtonType == 1)
-                {
-                    ViewModel.OthersTypeCode = c.CodeValue;
-                    ViewModel.OthersTypeDesc = c.Description;
-
-                    if (c != null && !string.IsNullOrEmpty(c.Description) && c.Description.Equals("Extinguishers"))
-                    {
-                        chk_cookreg.Visibility = ViewStates.Visible;
-                        chk_cooktest.Visibility = ViewStates.Visible;
-                    }
-                    else
-                    {
-                        chk_cookreg.Visibility = ViewStates.Gone;
-                        chk_cooktest.Visibility = ViewStates.Gone;
-                    }
-                }
-                else if (ButtonType == 2)
-                {
-                    ViewModel.TestCompanyCode = c.CodeValue;
-                    ViewModel.TestCompanyDesc = c.Description;
-                    ViewModel.CompanyID = !string.IsNullOrEmpty(c.Custom1) ? Convert.ToInt64(c.Custom1) : Int64.MinValue;
-                }
-                else if (ButtonType == 4)
-                {
-                    ViewModel.InsBaseMonthCode = c.CodeValue;
-                    ViewModel.InsBaseMonthDesc = c.Description;
-                }
-                else if (ButtonType == 5)
-                {
-                    if (AppGlobal.IsEditSystem == true && !string.IsNullOrEmpty(ViewModel.InsCycleCode) && ViewModel.InsCycleCode != c.CodeValue)
-                    {
-                        AlertDialog(c.CodeValue, c.Description);
-                        return;
-                    }
-                    ViewModel.InsCycleCode = c.CodeValue;
-                    ViewModel.InsCycleDesc = c.Description;
-                    PropertyActionChanged();
-                }
-                else if (ButtonType == 6)
-                {
-                    ViewModel.InspectionTypeCode = c.CodeValue;
-                    ViewModel.InspectionTypeDesc = c.Description;
-                }
                 dialog.Dismiss();
             }
             catch (Exception ex)
