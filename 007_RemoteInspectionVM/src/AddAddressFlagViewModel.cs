@@ -414,11 +414,13 @@ namespace RemoteInspection.VM
         /// </summary>
         private void Handle_objFireRemoteService_WSInt_frwsAddressFlagSearchCompleted(Tuple<bool, Exception, object> args)
         {
-            objFIREWSInt.frwsAddressFlagSearchCompleted -= new frwsAddressFlagSearchCompletedDelegate(Handle_objFireRemoteService_WSInt_frwsAddressFlagSearchCompleted);
+            if (objFIREWSInt != null)
+                objFIREWSInt.frwsAddressFlagSearchCompleted -= new frwsAddressFlagSearchCompletedDelegate(Handle_objFireRemoteService_WSInt_frwsAddressFlagSearchCompleted);
             try
             {
                 if (!args.Item1 || args.Item2 != null)
                 {
+                    this.NotifyAddAddressFlagFinish();
                     this.NotifyErrorToUI(args.Item2.Message);
                 }
                 else
@@ -581,12 +583,16 @@ namespace RemoteInspection.VM
                     }
                     catch (Exception Ex)
                     {
+                        this.AddrFlagID = long.MinValue;
                         this.NotifyErrorToUI(Ex.Message);
                     }
                     try
                     {
-                        this.objTxtDtl.RefID = this.AddrFlagID;
-                        this.objTxtDtlBL.Insert(this.objTxtDtl);
+                        if (this.AddrFlagID != long.MinValue)
+                        {
+                            this.objTxtDtl.RefID = this.AddrFlagID;
+                            this.objTxtDtlBL.Insert(this.objTxtDtl);
+                        }
                     }
                     catch (Exception Ex)
                     {
@@ -733,9 +739,9 @@ namespace RemoteInspection.VM
                 objTxtDtl.RefSeqNo = -1;
                 objTxtDtl.SeqNo = 0; //Fixed 0
                 objTxtDtl.Txt = this.Remarks;
-                // The HTML copy is the plain text wrapped in one paragraph, so Remarks "Gas leak"
+                // The HTML copy is the text, HTML encoded, in one paragraph, so Remarks "Gas leak"
                 // gives "<p>Gas leak</p>".
-                objTxtDtl.TxtHtml = "<p>" + this.Remarks + "</p>";
+                objTxtDtl.TxtHtml = "<p>" + System.Net.WebUtility.HtmlEncode(this.Remarks) + "</p>";
             }
             catch (Exception Ex)
             {
@@ -763,7 +769,7 @@ namespace RemoteInspection.VM
                 objTxtDtl.RefSeqNo = -1;
                 objTxtDtl.SeqNo = 0; //Fixed 0
                 objTxtDtl.Txt = objGcAddrFlag.Txt;
-                objTxtDtl.TxtHtml = "<p>" + objGcAddrFlag.Txt + "</p>";
+                objTxtDtl.TxtHtml = "<p>" + System.Net.WebUtility.HtmlEncode(objGcAddrFlag.Txt) + "</p>";
             }
             catch (Exception Ex)
             {
@@ -961,7 +967,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception Ex)
             {
-                this.NotifyErrorToUI(Ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Error(Ex);
             }
         }
 
