@@ -128,6 +128,8 @@ namespace RemoteInspection.VM
         private async void AlarmAlert()
         {
             InsAlarm objInsAlarm = CreateNewAlarm();
+            if (objInsAlarm == null)
+                return;
             objInsAlarmBL = new InsAlarmBL();
             try
             {
@@ -150,6 +152,7 @@ namespace RemoteInspection.VM
                     catch (Exception ex)
                     {
                         NotifyErrorToUI(ex.Message);
+                        return;
                     }
                 }
                 else
@@ -160,12 +163,12 @@ namespace RemoteInspection.VM
                     catch (Exception ex)
                     {
                         NotifyErrorToUI(ex.Message);
+                        return;
                     }
 
-                // These resets run even when the Update or Insert above has already reported an
-                // error. Its inner catch swallows the exception, so the finish event and the
-                // navigation to SystemsViewModel still follow. DefaultTab 3 is the tab the systems
-                // list opens on.
+                // These resets run only when the Update or Insert above succeeds. If it reports an
+                // error, the method returns before the finish event and the navigation to
+                // SystemsViewModel. DefaultTab 3 is the tab the systems list opens on.
                 AppGlobal.IsEditSystem = false;
                 AppGlobal.EditSystemID = Int64.MinValue;
                 AppGlobal.DefaultTab = 3;
@@ -283,6 +286,7 @@ namespace RemoteInspection.VM
             catch (Exception ex)
             {
                 NotifyErrorToUI(ex.Message);
+                objInsAlarm = null;
             }
 
             return objInsAlarm;
@@ -458,8 +462,7 @@ namespace RemoteInspection.VM
         #region Notification
 
         /// <summary>
-        /// If the error handler itself throws, this calls itself again with the new message. A
-        /// handler that always throws would keep recursing.
+        /// If the error handler itself throws, the new message is only written to the debug log.
         /// </summary>
         public void NotifyErrorToUI(string Msg)
         {
@@ -472,7 +475,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                NotifyErrorToUI(ex.Message);
+                Debug(ex.Message);
             }
         }
 
