@@ -674,7 +674,7 @@ namespace RemoteInspection.VM
                     SSN_EINNbr = objCurrentContacts.SSNo;
                     VeridiedPFID = objCurrentContacts.VerifiedBy;
                     // With an unset verified date this formats DateTime.MinValue as "01-01-01".
-                    // CreateGCContact later parses that text back.
+                    // CreateGCContact keeps the stored date while this text is unchanged.
                     TextVerifiedDate = objCurrentContacts.VerifiedDttm.ToString("MM-dd-yy");
                     // The stored flag is "1" for active; any other value, including null, shows
                     // the contact as inactive.
@@ -1198,7 +1198,7 @@ namespace RemoteInspection.VM
                 }
                 else
                 {
-                    ResetPh();
+                    PhoneNoList.RemoveAt(position);
                 }
                 NotifyEventFinishToUI();
 
@@ -1439,9 +1439,13 @@ namespace RemoteInspection.VM
                     }
                 }
                 // Appends the extra numbers after the primary and alternate numbers. If neither of
-                // those was set, GcPhoneNoList is still null here and the Add throws.
+                // those was set, GcPhoneNoList is created here first.
                 if (PhoneNoList != null)
                 {
+                    if (objGcContacts.GcPhoneNoList == null)
+                    {
+                        objGcContacts.GcPhoneNoList = new List<GCPhoneNumber>();
+                    }
                     int ictr = 2;
                     for (int i = 0; i < PhoneNoList.Count; i++)
                     {
@@ -1450,8 +1454,11 @@ namespace RemoteInspection.VM
                     }
                 }
                 // Reversed so the order matches the reversed read in InsertAdditionalDevicePh.
-                // With no phones at all, GcPhoneNoList is null and this throws.
-                objGcContacts.GcPhoneNoList.Reverse();
+                // With no phones at all, GcPhoneNoList stays null and is left as is.
+                if (objGcContacts.GcPhoneNoList != null)
+                {
+                    objGcContacts.GcPhoneNoList.Reverse();
+                }
             }
 
             // Setting the flag stamps the current user as verifier. TextVerifiedDate must parse as
@@ -1464,7 +1471,7 @@ namespace RemoteInspection.VM
             else
             {
                 objGcContacts.VerifiedBy = VeridiedPFID;
-                objGcContacts.VerifiedDttm = !String.IsNullOrEmpty(TextVerifiedDate) ? Convert.ToDateTime(TextVerifiedDate) : DateTime.MinValue;
+                objGcContacts.VerifiedDttm = (AppGlobal.IsEditContact == 1 && TextVerifiedDate == objCurrentContacts.VerifiedDttm.ToString("MM-dd-yy")) ? objCurrentContacts.VerifiedDttm : (!String.IsNullOrEmpty(TextVerifiedDate) ? Convert.ToDateTime(TextVerifiedDate) : DateTime.MinValue);
             }
 
             if (NameRelationAndCode != null)
@@ -1590,21 +1597,28 @@ namespace RemoteInspection.VM
             }
         }
         /// <summary>
-        /// Loads the picker lists by fixed code list IDs. There is no try block, so a failure is
-        /// not reported through AlertErrorToUI.
+        /// Loads the picker lists by fixed code list IDs. A failure is reported through
+        /// AlertErrorToUI.
         /// </summary>
         async void GetCodedForContacts()
         {
-            CodedVM objCodedVM = new CodedVM();
-            objNameRelationList = new CodedList();
-            objNameRelationList = objCodedVM.GetCodeList("3162", AppGlobal.SelectedRegistrationData.JurisID);
-            objSuffixList = new CodedList();
-            objSuffixList = objCodedVM.GetCodeList("4005", AppGlobal.SelectedRegistrationData.JurisID);
-            objStateList = new CodedList();
-            objStateList = objCodedVM.GetCodeList("2009", AppGlobal.SelectedRegistrationData.JurisID);
-            objPhoenTypeList = new CodedList();
-            objPhoenTypeList = objCodedVM.GetCodeList("1082", AppGlobal.SelectedRegistrationData.JurisID);
-            NotifyUIToRefresh();
+            try
+            {
+                CodedVM objCodedVM = new CodedVM();
+                objNameRelationList = new CodedList();
+                objNameRelationList = objCodedVM.GetCodeList("3162", AppGlobal.SelectedRegistrationData.JurisID);
+                objSuffixList = new CodedList();
+                objSuffixList = objCodedVM.GetCodeList("4005", AppGlobal.SelectedRegistrationData.JurisID);
+                objStateList = new CodedList();
+                objStateList = objCodedVM.GetCodeList("2009", AppGlobal.SelectedRegistrationData.JurisID);
+                objPhoenTypeList = new CodedList();
+                objPhoenTypeList = objCodedVM.GetCodeList("1082", AppGlobal.SelectedRegistrationData.JurisID);
+                NotifyUIToRefresh();
+            }
+            catch (Exception ex)
+            {
+                AlertErrorToUI(ex.Message);
+            }
         }
         #endregion
         #region UI Handling Routines
