@@ -323,7 +323,7 @@ namespace RemoteInspection.VM
             {
                 NotifyErrorToUI(ex.Message);
                 // Edit mode is cleared only when starting the save fails; once it has started,
-                // FnFireEscape clears edit mode.
+                // FnFireEscape clears it after a successful save.
                 AppGlobal.IsEditSystem = false;
                 AppGlobal.EditSystemID = Int64.MinValue;
             }
@@ -331,13 +331,14 @@ namespace RemoteInspection.VM
 
         /// <summary>
         /// Runs on the background task started by DoXmit. It saves the form as an update or an
-        /// insert, clears edit mode and the form, then reloads the list so the screen shows the
-        /// saved row.
+        /// insert, clears edit mode and the form once saved, then reloads the list so the screen
+        /// shows the saved row.
         /// </summary>
         private async void FnFireEscape()
         {
             ZENDATRO.Phoenix.Object.Inspection.InsEscape objInsEscape = CreateNewInsFireEscape();
             objInsEscapeBL = new InsEscapeBL();
+            bool saved = false;
 
             try
             {
@@ -356,11 +357,12 @@ namespace RemoteInspection.VM
                         {
                             objInsEscapeBL.DeviceUpdate(objInsEscape);
                         }
+                        saved = true;
                     }
                     catch (Exception ex)
                     {
-                        // A failed save is reported but does not stop the steps below, so edit
-                        // mode is still cleared, the form is reset and the list is reloaded.
+                        // A failed save is reported; edit mode and the form are kept so the entry
+                        // can be fixed, and the list is still reloaded.
                         NotifyErrorToUI(ex.Message);
                     }
                 }
@@ -377,6 +379,7 @@ namespace RemoteInspection.VM
                         {
                             objInsEscapeBL.DeviceInsert(objInsEscape);
                         }
+                        saved = true;
                     }
                     catch (Exception ex)
                     {
@@ -386,12 +389,15 @@ namespace RemoteInspection.VM
 
                 // Edit mode is cleared before the reload, so the next save from this screen is an
                 // insert unless DoEditFireEscape runs again.
-                AppGlobal.IsEditSystem = false;
-                AppGlobal.EditSystemID = Int64.MinValue;
+                if (saved)
+                {
+                    AppGlobal.IsEditSystem = false;
+                    AppGlobal.EditSystemID = Int64.MinValue;
 
-                // Reset runs after the record has been built, so clearing the form cannot change
-                // what was saved.
-                Reset();
+                    // Reset runs after the record has been built, so clearing the form cannot
+                    // change what was saved.
+                    Reset();
+                }
 
                 // Only version 4 reads the list through the 2020 call; versions below 2 and the
                 // others in between read it through the same older call.
@@ -450,6 +456,7 @@ namespace RemoteInspection.VM
                     objInsEscape.Comments = Notes;
                     objInsEscape.ModifiedPFID = AppGlobal.objCurLogOn.PFID;
                     objInsEscape.ModifiedDttm = DateTime.Now;
+                    objInsEscape.LastInsDttm = LastInspectionDttm;
                     objInsEscape.InsCycle = Cycle;
                     objInsEscape.InsCycleDesc = CycleDesc;
                     objInsEscape.CompanyID = CompanyID;
@@ -546,6 +553,8 @@ namespace RemoteInspection.VM
                 Notes = (objEditInsEscape.CommentsIsNull) ? "" : objEditInsEscape.Comments;
 
                 CycleDesc = (objEditInsEscape.InsCycleDescIsNull) ? "" : objEditInsEscape.InsCycleDesc;
+                Cycle = objEditInsEscape.InsCycle;
+                CompanyID = objEditInsEscape.CompanyID;
                 MaintananceCompanyDesc = (objEditInsEscape.CompanyIDDescIsNull) ? "" : objEditInsEscape.CompanyIDDesc;
             }
             catch (Exception ex)
