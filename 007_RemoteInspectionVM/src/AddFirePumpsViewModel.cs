@@ -352,6 +352,11 @@ namespace RemoteInspection.VM
         private async void InsertFirepump()
         {
             InsFirepump objInsFirepump = CreateNewFirepump();
+            if (objInsFirepump == null)
+            {
+                InvokeOnMainThread(() => { if (evtAddFirepumpFinished != null) evtAddFirepumpFinished(); });
+                return;
+            }
             objInsFirepumpBL = new InsFirepumpBL();
             try
             {
@@ -370,9 +375,11 @@ namespace RemoteInspection.VM
                     }
                     catch (Exception ex)
                     {
-                        // Store errors are reported here but not rethrown, so the flags below are
-                        // still reset and the finish notice still fires after a failed save.
+                        // Store errors are reported here and the save stops, so the flags below are
+                        // kept; the finish event only closes the progress, with no success notice.
                         NotifyErrorToUI(ex.Message);
+                        InvokeOnMainThread(() => { if (evtAddFirepumpFinished != null) evtAddFirepumpFinished(); });
+                        return;
                     }
                 }
                 else
@@ -384,6 +391,8 @@ namespace RemoteInspection.VM
                     catch (Exception ex)
                     {
                         NotifyErrorToUI(ex.Message);
+                        InvokeOnMainThread(() => { if (evtAddFirepumpFinished != null) evtAddFirepumpFinished(); });
+                        return;
                     }
                 }
                 // The edit state is reset before the finish notice, because that notice navigates
@@ -441,7 +450,7 @@ namespace RemoteInspection.VM
                     objInsFirepump.InsCycleDesc = InsCycleDesc;
                     // An empty base month is stored as Int16.MinValue, and LoadFirepump turns that
                     // value back into an empty string. A value that is not a number throws here,
-                    // and the empty catch below then returns a partly filled object.
+                    // and the catch below then reports it and returns null.
                     objInsFirepump.BaseMonth = (string.IsNullOrEmpty(InsBaseMonthCode) ? Int16.MinValue : Convert.ToInt16(InsBaseMonthCode));
                     // Cycle code "5" also copies the base month code into OtherMonth.
                     if (InsCycleCode == "5")
@@ -480,7 +489,11 @@ namespace RemoteInspection.VM
                     objInsFirepump.IsTestRecords = IsTestRecords;
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
+                objInsFirepump = null;
+            }
             return objInsFirepump;
         }
 
