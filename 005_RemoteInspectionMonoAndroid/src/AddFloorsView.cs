@@ -411,7 +411,7 @@ namespace RemoteInspection.MonoAndroid
                 }
                 setExposures();
                 SetTotalSqFeet();
-                chk_include.Checked = false;
+                chk_include.Checked = ViewModel.IsIncludeTotal == 1;
             }
             catch (Exception ex)
             {

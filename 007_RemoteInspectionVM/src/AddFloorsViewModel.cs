@@ -311,8 +311,8 @@ namespace RemoteInspection.VM
         {
             try
             {
-                // FloorCode is the only field checked here. Blank numeric fields reach
-                // CreateNewInsFloor and make it return null.
+                // FloorCode is the only field checked here. Blank numeric fields count as 0 in
+                // CreateNewInsFloor.
                 if (!string.IsNullOrEmpty(FloorCode))
                 {
                     NotifyFloorLoadStart();
@@ -336,8 +336,8 @@ namespace RemoteInspection.VM
 
 
         /// <summary>
-        /// This runs through BeginAsync. Insert or update errors are reported but do not stop the
-        /// steps below, so the edit flag is still cleared and the list is reloaded.
+        /// This runs through BeginAsync. Insert or update errors are reported; the edit flag and
+        /// the form are then kept so the entry can be fixed, and the list is still reloaded.
         /// </summary>
         private async void FnFloor()
         {
@@ -345,14 +345,22 @@ namespace RemoteInspection.VM
             // the field.
             InsFloor objInsFloor = CreateNewInsFloor();
             objInsFloorBL = new InsFloorBL();
+            bool saved = false;
 
             try
             {
+                if (objInsFloor == null)
+                {
+                    NotifyFloorLoadFinished();
+                    return;
+                }
+
                 if (AppGlobal.IsEditSystem)
                 {
                     try
                     {
                         objInsFloorBL.DeviceUpdate(objInsFloor);
+                        saved = true;
                     }
                     catch (Exception ex)
                     {
@@ -365,6 +373,7 @@ namespace RemoteInspection.VM
                     try
                     {
                         objInsFloorBL.DeviceInsert(objInsFloor);
+                        saved = true;
                     }
                     catch (Exception ex)
                     {
@@ -375,22 +384,27 @@ namespace RemoteInspection.VM
                 }
 
 
-                // The edit mode is cleared after every save attempt, so the next save inserts
+                // The edit mode is cleared after a successful save, so the next save inserts
                 // unless DoEditFloors is triggered again.
-                AppGlobal.IsEditSystem = false;
-                AppGlobal.EditSystemID = long.MinValue;
+                if (saved)
+                {
+                    AppGlobal.IsEditSystem = false;
+                    AppGlobal.EditSystemID = long.MinValue;
+                }
 
                 objInsFloorList = objInsFloorBL.SelectRegInsFloorList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
 
                 // The form fields are cleared after the reload, but exposure flags and GPM values
                 // are left as they are.
-                Reset();
+                if (saved)
+                    Reset();
                 NotifyFloorLoadFinished();
 
             }
             catch (Exception ex)
             {
                 NotifyErrorToUI(ex.Message);
+                NotifyFloorLoadFinished();
             }
             finally
             {
@@ -412,10 +426,10 @@ namespace RemoteInspection.VM
                     objInsFloor = objEditInsFloor;
 
                     objInsFloor.FloorCode = FloorCode;
-                    objInsFloor.Length = Convert.ToInt32(Lenght);
-                    objInsFloor.Width = Convert.ToInt32(Width);
-                    objInsFloor.Height = Convert.ToInt32(Height);
-                    objInsFloor.SqFeet = Convert.ToInt32(SqFeet);
+                    objInsFloor.Length = string.IsNullOrEmpty(Lenght) ? 0 : Convert.ToInt32(Lenght);
+                    objInsFloor.Width = string.IsNullOrEmpty(Width) ? 0 : Convert.ToInt32(Width);
+                    objInsFloor.Height = string.IsNullOrEmpty(Height) ? 0 : Convert.ToInt32(Height);
+                    objInsFloor.SqFeet = string.IsNullOrEmpty(SqFeet) ? 0 : Convert.ToInt32(SqFeet);
                     objInsFloor.IsIncludeTotal = IsIncludeTotal;
 
                     // Integer division happens before the 0.5 factor, because Length and Width are
@@ -438,7 +452,7 @@ namespace RemoteInspection.VM
                     objInsFloor.TotalGPM = Convert.ToInt32(objInsFloor.FireFlowGPM + ExpA + ExpB + ExpC + ExpD);
                     
                     // The edit path reuses the object picked in DoEditFloors. If no row was
-                    // chosen, objEditInsFloor is null, and the resulting exception is swallowed
+                    // chosen, objEditInsFloor is null, and the resulting exception is reported
                     // below, so null is returned.
                     objInsFloor.cMode = 'C';
                     // A floor whose IsDeviceDB is 1 keeps 1. Any other value becomes 2.
@@ -456,10 +470,10 @@ namespace RemoteInspection.VM
                     // the error is reported and 0 is used.
                     objInsFloor.SortSeqNo = Convert.ToInt16(GetSquenceNbr());
                     objInsFloor.FloorCode = FloorCode;
-                    objInsFloor.Length = Convert.ToInt32(Lenght);
-                    objInsFloor.Width = Convert.ToInt32(Width);
-                    objInsFloor.Height = Convert.ToInt32(Height);
-                    objInsFloor.SqFeet = Convert.ToInt32(SqFeet);
+                    objInsFloor.Length = string.IsNullOrEmpty(Lenght) ? 0 : Convert.ToInt32(Lenght);
+                    objInsFloor.Width = string.IsNullOrEmpty(Width) ? 0 : Convert.ToInt32(Width);
+                    objInsFloor.Height = string.IsNullOrEmpty(Height) ? 0 : Convert.ToInt32(Height);
+                    objInsFloor.SqFeet = string.IsNullOrEmpty(SqFeet) ? 0 : Convert.ToInt32(SqFeet);
                     objInsFloor.IsIncludeTotal = IsIncludeTotal;
 
                     // This is the same fire-flow formula as the edit branch. Both branches have to
@@ -484,11 +498,12 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                
+                objInsFloor = null;
+                NotifyErrorToUI(ex.Message);
             }
 
-            // The return value is null if conversion of the entered text fails (for example, empty
-            // Height throws a FormatException in Convert.ToInt32). The exception is swallowed
+            // The return value is null if conversion of the entered text fails (for example,
+            // Height "1a" throws a FormatException in Convert.ToInt32). The exception is reported
             // above.
             return objInsFloor;
         }
