@@ -384,13 +384,19 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Adds a new record to the device store, or updates an edited one. It always raises the
-        /// finish event and navigates to the systems screen afterwards, even when the insert or
-        /// update failed, so a store error shows as an error message followed by the success flow.
+        /// Adds a new record to the device store, or updates an edited one. It shows the success
+        /// text and navigates to the systems screen afterwards only when the insert or update
+        /// succeeded; after an error the finish event only closes the progress.
         /// </summary>
         private async void InsertingGen()
         {
             InsGenerator objInsGenerator = CreateNewGenerator();
+            if (objInsGenerator == null)
+            {
+                if (evtAddGeneratorFinished != null)
+                    evtAddGeneratorFinished();
+                return;
+            }
             objInsGeneratorBL = new InsGeneratorBL();
             if (!AppGlobal.IsEditSystem)
             {
@@ -401,6 +407,9 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    if (evtAddGeneratorFinished != null)
+                        evtAddGeneratorFinished();
+                    return;
                 }
             }
             else
@@ -417,6 +426,9 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    if (evtAddGeneratorFinished != null)
+                        evtAddGeneratorFinished();
+                    return;
                 }
             }
 
@@ -432,8 +444,8 @@ namespace RemoteInspection.VM
 
         /// <summary>
         /// Builds the record to save from the bound fields. In edit mode it changes the loaded
-        /// EditInsGenerator in place rather than a copy. Any exception is swallowed and null is
-        /// returned, which InsertingGen passes on to the store as it is.
+        /// EditInsGenerator in place rather than a copy. Any exception is reported and null is
+        /// returned, which InsertingGen does not pass on to the store.
         /// </summary>
         public InsGenerator CreateNewGenerator()
         {
@@ -455,7 +467,7 @@ namespace RemoteInspection.VM
                     objInsGenerator.IsInsReq = IsInspectionReq;
                     objInsGenerator.InsCycle = InsCycleCode;
                     // short.MinValue stands for "no base month". A non-numeric code throws from
-                    // Convert.ToInt16, which the empty catch below turns into a null result.
+                    // Convert.ToInt16, which the catch below turns into a null result.
                     objInsGenerator.BaseMonth = String.IsNullOrEmpty(InsBaseMonthCode) ? short.MinValue : Convert.ToInt16(InsBaseMonthCode);
                     // Only cycle code "5" also copies the base month code into OtherMonth. For any
                     // other cycle, OtherMonth keeps its old value in edit mode, or its default for
@@ -509,8 +521,10 @@ namespace RemoteInspection.VM
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                NotifyErrorToUI(ex.Message);
+                objInsGenerator = null;
             }
 
             return objInsGenerator;
@@ -544,9 +558,16 @@ namespace RemoteInspection.VM
             objInsGeneratorBL = new InsGeneratorBL();
             // A null result, meaning the ID was not found, leaves the fields unchanged but still
             // raises the load-finished event.
-            EditInsGenerator = objInsGeneratorBL.Select(AppGlobal.EditSystemID);
-            if (EditInsGenerator != null)
-                LoadGenerator(EditInsGenerator);
+            try
+            {
+                EditInsGenerator = objInsGeneratorBL.Select(AppGlobal.EditSystemID);
+                if (EditInsGenerator != null)
+                    LoadGenerator(EditInsGenerator);
+            }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
+            }
             NotifyGeneratorLoadFinished();
         }
 
@@ -574,9 +595,9 @@ namespace RemoteInspection.VM
                 IsInspectionReq = objInsGenerator.IsInsReq;
                 InsCycleCode = objInsGenerator.InsCycle;
                 InsCycleDesc = objInsGenerator.InsCycleDesc;
-                // BaseMonth is compared against long.MinValue, while CreateNewGenerator writes
-                // short.MinValue for "no month".
-                InsBaseMonthCode = objInsGenerator.BaseMonth == long.MinValue ? "" : objInsGenerator.BaseMonth.ToString();
+                // BaseMonth is compared against short.MinValue, which CreateNewGenerator writes
+                // for "no month".
+                InsBaseMonthCode = objInsGenerator.BaseMonth == short.MinValue ? "" : objInsGenerator.BaseMonth.ToString();
                 InsBaseMonthDesc = objInsGenerator.BaseMonthDesc;
                 IsTestRecords = objInsGenerator.IsTestRecords;
             }
@@ -689,7 +710,7 @@ namespace RemoteInspection.VM
                 ErrorMsg = "Generator Added Successfully...";
                 if (evtAddGeneratorFinished != null)
                     evtAddGeneratorFinished();
-                // Navigation happens right after the event, whether or not the save succeeded.
+                // Navigation happens right after the event; this runs only after a successful save.
                 _navigationService.Navigate<SystemsViewModel>();
             }
             catch (Exception ex)
