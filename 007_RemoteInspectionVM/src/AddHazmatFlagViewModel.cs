@@ -596,6 +596,11 @@ namespace RemoteInspection.VM
                 objGcHazMatFlagBL = new RemoteInspection.BL.GcHazMatFlagBL();
                 objTxtDtlBL = new RemoteInspection.BL.TxtDtlBL();
                 objGcHazMatFlag = CreateGcHazMatFlag();
+                // The error is already shown and closes the progress dialog.
+                if (objGcHazMatFlag == null)
+                {
+                    return;
+                }
                 objTxtDtl = CreateTxtDtlObject();
 
                 if (AppGlobal.IsEditSystem)
@@ -684,8 +689,7 @@ namespace RemoteInspection.VM
 
                     // An empty capacity is stored as int.MinValue. The edit form only shows values
                     // above 0, so this round-trips to an empty field. Text that is not a number
-                    // throws here; the error is reported and the method returns the flag as filled
-                    // so far.
+                    // throws here; the error is reported and the method returns null.
                     objGcHazMatFlag.ContCapacity = !string.IsNullOrEmpty(ContainerCapacity) ? Convert.ToInt32(ContainerCapacity) : int.MinValue;
                     objGcHazMatFlag.CapacityUnits = CapacityUnitsCode;
                     objGcHazMatFlag.ContType = ContainerTypeCode;
@@ -742,6 +746,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
+                objGcHazMatFlag = null;
                 NotifyErrorToUI(ex.Message);
             }
             return objGcHazMatFlag;
@@ -766,7 +771,7 @@ namespace RemoteInspection.VM
                 objTxtDtl.RefSeqNo = -1;
                 objTxtDtl.SeqNo = 0;
                 objTxtDtl.Txt = Comments;
-                objTxtDtl.TxtHtml = "<p>" + Comments + "</p>";
+                objTxtDtl.TxtHtml = "<p>" + System.Net.WebUtility.HtmlEncode(Comments) + "</p>";
             }
             catch (Exception ex)
             {
@@ -794,7 +799,7 @@ namespace RemoteInspection.VM
                 objTxtDtl.RefSeqNo = -1;
                 objTxtDtl.SeqNo = 0;
                 objTxtDtl.Txt = objGcHazMatFlag.Comments;
-                objTxtDtl.TxtHtml = "<p>" + objGcHazMatFlag.Comments + "</p>";
+                objTxtDtl.TxtHtml = "<p>" + System.Net.WebUtility.HtmlEncode(objGcHazMatFlag.Comments) + "</p>";
             }
             catch (Exception ex)
             {
@@ -941,10 +946,10 @@ namespace RemoteInspection.VM
                 // empty field.
                 ContainerCapacity = EditGcHazMatFlag.ContCapacity > 0 ? EditGcHazMatFlag.ContCapacity.ToString() : "";
                 Comments = EditGcHazMatFlag.Comments;
-                // The two-digit-year format must stay parseable by Convert.ToDateTime in
-                // CreateGcHazMatFlag, because the field is saved back as-is.
-                ActiveDate = EditGcHazMatFlag.BegDttm != DateTime.MinValue ? Convert.ToString(EditGcHazMatFlag.BegDttm.ToString("MM-dd-yy")) : "";
-                InActiveDate = EditGcHazMatFlag.DelDttm != DateTime.MinValue ? Convert.ToString(EditGcHazMatFlag.DelDttm.ToString("MM-dd-yy")) : "";
+                // The current culture's short date format must stay parseable by Convert.ToDateTime
+                // in CreateGcHazMatFlag, because the field is saved back as-is.
+                ActiveDate = EditGcHazMatFlag.BegDttm != DateTime.MinValue ? Convert.ToString(EditGcHazMatFlag.BegDttm.ToString("d")) : "";
+                InActiveDate = EditGcHazMatFlag.DelDttm != DateTime.MinValue ? Convert.ToString(EditGcHazMatFlag.DelDttm.ToString("d")) : "";
                 DOTGuideLink = EditGcHazMatFlag.DotGuide;
                 // Kept so that the save writes the same HazMatID back.
                 HazmatID = EditGcHazMatFlag.HazMatID;
@@ -1116,7 +1121,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                NotifyErrorToUI(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Error(ex);
             }
         }
 
