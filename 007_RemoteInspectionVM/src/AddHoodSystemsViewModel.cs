@@ -350,10 +350,15 @@ namespace RemoteInspection.VM
             InsHood objInsHood;
 
             objInsHood = CreateNewHoodSystem();
+            if (objInsHood == null)
+            {
+                InvokeOnMainThread(() => { if (evtAddHoodSystemFinished != null) evtAddHoodSystemFinished(); });
+                return;
+            }
             objInsHoodBL = new InsHoodBL();
 
-            // Each save path catches its own errors, so the edit state below is reset and the
-            // screen navigates back even when the write fails.
+            // Each save path catches its own errors and returns, so a failed write keeps the
+            // edit state and the screen; the finish event then only closes the progress.
             if (AppGlobal.IsEditSystem)
             {
                 try
@@ -371,6 +376,8 @@ namespace RemoteInspection.VM
                 catch (Exception Ex)
                 {
                     NotifyErrorToUI(Ex.Message);
+                    InvokeOnMainThread(() => { if (evtAddHoodSystemFinished != null) evtAddHoodSystemFinished(); });
+                    return;
                 }
             }
             else
@@ -382,6 +389,8 @@ namespace RemoteInspection.VM
                 catch (Exception Ex)
                 {
                     NotifyErrorToUI(Ex.Message);
+                    InvokeOnMainThread(() => { if (evtAddHoodSystemFinished != null) evtAddHoodSystemFinished(); });
+                    return;
                 }
             }
             objInsHood = null;
@@ -405,14 +414,11 @@ namespace RemoteInspection.VM
                 if (AppGlobal.IsEditSystem)
                 {
                     // Edit mode changes the record loaded by InsEditHoodSys in place; if that load
-                    // found nothing, EditInsHood is null, the next line throws, the catch swallows
+                    // found nothing, EditInsHood is null, the next line throws, the catch reports
                     // it and null is returned.
                     objInsHood = EditInsHood;
                     objInsHood.RegID = AppGlobal.SelectedRegistration;
                     objInsHood.JurisID = AppGlobal.SelectedRegistrationData.JurisID;
-                    // Edits always reset SeqNo to 1, while new records take the next number from
-                    // GetSquenceNbr.
-                    objInsHood.SeqNo = 1;
                     objInsHood.HoodType = this.HoodSystemTypeCode;
                     objInsHood.TestDttm = this.LastTestDate;
                     objInsHood.HoodLocation = this.Location;
@@ -426,8 +432,8 @@ namespace RemoteInspection.VM
                         objInsHood.InsCycleDesc = InsCycleDesc;
                         // An empty base month is stored as short.MinValue, the same marker
                         // LoadHoodSystem turns back into an empty string; a non-numeric code makes
-                        // Convert.ToInt16 throw, the catch below swallows it and the partly filled
-                        // record is still returned.
+                        // Convert.ToInt16 throw, the catch below reports it and null is
+                        // returned.
                         objInsHood.BaseMonth = string.IsNullOrEmpty(InsBaseMonthCode) ? short.MinValue : Convert.ToInt16(InsBaseMonthCode);
                         // For cycle code "5" the base month code is also copied into OtherMonth;
                         // other cycles leave OtherMonth as it was on the loaded record.
@@ -487,6 +493,8 @@ namespace RemoteInspection.VM
             }
             catch (Exception Ex)
             {
+                NotifyErrorToUI(Ex.Message);
+                objInsHood = null;
             }
 
             return objInsHood;
@@ -517,10 +525,17 @@ namespace RemoteInspection.VM
             objInsHoodBL = new InsHoodBL();
             // AppGlobal.EditSystemID picks the record to edit; the fields are loaded only when it
             // is found, and the finished event fires either way.
-            EditInsHood = objInsHoodBL.Select(AppGlobal.EditSystemID);
+            try
+            {
+                EditInsHood = objInsHoodBL.Select(AppGlobal.EditSystemID);
 
-            if (EditInsHood != null)
-                LoadHoodSystem(EditInsHood);
+                if (EditInsHood != null)
+                    LoadHoodSystem(EditInsHood);
+            }
+            catch (Exception Ex)
+            {
+                NotifyErrorToUI(Ex.Message);
+            }
             NotifyHoodSystemLoadFinished();
         }
 
