@@ -259,12 +259,15 @@ namespace RemoteInspection.VM
             InsLockbox objIns = CreateNewInsLockBox();
             objInsLockboxBL = new InsLockboxBL();
 
+            bool saved = false;
+
             // Save errors are reported, but the code after them still runs.
             if (AppGlobal.IsEditSystem)
             {
                 try
                 {
                     objInsLockboxBL.DeviceUpdate(objIns, Is2018);
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -276,6 +279,7 @@ namespace RemoteInspection.VM
                 try
                 {
                     objInsLockboxBL.DeviceInsert(objIns, Is2018);
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -285,22 +289,32 @@ namespace RemoteInspection.VM
 
             objIns = null;
 
-            // The edit state is cleared whether or not the save succeeded.
-            AppGlobal.IsEditSystem = false;
-            AppGlobal.EditSystemID = long.MinValue;
+            // The edit state is cleared only after a successful save.
+            if (saved)
+            {
+                AppGlobal.IsEditSystem = false;
+                AppGlobal.EditSystemID = long.MinValue;
 
-            // Reset also sets objEditInsLockbox to null, so an edit cannot be saved twice against
-            // the same object.
-            Reset();
+                // Reset also sets objEditInsLockbox to null, so an edit cannot be saved twice against
+                // the same object.
+                Reset();
+            }
             // The list is reloaded with the query that matches the database version. This keeps
             // the view in step after every save attempt.
-            if (AppGlobal.DBVersion)
+            try
             {
-                objInsLockboxList = objInsLockboxBL.SelectAllLockboxByList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+                if (AppGlobal.DBVersion)
+                {
+                    objInsLockboxList = objInsLockboxBL.SelectAllLockboxByList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+                }
+                else
+                {
+                    objInsLockboxList = objInsLockboxBL.SelectAllLockboxByList16(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                objInsLockboxList = objInsLockboxBL.SelectAllLockboxByList16(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+                NotifyErrorToUI(ex.Message);
             }
             // Raised even after a failed save, so the view can always leave its loading state.
             NotifyLockBoxLoadFinished();
