@@ -1545,6 +1545,7 @@ namespace RemoteInspection.VM
 
                 if (!args.Item1 || args.Item2 != null)
                 {
+                    AddressVerifyEnd();
                     DoNotAllowAdddNewRegistration(args.Item2.Message);
                 }
                 else
@@ -3334,6 +3335,7 @@ namespace RemoteInspection.VM
                         {
                             try
                             {
+                                GcContactId = null;
                                 // Looks up the local contacts that share the returned master's
                                 // StreetID, Premise and AptNo under the selected registration.
                                 // Their phone numbers are deleted before the registration rows go.
@@ -3599,6 +3601,7 @@ namespace RemoteInspection.VM
 
                 if (!args.Item1 || args.Item2 != null)
                 {
+                    AddressVerifyEnd();
                     DoNotAllowAdddNewRegistration(args.Item2.Message);
                 }
                 else
