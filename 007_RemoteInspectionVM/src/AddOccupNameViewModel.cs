@@ -1627,20 +1627,33 @@ namespace RemoteInspection.VM
         /// </summary>
         private async void InspForOcc()
         {
-            WriteLog("start Inspection packet insertion method");
-            InsertDataToDB(ref objDownloadedInsPacket, true, AppGlobal.IsHydrantInspection);
-            objInsMasterBL = new InsMasterBL();
-            // After this line the app-wide selection points at the newly created registration, not
-            // the one the occupancy was copied from. Screens opened afterwards work on the new
-            // record.
-            AppGlobal.SelectedRegistrationData = objInsMasterBL.GetRegData(NewRegID, AppGlobal.objCurLogOn.iJurisID);
-            AppGlobal.SelectedRegistration = AppGlobal.SelectedRegistrationData.RegID;
-            // The success text goes through the error-notification channel. The view shows it in
-            // the same place it shows failures.
-            NotifyAddOccErrorReceived("Occupancy Name Added successfully");
-            // Finishing the save means navigating to the registration screen, which then shows the
-            // new record.
-            NotifySaveNewOccupancyFinished();
+            try
+            {
+                WriteLog("start Inspection packet insertion method");
+                InsertDataToDB(ref objDownloadedInsPacket, true, AppGlobal.IsHydrantInspection);
+                objInsMasterBL = new InsMasterBL();
+                var objNewRegData = objInsMasterBL.GetRegData(NewRegID, AppGlobal.objCurLogOn.iJurisID);
+                if (objNewRegData == null)
+                {
+                    NotifyAddOccErrorReceived("Error while loading Added occupancy name");
+                    return;
+                }
+                // After this line the app-wide selection points at the newly created registration, not
+                // the one the occupancy was copied from. Screens opened afterwards work on the new
+                // record.
+                AppGlobal.SelectedRegistrationData = objNewRegData;
+                AppGlobal.SelectedRegistration = AppGlobal.SelectedRegistrationData.RegID;
+                // The success text goes through the error-notification channel. The view shows it in
+                // the same place it shows failures.
+                NotifyAddOccErrorReceived("Occupancy Name Added successfully");
+                // Finishing the save means navigating to the registration screen, which then shows the
+                // new record.
+                NotifySaveNewOccupancyFinished();
+            }
+            catch (Exception ex)
+            {
+                NotifyAddOccErrorReceived(ex.Message);
+            }
         }
 
         /// <summary>
@@ -2546,7 +2559,7 @@ namespace RemoteInspection.VM
                         objContacts.RegID = NewRegID;
                         objContacts.OrderNo = 0;
                         objContacts.IsNotShared = 0;
-                        objContacts.IsRcvEmail = 0;
+                        objContacts.IsRcvEmail = IsNotificationEmail;
                         objContacts.CreatedPFID = AppGlobal.objCurLogOn.PFID;
                         // In edit mode, a phone is attached only if it has at most 10 characters.
                         // The alternate phone is added only when the primary created the list.
@@ -2606,7 +2619,7 @@ namespace RemoteInspection.VM
                             objContacts.AltPhoneNbr = AltPhoneNbr;
                             objContacts.CreatedDttm = System.DateTime.Now;
                             objContacts.IsNotShared = 0;
-                            objContacts.IsRcvEmail = 0;
+                            objContacts.IsRcvEmail = IsNotificationEmail;
                             objContacts.CreatedPFID = AppGlobal.objCurLogOn.PFID;
                             if (PhoneNbr != null)
                             {
@@ -2866,6 +2879,7 @@ namespace RemoteInspection.VM
             catch (Exception ex)
             {
                 NotifyAddOccErrorReceived(ex.Message);
+                objInsMastr = null;
             }
             return objInsMastr;
         }
@@ -3148,7 +3162,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                NotifyAddOccErrorReceived(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Error(ex);
             }
         }
 
