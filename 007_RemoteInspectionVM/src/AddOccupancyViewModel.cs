@@ -457,6 +457,7 @@ namespace RemoteInspection.VM
             // Created after CreateNewInsOccupancy, because GetSquenceNbr sets objInsOccupancyBL to
             // null when it finishes. Creating it earlier would leave it null for the save below.
             objInsOccupancyBL = new InsOccupancyBL();
+            bool saved = false;
 
             /// Save occupacy based on new or if edit occupancy
             if (AppGlobal.IsEditSystem)
@@ -464,6 +465,7 @@ namespace RemoteInspection.VM
                 try
                 {
                     objInsOccupancyBL.DeviceUpdate(objInsOccupancy);
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -475,6 +477,7 @@ namespace RemoteInspection.VM
                 try
                 {
                     objInsOccupancyBL.DeviceInsert(objInsOccupancy);
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -486,14 +489,22 @@ namespace RemoteInspection.VM
             // held in objEditInsOccupancy.
             objInsOccupancy = null;
 
-            /// Reset Edit state.
-            AppGlobal.IsEditSystem = false;
-            // Edit state is cleared whether or not the save succeeded. A failed save is reported
-            // only through evtOccupancyError.
-            AppGlobal.EditSystemID = long.MinValue;
+            /// Reset Edit state only after a successful save; a failed one stays to be fixed.
+            if (saved)
+            {
+                AppGlobal.IsEditSystem = false;
+                AppGlobal.EditSystemID = long.MinValue;
+            }
 
             /// Reload Occupancy to update views.
-            objAddInsOccupancyList = objInsOccupancyBL.SelectAllOccupancyByList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+            try
+            {
+                objAddInsOccupancyList = objInsOccupancyBL.SelectAllOccupancyByList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
+            }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
+            }
 
             // The total is recalculated from the reloaded rows, so it reflects what the database
             // holds after the save.
@@ -508,7 +519,8 @@ namespace RemoteInspection.VM
             }
 
             /// Reset all views.
-            Reset();
+            if (saved)
+                Reset();
 
             // Reset runs before this notification, so handlers see the cleared fields and the new
             // total together.
@@ -785,7 +797,7 @@ namespace RemoteInspection.VM
             {
                 OccupanySpaceNameDesc = objEditInsOccupancy.OccupancySpaceDesc;
                 OccupanySpaceNameCode = objEditInsOccupancy.OccupancySpace;
-                OccupanyDesc = objEditInsOccupancy.Room;
+                OccupanyDesc = objEditInsOccupancy.Room ?? string.Empty;
                 OccupantsType1Code = objEditInsOccupancy.OccupancyType;
                 OccupantsType1Desc = objEditInsOccupancy.OccupancyTypeDesc;
                 // A count of 0 is shown as an empty field rather than "0".
@@ -1040,8 +1052,8 @@ namespace RemoteInspection.VM
         /// </summary>
         public void Reset()
         {
-            // Clears the form and the edit target, but not CurrentOccupancyIndex. That index still
-            // excludes its row from the space check until it is changed.
+            // Clears the form, the edit target and CurrentOccupancyIndex, so the space check then
+            // compares against every row.
             try
             {
                 OccupanySpaceNameDesc = string.Empty;
@@ -1057,6 +1069,7 @@ namespace RemoteInspection.VM
                 OccupantsType3Desc = string.Empty;
                 Occupants3 = string.Empty;
                 objEditInsOccupancy = null;
+                CurrentOccupancyIndex = int.MinValue;
             }
             catch (Exception ex)
             {
