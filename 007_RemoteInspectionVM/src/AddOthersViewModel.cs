@@ -368,6 +368,11 @@ namespace RemoteInspection.VM
             // CreateNewOther must run before objInsOtherBL is created, because GetSquenceNbr
             // inside it sets objInsOtherBL to null.
             InsOther objData = CreateNewOther();
+            if (objData == null)
+            {
+                InvokeOnMainThread(() => { if (evtAddOtherFinished != null) evtAddOtherFinished(); });
+                return;
+            }
             objInsOtherBL = new InsOtherBL();
             if (AppGlobal.IsEditSystem)
             {
@@ -388,7 +393,8 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
-
+                    InvokeOnMainThread(() => { if (evtAddOtherFinished != null) evtAddOtherFinished(); });
+                    return;
                 }
             }
             else
@@ -400,12 +406,13 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
-
+                    InvokeOnMainThread(() => { if (evtAddOtherFinished != null) evtAddOtherFinished(); });
+                    return;
                 }
             }
 
-            // The edit flags are cleared and navigation happens even when the insert or update
-            // raised an error, so a failed save still leaves the screen.
+            // The edit flags are cleared and navigation happens only after the insert or update
+            // succeeded; after an error the finish event above only closes the progress.
             objData = null;
             AppGlobal.IsEditSystem = false;
             AppGlobal.EditSystemID = long.MinValue;
@@ -441,8 +448,7 @@ namespace RemoteInspection.VM
                     objInsOther.InsCycle = InsCycleCode;
                     objInsOther.InsCycleDesc = InsCycleDesc;
                     // An empty base month is stored as Int16.MinValue; a non-numeric code makes
-                    // Convert.ToInt16 throw, and the catch below then returns the object partly
-                    // filled.
+                    // Convert.ToInt16 throw, and the catch below then reports it and returns null.
                     objInsOther.BaseMonth = String.IsNullOrEmpty(InsBaseMonthCode) ? Int16.MinValue : Convert.ToInt16(InsBaseMonthCode);
                     // 'C' marks the row as changed and 'A' below marks it as added, so the data
                     // layer can tell the two apart.
@@ -492,8 +498,8 @@ namespace RemoteInspection.VM
 
             catch (Exception e)
             {
-
-
+                NotifyErrorToUI(e.Message);
+                objInsOther = null;
             }
             return objInsOther;
         }
@@ -526,13 +532,20 @@ namespace RemoteInspection.VM
         private async void InsEditOthers2()
         {
 
-            objInsOtherBL = new InsOtherBL();
-            // The record is read by AppGlobal.EditSystemID. If nothing is found, the fields keep
-            // their current values and the finished event still fires.
-            EditInsOther = objInsOtherBL.Select(AppGlobal.EditSystemID);
-            if (EditInsOther != null)
+            try
             {
-                LoadOther(EditInsOther);
+                objInsOtherBL = new InsOtherBL();
+                // The record is read by AppGlobal.EditSystemID. If nothing is found, the fields keep
+                // their current values and the finished event still fires.
+                EditInsOther = objInsOtherBL.Select(AppGlobal.EditSystemID);
+                if (EditInsOther != null)
+                {
+                    LoadOther(EditInsOther);
+                }
+            }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
             }
 
 
@@ -560,10 +573,9 @@ namespace RemoteInspection.VM
                 InspectionTypeDesc = objInsOther.InspectionTypeDesc;
                 InsCycleCode = objInsOther.InsCycle;
                 InsCycleDesc = objInsOther.InsCycleDesc;
-                // BaseMonth is compared against long.MinValue, while CreateNewOther stores
-                // Int16.MinValue when no base month is chosen, so the empty-string branch here
-                // only matches a value of long.MinValue.
-                InsBaseMonthCode = objInsOther.BaseMonth == long.MinValue ? "" : objInsOther.BaseMonth.ToString();
+                // BaseMonth is compared against Int16.MinValue, which CreateNewOther stores when
+                // no base month is chosen, so such records show an empty base month.
+                InsBaseMonthCode = objInsOther.BaseMonth == Int16.MinValue ? "" : objInsOther.BaseMonth.ToString();
                 InsBaseMonthDesc = objInsOther.BaseMonthDesc;
                 IsDeviceDB = objInsOther.IsDeviceDB;
                 // DateTime.MinValue means no next due date, and is shown as an empty string; other
@@ -689,8 +701,8 @@ namespace RemoteInspection.VM
         {
             try
             {
-                // This success text is also set after a failed save, because InsertingOthers
-                // always calls this method.
+                // This success text is set only after a successful save, because InsertingOthers
+                // returns before calling this method when the save fails.
                 ErrorMsg = "Other system Added Successfully...";
                 InvokeOnMainThread(() =>
                 {
