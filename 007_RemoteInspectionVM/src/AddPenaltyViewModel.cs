@@ -51,6 +51,9 @@ namespace RemoteInspection.VM
 		public static string IsInspectionTypeSelected = "";
 		public static string IsInspectionTypeSelectedCode = "";
 
+		private static int _instanceCount;
+		private readonly int _instanceNo;
+
 		private DateTime _dailypnltyStopOnDate = DateTime.Now;
 		private string _FireDeptName = AppGlobal.FireDeptName;
 		public long InvoiceType = long.MinValue;
@@ -58,18 +61,22 @@ namespace RemoteInspection.VM
 		public AddPenaltyViewModel()
 		{
 			_navigationService = Mvx.Resolve<IMvxNavigationService>();
+			_instanceNo = System.Threading.Interlocked.Increment(ref _instanceCount);
 			Inspector = AppGlobal.PFName;
 			InstanceDBName = AppGlobal.InstanceDBName;
 		}
 		/// <summary>
-		/// The finalizer resets the static selection, which other instances share. It runs whenever
-		/// the GC decides, so it can clear state that a newer instance has set.
+		/// The finalizer resets the static selection, which other instances share. It does so only
+		/// when no newer instance has been created, so it leaves state that a newer instance has set.
 		/// </summary>
 		~AddPenaltyViewModel()
 		{
 			// IsInspectionTypeSelectedCode is not reset here.
-			IsInspectionTypeDisabled = false;
-			IsInspectionTypeSelected = "";
+			if (_instanceNo == System.Threading.Volatile.Read(ref _instanceCount))
+			{
+				IsInspectionTypeDisabled = false;
+				IsInspectionTypeSelected = "";
+			}
 		}
 
 		/// <summary>
@@ -399,6 +406,10 @@ namespace RemoteInspection.VM
 						// The detail insert depends on the header's returned id, so the header
 						// must be inserted first.
 						var lngInvoiceId = InsertCrInvoice();
+						if (lngInvoiceId == long.MinValue)
+						{
+							return;
+						}
 						InsertCrInvoiceDtl(lngInvoiceId);
 						ZENDATROLog.Debug("Inserting into Invoice Table and InvoiceDtl Table Completed ");
 					}
@@ -413,6 +424,10 @@ namespace RemoteInspection.VM
 					{
 						ZENDATROLog.Debug("Inserting into  Invoice  Table and InvoiceDtl Table Started");
 						var lngInvoiceId = InsertCrInvoice();
+						if (lngInvoiceId == long.MinValue)
+						{
+							return;
+						}
 						InsertCrInvoiceDtl(lngInvoiceId);
 						ZENDATROLog.Debug("Inserting into Invoice Table and InvoiceDtl Table Completed ");
 					}
@@ -422,8 +437,8 @@ namespace RemoteInspection.VM
 					}
 				}
 
-				// The screen navigates back even if the insert or update failed, because those
-				// methods catch their own errors.
+				// The screen navigates back even if the detail insert or update failed, because
+				// those methods catch their own errors.
 				InvokeOnMainThread(() =>
 				{
 					if (AppGlobal.IsInspectionPenalty)
@@ -679,8 +694,8 @@ namespace RemoteInspection.VM
 				// locale.
 				objCRInvoice.BasePenaltyAmt = Convert.ToDecimal(BasePenalty);
 				objCRInvoice.TotalAmt = Convert.ToDecimal(BasePenalty);
-				// PaidAmt is set to the same amount as TotalAmt.
-				objCRInvoice.PaidAmt = Convert.ToDecimal(BasePenalty);
+				// PaidAmt starts at zero, since nothing has been paid yet.
+				objCRInvoice.PaidAmt = 0;
 				if (IsDedicated)
 				{
 					objCRInvoice.IsDedicated = (short)1;
