@@ -564,8 +564,8 @@ namespace RemoteInspection.VM
                 if (!string.IsNullOrEmpty(SystemTypeCode) && isInsReqFieldsNotNull && isLstInstDtAndReqFieldsNotNull)
                 {
                     // The start event is raised before the background work so the UI can show
-                    // progress; AlterSprinkler always raises the finish event, even when the save
-                    // threw.
+                    // progress; AlterSprinkler raises the finish event, and navigates back only when
+                    // the save succeeds.
                     NotifyAddSprinklerStart();
                     BeginAsync(() =>
                     {
@@ -588,12 +588,17 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Runs on the background started by DoXmit; a failed insert or update is reported, but the
-        /// edit flags are still cleared and navigation still happens.
+        /// Runs on the background started by DoXmit; a failed insert or update is reported and the
+        /// edit flags are kept, with no navigation.
         /// </summary>
         private async void AlterSprinkler()
         {
             InsSprinkler Sprinkler = CreateNewSprinkler();
+            if (Sprinkler == null)
+            {
+                InvokeOnMainThread(() => { if (evtAddSprinklerFinished != null) { evtAddSprinklerFinished(); } });
+                return;
+            }
             objInsSprinklerBL = new InsSprinklerBL();
 
             if (AppGlobal.IsEditSystem)
@@ -612,6 +617,8 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    InvokeOnMainThread(() => { if (evtAddSprinklerFinished != null) { evtAddSprinklerFinished(); } });
+                    return;
                 }
             }
             else
@@ -623,6 +630,8 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    InvokeOnMainThread(() => { if (evtAddSprinklerFinished != null) { evtAddSprinklerFinished(); } });
+                    return;
                 }
 
             }
@@ -649,8 +658,8 @@ namespace RemoteInspection.VM
         {
             InsSprinkler objInsSprinkler = null;
 
-            // Any exception is swallowed and the object built so far is returned, which may be
-            // null; for example, SystemTypeCode.Trim() throws when SystemTypeCode is null.
+            // Any exception is reported and null is returned; for example, SystemTypeCode.Trim()
+            // throws when SystemTypeCode is null.
             try
             {
                 if (AppGlobal.IsEditSystem)
@@ -694,7 +703,7 @@ namespace RemoteInspection.VM
                     objInsSprinkler.IsDeviceDB = objInsSprinkler.IsDeviceDB == (short)1 ? Convert.ToInt16(1) : Convert.ToInt16(2);
 
                     // An empty base month is stored as Int16.MinValue; a non-numeric code makes
-                    // Convert.ToInt16 throw, which the catch below swallows.
+                    // Convert.ToInt16 throw, which the catch below reports.
                     objInsSprinkler.BaseMonth = string.IsNullOrEmpty(InsBaseMonthCode) ? Int16.MinValue : Convert.ToInt16(InsBaseMonthCode);
 
                     objInsSprinkler.BaseMonth = string.IsNullOrEmpty(InsBaseMonthCode) ? Int16.MinValue : Convert.ToInt16(InsBaseMonthCode);
@@ -773,7 +782,10 @@ namespace RemoteInspection.VM
 
             }
             catch (Exception ex)
-            { }
+            {
+                NotifyErrorToUI(ex.Message);
+                objInsSprinkler = null;
+            }
 
 
             return objInsSprinkler;
@@ -873,22 +885,29 @@ namespace RemoteInspection.VM
         private async void InsEditSprinkler()
         {
             objInsSprinklerBL = new InsSprinklerBL();
-            // DBVersion chooses between Select and Select16 for reading the record to edit.
-            if (AppGlobal.DBVersion)
+            try
             {
-                EditInsSprinkler = objInsSprinklerBL.Select(AppGlobal.EditSystemID);
-            }
-            else
-            {
-                EditInsSprinkler = objInsSprinklerBL.Select16(AppGlobal.EditSystemID);
-            }
+                // DBVersion chooses between Select and Select16 for reading the record to edit.
+                if (AppGlobal.DBVersion)
+                {
+                    EditInsSprinkler = objInsSprinklerBL.Select(AppGlobal.EditSystemID);
+                }
+                else
+                {
+                    EditInsSprinkler = objInsSprinklerBL.Select16(AppGlobal.EditSystemID);
+                }
 
-            // If no record is found, the fields stay empty and EditInsSprinkler stays null, yet
-            // the finish event still fires; a later save in edit mode then fails inside
-            // CreateNewSprinkler.
-            if (EditInsSprinkler != null)
+                // If no record is found, the fields stay empty and EditInsSprinkler stays null, yet
+                // the finish event still fires; a later save in edit mode then fails inside
+                // CreateNewSprinkler.
+                if (EditInsSprinkler != null)
+                {
+                    LoadSprinkler(EditInsSprinkler);
+                }
+            }
+            catch (Exception ex)
             {
-                LoadSprinkler(EditInsSprinkler);
+                NotifyErrorToUI(ex.Message);
             }
             NotifySprinklerLoadFinished();
 
@@ -926,9 +945,9 @@ namespace RemoteInspection.VM
                 InsCycleCode = objInsSprinkler.InsCycle;
                 InsCycleDesc = objInsSprinkler.InsCycleDesc;
 
-                // Int64.MinValue marks a missing base month and shows as an empty code; any other
+                // Int16.MinValue marks a missing base month and shows as an empty code; any other
                 // value shows as its number.
-                InsBaseMonthCode = objInsSprinkler.BaseMonth == Int64.MinValue ? "" : objInsSprinkler.BaseMonth.ToString();
+                InsBaseMonthCode = objInsSprinkler.BaseMonth == Int16.MinValue ? "" : objInsSprinkler.BaseMonth.ToString();
                 InsBaseMonthDesc = objInsSprinkler.BaseMonthDesc;
 
                 IsDeviceDB = objInsSprinkler.IsDeviceDB;
