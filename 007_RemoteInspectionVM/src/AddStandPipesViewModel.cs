@@ -390,8 +390,8 @@ namespace RemoteInspection.VM
         }
         /// <summary>
         /// Records whose IsDeviceDB is 1 go through Update, and all others through DeviceUpdate;
-        /// new records always go through DeviceInsert. Save errors are reported, but the edit flags
-        /// are still reset and the finish notification (with navigation) still runs.
+        /// new records always go through DeviceInsert. Save errors are reported, and the edit flags
+        /// are then kept; the finish event only closes the progress, with no navigation.
         /// </summary>
         private async void InsertingStandPipes()
         {
@@ -414,6 +414,8 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    this.InvokeOnMainThread(() => { if (evtAddStandpipeFinished != null) evtAddStandpipeFinished(); });
+                    return;
                 }
             }
             else
@@ -425,6 +427,8 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    this.InvokeOnMainThread(() => { if (evtAddStandpipeFinished != null) evtAddStandpipeFinished(); });
+                    return;
                 }
             }
             lobjInsStandpipe = null;
@@ -551,13 +555,20 @@ namespace RemoteInspection.VM
         }
         private async void InsEditStandPipes()
         {
-            objInsStandpipeBL = new InsStandpipeBL();
-            // If no record is found, the fields keep their current values and EditInsStandpipe
-            // stays null; a later edit save would then fail in CreateNewStandpipe.
-            EditInsStandpipe = objInsStandpipeBL.Select(AppGlobal.EditSystemID);
-            if (EditInsStandpipe != null)
+            try
             {
-                LoadStandpipe(EditInsStandpipe);
+                objInsStandpipeBL = new InsStandpipeBL();
+                // If no record is found, the fields keep their current values and EditInsStandpipe
+                // stays null; a later edit save would then fail in CreateNewStandpipe.
+                EditInsStandpipe = objInsStandpipeBL.Select(AppGlobal.EditSystemID);
+                if (EditInsStandpipe != null)
+                {
+                    LoadStandpipe(EditInsStandpipe);
+                }
+            }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
             }
             NotifyStandpipeLoadFinished();
         }
