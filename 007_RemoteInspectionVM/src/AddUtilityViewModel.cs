@@ -226,6 +226,11 @@ namespace RemoteInspection.VM
         private async void InsertingUtility()
         {
             InsUtility objInsUtility = CreateNewUtility();
+            if (objInsUtility == null)
+            {
+                InvokeOnMainThread(() => { if (evtAddUtilityFinished != null) { evtAddUtilityFinished(); } });
+                return;
+            }
             objInsUtilityBL = new InsUtilityBL();
             if (AppGlobal.IsEditSystem == true)
             {
@@ -236,6 +241,8 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    InvokeOnMainThread(() => { if (evtAddUtilityFinished != null) { evtAddUtilityFinished(); } });
+                    return;
                 }
             }
             else
@@ -247,16 +254,18 @@ namespace RemoteInspection.VM
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
+                    InvokeOnMainThread(() => { if (evtAddUtilityFinished != null) { evtAddUtilityFinished(); } });
+                    return;
                 }
             }
-            // The edit state is reset and the default tab is set to 3 whether the save succeeded
-            // or failed, so the systems list always opens in add mode on that tab.
+            // After a successful save the edit state is reset and the default tab is set to 3,
+            // so the systems list opens in add mode on that tab.
             objInsUtility = null;
             AppGlobal.IsEditSystem = false;
             AppGlobal.EditSystemID = long.MinValue;
             AppGlobal.DefaultTab = 3;
-            // This raises the finish event and navigates to SystemsViewModel. It runs even after a
-            // save error has been reported.
+            // This raises the finish event and navigates to SystemsViewModel. It runs only after
+            // the save has completed.
             NotifyAddUtilityFinish();
         }
         public InsUtility CreateNewUtility()
@@ -304,7 +313,8 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-
+                NotifyErrorToUI(ex.Message);
+                objInsUtility = null;
             }
             return objInsUtility;
         }
@@ -357,10 +367,17 @@ namespace RemoteInspection.VM
             // AppGlobal.EditSystemID selects the record. If Select returns null, the fields stay
             // unchanged, but the load finished event is still raised so the UI can leave its busy
             // state.
-            EditInsUtility = objInsUtilityBL.Select(AppGlobal.EditSystemID);
-            if (EditInsUtility != null)
+            try
             {
-                LoadUtility(EditInsUtility);
+                EditInsUtility = objInsUtilityBL.Select(AppGlobal.EditSystemID);
+                if (EditInsUtility != null)
+                {
+                    LoadUtility(EditInsUtility);
+                }
+            }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
             }
             NotifyUtilityLoadFinished();
         }
@@ -511,7 +528,7 @@ namespace RemoteInspection.VM
         {
             try
             {
-                // This success text is set even when the save reported an error.
+                // This success text is set once the save has completed.
                 this.ErrorMsg = "Utility Added Successfully...";
                 InvokeOnMainThread(() =>
                 {
