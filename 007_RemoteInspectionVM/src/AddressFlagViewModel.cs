@@ -98,9 +98,9 @@ namespace RemoteInspection.VM
                 objTxtDtl.RefSeqNo = (short)-1;
                 objTxtDtl.SeqNo = (short)0;
                 objTxtDtl.Txt = objGcAddrFlag.Txt;
-                // The flag text is put inside a paragraph tag as it stands, with no HTML encoding.
+                // The flag text is HTML encoded and put inside a paragraph tag.
                 // A null Txt gives "<p></p>".
-                objTxtDtl.TxtHtml = "<p>" + objGcAddrFlag.Txt + "</p>";
+                objTxtDtl.TxtHtml = "<p>" + System.Net.WebUtility.HtmlEncode(objGcAddrFlag.Txt) + "</p>";
             }
             catch (Exception ex)
             {
