@@ -602,11 +602,18 @@ namespace RemoteInspection.VM
         /// </summary>
         private async void FnGetCoded()
         {
-            CodedVM objCodedVM = new CodedVM();
-            objCodedList = new CodedList();
-            objCodedList = objCodedVM.GetCodeList(CodeValue, AppGlobal.objCurLogOn.iJurisID);
+            try
+            {
+                CodedVM objCodedVM = new CodedVM();
+                objCodedList = new CodedList();
+                objCodedList = objCodedVM.GetCodeList(CodeValue, AppGlobal.objCurLogOn.iJurisID);
 
-            NotifyCodeListToUI();
+                NotifyCodeListToUI();
+            }
+            catch (Exception ex)
+            {
+                NotifyErrorToUI(ex.Message);
+            }
         }
 
         /// <summary>
@@ -818,9 +825,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                // If raising the error event itself throws, this calls itself again, and the loop
-                // only ends when a call succeeds.
-                NotifyErrorToUI(ex.Message);
+                ZENDATROLog.Error(ex);
             }
         }
 
