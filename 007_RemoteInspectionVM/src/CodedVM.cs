@@ -75,6 +75,7 @@ namespace RemoteInspection.VM
 		//Permit Type List
 		public CodedList GetPermitTypeList(int JurisID)
 		{
+			_objCodedList = new CodedList();
 			try
 			{
 				CRItemCodeBL objCRItemCodeBl = new CRItemCodeBL();
@@ -85,9 +86,8 @@ namespace RemoteInspection.VM
 				objCRItemCodeListTemp = objCRItemCodeBl.SelectPermitTypeList(JurisID);
 				if (objCRItemCodeListTemp.Count > 0)
 				{
-					// The list is only replaced when rows come back; on an empty result or a
-					// failing query the list from the previous call on this instance is returned
-					// unchanged, and on a fresh instance that is null.
+					// The list starts empty for each call, so an empty result or a failing query
+					// returns an empty list.
 					_objCodedList = new CodedList();
 					for (int j = 0; j < objCRItemCodeListTemp.Count; j++)
 					{
@@ -120,6 +120,7 @@ namespace RemoteInspection.VM
 		/// <returns></returns>
 		public CodedList GetInvoiceItemcodeList(int JurisID)
 		{
+			_objCodedList = new CodedList();
 			try
 			{
 				CRItemCodeBL objCRItemCodeBl = new CRItemCodeBL();
@@ -128,8 +129,7 @@ namespace RemoteInspection.VM
 				objCRItemCodeListTemp = objCRItemCodeBl.SelectInvoiceItemcodeList(JurisID);
 				if (objCRItemCodeListTemp.Count > 0)
 				{
-					// As with permit types, an empty or failed lookup leaves the earlier list in
-					// place, so the result can hold another call's entries or be null.
+					// As with permit types, an empty or failed lookup returns an empty list.
 					_objCodedList = new CodedList();
 					for (int j = 0; j < objCRItemCodeListTemp.Count; j++)
 					{
@@ -244,9 +244,8 @@ namespace RemoteInspection.VM
             try
             {
 
-                // This check is an if, not part of the else-if chain below, so for FIRE_STATION
-                // the chain still runs and, matching nothing, falls through to the final else,
-                // which replaces the stations just loaded with a generic coded-value lookup.
+                // This check starts the else-if chain below, so for FIRE_STATION no other branch
+                // runs and the stations just loaded are returned.
                 if (CodeID == "FIRE_STATION")
                 {
                     //Load Fire Station List
@@ -279,7 +278,7 @@ namespace RemoteInspection.VM
                         objInsDueListFireStation = null;
                     }
                 }
-                if (CodeID == "PFSignature")
+                else if (CodeID == "PFSignature")
                 {
 
                     PersonnelBL objPersonnelBL = new PersonnelBL();
