@@ -262,7 +262,8 @@ namespace RemoteInspection.VM
         /// </summary>
         void Handle_objFireRemoteService_WSInt_frwsHazmatFlagSearchCompleted(Tuple<bool, Exception, object> args)
         {
-            objFIREWSInt.frwsHazmatFlagSearchCompleted -= new frwsHazmatFlagSearchCompletedDelegate(Handle_objFireRemoteService_WSInt_frwsHazmatFlagSearchCompleted);
+            if (objFIREWSInt != null)
+                objFIREWSInt.frwsHazmatFlagSearchCompleted -= new frwsHazmatFlagSearchCompletedDelegate(Handle_objFireRemoteService_WSInt_frwsHazmatFlagSearchCompleted);
             try
             {
                 if (!args.Item1 || args.Item2 != null)
@@ -372,8 +373,8 @@ namespace RemoteInspection.VM
             }
         }
         /// <summary>
-        /// The helper is created here, but MethodForHazmat runs later through BeginAsync, so the
-        /// finally block can clear the field before MethodForHazmat reads it.
+        /// The helper is created here, but MethodForHazmat runs later through BeginAsync and uses
+        /// its own helper, so clearing the field in the finally block does not affect it.
         /// </summary>
         public async void DoLoadHazmatFlags()
         {
@@ -398,7 +399,7 @@ namespace RemoteInspection.VM
 
         private async void MethodForHazmat()
         {
-            objHazMatFlagList = objGcHazMatFlagBL.DeviceSelect(
+            objHazMatFlagList = new GcHazMatFlagBL().DeviceSelect(
                 AppGlobal.SelectedRegistrationData.StreetID,
                 AppGlobal.SelectedRegistrationData.Premise,
                 AppGlobal.SelectedRegistrationData.AptNo,
@@ -428,7 +429,7 @@ namespace RemoteInspection.VM
                 objTxtDtl.RefSeqNo = -1;
                 objTxtDtl.SeqNo = 0;
                 objTxtDtl.Txt = objGcHazMatFlag.Comments;
-                objTxtDtl.TxtHtml = "<p>" + objGcHazMatFlag.Comments + "</p>";
+                objTxtDtl.TxtHtml = "<p>" + System.Net.WebUtility.HtmlEncode(objGcHazMatFlag.Comments) + "</p>";
             }
             catch (Exception ex)
             {
