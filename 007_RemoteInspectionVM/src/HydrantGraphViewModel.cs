@@ -292,17 +292,18 @@ namespace RemoteInspection.VM
                     StaticPres = objHydrant.StaticPres;
                     PitotPres = objHydrant.PitotPres;
                     // Convert.ToDecimal turns null into 0 and throws on text that is not a number.
-                    // In that case the catch below swallows the error, and finish is never raised.
+                    // In that case the catch below reports the error and then raises finish.
                     Coefficient = Convert.ToDecimal(objHydrant.Coefficient);
                     OutletSize = objHydrant.OutletSize;
                     ResidPres = objHydrant.ResidPres;
                 }
-                // Skipped if anything above throws. A screen waiting for finish after the start
-                // event would then wait indefinitely.
+                // Skipped if anything above throws; the catch raises it after the error event.
                 NotifyUpdateHydrantFinish();
             }
             catch (Exception exc)
             {
+                NotifyErrorToUI(exc.Message);
+                NotifyUpdateHydrantFinish();
             }
             finally
             {
