@@ -1415,6 +1415,7 @@ namespace RemoteInspection.VM
         {
             try
             {
+                IsHydrantInspectionSaved = false;
                 ActivityType = "";
                 ActivityType = "";
                 ActivityTypeDesc = "";
@@ -1460,7 +1461,8 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Upload saves first when the current form has not been saved. HydrantLoad then sees
+        /// Upload saves first when the current form has not been saved, or when it edits a saved
+        /// test whose fields may have changed since. HydrantLoad then sees
         /// IsUploadClicked and starts the upload itself, so it does not need to be called here.
         /// </summary>
         private void DoHydrantInspectionUpload()
@@ -1470,7 +1472,7 @@ namespace RemoteInspection.VM
                 // This flag is never reset in this class, so every later Save on this instance
                 // also uploads.
                 IsUploadClicked = true;
-                if (!IsHydrantInspectionSaved)
+                if (!IsHydrantInspectionSaved || AppGlobal.IsEditHydrantInspection)
                 {
                     DoSaveHydrantTest();
                 }
@@ -1860,9 +1862,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                // If this call fails again, it calls itself once more. An exception that keeps
-                // repeating here would recurse until the stack overflows.
-                HydrantInsErrorAlert(ex.Message);
+                Belrinia.Global.Device.State.ZENDATROLog.Error(ex);
             }
         }
 
