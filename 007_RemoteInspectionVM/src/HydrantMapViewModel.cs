@@ -45,6 +45,7 @@ namespace RemoteInspection.VM
         /// </summary>
         private short _DeviceDB;
         private Hydrant objhydrant;
+        private bool _IsInsertFailed;
         #endregion
 
         #region constructor
@@ -342,22 +343,27 @@ namespace RemoteInspection.VM
             }
             else
             {
+                _IsInsertFailed = true;
                 try
                 {
                     Hydrant objHydrant = CreateHydrantObject();
-                    // The id returned by the insert becomes the selected hydrant, so the details
-                    // screen and later edits refer to the new record.
-                    AppGlobal.SelectedRegistration = objInsHydrantBL.DeviceInsert(objHydrant);
-                    NotifyErrorToUI("Hydrant saved sucessfully");
-                    await _navigationService.Navigate<HydrantDetailsViewModel>();
+                    if (objHydrant != null)
+                    {
+                        // The id returned by the insert becomes the selected hydrant, so the details
+                        // screen and later edits refer to the new record.
+                        AppGlobal.SelectedRegistration = objInsHydrantBL.DeviceInsert(objHydrant);
+                        _IsInsertFailed = false;
+                        NotifyErrorToUI("Hydrant saved sucessfully");
+                        await _navigationService.Navigate<HydrantDetailsViewModel>();
+                    }
                 }
                 catch (Exception ex)
                 {
                     NotifyErrorToUI(ex.Message);
                 }
             }
-            // Always reached, whether the save succeeded or failed. When adding, this is also what
-            // flips the global mode to edit.
+            // Always reached, whether the save succeeded or failed. When an add succeeds, this is
+            // also what flips the global mode to edit.
             NotifyUpdateHydrantFinish();
         }
         /// <summary>
@@ -389,11 +395,13 @@ namespace RemoteInspection.VM
                 }
                 else
                 {
+                    objHydrant = null;
                     NotifyErrorToUI("Required Field Missing");
                 }
             }
             catch (Exception ex)
             {
+                objHydrant = null;
                 NotifyErrorToUI(ex.Message);
                 // Finish is raised here and raised again by HydrantLoc, so the screen receives it
                 // twice for one save.
@@ -543,8 +551,11 @@ namespace RemoteInspection.VM
             }
             else
             {
-                AppGlobal.IsEditHydrant = true;
-                AppGlobal.IsAddHydrant = false;
+                if (!_IsInsertFailed)
+                {
+                    AppGlobal.IsEditHydrant = true;
+                    AppGlobal.IsAddHydrant = false;
+                }
                 ErrorMessage = "Inserted Hydrant location Completed...";
             }
             InvokeOnMainThread(() =>
