@@ -945,8 +945,8 @@ namespace RemoteInspection.VM
                     // CalculatedFlow setter runs it again afterwards.
                     AvailableFlw();
                     CalculatedFlw();
-                    // Replaces the loaded record held in objHydrant, so on an exception the partly
-                    // built new object is still returned.
+                    // Replaces the loaded record held in objHydrant. On an exception null is
+                    // returned instead of the partly built object.
                     objHydrant = new Hydrant();
                     objHydrant.JurisID = AppGlobal.objCurLogOn.iJurisID;
                     objHydrant.HydrantNbr = HydrandID;
@@ -1119,6 +1119,7 @@ namespace RemoteInspection.VM
             catch (Exception objErr)
             {
                 HydrantInsErrorAlert(objErr.Message);
+                return null;
             }
             return objHydrant;
         }
@@ -1164,11 +1165,9 @@ namespace RemoteInspection.VM
         {
             try
             {
-                // Convert.ToInt32 throws on a decimal static pressure such as "45.5", which lands
-                // in the catch and sets the available flow to "0" even when both pressures are
-                // entered.
+                // The static pressure is read as a decimal, so a value such as "45.5" is accepted.
                 if (!string.IsNullOrEmpty(CalculatedFlow) && !string.IsNullOrEmpty(StaticPressure) &&
-                    !string.IsNullOrEmpty(ResidualPressure) && Convert.ToInt32(StaticPressure) <= 40)
+                    !string.IsNullOrEmpty(ResidualPressure) && Convert.ToDouble(StaticPressure) <= 40)
                 {
                     // When static pressure is 40 or less, flow is projected to a residual of half
                     // the static pressure: measured flow x ((S - S/2)^0.54 / (S - R)^0.54).
@@ -1247,6 +1246,10 @@ namespace RemoteInspection.VM
             catch (Exception ex)
             {
                 HydrantInsErrorAlert(ex.Message);
+            }
+            finally
+            {
+                HydrantSaveFinish();
             }
         }
 
@@ -1383,6 +1386,7 @@ namespace RemoteInspection.VM
                 else
                 {
                     HydrantInsErrorAlert("Required entry missing!");
+                    HydrantSaveFinish();
                 }
             }
             catch (Exception ex)
@@ -1932,9 +1936,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception objErr)
             {
-                // A failure here calls this same method again, so a fault that keeps repeating
-                // would recurse.
-                HydrantInsErrorAlert(objErr.Message);
+                ZENDATROLog.Error(objErr);
             }
         }
     }
