@@ -138,7 +138,7 @@ namespace RemoteInspection.VM
         /// IDs above zero are looked up, and PDFRpt is left unchanged when the report is missing or
         /// has no file.
         /// </summary>
-        private async void GettingPDFReport()
+        private void GettingPDFReport()
         {
             if (AppGlobal.CurrentRptHistoryID > 0)
             {
