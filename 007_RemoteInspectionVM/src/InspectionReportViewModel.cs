@@ -454,9 +454,10 @@ namespace RemoteInspection.VM
                                 if (!string.IsNullOrEmpty(ArrParams[i - 1]))
                                 {
                                     // A comma in a value rebuilds ParamList as: the header, then
-                                    // one "To" row per comma-separated part, then one more row,
-                                    // and the loop stops there. For example, "a,b" gives four
-                                    // rows: header, To:a, To:b, and the extra row.
+                                    // one "To" row per comma-separated part, then one more row
+                                    // when a second parameter exists, and the loop stops there.
+                                    // For example, "a,b" gives four rows: header, To:a, To:b,
+                                    // and the extra row.
                                     if(ArrParams[i - 1].Contains(','))
                                     {
                                         Obj.Add(ParamList[0]);
@@ -465,7 +466,10 @@ namespace RemoteInspection.VM
                                         {
                                             Obj.Add("RptParamName:To;RptParamValue:" + Arr[j]);
                                         }
-                                        Obj.Add("RptParamName:" + ReportParamNames[1] + ";RptParamValue:" + ArrParams[1]);
+                                        if (ArrParams.Length > 1 && ReportParamNames.Length > 1)
+                                        {
+                                            Obj.Add("RptParamName:" + ReportParamNames[1] + ";RptParamValue:" + ArrParams[1]);
+                                        }
                                         ParamList = new string[Obj.Count];
                                         ParamList = Obj.ToArray();
                                         break;
@@ -570,10 +574,10 @@ namespace RemoteInspection.VM
                     ZENDATROLog.Debug(" Dowload inpection RPT Statred  ");
 
                     NotifyUIToPrintStart();
+                    // The report request reuses the existing service instance, recreating it if
+                    // RemoveWSEvents or a finished contact upload cleared it.
+                    InitializeWSEvents();
                     objFRS_WSInt.frwsRptDownloadCompleted += new RemoteInspection.WSInterface.frwsReportDownLoadCompletedDelegate(HandlefrwsRptDownloadCompleted1);
-                    // The report request reuses the existing service instance. InitializeWSEvents
-                    // must have run first, and RemoveWSEvents or a finished contact upload clears
-                    // it.
                     objFRS_WSInt.GetInpectionRpt(ReportHistoryID, AppGlobal.SelectedRegistrationData.JurisID,
                        AppGlobal.InstanceDBName, AppGlobal.objCurLogOn.sSessionID, AppGlobal.TerminalName, AppGlobal.ClientIP, AppGlobal.objCurLogOn.PFID, ToEmailID, SelectedFormID, ParamList);
                 }
@@ -728,8 +732,9 @@ namespace RemoteInspection.VM
                 try
                 {
                     ZENDATROLog.Debug(" Dowload inpection RPT Statred  ");
-                    // The parameter lookup reuses objFRS_WSInt, which must already have been
-                    // created by InitializeWSEvents.
+                    // The parameter lookup reuses objFRS_WSInt, recreating it through
+                    // InitializeWSEvents if it was cleared.
+                    InitializeWSEvents();
                     objFRS_WSInt.frwsIsRptParamExistCompleted += HandlefrwsIsRptParamExistCompleted;
                     objFRS_WSInt.IsRptParamExist(AppGlobal.SelectedRegistrationData.JurisID, SelectedFormID, AppGlobal.InstanceDBName, AppGlobal.objCurLogOn.sSessionID);
                 }
@@ -940,7 +945,10 @@ namespace RemoteInspection.VM
         private void HandlefrwsContactUploadCompleted(Tuple<bool, Exception, object> args)
         {
             // Detached before the try block, so the handler is removed even if processing throws.
-            objFRS_WSInt.frwsContactUploadCompleted -= HandlefrwsContactUploadCompleted;
+            if (objFRS_WSInt != null)
+            {
+                objFRS_WSInt.frwsContactUploadCompleted -= HandlefrwsContactUploadCompleted;
+            }
             try
             {
                 if (args.Item1 && args.Item2 == null)
