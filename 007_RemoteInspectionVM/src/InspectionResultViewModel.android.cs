@@ -1501,6 +1501,12 @@ namespace RemoteInspection.VM
                     {
                         BeginAsync(() => ImageUploading());
                     } 
+                    else
+                    {
+                        ProcessUploadInpectionError("Error while uploading violation image!");
+                        UploadedViolationImgCount++;
+                        InvokeOnMainThread(() => CallViolationImageUpload());
+                    }
                 }
                 else
                 {
