@@ -467,8 +467,7 @@ namespace RemoteInspection.VM
         async void WebserviceLoginAsync()
         {
             // A PFID equal to long.MinValue means the service returned no person, so nothing is
-            // stored and ProcessLoginCompleted is not called here, which leaves
-            // IsUserLoginInProgress set.
+            // stored and the attempt is reported as a login error.
             if (AppGlobal.objCurLogOn.PFID != long.MinValue)
             {
                 AppGlobal.LoginJurisID = AppGlobal.objCurLogOn.iJurisID.ToString();
@@ -604,6 +603,10 @@ namespace RemoteInspection.VM
                     objPersonnelData = null;
                     objCodedBL = null;
                 }
+            }
+            else
+            {
+                InvokeOnMainThread(() => { ProcessLoginError(null); }, true);
             }
         }
 
