@@ -175,14 +175,22 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Runs on a background thread through BeginAsync; the finish event is raised only when
-        /// UpdateRegistrationLocation returns without throwing.
+        /// Runs on a background thread through BeginAsync; the finish event is raised when
+        /// UpdateRegistrationLocation returns, and the error event when it throws.
         /// </summary>
         private async void MethodForMap()
         {
-            objInsMasterBL = new BL.InsMasterBL();
-            objInsMasterBL.UpdateRegistrationLocation(AppGlobal.SelectedRegistration, this.Latitude, this.Longitude);
-            NotifyUpdateRegLocFinish();
+            try
+            {
+                objInsMasterBL = new BL.InsMasterBL();
+                objInsMasterBL.UpdateRegistrationLocation(AppGlobal.SelectedRegistration, this.Latitude, this.Longitude);
+                NotifyUpdateRegLocFinish();
+            }
+            catch (Exception ex)
+            {
+                ZENDATROLog.Error(ex);
+                NotifyErrorToUI(ex.Message);
+            }
         }
 
         #endregion
