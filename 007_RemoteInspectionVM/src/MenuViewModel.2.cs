@@ -144,8 +144,8 @@ namespace RemoteInspection.VM
                 data = GetFileData(AppGlobal.BelriniaServerZipDBPath);
                 WriteLog("Download Sqllite path is: " + AppGlobal.BelriniaServerZipDBPath);
                 // An empty array here means the download failed, because GetFileData returns a
-                // zero-length array instead of throwing. In that case the caller ends the
-                // notification and leaves the flag unset.
+                // zero-length array instead of throwing. In that case the flag is cleared, as the
+                // file was deleted above, and the caller ends the notification.
                 if (data != null && data.Length > 0)
                 {
                     // The size is logged in megabytes. For example, 5,242,880 bytes gives
@@ -181,7 +181,10 @@ namespace RemoteInspection.VM
                     return true;
                 }
                 else
+                {
+                    AppGlobal._isDBExists = false;
                     return false;
+                }
             }
             catch (Exception ex)
             {
@@ -527,7 +530,7 @@ namespace RemoteInspection.VM
                 objBelriniaSearchWebParam.InsZones = SelectedZones;
                 // When hydrant inspection is on and the selected types include "8", the search
                 // sends only "HY". Otherwise the selected types are sent unchanged.
-                objBelriniaSearchWebParam.InsTypes = string.IsNullOrEmpty(SelectedHydTypes) ? SelectedInsTypes : SelectedHydTypes.Contains("8") && AppGlobal.IsHydrantInspection ? new List<string> { "HY" } : SelectedInsTypes;
+                objBelriniaSearchWebParam.InsTypes = string.IsNullOrEmpty(SelectedHydTypes) ? SelectedInsTypes : SelectedHydTypes.Split(',').Contains("8") && AppGlobal.IsHydrantInspection ? new List<string> { "HY" } : SelectedInsTypes;
                 objBelriniaSearchWebParam.UnitID = UnitID;
                 objBelriniaSearchWebParam.JurisID = AppGlobal.objCurLogOn.iJurisID;
                 objBelriniaSearchWebParam.InsGroup = InsGroupCode;
