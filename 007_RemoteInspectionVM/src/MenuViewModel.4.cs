@@ -46,12 +46,14 @@ namespace RemoteInspection.VM
                 }
                 else
                 {
+                    DownloadNotificationend();
                     PageNavagationAlert(" DB is not Synchronized yet, Synchronize the DB with the Server immediately ");
                 }
 
             }
             catch (Exception exMsg)
             {
+                DownloadNotificationend();
                 PageNavagationAlert(("DoGetRegistrationByID" + exMsg.Message));
                 ZENDATROLog.Error(exMsg);
             }
@@ -105,6 +107,7 @@ namespace RemoteInspection.VM
                             catch (Exception exMsg)
                             {
                                 ZENDATROLog.Error(exMsg);
+                                DownloadNotificationend();
                                 PageNavagationAlert(exMsg.Message + "!\n  Give a valid RegNo ");
                             }
                         }
@@ -117,6 +120,7 @@ namespace RemoteInspection.VM
                         {
                             // Giving both a number and an address is ambiguous, so the request is
                             // refused and no service call is made.
+                            DownloadNotificationend();
                             PageNavagationAlert("Enter either Reg# or Address.");
                             return;
                         }
@@ -124,6 +128,7 @@ namespace RemoteInspection.VM
                         {
                             // Both fields are empty, so there is nothing to search for and no
                             // service call is made.
+                            DownloadNotificationend();
                             PageNavagationAlert("Both Fields Shouldn't be empty !");
                         }
 
@@ -139,6 +144,7 @@ namespace RemoteInspection.VM
             {
                 // When the session is inactive, the message comes from the error that the session
                 // check reports.
+                DownloadNotificationend();
                 PageNavagationAlert(objErr.Message);
             }
         }
@@ -231,9 +237,8 @@ namespace RemoteInspection.VM
                 if ((objDownloadedInsPacket.ListInsMaster != null) && (objDownloadedInsPacket.ListInsMaster.Count > 0))
                 {
 
-                    // contactIdStr is declared outside the master loop. When a master's list has
-                    // no qualifying contact at index 0, the IDs from the previous master are still
-                    // in the string.
+                    // contactIdStr is declared outside the master loop and cleared at the start of
+                    // each master.
                     var contactIdStr = string.Empty;
                     var objGcContactsBL = new GcContactsBL();
                     GcContactsList objGcContactsList;
@@ -251,6 +256,7 @@ namespace RemoteInspection.VM
 
                             try
                             {
+                                contactIdStr = string.Empty;
                                 // Contacts are looked up by StreetID, Premise and AptNo together
                                 // with the selected registration and jurisdiction.
                                 objGcContactsList = objGcContactsBL.GetGcContactsByStreetID(objDownloadedInsPacket.ListInsMaster[j].StreetID, objDownloadedInsPacket.ListInsMaster[j].Premise, objDownloadedInsPacket.ListInsMaster[j].AptNo, AppGlobal.SelectedRegistration, AppGlobal.objCurLogOn.iJurisID);
@@ -270,10 +276,9 @@ namespace RemoteInspection.VM
                                             if (objGcContactsList[i].StreetID == objGcContactsList[i].RefID)
                                             {
 
-                                                // The string is reset only when i is 0. A contact
-                                                // skipped at index 0 means later IDs are appended to
-                                                // whatever the string already held.
-                                                if (i == 0)
+                                                // The first ID added for this master starts the
+                                                // string, and later IDs are appended after a comma.
+                                                if (string.IsNullOrEmpty(contactIdStr))
                                                 {
                                                     contactIdStr = objGcContactsList[i].GCContactID.ToString();
                                                 }
@@ -284,7 +289,7 @@ namespace RemoteInspection.VM
                                             }
                                             else
                                             {
-                                                if (i == 0)
+                                                if (string.IsNullOrEmpty(contactIdStr))
                                                 {
                                                     contactIdStr = objGcContactsList[i].RefID.ToString();
                                                 }
@@ -556,7 +561,7 @@ namespace RemoteInspection.VM
                 if ((objDownloadedInsPacket.ListInsMaster != null) && (objDownloadedInsPacket.ListInsMaster.Count > 0))
                 {
 
-                    // contactIdStr carries over from one master to the next in the same way as in
+                    // contactIdStr is cleared for each master in the same way as in
                     // InsertDeleteDataDB.
                     var contactIdStr = string.Empty;
                     var objGcContactsBL = new GcContactsBL();
@@ -575,6 +580,7 @@ namespace RemoteInspection.VM
 
                             try
                             {
+                                contactIdStr = string.Empty;
                                 objGcContactsList = objGcContactsBL.GetGcContactsByStreetID(objDownloadedInsPacket.ListInsMaster[j].StreetID, objDownloadedInsPacket.ListInsMaster[j].Premise, objDownloadedInsPacket.ListInsMaster[j].AptNo, AppGlobal.SelectedRegistration, AppGlobal.objCurLogOn.iJurisID);
                                 if (objGcContactsList != null && objGcContactsList.Count > 0)
                                 {
@@ -586,7 +592,7 @@ namespace RemoteInspection.VM
                                             if (objGcContactsList[i].StreetID == objGcContactsList[i].RefID)
                                             {
 
-                                                if (i == 0)
+                                                if (string.IsNullOrEmpty(contactIdStr))
                                                 {
                                                     contactIdStr = objGcContactsList[i].GCContactID.ToString();
                                                 }
@@ -597,7 +603,7 @@ namespace RemoteInspection.VM
                                             }
                                             else
                                             {
-                                                if (i == 0)
+                                                if (string.IsNullOrEmpty(contactIdStr))
                                                 {
                                                     contactIdStr = objGcContactsList[i].RefID.ToString();
                                                 }
@@ -1434,9 +1440,9 @@ namespace RemoteInspection.VM
                     try
                     {
                         objInspectionPcktBL.ManageReset(objInspectionPacket.ListInsHist[0].RegID, AppGlobal.Is2018);
-                        // objCRInvoiceBL is used here before it is recreated below, so it must
-                        // still be set from earlier work.
-                        objCRInvoiceList = objCRInvoiceBL.GetInvoiceIDByRegID(objInspectionPacket.ListInsHist[0].RegID);
+                        // A new invoice business object is used for this lookup, since the field
+                        // may have been released by earlier work.
+                        objCRInvoiceList = new CRInvoiceBL().GetInvoiceIDByRegID(objInspectionPacket.ListInsHist[0].RegID);
                     }
                     catch (Exception ExMsg)
                     {
