@@ -623,15 +623,15 @@ namespace RemoteInspection.VM
             {
                 try
                 {
-                    // UploadedHydrantInsCount indexes InspectedHydrantIDs; TotalHydrantCount is
+                    // UploadedHydrantInsCount indexes InspectedHydrantIDs; the list's count is
                     // the bound it is compared with.
-                    if (UploadedHydrantInsCount < TotalHydrantCount)
+                    if (UploadedHydrantInsCount < InspectedHydrantIDs.Count)
                     {
                         objFireRemoteService_WSInt = new FireRemoteService(AppGlobal.BelriniaFireRMSWebService);
                         objFireRemoteService_WSInt.frwsHydrantInspectionUploadCompleted += HandlefrwsHydrantInspectionUploadCompleted;
                         objFireRemoteService_WSInt.UploadHydrantInspection(GetHydrantPacket(InspectedHydrantIDs[UploadedHydrantInsCount]), AppGlobal.InstanceDBName, AppGlobal.objCurLogOn.sSessionID);
                     }
-                    else if (UploadedHydrantInsCount == TotalHydrantCount)
+                    else if (UploadedHydrantInsCount == InspectedHydrantIDs.Count)
                     {
                         if (isRegistrationModified)
                         {
