@@ -456,11 +456,12 @@ namespace RemoteInspection.VM
                             catch (Exception ex)
                             {
                                 // A packet-building failure is reported and the notification is
-                                // ended. Execution then continues to the upload call below.
+                                // ended. The upload call below is not made.
                                 this.AlertUI(ex.Message);
                                 ZENDATROLog.Error(ex);
 
                                 this.UploadNotificationEnd();
+                                return;
                             }
                         }
                         // The service call is marshalled to the main thread, as in every other
@@ -496,7 +497,9 @@ namespace RemoteInspection.VM
                 else if (this.ImageCount > 0)
                 {
                     this.WriteLog("CallViolationImageUpload Method is calling...");
-                    this.CallUploadService();
+                    this.UploadedViolationImgCount = 0;
+                    this.TotalViolationImageCount = this.ImageCount;
+                    this.CallViolationImageUpload();
                 }
                 else if (this.isRegistrationModified)
                 {
@@ -727,7 +730,6 @@ namespace RemoteInspection.VM
                         this.WriteLog("sucessful uploaded inspection with false status ");
                         if (this.CompletedUploadCount != this.uploadCount)
                         {
-                            this.CompletedUploadCount++;
                             this.NavagationErrorMsg = "Reg# " + this.objInsResultPacket.RegNo.ToString() + " upload Failed,Do you want to continue?";
                             this.UploadFailNotification();
 
