@@ -1110,7 +1110,7 @@ namespace RemoteInspection.VM
                 NavagationErrorMsg = "Downloading is in progress...";
                 String ThisDBName = DALUtil.DeviceDBName;
                 // The start notice is sent before the branch, so both paths end with a matching
-                // DownloadNotificationend, except the unreachable network path noted below.
+                // DownloadNotificationend.
                 DownloadNotificationstart();
                 // On first run there is no local database, so it must be created, which needs the
                 // network. Once it exists, only the local counts are refreshed and no network
@@ -1145,9 +1145,7 @@ namespace RemoteInspection.VM
                                 // created.
                                 InsertPersonnelDetails();
                                 // The end notice is sent on the success path, on a creation
-                                // failure and in the catch. It is not sent when the network is
-                                // unreachable, so a listener that began on
-                                // DownloadNotificationstart gets no end notice in that case.
+                                // failure, when the network is unreachable and in the catch.
                                 DownloadNotificationend();
                             }
                             else
@@ -1158,6 +1156,7 @@ namespace RemoteInspection.VM
                         }
                         else
                         {
+                            DownloadNotificationend();
                             PageNavagationAlert("Network not reachable !");
                         }
                     }
