@@ -381,7 +381,7 @@ namespace RemoteInspection.VM
         }//Device only///////////////////////////////////////////////////////////////
         /// <summary>
         /// Writes the master and detail rows together, then reloads the list. An exception here is
-        /// dropped without any error event, so the view gets the start event but no finish event.
+        /// reported through the error event.
         /// </summary>
         async void FnNotes1()
         {
@@ -395,7 +395,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception err)
             {
-                return;
+                NotifyErrorToUI(err.Message);
             }
             finally
             {
