@@ -142,7 +142,8 @@ namespace RemoteInspection.VM
 		{
 			// The completion handler is removed before the result is read, so each GetPFDetails
 			// call is answered exactly once and repeated loads do not stack handlers.
-			objFRS_WSInt.frwsGetPFDetailsCompleted -= new frwsGetPFDetailsCompletedDelegate(HandleGetPFDetailsCompleted);
+			if (objFRS_WSInt != null)
+				objFRS_WSInt.frwsGetPFDetailsCompleted -= new frwsGetPFDetailsCompletedDelegate(HandleGetPFDetailsCompleted);
 			try
 			{
 				if (args.Item1 == false || args.Item2 != null)
@@ -372,7 +373,8 @@ namespace RemoteInspection.VM
 		{
 			// Detached first, like the other completion handlers, so repeated saves do not fire
 			// duplicate success or failure alerts.
-			objFRS_WSInt.frwsGetPFDetailsUpdateCompleted -= new frwsGetPFDetailsUpdateCompletedDelegate(HandleUpdatePFDetailsCompleted);
+			if (objFRS_WSInt != null)
+				objFRS_WSInt.frwsGetPFDetailsUpdateCompleted -= new frwsGetPFDetailsUpdateCompletedDelegate(HandleUpdatePFDetailsCompleted);
 			try
 			{
 				if (args.Item1 == false || args.Item2 != null)
@@ -510,7 +512,8 @@ namespace RemoteInspection.VM
 
 		private void HandlefrwsPFImageDownloadCompleted(Tuple<bool, Exception, object> args)
 		{
-			objFRS_WSInt.frwsGetZENDATROImageDataByImgIDCompleted -= new frwsGetZENDATROImageDataByImgIDCompletedDelegate(HandlefrwsPFImageDownloadCompleted);
+			if (objFRS_WSInt != null)
+				objFRS_WSInt.frwsGetZENDATROImageDataByImgIDCompleted -= new frwsGetZENDATROImageDataByImgIDCompletedDelegate(HandlefrwsPFImageDownloadCompleted);
 			try
 			{
 				if (args.Item1 == false || args.Item2 != null)
@@ -698,8 +701,8 @@ namespace RemoteInspection.VM
 			}
 			catch (Exception ex)
 			{
-				// If raising the alert fails, this calls itself again with the new message.
-				PFinfoErrorAlert(ex.Message);
+				// If raising the alert fails, the failure is only logged.
+				ZENDATROLog.Error(ex);
 			}
 		}
 	}
