@@ -782,6 +782,8 @@ namespace RemoteInspection.VM
             try
             {
                 Debug("CheckInsptnPenalty method is calling...");
+                InitialPnltyAmt = "";
+                AdditionalPnltyAmt = "";
 
                 objcrInvoice = new CRInvoice();
                 objcrInvoice = objcrBL.CheckIntPenalty
@@ -1209,10 +1211,10 @@ namespace RemoteInspection.VM
                 InsHistory objinsHistory = new InsHistory();
                 objinsHistory.InsHistoryID = AppGlobal.CurrentHistoryID;
                 objinsHistory.InsEndDttm = DateTime.Now;
-                // Only the minute fields are subtracted, so hours and days are ignored and the
-                // result goes negative when the clock passes an hour mark. For example, a start at
-                // 10:50 and an end at 11:05 gives 5 - 50 = -45.
-                objinsHistory.TotalMin = Convert.ToInt16(DateTime.Now.Minute - AppGlobal.InsStartDttm.Minute);
+                // The total is the full elapsed time in minutes between the start and the end.
+                // For example, a start at 10:50 and an end at 11:05 gives 15; it is capped at
+                // Int16.MaxValue, as the field is a short.
+                objinsHistory.TotalMin = Convert.ToInt16(Math.Min((objinsHistory.InsEndDttm - AppGlobal.InsStartDttm).TotalMinutes, Int16.MaxValue));
                 // IsNoViolation is derived from whatever objInsViolationList holds at the moment
                 // of the call. The no-violation path clears the list before calling this method,
                 // so that path always records 1.
