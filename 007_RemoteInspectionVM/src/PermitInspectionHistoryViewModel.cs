@@ -440,9 +440,8 @@ namespace RemoteInspection.VM
 				});
 
 			} catch(Exception e) {
-				// If the error path itself throws, it calls itself again with the new message; an
-				// exception that keeps repeating recurses without limit.
-				PermitInsErrorAlert(e.Message);
+				// If the error path itself throws, the failure is only logged.
+				ZENDATROLog.Error(e);
 			}
 		}
 
@@ -540,13 +539,17 @@ namespace RemoteInspection.VM
 			 * 		 AppGlobal.IsQASaved is used to identify is saved or not
 			 * 		   */
 
-			AppGlobal.CurrentAnsMaterID = objBelriniaQAAnsMasterBL.CheckIsQACompleted(AppGlobal.SelectedRegistration);
-			// A record id above zero means a saved QA answer set exists for the registration; zero
-			// or negative means none.
-			if (AppGlobal.CurrentAnsMaterID > 0) {
-				AppGlobal.IsQASaved = true;
-			} else {
-				AppGlobal.IsQASaved = false;
+			try {
+				AppGlobal.CurrentAnsMaterID = objBelriniaQAAnsMasterBL.CheckIsQACompleted(AppGlobal.SelectedRegistration);
+				// A record id above zero means a saved QA answer set exists for the registration; zero
+				// or negative means none.
+				if (AppGlobal.CurrentAnsMaterID > 0) {
+					AppGlobal.IsQASaved = true;
+				} else {
+					AppGlobal.IsQASaved = false;
+				}
+			} catch(Exception e) {
+				PermitInsErrorAlert(e.Message);
 			}
 
 
