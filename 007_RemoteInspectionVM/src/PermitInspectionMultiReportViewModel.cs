@@ -240,15 +240,22 @@ namespace RemoteInspection.VM
 
         /// <summary>
         /// Runs inside BeginAsync. Both lookups use AppGlobal.CurrentPermit, which must be set, or
-        /// the caller's error path handles the exception.
+        /// the exception is reported through ProcessError.
         /// </summary>
         private async void FnPermitEmail()
         {
-            objInsPermitBL = new InsPermitBL();
-            ApplicantEmail = objInsPermitBL.GetPermitApplicantEmail(AppGlobal.CurrentPermit.PermitID);
-            objPermitContactsEmailList = objInsPermitBL.GetPermitEmailContacts(
-                AppGlobal.CurrentPermit.RegID, AppGlobal.CurrentPermit.StreetID,
-                AppGlobal.CurrentPermit.Premise, AppGlobal.CurrentPermit.AptNo);
+            try
+            {
+                objInsPermitBL = new InsPermitBL();
+                ApplicantEmail = objInsPermitBL.GetPermitApplicantEmail(AppGlobal.CurrentPermit.PermitID);
+                objPermitContactsEmailList = objInsPermitBL.GetPermitEmailContacts(
+                    AppGlobal.CurrentPermit.RegID, AppGlobal.CurrentPermit.StreetID,
+                    AppGlobal.CurrentPermit.Premise, AppGlobal.CurrentPermit.AptNo);
+            }
+            catch (Exception ex)
+            {
+                ProcessError(ex.Message);
+            }
         }
 
         private void LoadDefaultEmail()
@@ -551,9 +558,11 @@ namespace RemoteInspection.VM
                                         list.Add("RptParamName:To;RptParamValue:" + Reciver[j]);
                                     }
                                     // This always takes ReportParamNames[1] and ArrParams[1],
-                                    // whichever index held the comma list. It needs at least two
-                                    // report parameters or it throws into the catch below.
-                                    list.Add("RptParamName:" + ReportParamNames[1] + ";RptParamValue:" + ArrParams[1]);
+                                    // whichever index held the comma list, when there are two.
+                                    if (ArrParams.Length > 1 && ReportParamNames.Length > 1)
+                                    {
+                                        list.Add("RptParamName:" + ReportParamNames[1] + ";RptParamValue:" + ArrParams[1]);
+                                    }
                                     ParamList = new string[list.Count];
                                     ParamList = list.ToArray();
                                     break;
@@ -1204,14 +1213,21 @@ namespace RemoteInspection.VM
 
         private async void SyncContacts()
         {
-            objInsPermitBL = new InsPermitBL();
-            // Contacts must be stored before the email contacts are re-read, so the refreshed list
-            // includes the new ones.
-            InsertGCContactsToDB(objInspectionPacket);
-            objPermitContactsEmailList = objInsPermitBL.GetPermitEmailContacts(AppGlobal.CurrentPermit.RegID, AppGlobal.CurrentPermit.StreetID,
-                AppGlobal.CurrentPermit.Premise, AppGlobal.CurrentPermit.AptNo);
-            LoadPermitInsFinish("Contacts syncronised sucessfully.");
-            NotifySyncContactsEndedToUI();
+            try
+            {
+                objInsPermitBL = new InsPermitBL();
+                // Contacts must be stored before the email contacts are re-read, so the refreshed list
+                // includes the new ones.
+                InsertGCContactsToDB(objInspectionPacket);
+                objPermitContactsEmailList = objInsPermitBL.GetPermitEmailContacts(AppGlobal.CurrentPermit.RegID, AppGlobal.CurrentPermit.StreetID,
+                    AppGlobal.CurrentPermit.Premise, AppGlobal.CurrentPermit.AptNo);
+                LoadPermitInsFinish("Contacts syncronised sucessfully.");
+                NotifySyncContactsEndedToUI();
+            }
+            catch (Exception ex)
+            {
+                ProcessError(ex.Message);
+            }
         }
 
 
