@@ -329,6 +329,8 @@ namespace RemoteInspection.VM
         }
         private async void SyncContacts()
         {
+            try
+            {
                 objInsPermitBL = new InsPermitBL();
                 // Store the downloaded rows first, so the contact query on the next line sees
                 // them.
@@ -340,6 +342,11 @@ namespace RemoteInspection.VM
                 // Raising the send-finished event here lets the view reload its contact grid after
                 // a sync as well as after a send.
                 NotifyReportCompletionToUI();
+            }
+            catch (Exception ex)
+            {
+                PermitInsErrorAlert(ex.Message);
+            }
         }
         /// <summary>
         /// Each list is stored on its own. A failure in one is reported and the other lists are
@@ -520,6 +527,10 @@ namespace RemoteInspection.VM
                         AppGlobal._appGlobal.evtIsSessionActiveDelegate += HandleClientSessionResponseForGetPermitReport;
                         AppGlobal._appGlobal.IsClientSessionActive();
                     }
+                    else
+                    {
+                        PermitInsErrorAlert("Please select/Add email id");
+                    }
                 }
                 else
                 {
@@ -543,6 +554,10 @@ namespace RemoteInspection.VM
                     // handler, so each send has exactly one listener.
                     objFRS_WSInt.frwsGetPermitReportCompleted += HandlefrwsGetPermitReportCompleted;
                     objFRS_WSInt.GetPermitReport(AppGlobal.CurrentPermit.PermitNo.ToString(), AppGlobal.objCurLogOn.iJurisID, AppGlobal.InstanceDBName, AppGlobal.objCurLogOn.sSessionID, ToEmailID, AppGlobal.LoginPFID);
+                }
+                else
+                {
+                    PermitInsErrorAlert(objErr.Message);
                 }
             }
             catch (Exception ex)
@@ -597,13 +612,19 @@ namespace RemoteInspection.VM
             }
         }
         private async void FnPermit() {
-            
+            try
+            {
                 objInsPermitBL = new InsPermitBL();
                 // The applicant email and the contact list are loaded off the main thread. No
                 // event is raised afterwards, so the view must read these fields when it needs
                 // them.
                 ApplicantEmail = objInsPermitBL.GetPermitApplicantEmail(AppGlobal.CurrentPermit.PermitID);
                 objPermitContactsEmailList = objInsPermitBL.GetPermitEmailContacts(AppGlobal.CurrentPermit.RegID, AppGlobal.CurrentPermit.StreetID, AppGlobal.CurrentPermit.Premise, AppGlobal.CurrentPermit.AptNo);
+            }
+            catch (Exception ex)
+            {
+                PermitInsErrorAlert(ex.Message);
+            }
         }
         /// <summary>
         /// ErrorMsg carries the text for every event raised by this class. The view reads it when
@@ -626,7 +647,7 @@ namespace RemoteInspection.VM
             }
             catch (System.Exception ex)
             {
-                PermitInsErrorAlert(ex.Message);
+                ZENDATROLog.Error(ex);
             }
         }
         public void LoadPermitInsStart( string Message)
