@@ -1003,7 +1003,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception x)
             {
-                PermitInsErrorAlert(x.Message);
+                ZENDATROLog.Error(x);
             }
         }
 
@@ -1252,11 +1252,11 @@ namespace RemoteInspection.VM
                         {
                             if (IsPass != Int16.MinValue)
                             {
-                                // When email is requested or the upload has already happened,
-                                // nothing is started from this command.
-                                if (IsSendEmail || IsUpload)
+                                // Once the upload has happened, the command requests the
+                                // report instead of uploading again.
+                                if (IsUpload)
                                 {
-
+                                    DoPrintCertificate();
                                 }
                                 else
                                 {
@@ -1345,6 +1345,11 @@ namespace RemoteInspection.VM
                         objFRS_WSInt.UploadPermitInspection(objInspectionPacket, AppGlobal.InstanceDBName, AppGlobal.objCurLogOn.sSessionID, false);
                     }
                 }
+                else
+                {
+                    PermitInsPrintCerFinish();
+                    PermitInsErrorAlert(objErr.Message);
+                }
             }
             catch (Exception x)
             {
@@ -1368,7 +1373,14 @@ namespace RemoteInspection.VM
                     ResetPermitData(AppGlobal.SelectedRegistration);
                     IsUpload = true;
                     ErrorMsg = "Generating report...";
-                    NotifyReportCompletionToUI();
+                    if (IsSendEmail)
+                    {
+                        DoPrintCertificate();
+                    }
+                    else
+                    {
+                        NotifyReportCompletionToUI();
+                    }
                 }
                 else
                 {
@@ -1871,11 +1883,18 @@ namespace RemoteInspection.VM
             }
             // The QA-saved flag is recomputed on every load from whether a completed QA answer
             // master exists for this registration; an id above zero counts as saved.
-            AppGlobal.CurrentAnsMaterID = objBelriniaQAAnsMasterBL.CheckIsQACompleted(AppGlobal.SelectedRegistration);
-            if (AppGlobal.CurrentAnsMaterID > 0)
-                AppGlobal.IsQASaved = true;
-            else
-                AppGlobal.IsQASaved = false;
+            try
+            {
+                AppGlobal.CurrentAnsMaterID = objBelriniaQAAnsMasterBL.CheckIsQACompleted(AppGlobal.SelectedRegistration);
+                if (AppGlobal.CurrentAnsMaterID > 0)
+                    AppGlobal.IsQASaved = true;
+                else
+                    AppGlobal.IsQASaved = false;
+            }
+            catch (Exception e)
+            {
+                PermitInsErrorAlert(e.Message);
+            }
 
             // AppGlobal.CurrentPermit is set again after the temp branch cleared it, so later
             // report and history screens see the permit that is now loaded.
@@ -2019,16 +2038,18 @@ namespace RemoteInspection.VM
                                 // objInsPermit.PermitInsType.
                                 if (objInsPermit.PermitInsType.Contains("ReInspection"))
                                 {
-                                    // TrimStart and TrimEnd treat these arrays as sets of
-                                    // characters, not as prefix and suffix strings. They keep
-                                    // stripping while the edge character is any listed letter, so
-                                    // a type name that starts or ends with one of these letters
-                                    // loses extra characters too.
+                                    // The arrays spell the prefix and suffix strings, which are
+                                    // removed only when present, as whole strings.
                                     char[] Mobiletrim = { 'M', 'o', 'b', 'i', 'l', 'e', '-' };
                                     char[] ReInstrim = { '-', 'R', 'e', 'I', 'n', 's', 'p', 'e', 'c', 't', 'i', 'o', 'n' };
 
-                                    TrimedInsType = objInsPermit.PermitInsType.TrimStart(Mobiletrim);
-                                    TrimedInsType = TrimedInsType.TrimEnd(ReInstrim);
+                                    TrimedInsType = objInsPermit.PermitInsType;
+                                    string MobilePrefix = new string(Mobiletrim);
+                                    string ReInsSuffix = new string(ReInstrim);
+                                    if (TrimedInsType.StartsWith(MobilePrefix, StringComparison.Ordinal))
+                                        TrimedInsType = TrimedInsType.Substring(MobilePrefix.Length);
+                                    if (TrimedInsType.EndsWith(ReInsSuffix, StringComparison.Ordinal))
+                                        TrimedInsType = TrimedInsType.Substring(0, TrimedInsType.Length - ReInsSuffix.Length);
                                     objInsPermit.PermitInsType = TrimedInsType;
                                 }
                                 if (InsPermitTypeName != null && InsPermitTypeName.Contains(objInsPermit.PermitInsType))
@@ -2047,7 +2068,7 @@ namespace RemoteInspection.VM
                         // scheduled. With configured days, it is now plus those days. Otherwise it
                         // is now plus 7. For example, ReinsDays = 14 with dt at Mar 1 gives Mar
                         // 15.
-                        if (ReinsDays == 0 && objInsPermit.PermitInsType.Contains("ReInspection"))
+                        if (ReinsDays == 0 && InspectionType.Contains("ReInspection"))
                         {
                             if (objInsPermitInspection.ScheduledDttm != DateTime.MinValue)
                             {
