@@ -48,8 +48,8 @@ namespace RemoteInspection.VM
         //Device only
         public async void GetPermitList()
         {
-            // This catch only covers starting the background work. An exception inside FnPermits
-            // is not routed to PageNavagationAlert.
+            // This catch only covers starting the background work. FnPermits routes its own
+            // exceptions to PageNavagationAlert.
             try
             {
                 BeginAsync(() =>
@@ -65,15 +65,21 @@ namespace RemoteInspection.VM
 
         async void FnPermits()
         {
+            try
+            {
+                objInsPermitList = new InsPermitList();
 
-            objInsPermitList = new InsPermitList();
+                RemoteInspection.BL.InsPermitBL bl = new RemoteInspection.BL.InsPermitBL();
+                // Replaces the empty list made above with the result of DeviceSelect. Handlers should
+                // read objInsPermitList only after evtPermitDataReceived has been raised.
+                objInsPermitList = bl.DeviceSelect(AppGlobal.SelectedRegistrationData.RegID);
 
-            RemoteInspection.BL.InsPermitBL bl = new RemoteInspection.BL.InsPermitBL();
-            // Replaces the empty list made above with the result of DeviceSelect. Handlers should
-            // read objInsPermitList only after evtPermitDataReceived has been raised.
-            objInsPermitList = bl.DeviceSelect(AppGlobal.SelectedRegistrationData.RegID);
-
-            NotifyToUI();
+                NotifyToUI();
+            }
+            catch (Exception err)
+            {
+                PageNavagationAlert(err.Message);
+            }
         }
 
         private void NotifyToUI()
