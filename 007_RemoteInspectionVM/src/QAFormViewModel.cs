@@ -184,6 +184,23 @@ namespace RemoteInspection.VM
                         }
                     }
 
+                    // Permit Test
+                    if (!AppGlobal.IsfromRegistration && !AppGlobal.IsFromHydrant)
+                    {
+                        longAnsmasterIDExists = objBelriniaQAAnsMasterBL.IsAnsMasterIDExists(AppGlobal.SelectedRegistration, objBelriniaSection.QAFormID);
+                        if (longAnsmasterIDExists > 0)
+                        {
+                            AppGlobal.CurrentAnsMaterID = longAnsmasterIDExists;
+                            AppGlobal.IsQASaved = true;
+                            longAnsmasterIDExists = 0;
+                        }
+                        else
+                        {
+                            AppGlobal.IsQASaved = false;
+                            AppGlobal.CurrentAnsMaterID = 0;
+                        }
+                    }
+
                     // Hydrant Test
                     if (AppGlobal.IsFromHydrant)
                     {
@@ -632,7 +649,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                QAFormErrorAlert(ex.Message);
+                ZENDATROLog.Error(ex);
             }
         }
         #endregion
