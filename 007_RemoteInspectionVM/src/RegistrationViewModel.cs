@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Linq;
+using System.Globalization;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using ZENDATRO.Phoenix.Object.Inspection;
@@ -93,8 +94,8 @@ namespace RemoteInspection.VM
         private TxtAttachBL objTxtAttachBL;
         /// <summary>
         /// TotalAttachmentCount and AttachmentUploadedCount drive the one-at-a-time attachment
-        /// upload. The count doubles as the index into objTxtAttachList and is reset to 0 only
-        /// after the last attachment.
+        /// upload. The count doubles as the index into objTxtAttachList and is reset to 0 when a
+        /// run starts and after the last attachment.
         /// </summary>
         private int TotalAttachmentCount;
         private int AttachmentUploadedCount;
@@ -1319,17 +1320,24 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Not wrapped in try, and RegistrationOcc is async void, so an error raised here is not
-        /// caught by the await in DoGetSelfNoticeToMail.
+        /// RegistrationOcc is async void, so the await in DoGetSelfNoticeToMail does not see its
+        /// errors; they are caught here and reported as an alert.
         /// </summary>
         async void RegistrationOcc()
         {
-            objCodedBL = new CodedBL();
-            objSelfOccupancyName = new Coded();
-            objSelfOccupancyName.Description = AppGlobal.SelectedRegistrationData.BusinessName;
-            objSelfOccupancyName.CodeValue = AppGlobal.SelectedRegistrationData.NameID != long.MinValue ? System.Convert.ToString(AppGlobal.SelectedRegistrationData.NameID) : "";
-            objSelfNoticeToMailList = objCodedBL.GetNoticeMailToLists(objSelfOccupancyName, objParentOccupancyName, false, AppGlobal.SelectedRegistrationData.RegID, AppGlobal.SelectedRegistrationData.StreetID, AppGlobal.SelectedRegistrationData.Premise, AppGlobal.SelectedRegistrationData.AptNo, "2", AppGlobal.objCurLogOn.iJurisID);
-            NotifyLoadNoticeMailtoFinished();
+            try
+            {
+                objCodedBL = new CodedBL();
+                objSelfOccupancyName = new Coded();
+                objSelfOccupancyName.Description = AppGlobal.SelectedRegistrationData.BusinessName;
+                objSelfOccupancyName.CodeValue = AppGlobal.SelectedRegistrationData.NameID != long.MinValue ? System.Convert.ToString(AppGlobal.SelectedRegistrationData.NameID) : "";
+                objSelfNoticeToMailList = objCodedBL.GetNoticeMailToLists(objSelfOccupancyName, objParentOccupancyName, false, AppGlobal.SelectedRegistrationData.RegID, AppGlobal.SelectedRegistrationData.StreetID, AppGlobal.SelectedRegistrationData.Premise, AppGlobal.SelectedRegistrationData.AptNo, "2", AppGlobal.objCurLogOn.iJurisID);
+                NotifyLoadNoticeMailtoFinished();
+            }
+            catch (Exception ex)
+            {
+                PageNavagationAlert(ex.Message);
+            }
         }
 
         public IMvxCommand cmdGetParentNoticeToMail
@@ -1762,6 +1770,7 @@ namespace RemoteInspection.VM
         {
             try
             {
+                objInspectionPacketBL = new InspectionPacketBL();
                 objInspectionPacketBL.ManageDeleteRegistration(objDownloadedInsPacket.ListInsMaster[0].RegID, true,true, AppGlobal.DBVersion == true ? System.Convert.ToInt16(1) : System.Convert.ToInt16(0));
             }
             catch (Exception ex)
@@ -2512,10 +2521,10 @@ namespace RemoteInspection.VM
                 _objRegData.IsRegClosed = IsRegClosed;
                 _objRegData.RegCloseReason = RegClosedReason;
                 _objRegData.ParentRegID = ParenRegistrationID;
-                // RegClosedDttm is parsed with the current culture. The "MM-dd-yy" text written by
-                // the load, such as "07-03-24", must be readable under that culture or the copy
-                // fails into the catch.
-                _objRegData.RegClosedDttm = !string.IsNullOrEmpty(RegClosedDttm) ? Convert.ToDateTime(RegClosedDttm) : DateTime.MinValue;
+                // RegClosedDttm in the "MM-dd-yy" form written by the load, such as "07-03-24", or
+                // the "MM-dd-yy HH:mm" form written by the date picker, is read the same way under
+                // any culture; other text is parsed with the current culture.
+                _objRegData.RegClosedDttm = !string.IsNullOrEmpty(RegClosedDttm) ? (DateTime.TryParseExact(RegClosedDttm, new[] { "MM-dd-yy", "MM-dd-yy HH:mm" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime closedDttm) ? closedDttm : Convert.ToDateTime(RegClosedDttm)) : DateTime.MinValue;
                 // Marks the row as changed on the device. GetRegistrationChanges later picks the
                 // upload packet from such rows.
                 _objRegData.IsDeviceDB = 2;
@@ -3637,6 +3646,7 @@ namespace RemoteInspection.VM
                 if (objTxtAttachList != null && objTxtAttachList.Count > 0)
                 {
                     TotalAttachmentCount = objTxtAttachList.Count;
+                    AttachmentUploadedCount = 0;
                 }
                 if (objTxtAttachList != null && objTxtAttachList.Count > 0)
                 {
