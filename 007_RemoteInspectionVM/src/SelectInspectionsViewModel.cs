@@ -918,18 +918,22 @@ namespace RemoteInspection.VM
                 }
                 if (this.iIsNoentry == 0)
                 {
+                    bool isHistorySaved = true;
                     try
                     {
                         try
                         {
                             ZENDATROLog.Debug("update Due");
-                            if (AppGlobal.DBVersion)
+                            if (this.IsDoneRInProgIns)
                             {
-                                UpdateInsDue();
-                            }
-                            else
-                            {
-                                UpdateInsDue16();
+                                if (AppGlobal.DBVersion)
+                                {
+                                    UpdateInsDue();
+                                }
+                                else
+                                {
+                                    UpdateInsDue16();
+                                }
                             }
 
                             // ModifyIsLatest runs only for a new record. A resumed record is
@@ -994,6 +998,7 @@ namespace RemoteInspection.VM
                                 }
                                 catch (Exception ex)
                                 {
+                                    isHistorySaved = false;
                                     DoNotAllowNavagation(ex.Message);
                                 }
                                 finally
@@ -1021,9 +1026,18 @@ namespace RemoteInspection.VM
                                     {
                                         objInsInspectorBL.BulkInsert(objInsInspectorList, AppGlobal.CurrentHistoryID, AppGlobal.SelectedRegistration);
                                     }
+                                    if (AppGlobal.DBVersion)
+                                    {
+                                        UpdateInsDue();
+                                    }
+                                    else
+                                    {
+                                        UpdateInsDue16();
+                                    }
                                 }
                                 catch (Exception ex)
                                 {
+                                    isHistorySaved = false;
                                     DoNotAllowNavagation(ex.Message);
                                 }
                                 finally
@@ -1034,11 +1048,12 @@ namespace RemoteInspection.VM
                         }
                         catch (Exception ex)
                         {
+                            isHistorySaved = false;
                             DoNotAllowNavagation(ex.Message);
                         }
-                        // The navigation runs even if a save above failed, because each failure is
-                        // only reported through DoNotAllowNavagation. IsHistoryChecked is reset so
-                        // the next screen load reads the in-progress history again.
+                        // The navigation is skipped when a history save above failed. IsHistoryChecked
+                        // is reset so the next screen load reads the in-progress history again.
+                        if (isHistorySaved)
                         InvokeOnMainThread(new Action(() =>
                         {
                             SelectInspectionsViewModel.IsHistoryChecked = false;
@@ -1194,6 +1209,11 @@ namespace RemoteInspection.VM
             try
             {
                 objInsViolationList = new InsViolationList();
+                string SelectedInsTypes = null;
+                if (AppGlobal.CurrentDueList != null && AppGlobal.CurrentDueList.Count > 0)
+                {
+                    SelectedInsTypes = GetSelectedInsTypes();
+                }
                 if (AppGlobal.DBVersion)
                 {
                     objInsViolationList = objInsViolationBL.GetViolationList(AppGlobal.SelectedRegistration, SelectedInsTypes, AppGlobal.CustomInspectionTypes);
