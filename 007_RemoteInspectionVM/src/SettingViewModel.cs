@@ -644,9 +644,16 @@ namespace RemoteInspection.VM
 
         private async void ClearingLocal()
         {
-            PersonnelBL objPersonnelBL = new PersonnelBL();
-            objPersonnelBL.ClearLocalSession(AppGlobal.LoginPFID);
-            DoNotAllowSetting("Local Session Cleared Successfully");
+            try
+            {
+                PersonnelBL objPersonnelBL = new PersonnelBL();
+                objPersonnelBL.ClearLocalSession(AppGlobal.LoginPFID);
+                DoNotAllowSetting("Local Session Cleared Successfully");
+            }
+            catch (Exception ex)
+            {
+                DoNotAllowSetting(ex.Message);
+            }
         }
 
         public void DoLoadParam()
