@@ -962,9 +962,9 @@ namespace RemoteInspection.VM
             try
             {
                 objInsViolationBL = new InsViolationBL();
-                // This reads parameter 3135, the same ID that SetGlobalData stores as
-                // Re_InspectionParamValue, and not 3138, which it stores as UniqueViolSeqNo.
-                objInsParameter = objInsViolationBL.GetParamValue(3135);
+                // This reads parameter 3138, the same ID that SetGlobalData stores as
+                // UniqueViolSeqNo.
+                objInsParameter = objInsViolationBL.GetParamValue(3138);
                 //if paramater is not in the list return empty.
                 if (objInsParameter == null)
                 {
@@ -1361,8 +1361,7 @@ namespace RemoteInspection.VM
         public async void GetRptData()
         {
            
-            // These instances are cleared in the finally block, possibly before PDFRptView runs on
-            // its worker. PDFRptView reads the same fields.
+            // These instances are cleared by PDFRptView on its worker once it has read them.
             objInsReportBL = new InsReportBL();
             objInsReport = new InsReport();
             try
@@ -1377,8 +1376,6 @@ namespace RemoteInspection.VM
 
             finally
             {
-                objInsReportBL = null;
-                objInsReport = null;
             }
         }
 
@@ -1436,6 +1433,8 @@ namespace RemoteInspection.VM
                     }
                 }
             }
+            objInsReportBL = null;
+            objInsReport = null;
         }
 
         /// <summary>
