@@ -240,7 +240,8 @@ namespace RemoteInspection.VM
         private async void FnViolationList1()
         {
             // Saves the already built violation list one record at a time; a failing record alerts
-            // and the loop goes on, and the success alert is shown whatever the outcome.
+            // and the loop goes on, and the success alert is shown only when every record saved.
+            bool insertFailed = false;
             for (int x = 0; x < objInsViolationList.Count; x++)
             {
                 RemoteInspection.BL.InsViolationBL objInsViolationBL = new RemoteInspection.BL.InsViolationBL();
@@ -267,10 +268,12 @@ namespace RemoteInspection.VM
                 }
                 catch (Exception ex)
                 {
+                    insertFailed = true;
                     this.PageNavagationAlert(ex.Message);
                 }
             }
-            this.PageNavagationAlert("Violation Inserted Successfully...");
+            if (!insertFailed)
+                this.PageNavagationAlert("Violation Inserted Successfully...");
 
             if (IntimateCount == 1)
             {
@@ -597,7 +600,7 @@ namespace RemoteInspection.VM
                     objInsertViolationFromUI1.CheckListID = AppGlobal.CurrentChecklistID;
                     // This assumes the 3137 parameter holds a number; a non-numeric value throws,
                     // and the alert then drops this entry.
-                    if (objDefaultIncPrintParameter != null && objDefaultIncPrintParameter.ParamValue != null && Convert.ToInt16(objDefaultIncPrintParameter.ParamValue) > 0)
+                    if (objDefaultIncPrintParameter != null && !string.IsNullOrEmpty(objDefaultIncPrintParameter.ParamValue) && Convert.ToInt16(objDefaultIncPrintParameter.ParamValue) > 0)
                     {
                         objInsertViolationFromUI1.IsPrintViolDescr = 1;
                     }
