@@ -855,8 +855,9 @@ namespace RemoteInspection.VM
             try
             {
                 // The handler is detached before the reply is used, so a repeated completion from
-                // the same service object is ignored.
-                objFIREWSInt.frwsRetrieveInsViolationPenaltyCompleted -= new frwsRetrieveInsViolationPenaltyCompletedDelegate(ObjFIREWSInt_FrwsRetrieveInsViolationPenaltyCompleted);
+                // the same service object is ignored. The field may already be null if the
+                // violation history reply arrived first; the detach is then skipped.
+                objFIREWSInt?.frwsRetrieveInsViolationPenaltyCompleted -= new frwsRetrieveInsViolationPenaltyCompletedDelegate(ObjFIREWSInt_FrwsRetrieveInsViolationPenaltyCompleted);
 
                 if ((args.Item1 == true) && (args.Item2 == null))
                 {
@@ -974,7 +975,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                NotifyErrorToUI(ex.Message);
+                ZENDATROLog.Error(ex);
             }
         }
 
@@ -1116,7 +1117,7 @@ namespace RemoteInspection.VM
             finally
             {
                 // The service reference is dropped after every outcome. A penalty or image request
-                // started later creates its own instance, so they do not depend on this one.
+                // creates its own instance, and the penalty handler tolerates a null field.
                 objFIREWSInt = null;
             }
 
