@@ -120,7 +120,7 @@ namespace RemoteInspection.WSInterface.Android.phone.elnevex.com {
         private bool useDefaultCredentialsSetExplicitly;
         
         public BelriniaSecurity() {
-            this.Url = "http://inspection-server.example/firews/security.asmx";
+            this.Url = "https://inspection-server.example/firews/security.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
