@@ -505,8 +505,8 @@ namespace RemoteInspection.WSInterface
             try
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsRegistrationPacket objInsRegistrationPacketWS = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsRegistrationPacket();
-                // The inner catch logs and still returns the packet as filled so far. A failing
-                // child list therefore does not null the packet; it only stops the steps after it.
+                // The inner catch logs and returns null, so a failing child list never yields a
+                // partly filled packet.
                 try
                 {
                     // For the equipment lists below, a null or empty source leaves the service
@@ -700,8 +700,7 @@ namespace RemoteInspection.WSInterface
                         }
                     }
                     // The packet keys are copied last. If any list conversion above throws, the
-                    // inner catch skips these lines and RegID, JurisID and the address fields keep
-                    // their defaults.
+                    // inner catch returns null instead of a packet without these keys.
                     objInsRegistrationPacketWS.RegID = objInsRegistrationPacket.RegID;
                     objInsRegistrationPacketWS.JurisID = objInsRegistrationPacket.JurisID;
                     objInsRegistrationPacketWS.AptNo = objInsRegistrationPacket.AptNo;
@@ -711,9 +710,10 @@ namespace RemoteInspection.WSInterface
                 catch (Exception ex)
                 {
                     Belrinia.Global.Device.State.ZENDATROLog.Error(ex);
+                    return null;
                 }
-                // This is reached both on success and after the inner catch. Only a failure
-                // outside the inner block, such as constructing the packet, returns null.
+                // This is reached only on success. A failure outside the inner block, such as
+                // constructing the packet, also returns null.
                 return objInsRegistrationPacketWS;
             }
             catch (Exception ex)
