@@ -727,7 +727,7 @@ namespace RemoteInspection.WSInterface
                 else
                 {
                     phone.elnevex.com.BelriniaActPF objWSBelriniaActPF = new phone.elnevex.com.BelriniaActPF();
-                    objWSBelriniaActPF.BelriniaActPFID = objBelriniaActPF.BelriniaActivityID;
+                    objWSBelriniaActPF.BelriniaActPFID = objBelriniaActPF.BelriniaActPFID;
                     objWSBelriniaActPF.BelriniaActivityID = objBelriniaActPF.BelriniaActivityID;
                     objWSBelriniaActPF.PFID = objBelriniaActPF.PFID;
                     objWSBelriniaActPF.CreatedPFID = objBelriniaActPF.CreatedPFID;
