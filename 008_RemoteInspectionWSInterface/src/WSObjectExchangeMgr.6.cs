@@ -162,10 +162,10 @@ namespace RemoteInspection.WSInterface
                     IsPrintViolDescr = objWSInsViolation.IsPrintViolDescr,
                     IsRecurring = objWSInsViolation.IsRecurring,
 
-                    IsImminentHazard = objWSInsViolation.IsImminentHazard.Value,
-                    IsPremVacated = objWSInsViolation.IsPremVacated.Value,
-                    IsPremClosed = objWSInsViolation.IsPremClosed.Value,
-                    IsPremRemoved = objWSInsViolation.IsPremRemoved.Value,
+                    IsImminentHazard = objWSInsViolation.IsImminentHazard.GetValueOrDefault(Int16.MinValue),
+                    IsPremVacated = objWSInsViolation.IsPremVacated.GetValueOrDefault(Int16.MinValue),
+                    IsPremClosed = objWSInsViolation.IsPremClosed.GetValueOrDefault(Int16.MinValue),
+                    IsPremRemoved = objWSInsViolation.IsPremRemoved.GetValueOrDefault(Int16.MinValue),
                     IHRemoved = objWSInsViolation.IHRemoved,
                     IHDeadLineDate = objWSInsViolation.IHDeadLineDate,
                     IHDeadLineTime = objWSInsViolation.IHDeadLineTime,
@@ -285,7 +285,7 @@ namespace RemoteInspection.WSInterface
                 objInsMaster.BOCAGroup = objWSInsMaster.BOCAGroup;
                 objInsMaster.RegClosedDttm = objWSInsMaster.RegClosedDttm;          
                 objInsMaster.AdditionalDetails = objWSInsMaster.AdditionalDetails;
-                objInsMaster.ExitDoors = objInsMaster.ExitDoors;
+                objInsMaster.ExitDoors = objWSInsMaster.ExitDoors;
                 objInsMaster.TotalGPM = objWSInsMaster.TotalGPM;
                 objInsMaster.IsParentBill = objWSInsMaster.IsParentBill;
 

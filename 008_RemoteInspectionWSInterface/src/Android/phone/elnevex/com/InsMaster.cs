@@ -183,6 +183,8 @@ namespace RemoteInspection.WSInterface.Android.phone.elnevex.com {
         
         private string additionalDetailsField;
         
+        private string exitDoorsField;
+        
         private int totalGPMField;
         
         private short isParentBillField;
@@ -1150,6 +1152,16 @@ namespace RemoteInspection.WSInterface.Android.phone.elnevex.com {
             }
             set {
                 this.additionalDetailsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string ExitDoors {
+            get {
+                return this.exitDoorsField;
+            }
+            set {
+                this.exitDoorsField = value;
             }
         }
         
