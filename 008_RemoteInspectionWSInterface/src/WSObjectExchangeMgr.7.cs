@@ -730,7 +730,7 @@ namespace RemoteInspection.WSInterface
 				insPermit.ClosedPermit = objWSInsPermit.ClosedPermit;
 				insPermit.Notes = objWSInsPermit.Notes;
 				insPermit.IncludeNotes = objWSInsPermit.IncludeNotes;
-				insPermit.RptExists = objWSInsPermit.RptExists = null;
+				insPermit.RptExists = objWSInsPermit.RptExists;
 				insPermit.ApplicantName = objWSInsPermit.ApplicantName;
 				insPermit.ApplicantAddr = objWSInsPermit.ApplicantAddr;
 				// Latitude and Longitude are turned into text here. The format follows what
