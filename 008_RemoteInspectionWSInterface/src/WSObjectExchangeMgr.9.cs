@@ -434,10 +434,9 @@ namespace RemoteInspection.WSInterface
                 // the objGcContacts object created here.
                 objDomResultPacket.objGcContacts = ConvertToDomain(objWSInsResultPacket.objGcContacts);
 
-                // Dereferences objGcContacts before any null check, so a result packet without a
-                // contacts object throws here and is caught below, returning null for the whole
-                // address result.
-                if (objWSInsResultPacket.objGcContacts.GcContRelationList != null && objWSInsResultPacket.objGcContacts.GcContRelationList.Length > 0)
+                // Relations are copied only when the result packet carries a contacts object with
+                // a non-empty relation list.
+                if (objWSInsResultPacket.objGcContacts != null && objWSInsResultPacket.objGcContacts.GcContRelationList != null && objWSInsResultPacket.objGcContacts.GcContRelationList.Length > 0)
                 {
                     int Count = objWSInsResultPacket.objGcContacts.GcContRelationList.Length;
                     objDomResultPacket.objGcContacts.GcContactRelationList = new GcContRelation[Count];
