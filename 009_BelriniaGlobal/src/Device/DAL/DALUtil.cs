@@ -665,10 +665,13 @@ namespace Belrinia.Global.Device.DAL
         //------------- Local Methods for UploadFile Functionality
         public int InsertFile(string strTblName, DALParamList arrValParams)
         {
-            ZENDATROTrace.Debug(TraceWeight.Verbose, "DAL - Insert file.");
+            lock (objLock)
+            {
+                ZENDATROTrace.Debug(TraceWeight.Verbose, "DAL - Insert file.");
 
-            IDbCommand objCmd = PrepareCommand(ExecutionType.Insert, strTblName, "", arrValParams, (DALWhereList)null, "");
-            return objCmd.ExecuteNonQuery();
+                IDbCommand objCmd = PrepareCommand(ExecutionType.Insert, strTblName, "", arrValParams, (DALWhereList)null, "");
+                return objCmd.ExecuteNonQuery();
+            }
         }
 
         public Dictionary<string, object> GetFile(string strTblName, string strColumns, DALWhereList arrWherelist)
