@@ -433,7 +433,7 @@ namespace Belrinia.Global.Device.DAL
             SqliteCommand objCmd = null;
             try
             {
-                using (objCmd = new SqliteCommand())
+                objCmd = new SqliteCommand();
                 {
                     objCmd.CommandTimeout = iConnectionTimeOut;
                 }
@@ -444,7 +444,6 @@ namespace Belrinia.Global.Device.DAL
             }
             finally
             {
-                objCmd.Dispose();
             }
             return objCmd;
         }
