@@ -131,5 +131,14 @@ namespace RemoteInspection.Tests.VM
             Store store = Upload("1");
             Assert.Contains(store.Violations, v => v.RegID == 10 && v.ActionPrint == "Keep the exit clear");
         }
+
+        [Fact]
+        public void AnInspectionOverAnHourMarkKeepsItsWholeMinutes()
+        {
+            Start(10);
+            AppGlobal.InsStartDttm = DateTime.Now.AddMinutes(-75);
+            new PerformInspectionsViewModel().CreateInsHistroy("1");
+            Assert.Equal(75, new InsHistoryBL().Select(AppGlobal.CurrentHistoryID).TotalMin);
+        }
     }
 }
