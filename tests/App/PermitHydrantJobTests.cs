@@ -67,6 +67,17 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void Hydrants_SpecificationWithADecimalStaticPressureGetsItsAvailableFlow()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.HydrantsDownloaded, "item List_pi 0", "wait", "click btn_registration", "wait", "wait",
+                    "type txt_coefficient 0.9", "type txt_outletsize 2.5", "type txt_pitotpres 25", "type txt_staticpres 45.5", "type txt_residpres 30", "screen");
+                Assert.Contains("txt_availflow TextView \"1098\"", shown);
+            }
+        }
+
+        [Fact]
         public void Hydrants_AHydrantWithoutInspectionChosenAfterAnInspectedOne_StartsANewInspection()
         {
             using (var device = new DeviceSession())
