@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -18,7 +19,8 @@ namespace RemoteInspection.Tests.VM
 {
     /// <summary>
     /// The faults that jobs 5 and 7 rest on: a violation without a time extension is loaded again and
-    /// reaches the server, and one upload tap sends every completed inspection.
+    /// reaches the server, one upload tap sends every completed inspection, a started inspection's
+    /// due is stamped with its own history, and its minutes are counted across the hour mark.
     /// </summary>
     [Collection("In process")]
     public class InspectionFaultTests
@@ -139,6 +141,18 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.InsStartDttm = DateTime.Now.AddMinutes(-75);
             new PerformInspectionsViewModel().CreateInsHistroy("1");
             Assert.Equal(75, new InsHistoryBL().Select(AppGlobal.CurrentHistoryID).TotalMin);
+        }
+
+        [Fact]
+        public void TheNextStartedInspectionStampsItsDueWithItsOwnHistory()
+        {
+            Start(10);
+            Start(11);
+            using (IDataReader reader = new DALUtil().GetCursor("SELECT InsHistoryID FROM InsDue WHERE RegID = 11"))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal(AppGlobal.CurrentHistoryID, reader.GetInt64(0));
+            }
         }
     }
 }
