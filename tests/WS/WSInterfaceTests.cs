@@ -39,6 +39,22 @@ namespace RemoteInspection.Tests.WS
         }
 
         [Fact]
+        public void AServerViolationWithoutHazardFlagsIsKeptWithTheFlagsUnset()
+        {
+            InsViolation back = WSObjectExchangeMgr.ConvertToDomain(new Proxy.InsViolation { ViolationID = 9, RegID = 42, ViolCode = "F-101" });
+            Assert.Equal("F-101", back.ViolCode);
+            Assert.True(back.IsImminentHazardIsNull);
+        }
+
+        [Fact]
+        public void AnActivityParticipantGoesToTheServerWithItsOwnKey()
+        {
+            Proxy.BelriniaActPF sent = WSObjectExchangeMgr.ConvertToWS(new BelriniaActPF { BelriniaActPFID = 5, BelriniaActivityID = 3, PFID = 11 });
+            Assert.Equal(5, sent.BelriniaActPFID);
+            Assert.Equal(3, sent.BelriniaActivityID);
+        }
+
+        [Fact]
         public void ACallToAServerThatIsNotThereRaisesItsEventWithTheError()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
