@@ -19,6 +19,19 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void FireSystems_AnEditedHoodKeepsItsNumber()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 3),
+                    "click btn_shsystem", "wait", "wait", "type editText3 Kitchen 1", "click btn_uxmit", "wait", "wait",
+                    "click btn_shsystem", "wait", "wait", "type editText3 Kitchen 2", "click btn_uxmit", "wait", "wait",
+                    "item tl_Hood 1", "wait", "wait", "type editText3 Kitchen 2 EDITED", "click btn_uxmit", "wait", "wait", "screen");
+                Assert.Contains("txt_sno TextView \"2\"  txt_type TextView \"\"  txt_location TextView \"Kitchen 2 EDITED\"", shown);
+            }
+        }
+
+        [Fact]
         public void FireSystems_ACompanyPickedFromAFilteredLookupIsTheOneTapped()
         {
             using (var device = new DeviceSession())
