@@ -1961,7 +1961,7 @@ namespace RemoteInspection.VM
             }
             catch (Exception ex)
             {
-                ActivityLogErrorAlert(ex.Message);
+                ZENDATROLog.Error(ex);
             }
         }
 
