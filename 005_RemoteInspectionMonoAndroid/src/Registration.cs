@@ -2954,11 +2954,11 @@ namespace RemoteInspection.MonoAndroid
                     btn_linkReg.SetTextColor(global::Android.Graphics.Color.Black);
                 }
 
-                // The closed date must be parseable by Convert.ToDateTime. Otherwise the catch
-                // shows the parse error.
+                // The closed date is the "MM-dd-yy" text of the load or the date picker's
+                // "MM-dd-yy HH:mm"; other text goes to the catch.
                 if (!string.IsNullOrEmpty(ViewModel.RegClosedDttm))
                 {
-                    txt_closedttm.Text = Convert.ToDateTime(ViewModel.RegClosedDttm).ToString("MM-dd-yy");
+                    txt_closedttm.Text = DateTime.ParseExact(ViewModel.RegClosedDttm, new[] { "MM-dd-yy", "MM-dd-yy HH:mm" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None).ToString("MM-dd-yy");
                 }
             }
 
