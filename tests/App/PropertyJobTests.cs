@@ -55,5 +55,20 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("et_lsdvalue EditText \"" + System.DateTime.Today.ToString("MM-dd-yy") + "\"", LastScreen(shown, "AddFireEscapeView"));
             }
         }
+
+        [Fact]
+        public void AFloorAddedAfterAnotherWithoutItsHeightKeepsItsSizeAndFireFlow()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.RegistrationMenuRow("South zone", 2),
+                    "click AddFloor", "wait", "wait", "click btn_SOTypeSearch", "wait", "item codedgrid 0", "type txt_length 10", "type txt_width 25",
+                    "type txt_height 12", "click btn_uxmit", "wait", "wait", "click btn_SOTypeSearch", "wait", "item codedgrid 1", "type txt_length 20",
+                    "type txt_width 30", "click btn_uxmit", "wait", "wait", "screen");
+                string floors = LastScreen(shown, "AddFloorsView");
+                Assert.Contains("txt_ffloor TextView \"Second floor\"  txt_flength TextView \"20\"  txt_fwidth TextView \"30\"  txt_fheight TextView \"0\"  txt_fsqfeet TextView \"600\"", floors);
+                Assert.Contains("txt_fffgpm TextView \"100\"", floors);
+            }
+        }
     }
 }
