@@ -1060,14 +1060,14 @@ namespace RemoteInspection.MonoAndroid
                             }
                             else
                             {
-                                // Dates are stored as MM-dd-yy strings and parsed back with
+                                // Dates are stored in the short date form and parsed back with
                                 // Convert.ToDateTime for these comparisons.
-                                ViewModel.ActiveDate = date.ToString("MM-dd-yy");
+                                ViewModel.ActiveDate = date.ToString("d");
                             }
                         }
                         else
                         {
-                            ViewModel.ActiveDate = date.ToString("MM-dd-yy");
+                            ViewModel.ActiveDate = date.ToString("d");
                         }
                     }
                     else if ((DTTMType == 2))
@@ -1086,14 +1086,14 @@ namespace RemoteInspection.MonoAndroid
                             {
                                 // The inactive date is written both to the view model and straight
                                 // into the edit field.
-                                ViewModel.InActiveDate = date.ToString("MM-dd-yy");
-                                txt_inactivedt.Text = date.ToString("MM-dd-yy");
+                                ViewModel.InActiveDate = date.ToString("d");
+                                txt_inactivedt.Text = date.ToString("d");
                             }
                         }
                         else
                         {
-                            ViewModel.InActiveDate = date.ToString("MM-dd-yy");
-                            txt_inactivedt.Text = date.ToString("MM-dd-yy");
+                            ViewModel.InActiveDate = date.ToString("d");
+                            txt_inactivedt.Text = date.ToString("d");
                         }
                     }
                 }
