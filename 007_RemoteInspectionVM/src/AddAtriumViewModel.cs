@@ -187,6 +187,7 @@ namespace RemoteInspection.VM
         {
             InsAtrium objIns = CreateNewInsAtrium();
             objInsAtriumBL = new InsAtriumBL();
+            bool saved = false;
             try
             {
                 Debug("DoXmit method is calling...");
@@ -195,12 +196,12 @@ namespace RemoteInspection.VM
                     try
                     {
                         objInsAtriumBL.DeviceUpdate(objIns);
+                        saved = true;
                     }
                     catch (Exception ex)
                     {
-                        // A failed update or insert is reported but does not stop the reload
-                        // below, so the list is refreshed and the form is cleared even after an
-                        // error.
+                        // A failed update or insert is reported; the list is still refreshed, but
+                        // the form and the edit flags are kept so the entry can be fixed.
                         NotifyErrorToUI(ex.Message);
                     }
                 }
@@ -209,18 +210,23 @@ namespace RemoteInspection.VM
                     try
                     {
                         objInsAtriumBL.DeviceInsert(objIns);
+                        saved = true;
                     }
                     catch (Exception ex)
                     {
                         NotifyErrorToUI(ex.Message);
                     }
                 }
-                // The edit flags are cleared after every save so the next save is an insert unless
-                // editing is entered again.
-                AppGlobal.IsEditSystem = false;
-                AppGlobal.EditSystemID = long.MinValue;
+                // The edit flags are cleared after a successful save so the next save is an insert
+                // unless editing is entered again.
+                if (saved)
+                {
+                    AppGlobal.IsEditSystem = false;
+                    AppGlobal.EditSystemID = long.MinValue;
+                }
                 objInsAtriumList = objInsAtriumBL.SelectAllAtriumByList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
-                Reset();
+                if (saved)
+                    Reset();
                 NotifyAtriumLoadFinished();
                 Debug("DoXmit method calling is completed...");
             }
