@@ -625,9 +625,9 @@ namespace RemoteInspection.MonoAndroid
                     spinner.Dismiss();
                 }
 
-                //Reset all the Values to Defaults
-                chk_sp.Checked = false;
-                chk_recall.Checked = false;
+                //Show the view model's values, which a successful save resets to defaults
+                chk_sp.Checked = ViewModel.StandbyPower == 1;
+                chk_recall.Checked = ViewModel.Recall == 1;
 
 
                 //Clear all the value in the list

@@ -327,6 +327,7 @@ namespace RemoteInspection.VM
             // created earlier.
             InsElevator objInsElevator = CreateNewInsElevator();
             objInsElevatorBL = new InsElevatorBL();
+            bool saved = false;
             try
             {
                 if (AppGlobal.IsEditSystem)
@@ -334,6 +335,7 @@ namespace RemoteInspection.VM
                     try
                     {
                             objInsElevatorBL.DeviceUpdate(objInsElevator);
+                            saved = true;
                     }
                     catch (Exception ex)
                     {
@@ -345,6 +347,7 @@ namespace RemoteInspection.VM
                     try
                     {
                             objInsElevatorBL.DeviceInsert(objInsElevator);
+                            saved = true;
                     }
                     catch (Exception ex)
                     {
@@ -352,13 +355,16 @@ namespace RemoteInspection.VM
                     }
                 }
 
-                // The edit flags are cleared whether or not the update or insert succeeded, so the
+                // The edit flags are cleared only after the update or insert succeeded, so the
                 // next save is treated as a new record unless edit mode is entered again.
-                AppGlobal.IsEditSystem = false;
-                AppGlobal.EditSystemID = long.MinValue;
-                // The form is cleared before the list is reloaded, so the screen is empty when the
-                // load-finished event fires.
-                Reset();
+                if (saved)
+                {
+                    AppGlobal.IsEditSystem = false;
+                    AppGlobal.EditSystemID = long.MinValue;
+                    // The form is cleared before the list is reloaded, so the screen is empty when
+                    // the load-finished event fires.
+                    Reset();
+                }
                 //Get all elevator list
                 try
                 {
