@@ -192,6 +192,7 @@ namespace RemoteInspection.VM
             InsElevRoom objAddInsElevRoom = CreateNewInsElevRoom();
 
             objInsElevRoomBL = new InsElevRoomBL();
+            bool saved = false;
 
             try
             {
@@ -204,6 +205,7 @@ namespace RemoteInspection.VM
                     try
                     {
                         objInsElevRoomBL.DeviceUpdate(objAddInsElevRoom);
+                        saved = true;
                     }
                     catch (Exception exu)
                     {
@@ -216,6 +218,7 @@ namespace RemoteInspection.VM
                     try
                     {
                         objInsElevRoomBL.DeviceInsert(objAddInsElevRoom);
+                        saved = true;
                     }
                     catch (Exception exi)
                     {
@@ -223,16 +226,20 @@ namespace RemoteInspection.VM
                     }
                 }
 
-                // The edit flag is cleared whether the save succeeded or not, because the insert
-                // and update failures are caught above. The next submit is therefore an add unless
-                // editing is started again.
-                AppGlobal.IsEditSystem = false;
-                AppGlobal.EditSystemID = long.MinValue;
+                // The edit flag is cleared only after a successful save; a failed one keeps the
+                // entry and the edit state to be fixed. The next submit after a save is an add
+                // unless editing is started again.
+                if (saved)
+                {
+                    AppGlobal.IsEditSystem = false;
+                    AppGlobal.EditSystemID = long.MinValue;
+                }
                 //CallinElevatorRoomlist
                 objInsElevRoomList = objInsElevRoomBL.SelectAllElevRoomByList(AppGlobal.SelectedRegistration, AppGlobal.SelectedRegistrationData.JurisID);
 
                 //2nd reset after input validations
-                Reset();
+                if (saved)
+                    Reset();
                 NotifyElevatorRoomLoadFinished();
             }
             catch (Exception ex)
