@@ -64,7 +64,6 @@ namespace RemoteInspection.VM
         //For AutoCodeList
         public string CodedValue = string.Empty;
 
-        //Added for device sync issue
         private DateTime _UpdatedDttm = System.DateTime.Now;
 
         /// <summary>
@@ -161,7 +160,6 @@ namespace RemoteInspection.VM
             }
         }
 
-        //Added for device sync issue
         public DateTime UpdatedDttm
         {
             get { return _UpdatedDttm; }
