@@ -1345,7 +1345,6 @@ namespace RemoteInspection.VM
         {
             try
             {
-                //For B-04992 in qa 
                 IsContactNameChecked = true;
 
                 //Added on Aug 022016
@@ -1367,7 +1366,6 @@ namespace RemoteInspection.VM
                         else
                         {
                             DoNotAllowAdddNewRegistration("Enter Contact Name fields");
-                            //For B-04992 in qa
                             IsContactNameChecked = false;
                         }
                     }
@@ -1417,7 +1415,6 @@ namespace RemoteInspection.VM
                         // With no match, NameID is emptied so the saved contact is sent as a new
                         // one, not linked to an earlier search hit.
                         NameID = "";
-                        //For B-04947
                         AddressVerifyEnd();
                         DoNotAllowAdddNewRegistration("Invalid Contact Person Name: Do you want continue?");
                     }
@@ -1445,7 +1442,6 @@ namespace RemoteInspection.VM
                 ContactLastName = GcContactNameSearchResult.LastName;
                 ContactMiddleName = GcContactNameSearchResult.MiddleName;
                 ContactSuffixName = GcContactNameSearchResult.NameSuffix;
-                //For B-04931
                 ContactAddress = GcContactNameSearchResult.NameAddress1;
                 ContactCity = GcContactNameSearchResult.NameCity;
                 ContactStateCode = GcContactNameSearchResult.NameState;
@@ -1555,7 +1551,6 @@ namespace RemoteInspection.VM
                     // apartment number.
                     GcContactAddressSrchResult = (string[])args.Item3;
 
-                    //For B-04931
                     if (GcContactAddressSrchResult[0] != "0")
                     {
                         ContactStreetID = GcContactAddressSrchResult[0];
@@ -3612,7 +3607,7 @@ namespace RemoteInspection.VM
                     // master's NameID.
                     if (NameSearchResult[0] == "0")
                     {
-                        IsOccupancyNameSearch = true;//Added for B-04931
+                        IsOccupancyNameSearch = true;
                         AddressVerifyEnd();
                         DoNotAllowAdddNewRegistration("Invalid Person Name: Do you want continue?");
                     }

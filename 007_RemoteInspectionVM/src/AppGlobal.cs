@@ -251,7 +251,7 @@ namespace RemoteInspection.VM
 		public static string SelectedInsType;//selected Inspection type
 		public static string SelectedInsTypeforSingleReinspection;
 		public static string PenaltyForViolation=null;
-		public static List<string> CycleReqLstInsDt = new List<string> { "10", "11", "12", "13" };//SPC#401
+		public static List<string> CycleReqLstInsDt = new List<string> { "10", "11", "12", "13" };
 		public static string PerformInspectionRemark;
 		public static short PerformInspectionPrintRemark;
 		public static InsViolation TempViolForCodeBook;
