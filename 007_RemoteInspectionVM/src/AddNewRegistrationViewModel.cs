@@ -2799,7 +2799,7 @@ namespace RemoteInspection.VM
 
                                     // When Is2018 equals 4, the escape rows go through
                                     // InsertFor2020; any other value uses Insert.
-                                    if (AppGlobal.Is2018 == 4)
+                                    if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                                         objInsEscapeBL.InsertFor2020(objDownloadedInsPacket.ListInsEscape);
 
                                     else

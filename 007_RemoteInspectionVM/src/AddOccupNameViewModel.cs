@@ -2154,7 +2154,7 @@ namespace RemoteInspection.VM
                                     // An Is2018 value of 4 switches the escape records to the
                                     // InsertFor2020 layout. Every other value uses the standard
                                     // insert.
-                                    if (AppGlobal.Is2018 == 4)
+                                    if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                                     {
                                         objInsEscapeBL.InsertFor2020(objDownloadedInsPacket.ListInsEscape);
                                     }

@@ -2135,7 +2135,7 @@ namespace RemoteInspection.VM
                                     Debug("Inserting ListInsElev & Count is:" + objDownloadedInsPacket.ListInsEscape.Count.ToString());
                                     // When Is2018 equals 4, escape rows are written with
                                     // InsertFor2020; any other value uses the regular Insert.
-                                    if (AppGlobal.Is2018 == 4)
+                                    if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                                          objInsEscapeBL.InsertFor2020(objDownloadedInsPacket.ListInsEscape);
                                     else
                                          objInsEscapeBL.Insert(objDownloadedInsPacket.ListInsEscape); 

@@ -628,7 +628,7 @@ namespace RemoteInspection.VM
                                     WriteLog("Inserting ListInsElev & Count is:" + objDownloadedInsPacket.ListInsEscape.Count.ToString());
                                     // AppGlobal.Is2018 picks the escape insert method. The value 4
                                     // uses InsertFor2020, and any other value uses Insert.
-                                    if (AppGlobal.Is2018 == 4)
+                                    if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                                     {
                                         objInsEscapeBL.InsertFor2020(objDownloadedInsPacket.ListInsEscape);
                                     }

@@ -177,7 +177,7 @@ namespace RemoteInspection.VM
                                     // Escape rows use a different insert routine depending on the
                                     // value of AppGlobal.Is2018. Lockbox, sprinkler and contact
                                     // inserts receive that value as a parameter instead.
-                                    if (AppGlobal.Is2018 == 4)
+                                    if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                                         objInsEscapeBL.InsertFor2020(objDownloadedInsPacket.ListInsEscape);
                                     else
                                         objInsEscapeBL.Insert(objDownloadedInsPacket.ListInsEscape);

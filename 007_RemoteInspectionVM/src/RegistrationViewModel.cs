@@ -1947,7 +1947,7 @@ namespace RemoteInspection.VM
                                         // The escape rows use a separate insert when
                                         // AppGlobal.Is2018 equals 4; any other value uses the
                                         // default insert.
-                                        if (AppGlobal.Is2018 == 4)
+                                        if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                                             objInsEscapeBL.InsertFor2020(objDownloadedInsPacket.ListInsEscape);
                                         else
                                             objInsEscapeBL.Insert(objDownloadedInsPacket.ListInsEscape);
