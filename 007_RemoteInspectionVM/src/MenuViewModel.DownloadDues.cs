@@ -285,16 +285,16 @@ namespace RemoteInspection.VM
             InsDueList result = new InsDueList();
             for (int i = 0; i < items.Count; i++)
             {
-                bool temp1 = false;
+                bool isDuplicate = false;
                 for (int j = 0; j < i; j++)
                 {
                     if (items[j].InsDueID == items[i].InsDueID)
                     {
-                        temp1 = true;
+                        isDuplicate = true;
                         break;
                     }
                 }
-                if (!temp1)
+                if (!isDuplicate)
                 {
                     result.Add(items[i]);
                 }

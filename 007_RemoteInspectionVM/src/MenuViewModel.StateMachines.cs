@@ -27,7 +27,7 @@ namespace RemoteInspection.VM
 
             void IAsyncStateMachine.MoveNext()
             {
-                MenuViewModel action = viewModel;
+                MenuViewModel menuVM = viewModel;
                 try
                 {
                     try
@@ -35,9 +35,9 @@ namespace RemoteInspection.VM
                         // BeginAsync is not awaited, so this catch only covers scheduling the
                         // work. Exceptions thrown later inside CallGetzoneList are not caught
                         // here.
-                        action.BeginAsync(delegate
+                        menuVM.BeginAsync(delegate
                         {
-                            action.CallGetzoneList();
+                            menuVM.CallGetzoneList();
                         });
                     }
                     catch (Exception ex)
@@ -246,16 +246,16 @@ namespace RemoteInspection.VM
 
             void IAsyncStateMachine.MoveNext()
             {
-                MenuViewModel action = viewModel;
+                MenuViewModel menuVM = viewModel;
                 try
                 {
                     try
                     {
                         // Only the start of CallingMainMethods is guarded here, because the work
                         // itself runs later.
-                        action.BeginAsync(delegate
+                        menuVM.BeginAsync(delegate
                         {
-                            action.CallingMainMethods2();
+                            menuVM.CallingMainMethods2();
                         });
                     }
                     catch (Exception ex)
@@ -263,8 +263,8 @@ namespace RemoteInspection.VM
                         // A failure to start is logged, shown to the user, and the upload
                         // notification is closed so it does not stay open.
                         ZENDATROLog.Error(ex);
-                        action.PageNavagationAlert(ex.Message);
-                        action.UploadNotificationEnd();
+                        menuVM.PageNavagationAlert(ex.Message);
+                        menuVM.UploadNotificationEnd();
                     }
                 }
                 catch (Exception exception)
