@@ -200,11 +200,10 @@ namespace RemoteInspection.VM
                         {
                             menuVM.ProcessUploadInpectionError(ex.Message);
                         }
-                        short uploadedPemitInsCount;
                         // The counter advances even when the reset failed, so one bad permit never
                         // stalls the chain. For example, a count of 2 becomes 3, and the next call
                         // uses index 3.
-                        menuVM.UploadedPemitInsCount = (short)((uploadedPemitInsCount = menuVM.UploadedPemitInsCount) + 1);
+                        menuVM.UploadedPemitInsCount = (short)(menuVM.UploadedPemitInsCount + 1);
                         menuVM.InvokeOnMainThread(delegate
                         {
                             // Each finished permit starts the next upload on the UI thread. This

@@ -330,8 +330,7 @@ namespace RemoteInspection.VM
         /// </summary>
         private async void ResetAndPermitInspection()
         {
-            short skipCount = UploadedPemitInsCount;
-            UploadedPemitInsCount = skipCount += 1;
+            UploadedPemitInsCount += 1;
             base.InvokeOnMainThread(() =>
             {
                 CallPermitInspectionUpload();
@@ -535,8 +534,7 @@ namespace RemoteInspection.VM
                     // Resets the local hydrant row for the item just sent, passing the result
                     // packet, before the index advances.
                     ResetHydrant(HydrantIDsToUpload[UploadedHydrantCount], objInsResultPacket);
-                    short skipCount = UploadedHydrantCount;
-                    UploadedHydrantCount = skipCount += 1;
+                    UploadedHydrantCount += 1;
                     
                     base.InvokeOnMainThread(() =>
                     {
@@ -715,8 +713,7 @@ namespace RemoteInspection.VM
                 {
                     TotalHydrantCount = TotalHydrantCount -= 1;
                 }
-                short skipCount = UploadedHydrantInsCount;
-                UploadedHydrantInsCount = skipCount += 1;
+                UploadedHydrantInsCount += 1;
 
                 base.InvokeOnMainThread(() =>
                 {
