@@ -321,7 +321,7 @@ namespace RemoteInspection.VM
                 Debug("DoEditAtrium method is calling...");
                 if (objInsAtriumList != null && objInsAtriumList.Count > 0)
                 {
-                    objEditInsAtrium = (InsAtrium)objInsAtriumList[CurrentAtriumIndex];
+                    objEditInsAtrium = objInsAtriumList[CurrentAtriumIndex];
                     // A null location is shown as empty text, because the AtriumLocation setter
                     // would ignore a null value.
                     AtriumLocation = objEditInsAtrium.AtriumLoctionIsNull ? "" : objEditInsAtrium.AtriumLoction;
