@@ -169,7 +169,7 @@ namespace RemoteInspection.WSInterface
                     IHRemoved = objWSInsViolation.IHRemoved,
                     IHDeadLineDate = objWSInsViolation.IHDeadLineDate,
                     IHDeadLineTime = objWSInsViolation.IHDeadLineTime,
-                    //issue no - 6232, replaced isTimeExt value
+                    //a missing IsTimeExt value is replaced by Int16.MinValue
                     IsTimeExt = objWSInsViolation.IsTimeExt.HasValue ? objWSInsViolation.IsTimeExt : Int16.MinValue,
                     TimeExtDttm = Convert.ToDateTime(objWSInsViolation.TimeExtDttm),
                     SeverityCode = objWSInsViolation.Severity,
@@ -351,7 +351,7 @@ namespace RemoteInspection.WSInterface
                 // the domain members in the singular. Keep these pairs matched when either side
                 // changes.
                 objInsMaster.IsHazmatFlag = objWSInsMaster.IsHazmatFlags;
-                //issue - 6386, IsAddress property added to InsMaster class and entity
+                //IsAddress property added to InsMaster class and entity
                 objInsMaster.IsAddressFlag = objWSInsMaster.IsAddressFlags;
                 objInsMaster.IsCriticalFlag = objWSInsMaster.IsCriticalFlag;
                 return objInsMaster;
