@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using roid = RemoteInspection.WSInterface.Android.phone.elnevex.com;
+using WS = RemoteInspection.WSInterface.Android.phone.elnevex.com;
 
 
 namespace RemoteInspection.WSInterface
@@ -20,13 +20,13 @@ namespace RemoteInspection.WSInterface
             // The output array has one slot per input pocket, in the same order. If a conversion
             // below throws, the catch lets the method return this array with the remaining slots
             // still null.
-            RemoteInspection.WSInterface.Android.phone.elnevex.com.BelriniaActPocket[] arrayofPocket = new roid.BelriniaActPocket[objBelriniaActPocketlist.Count];
+            RemoteInspection.WSInterface.Android.phone.elnevex.com.BelriniaActPocket[] arrayofPocket = new WS.BelriniaActPocket[objBelriniaActPocketlist.Count];
             try
             {
                 for (int i = 0; i < objBelriniaActPocketlist.Count; i++)
                 {
 
-                    arrayofPocket[i] = new roid.BelriniaActPocket();
+                    arrayofPocket[i] = new WS.BelriniaActPocket();
                     // Each answer array is sized from its source list, and a null source list
                     // gives a zero-length array. So a pocket with no answers always carries an
                     // empty array, never null. For example, 3 answers give a 3-slot array, and a
