@@ -1,6 +1,5 @@
 using System;
 using ZENDATRO.Phoenix.Object.Inspection;
-using MyConvert = System.Convert;
 using WSInsLockbox = RemoteInspection.WSInterface.Android.phone.elnevex.com.InsLockbox;
 using WSInsAtrium = RemoteInspection.WSInterface.Android.phone.elnevex.com.InsAtrium;
 using WSInsUtility = RemoteInspection.WSInterface.Android.phone.elnevex.com.InsUtility;
