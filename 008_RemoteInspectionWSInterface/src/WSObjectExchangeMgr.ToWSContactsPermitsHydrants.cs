@@ -70,15 +70,15 @@ namespace RemoteInspection.WSInterface
                 // IsDeviceDB gives the change mode: 3 means deleted ("D"), 2 changed ("C") and 1
                 // added ("A"). Any other value leaves cMode at its default char '\0', so the
                 // record goes up with no mode.
-                if (objGcContacts.IsDeviceDB == 3)
+                if (objGcContacts.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.DELETE)
                 {
                     objGcContactsWS.cMode = Convert.ToChar("D");
                 }
-                else if (objGcContacts.IsDeviceDB == 2)
+                else if (objGcContacts.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objGcContactsWS.cMode = Convert.ToChar("C");
                 }
-                else if (objGcContacts.IsDeviceDB == 1)
+                else if (objGcContacts.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objGcContactsWS.cMode = Convert.ToChar("A");
                 }
@@ -169,15 +169,15 @@ namespace RemoteInspection.WSInterface
                 objGCPhoneNumberWS.InActiveDttm = objGCPhoneNumber.InActiveDttm;
                 // Same mode rule as for contacts: 3 is "D", 2 is "C", 1 is "A", and anything else
                 // leaves cMode unset.
-                if (objGCPhoneNumber.IsDeviceDB == 3)
+                if (objGCPhoneNumber.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.DELETE)
                 {
                     objGCPhoneNumberWS.cMode = Convert.ToChar("D");
                 }
-                else if (objGCPhoneNumber.IsDeviceDB == 2)
+                else if (objGCPhoneNumber.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objGCPhoneNumberWS.cMode = Convert.ToChar("C");
                 }
-                else if (objGCPhoneNumber.IsDeviceDB == 1)
+                else if (objGCPhoneNumber.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objGCPhoneNumberWS.cMode = Convert.ToChar("A");
                 }
@@ -416,11 +416,11 @@ namespace RemoteInspection.WSInterface
 
                 // Checked in ascending order here, unlike the contact and phone converters. Each
                 // branch is exclusive, so the order does not change the result.
-                if (objHydrant.IsDeviceDB == 1)
+                if (objHydrant.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objHydrantWS.cMode = Convert.ToChar("A");
                 }
-                else if (objHydrant.IsDeviceDB == 2)
+                else if (objHydrant.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objHydrantWS.cMode = Convert.ToChar("C");
                 }

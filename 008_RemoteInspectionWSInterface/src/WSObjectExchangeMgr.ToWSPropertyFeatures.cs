@@ -299,11 +299,11 @@ namespace RemoteInspection.WSInterface
                 // IsDeviceDB marks the local record's sync state: 1 sends cMode 'A' (added on the
                 // device) and 2 sends 'C' (changed). Any other value leaves cMode at the char
                 // default '\0', so the record carries no add or change flag.
-                if (objInsOccupancy.IsDeviceDB == 1)
+                if (objInsOccupancy.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsOccupancy.cMode = 'A';
                 }
-                else if (objInsOccupancy.IsDeviceDB == 2)
+                else if (objInsOccupancy.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsOccupancy.cMode = 'C';
                 }
@@ -350,11 +350,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsElevRoom objWsInsElevRoom = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsElevRoom();
 
-                if (objInsElevRoom.IsDeviceDB == 1)
+                if (objInsElevRoom.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsElevRoom.cMode = 'A';
                 }
-                else if (objInsElevRoom.IsDeviceDB == 2)
+                else if (objInsElevRoom.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsElevRoom.cMode = 'C';
                 }
@@ -396,11 +396,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsElevator objWsInsElevator = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsElevator();
 
-                if (objInsElevator.IsDeviceDB == 1)
+                if (objInsElevator.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsElevator.cMode = 'A';
                 }
-                else if (objInsElevator.IsDeviceDB == 2)
+                else if (objInsElevator.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsElevator.cMode = 'C';
                 }
@@ -460,11 +460,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsEscape objWsInsEscape = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsEscape();
 
-                if (objInsEscape.IsDeviceDB == 1)
+                if (objInsEscape.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsEscape.cMode = 'A';
                 }
-                else if (objInsEscape.IsDeviceDB == 2)
+                else if (objInsEscape.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsEscape.cMode = 'C';
                 }
@@ -510,11 +510,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsLockbox objWsInsLockbox = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsLockbox();
 
-                if (objInsLockbox.IsDeviceDB == 1)
+                if (objInsLockbox.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsLockbox.cMode = 'A';
                 }
-                else if (objInsLockbox.IsDeviceDB == 2)
+                else if (objInsLockbox.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsLockbox.cMode = 'C';
                 }
@@ -559,11 +559,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsAtrium objWsInsAtrium = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsAtrium();
 
-                if (objInsAtrium.IsDeviceDB == 1)
+                if (objInsAtrium.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsAtrium.cMode = 'A';
                 }
-                else if (objInsAtrium.IsDeviceDB == 2)
+                else if (objInsAtrium.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsAtrium.cMode = 'C';
                 }
@@ -605,11 +605,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsFloor objWsInsFloor = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsFloor();
 
-                if (objInsFloor.IsDeviceDB == 1)
+                if (objInsFloor.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsFloor.cMode = 'A';
                 }
-                else if (objInsFloor.IsDeviceDB == 2)
+                else if (objInsFloor.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsFloor.cMode = 'C';
                 }
@@ -661,11 +661,11 @@ namespace RemoteInspection.WSInterface
             {
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsUtility objWsInsUtility = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsUtility();
 
-                if (objInsUtility.IsDeviceDB == 1)
+                if (objInsUtility.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsUtility.cMode = 'A';
                 }
-                else if (objInsUtility.IsDeviceDB == 2)
+                else if (objInsUtility.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsUtility.cMode = 'C';
                 }
@@ -711,11 +711,11 @@ namespace RemoteInspection.WSInterface
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsAlarm objWsInsAlarm = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsAlarm();
 
 
-                if (objInsAlarm.IsDeviceDB == 1)
+                if (objInsAlarm.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsAlarm.cMode = 'A';
                 }
-                else if (objInsAlarm.IsDeviceDB == 2)
+                else if (objInsAlarm.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsAlarm.cMode = 'C';
                 }
@@ -779,11 +779,11 @@ namespace RemoteInspection.WSInterface
                 RemoteInspection.WSInterface.Android.phone.elnevex.com.InsHood objWsInsHood = new RemoteInspection.WSInterface.Android.phone.elnevex.com.InsHood();
 
 
-                if (objInsHood.IsDeviceDB == 1)
+                if (objInsHood.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                 {
                     objWsInsHood.cMode = 'A';
                 }
-                else if (objInsHood.IsDeviceDB == 2)
+                else if (objInsHood.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.UPDATE)
                 {
                     objWsInsHood.cMode = 'C';
                 }

@@ -648,7 +648,7 @@ namespace RemoteInspection.WSInterface
 
                 // The change mode depends only on IsDeviceDB: 1 sends 'A', and any other value,
                 // including 0, sends 'C'.
-                if (objInsViolation.IsDeviceDB == 1)
+                if (objInsViolation.IsDeviceDB == (int)sspupgrade.DeviceDBStatus.ADD)
                     objInsViolationWS.cMode = 'A';
                 else
                     objInsViolationWS.cMode = 'C';
