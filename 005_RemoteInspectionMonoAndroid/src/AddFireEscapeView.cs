@@ -350,7 +350,7 @@ namespace RemoteInspection.MonoAndroid
 
             switch (id)
             {
-                case (Int32)(DATE_DIALOG_ID):
+                case DATE_DIALOG_ID:
                     // DatePickerDialog also takes a 0-based month, so date.Month - 1 is passed;
                     // the dialog opens on whatever date was last set.
                     returnDialog = new DatePickerDialog(this, HandleDateSet, date.Year, date.Month - 1, date.Day);
@@ -523,7 +523,7 @@ namespace RemoteInspection.MonoAndroid
             {
                 // Indexes bindcodelist, which RemoveUIDeclaration nulls on pause; a click after
                 // that lands in the catch.
-                Coded objCoded = bindcodelist[((Int32)e.Position)];
+                Coded objCoded = bindcodelist[e.Position];
                 if (ButtonType == 1)
                 {
                     ViewModel.TypeCode = objCoded.CodeValue;

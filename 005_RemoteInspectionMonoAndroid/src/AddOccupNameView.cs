@@ -406,8 +406,8 @@ namespace RemoteInspection.MonoAndroid
                 btn_namerelation.Enabled = false;
                 txt_alterExtence.Enabled = false;
 
-                ((CompoundButton)not_mail).Checked = false; ;
-                ((CompoundButton)paper).Checked = false;
+                not_mail.Checked = false; ;
+                paper.Checked = false;
                 txt_contactgroup.Text="";
                 txt_namerel.Text = "";
                 txt_nameid1.Text = "";
@@ -426,8 +426,8 @@ namespace RemoteInspection.MonoAndroid
                 txt_alterPhoneType.Text = "";
                 txt_AlterPNum.Text = "";
                 txt_ACEmail.Text = "";
-                ((CompoundButton)chk_nbusiness).Checked = false;
-                ((CompoundButton)chk_nperson).Checked = false;
+                chk_nbusiness.Checked = false;
+                chk_nperson.Checked = false;
                 txt_alterExtence.Text = "";
 
             }
@@ -849,7 +849,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                if (((CompoundButton)paper).Checked)
+                if (paper.Checked)
                 {
                     ViewModel.IsPaper = 1;
                 }
@@ -873,7 +873,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                if (((CompoundButton)chk_wda).Checked)
+                if (chk_wda.Checked)
                 {
                     ViewModel.IsPaper = 1;
                 }
@@ -899,7 +899,7 @@ namespace RemoteInspection.MonoAndroid
             try
             {
                 // ShowBaseAddress is stored as the string "1" or "0".
-                ViewModel.ShowBaseAddress = ((CompoundButton)chk_wda).Checked ? "1" : "0";
+                ViewModel.ShowBaseAddress = chk_wda.Checked ? "1" : "0";
             }
             catch (Exception ex)
             {
@@ -915,9 +915,9 @@ namespace RemoteInspection.MonoAndroid
             try
             {
 
-                if (((CompoundButton)chk_nbusiness).Checked)
+                if (chk_nbusiness.Checked)
                 {
-                    ((CompoundButton)chk_nbusiness).Checked = false;
+                    chk_nbusiness.Checked = false;
                 }
             }
             catch (Exception ex)
@@ -930,9 +930,9 @@ namespace RemoteInspection.MonoAndroid
             try
             {
 
-                if (((CompoundButton)chk_nperson).Checked)
+                if (chk_nperson.Checked)
                 {
-                    ((CompoundButton)chk_nperson).Checked = false;
+                    chk_nperson.Checked = false;
                 }
             }
             catch (Exception ex)
@@ -950,9 +950,9 @@ namespace RemoteInspection.MonoAndroid
             try
             {
 
-                if (((CompoundButton)chk_Occperson).Checked)
+                if (chk_Occperson.Checked)
                 {
-                    ((CompoundButton)chk_Occperson).Checked = false;
+                    chk_Occperson.Checked = false;
                     txt_occufname.Visibility = ViewStates.Gone;
 
                 }
@@ -966,9 +966,9 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                if (((CompoundButton)chk_Occbusiness).Checked)
+                if (chk_Occbusiness.Checked)
                 {
-                    ((CompoundButton)chk_Occbusiness).Checked = false;
+                    chk_Occbusiness.Checked = false;
                     txt_occufname.Visibility = ViewStates.Visible;
 
                 }

@@ -969,7 +969,7 @@ namespace RemoteInspection.MonoAndroid
             {
                 // Position indexes objCodedList, which is replaced every time the phone-type
                 // dialog opens.
-                Coded objCoded = (Coded)objCodedList[e.Position];
+                Coded objCoded = objCodedList[e.Position];
                 // The view model keeps both the description that is shown and the code value that
                 // is stored.
                 ViewModel.PhoneType = objCoded.Description;

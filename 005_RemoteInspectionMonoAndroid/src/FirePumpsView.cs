@@ -597,7 +597,7 @@ namespace RemoteInspection.MonoAndroid
                 if (NotesCodedList != null && NotesCodedList.Count > 0)
                 {
                     this.objLookupControl = new LookupControl(this, NotesCodedList, 2);
-                    Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                    Gv_PfDetails.Adapter = this.objLookupControl;
                     // The handler is removed before it is added so that rebuilding the grid never
                     // leaves it attached twice and firing once per attachment.
                     Gv_PfDetails.ItemClick -= OnCodedListItemClick;
@@ -637,7 +637,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     this.objLookupControl = new LookupControl(this, bindcodelist, 2);
-                                    Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                                    Gv_PfDetails.Adapter = this.objLookupControl;
                                     // The adapter now shows the filtered list, so item taps are
                                     // routed to the handler that reads bindcodelist.
                                     Gv_PfDetails.ItemClick -= OnCodedListItemClick;
@@ -655,7 +655,7 @@ namespace RemoteInspection.MonoAndroid
                             if (NotesCodedList != null && NotesCodedList.Count > 0)
                             {
                                 this.objLookupControl = new LookupControl(this, NotesCodedList, 2);
-                                Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                                Gv_PfDetails.Adapter = this.objLookupControl;
                                 // Clearing the filter restores the full list, so taps go back to
                                 // the handler that reads NotesCodedList.
                                 Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
@@ -699,7 +699,7 @@ namespace RemoteInspection.MonoAndroid
                                 if (bindcodelist != null && bindcodelist.Count > 0)
                                 {
                                     this.objLookupControl = new LookupControl(this, bindcodelist, 2);
-                                    Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                                    Gv_PfDetails.Adapter = this.objLookupControl;
                                     Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                     Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                     Gv_PfDetails.ItemClick += Gv_PfDetails_ItemClick;
@@ -715,7 +715,7 @@ namespace RemoteInspection.MonoAndroid
                             if (NotesCodedList != null && NotesCodedList.Count > 0)
                             {
                                 this.objLookupControl = new LookupControl(this, NotesCodedList, 2);
-                                Gv_PfDetails.Adapter = (IListAdapter)this.objLookupControl;
+                                Gv_PfDetails.Adapter = this.objLookupControl;
                                 Gv_PfDetails.ItemClick -= Gv_PfDetails_ItemClick;
                                 Gv_PfDetails.ItemClick -= OnCodedListItemClick;
                                 Gv_PfDetails.ItemClick += OnCodedListItemClick;

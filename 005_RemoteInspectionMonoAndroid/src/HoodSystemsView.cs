@@ -677,7 +677,7 @@ namespace RemoteInspection.MonoAndroid
 
                 // The DeviceSize enum is compared by its numeric value, so the fixed 1000-pixel
                 // width depends on how that enum is numbered.
-                if ((int)AppGlobal.DeviceSize > 10)
+                if (AppGlobal.DeviceSize > 10)
                 {
                     dialog.Window.SetLayout(1000, ViewGroup.LayoutParams.WrapContent);
                 }

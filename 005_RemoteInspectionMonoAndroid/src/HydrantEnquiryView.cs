@@ -85,8 +85,8 @@ namespace RemoteInspection.MonoAndroid
                     _preferences = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
                     
                     
-                    txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
-                    txt_VIUserName = (TextView)FindViewById<TextView>(Resource.Id.txt_VIUserName);
+                    txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                    txt_VIUserName = FindViewById<TextView>(Resource.Id.txt_VIUserName);
                     txt_VIGridCount.Text = "";
                     filter_btn = FindViewById<Button>(Resource.Id.filter);
                     btn_vpri = FindViewById<Button>(Resource.Id.btn_vpri);
@@ -105,7 +105,7 @@ namespace RemoteInspection.MonoAndroid
                     txt_registartion = FindViewById<TextView>(Resource.Id.txt_registartion);
                     txt_inspection = FindViewById<TextView>(Resource.Id.txt_inspection);
                     txt_regnbr = FindViewById<TextView>(Resource.Id.txt_regnbr);
-                    txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                    txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                     List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                     btn_vnext.Enabled = false;
                     btn_vpri.Enabled = false;
@@ -739,7 +739,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderByDescending(x => x.HydrantRegNo).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             if (objHydrantList != null && objHydrantList.Count > 0)
@@ -781,7 +781,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderBy(x => x.HydrantRegNo).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             button1.SetTextColor(Android.Graphics.Color.White);
@@ -839,7 +839,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderByDescending(x => x.ClassDesc).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             if (objHydrantList != null && objHydrantList.Count > 0)
@@ -876,7 +876,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderBy(x => x.ClassDesc).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             button2.SetTextColor(Android.Graphics.Color.White);
@@ -930,7 +930,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList = new HydrantList();
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderByDescending(x => x.Location).ToList();
                             objHydrantList = objHydrantOrderList;
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             if (objHydrantList != null && objHydrantList.Count > 0)
@@ -967,7 +967,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderBy(x => x.Location).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             button3.SetTextColor(Android.Graphics.Color.White);
@@ -1023,7 +1023,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList = new HydrantList();
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderByDescending(x => x.ModelDesc).ToList();
                             objHydrantList = objHydrantOrderList;
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             if (objHydrantList != null && objHydrantList.Count > 0)
@@ -1060,7 +1060,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderBy(x => x.ModelDesc).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             button4.SetTextColor(Android.Graphics.Color.White);
@@ -1116,7 +1116,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderByDescending(x => x.InspectZoneDesc).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             if (objHydrantList != null && objHydrantList.Count > 0)
@@ -1158,7 +1158,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderBy(x => x.InspectZoneDesc).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             button5.SetTextColor(Android.Graphics.Color.White);
@@ -1218,7 +1218,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderByDescending(x => x.HydrantID).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             if (objHydrantList != null && objHydrantList.Count > 0)
@@ -1255,7 +1255,7 @@ namespace RemoteInspection.MonoAndroid
                             objHydrantOrderList.objHydrantList = objHydrantList.objHydrantList.OrderBy(x => x.HydrantID).ToList();
                             objHydrantList = objHydrantOrderList;
 
-                            txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                            txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                             txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                             List_pi = FindViewById<GridView>(Resource.Id.List_pi);
                             button7.SetTextColor(Android.Graphics.Color.White);
@@ -1395,7 +1395,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     
                     totalrow = objHydrantList.Count;
-                    txt_VIGridCount = (TextView)FindViewById<TextView>(Resource.Id.txt_VIGridCount);
+                    txt_VIGridCount = FindViewById<TextView>(Resource.Id.txt_VIGridCount);
                     txt_VIGridCount.Text = "Inspections : " + AppGlobal.InspectionsDone.ToString() + "/" + AppGlobal.TotalInspections.ToString();
                     objViewBindHolder.txt_no = new TextView[totalrow];
                     objViewBindHolder.txt_floor = new TextView[totalrow];

@@ -56,10 +56,10 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder = new ViewHolder();
                 rowView = this.objactivity.BindingInflate(Resource.Layout.listview_paramrow, null);
                 ViewHolder.txt_bool = rowView.FindViewById<TextView>(Resource.Id.txt_bool);
-                ViewHolder.chk_bool = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
+                ViewHolder.chk_bool = rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
 
-                ViewHolder.chk_yes = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_yes);
-                ViewHolder.chk_no = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_no);
+                ViewHolder.chk_yes = rowView.FindViewById<CheckBox>(Resource.Id.chk_yes);
+                ViewHolder.chk_no = rowView.FindViewById<CheckBox>(Resource.Id.chk_no);
 
                 ViewHolder.txt_strngvalue = rowView.FindViewById<TextView>(Resource.Id.txt_strngvalue);
                 ViewHolder.et_strngvalue = rowView.FindViewById<EditText>(Resource.Id.et_strngvalue);
@@ -91,9 +91,9 @@ namespace RemoteInspection.MonoAndroid
 
             // Reset before the type branch so a recycled Boolean row does not keep its old tick.
             ViewHolder.chk_bool.Checked = false;
-            ViewHolder.chk_bool = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
-            ViewHolder.chk_yes = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_yes);
-            ViewHolder.chk_no = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_no);
+            ViewHolder.chk_bool = rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
+            ViewHolder.chk_yes = rowView.FindViewById<CheckBox>(Resource.Id.chk_yes);
+            ViewHolder.chk_no = rowView.FindViewById<CheckBox>(Resource.Id.chk_no);
             ViewHolder.chk_bool.Visibility = ViewStates.Visible;
             ViewHolder.chk_yes.Visibility = ViewStates.Gone;
             ViewHolder.chk_no.Visibility = ViewStates.Gone;
@@ -181,12 +181,12 @@ namespace RemoteInspection.MonoAndroid
                 ViewHolder.txt_bool.Text = ParamNames[position];
 
                 ViewHolder.chk_bool.Click -= ViewHolder.ClickHandler;
-                ViewHolder.chk_bool = (CheckBox)rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
+                ViewHolder.chk_bool = rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
                 ViewHolder.ClickHandler =
                 ((sender, evtarg) =>
                 {
-                    var Checked = (((CheckBox)ViewHolder.chk_bool).Checked) ? "true" : "false";
-                    if (((CheckBox)ViewHolder.chk_bool).Checked)
+                    var Checked = (ViewHolder.chk_bool.Checked) ? "true" : "false";
+                    if (ViewHolder.chk_bool.Checked)
                     {
                         if (evtPromptAdapterCall != null)
                         {

@@ -555,7 +555,7 @@ namespace RemoteInspection.MonoAndroid
                         // Adds one back to the zero-based picker month; seconds are always set to
                         // 0. The time pickers are read even in date-only modes, so the combined
                         // value always holds the picker time.
-                        date = new DateTime((int)datePicker1.Year, (int)datePicker1.Month + 1, (int)datePicker1.DayOfMonth, (int)timePicker1.CurrentHour, (int)timePicker1.CurrentMinute, 0);
+                        date = new DateTime(datePicker1.Year, datePicker1.Month + 1, datePicker1.DayOfMonth, (int)timePicker1.CurrentHour, (int)timePicker1.CurrentMinute, 0);
                         if (DTTMType == 1)
                         {
                             UpdateDateDisplay();
@@ -1659,7 +1659,7 @@ namespace RemoteInspection.MonoAndroid
                     if (!objPermitInspectionReportViewModel.objRetrieveNameList.objRetrieveNameList.Exists(x => x.MailID == ViewModel.ApplicantEmail))
                     {
                         objPermitInspectionReportViewModel.objRetrieveName = new RetrieveName();
-                        objPermitInspectionReportViewModel.objRetrieveName.MailID = ((object)ViewModel.ApplicantEmail).ToString();
+                        objPermitInspectionReportViewModel.objRetrieveName.MailID = ViewModel.ApplicantEmail.ToString();
                         objPermitInspectionReportViewModel.objRetrieveName.DefaultMailID = true;
                         if (objPermitInspectionReportViewModel.objRetrieveName != null)
                         {
@@ -2440,10 +2440,10 @@ namespace RemoteInspection.MonoAndroid
 
                 if (CodeType == 2)
                 {
-                    ((LinearLayout)dialog.FindViewById<LinearLayout>(Resource.Id.sortingleft)).Visibility = ViewStates.Visible;
-                    ((LinearLayout)dialog.FindViewById<LinearLayout>(Resource.Id.Searchleft)).Visibility = ViewStates.Visible;
-                    ((TextView)dialog.FindViewById<TextView>(Resource.Id.text)).Visibility = ViewStates.Visible;
-                    ((LinearLayout)dialog.FindViewById<LinearLayout>(Resource.Id.sortingright)).Visibility = ViewStates.Visible;
+                    dialog.FindViewById<LinearLayout>(Resource.Id.sortingleft).Visibility = ViewStates.Visible;
+                    dialog.FindViewById<LinearLayout>(Resource.Id.Searchleft).Visibility = ViewStates.Visible;
+                    dialog.FindViewById<TextView>(Resource.Id.text).Visibility = ViewStates.Visible;
+                    dialog.FindViewById<LinearLayout>(Resource.Id.sortingright).Visibility = ViewStates.Visible;
                 }
                 dialog.Window.SetSoftInputMode(SoftInput.AdjustPan);
                 if (bindcodelist != null && bindcodelist.Count > 0)

@@ -153,7 +153,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                     // short.MinValue stands for "neither full nor part chosen", the same value the
                     // full/part click handlers set when both boxes are clear.
-                    ViewModel.IsFull = (short)short.MinValue;
+                    ViewModel.IsFull = short.MinValue;
 
                     chk_full.Checked = false;
                     chk_part.Checked = false;

@@ -273,7 +273,7 @@ namespace RemoteInspection.MonoAndroid
 
                 txt_duedttm = FindViewById<TextView>(Resource.Id.tv_duedate);
                 btn_duedate = FindViewById<Button>(Resource.Id.btn_duedate);
-                et_alduedate = (EditText)FindViewById<EditText>(Resource.Id.et_alduedate);
+                et_alduedate = FindViewById<EditText>(Resource.Id.et_alduedate);
 
                 performback_btn = FindViewById<Button>(Resource.Id.performback_btn);
                 btn_uxmit = FindViewById<Button>(Resource.Id.btn_uxmit);

@@ -230,7 +230,7 @@ namespace RemoteInspection.MonoAndroid
 
                 // An empty label falls back to the text "System ID#" in front of the registration
                 // number.
-                StateRegNo = (string)AppGlobal.AllRepositoryList.GetValue(7410002);
+                StateRegNo = AppGlobal.AllRepositoryList.GetValue(7410002);
                 if (string.IsNullOrEmpty(StateRegNo))
                 {
                     txt_rdstatereg.SetText(Html.FromHtml("<u>" + "System ID#  " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + "</u>"), TextView.BufferType.Normal);

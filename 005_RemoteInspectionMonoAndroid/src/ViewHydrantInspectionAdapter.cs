@@ -89,7 +89,7 @@ namespace RemoteInspection.MonoAndroid
                 // The middle column shows the due time when one is set, else the activity type for
                 // tested hydrants, else the class description.
                 if(item.objInsDue != null && !item.objInsDue.InsDueDttmIsNull)
-                    holder.txt_irlocation.Text = item.objInsDue.InsDueDttmIsNull ? "" : ((DateTime)item.objInsDue.InsDueDttm).ToString("MM/dd HH:mm");
+                    holder.txt_irlocation.Text = item.objInsDue.InsDueDttmIsNull ? "" : item.objInsDue.InsDueDttm.ToString("MM/dd HH:mm");
                 else if(item.HydrantTestID > 0)
                     holder.txt_irlocation.Text = item.ActivityTypeDesc;
                 else

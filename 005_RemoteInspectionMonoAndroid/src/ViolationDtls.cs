@@ -2249,10 +2249,10 @@ namespace RemoteInspection.MonoAndroid
                     }
                     if (!IsLocal)
                     {
-                        ViewModel.IsImminentHazard = (Int16)(ViewModel.EditobjInsVioltn.IsImminentHazard != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1"));
-                        ViewModel.IsPremVacated = (Int16)(ViewModel.EditobjInsVioltn.IsPremVacated != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1"));
-                        ViewModel.IsPremRemoved = (Int16)(ViewModel.EditobjInsVioltn.IsPremRemoved != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1"));
-                        ViewModel.IsPremClosed = (Int16)(ViewModel.EditobjInsVioltn.IsPremClosed != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1"));
+                        ViewModel.IsImminentHazard = ViewModel.EditobjInsVioltn.IsImminentHazard != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1");
+                        ViewModel.IsPremVacated = ViewModel.EditobjInsVioltn.IsPremVacated != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1");
+                        ViewModel.IsPremRemoved = ViewModel.EditobjInsVioltn.IsPremRemoved != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1");
+                        ViewModel.IsPremClosed = ViewModel.EditobjInsVioltn.IsPremClosed != 1 ? Convert.ToInt16("0") : Convert.ToInt16("1");
                         ViewModel.IHRemoved = ViewModel.EditobjInsVioltn.IHRemoved;
                         // DateTime.MinValue marks no deadline, so it never overwrites a deadline
                         // already held in the view model.
