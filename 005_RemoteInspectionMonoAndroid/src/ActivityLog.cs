@@ -1227,8 +1227,7 @@ namespace RemoteInspection.MonoAndroid
                                         // Single-digit minutes are not padded (125 gives "2:5").
                                         double iHrInMinut = Convert.ToDouble(hr[0]) * 60;
                                         double miutes = ViewModel.objIsEditBelriniaActivity.Hours - iHrInMinut;
-                                        var tot = hr[0] + ":" + miutes.ToString();
-                                        Hours_txt.Text = tot;
+                                        Hours_txt.Text = hr[0] + ":" + miutes.ToString();
                                     }
                                 }
                                 else

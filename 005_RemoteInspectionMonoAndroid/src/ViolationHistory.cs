@@ -938,9 +938,7 @@ namespace RemoteInspection.MonoAndroid
                 // return only dimensions and no pixels.
                 options.InJustDecodeBounds = false;
 
-                var bitmap = await BitmapFactory.DecodeByteArrayAsync(FilePath, 0, FilePath.Length, options);
-
-                return bitmap;
+                return await BitmapFactory.DecodeByteArrayAsync(FilePath, 0, FilePath.Length, options);
 
             }
             catch (Exception ex)
@@ -990,9 +988,7 @@ namespace RemoteInspection.MonoAndroid
 
                 options.InJustDecodeBounds = false;
 
-                var bitmap = await BitmapFactory.DecodeFileAsync(FilePath, options);
-
-                return bitmap;
+                return await BitmapFactory.DecodeFileAsync(FilePath, options);
 
             }
             catch (Exception ex)
