@@ -185,7 +185,7 @@ namespace RemoteInspection.MonoAndroid
                     // NoMode hides the cycle and company rows and any other such value shows them.
                     if (AppGlobal.Is2018 >= 2)
                     {
-                        if (AppGlobal.Is2018 == 4)
+                        if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                         {
                             ll_InsCycle.Visibility = ViewStates.Gone;
                             ll_CompanyID.Visibility = ViewStates.Gone;

@@ -762,9 +762,9 @@ namespace RemoteInspection.MonoAndroid
                     // With the combined conditions, 4 hides the Additional Inspectors button, 2
                     // and 3 show it and load the inspector list, and every other value hides it;
                     // the inner else is never reached.
-                    if (AppGlobal.Is2018 >= 2 && AppGlobal.Is2018 == 4)
+                    if (AppGlobal.Is2018 >= 2 && AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                     {
-                        if (AppGlobal.Is2018 == 4)
+                        if (AppGlobal.Is2018 == (int)AppData.Is2018.PartialNJ2020)
                         {
                             btn_addInsPectors.Visibility = ViewStates.Gone;
 

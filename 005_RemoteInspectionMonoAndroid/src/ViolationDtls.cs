@@ -3108,7 +3108,7 @@ namespace RemoteInspection.MonoAndroid
             {
                 IsTakePicture = false;
                 IsBackCalled = false;
-                if ((int)resultCode == -1)
+                if (resultCode == Result.Ok)
                 {
                     mediaScanIntent = new Intent(Android.Content.Intent.ActionMediaScannerScanFile);
 
