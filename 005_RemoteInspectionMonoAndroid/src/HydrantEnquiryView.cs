@@ -25,7 +25,7 @@ namespace RemoteInspection.MonoAndroid
         private System.Collections.Generic.List<LatLng> Latlong = new List<LatLng>();
         private TextView txt_VIGridCount, txt_VIUserName;
         private GoogleMap _map;
-        private Marker _polarBearMarker;
+        private Marker _lastMarker;
         LatLng[] LocationForCustomIconMarkers;
         private Dialog FilterScreen, Lookup;
         private Button filter_btn, btn_vpri, btn_vnext;
@@ -1880,8 +1880,8 @@ namespace RemoteInspection.MonoAndroid
                 {
                     for (int i = 0; i < ToMapLatlong.Count; i++)
                     {
-                        BitmapDescriptor polarBear = BitmapDescriptorFactory.FromResource(Resource.Drawable.hydrant);
-                        _polarBearMarker = _map.AddMarker(new MarkerOptions().SetPosition(Latlong[i]).InvokeIcon(polarBear).Draggable(true));
+                        BitmapDescriptor hydrantIcon = BitmapDescriptorFactory.FromResource(Resource.Drawable.hydrant);
+                        _lastMarker = _map.AddMarker(new MarkerOptions().SetPosition(Latlong[i]).InvokeIcon(hydrantIcon).Draggable(true));
 
                         _map.InfoWindowClick += _map_InfoWindowClick;
 
@@ -1917,8 +1917,8 @@ namespace RemoteInspection.MonoAndroid
                 {
                     for (int i = 0; i < LocationForCustomIconMarkers.Length; i++)
                     {
-                        BitmapDescriptor polarBear = BitmapDescriptorFactory.FromResource(Resource.Drawable.hydrant);
-                        _polarBearMarker = _map.AddMarker(new MarkerOptions().SetPosition(LocationForCustomIconMarkers[i]).InvokeIcon(polarBear).Draggable(true));
+                        BitmapDescriptor hydrantIcon = BitmapDescriptorFactory.FromResource(Resource.Drawable.hydrant);
+                        _lastMarker = _map.AddMarker(new MarkerOptions().SetPosition(LocationForCustomIconMarkers[i]).InvokeIcon(hydrantIcon).Draggable(true));
                     }
                     _map.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(LocationForCustomIconMarkers[0], 10));
                 }
@@ -1944,8 +1944,8 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = e.Marker;
-                Latlong.Add(_polarBearMarker.Position);
+                _lastMarker = e.Marker;
+                Latlong.Add(_lastMarker.Position);
             }
             catch (Exception)
             {
@@ -1956,7 +1956,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = e.Marker;
+                _lastMarker = e.Marker;
                 for (int i = 0; i < Latlong.Count; i++)
                 {
                     double latitude = Latlong[i].Latitude;
@@ -1972,8 +1972,8 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = MarkerDragEventArgs.Marker;
-                Latlong.Add(_polarBearMarker.Position);
+                _lastMarker = MarkerDragEventArgs.Marker;
+                Latlong.Add(_lastMarker.Position);
             }
             catch (Exception)
             {
@@ -1984,13 +1984,13 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = markerClickEventArgs.Marker;
+                _lastMarker = markerClickEventArgs.Marker;
                 if (AppGlobal.SelectedRegistrationData != null)
                 {
-                    _polarBearMarker.Title = AppGlobal.SelectedRegistrationData.BusinessName;
-                    _polarBearMarker.Snippet = AppGlobal.SelectedRegistrationData.Location + "[Reg# " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + " ]";
+                    _lastMarker.Title = AppGlobal.SelectedRegistrationData.BusinessName;
+                    _lastMarker.Snippet = AppGlobal.SelectedRegistrationData.Location + "[Reg# " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + " ]";
                 }
-                _polarBearMarker.ShowInfoWindow();
+                _lastMarker.ShowInfoWindow();
             }
 
             catch (Exception)
@@ -2006,7 +2006,7 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                BitmapDescriptor polarBear = BitmapDescriptorFactory.FromResource(Resource.Drawable.hydrant);
+                BitmapDescriptor hydrantIcon = BitmapDescriptorFactory.FromResource(Resource.Drawable.hydrant);
                 txt_regnbr.Text = "Hydrant#" + HydrantNbr + " " + Location;
                 txt_inspection.Text = "Hydrant Inspection";
                 txt_registartion.Visibility = ViewStates.Visible;
@@ -2022,11 +2022,11 @@ namespace RemoteInspection.MonoAndroid
                     btn_inspection.Visibility = ViewStates.Invisible;
                 }
                 txt_regnbr.Visibility = ViewStates.Visible;
-                // _polarBearMarker must already hold the marker just added, or its info window is
+                // _lastMarker must already hold the marker just added, or its info window is
                 // not shown.
-                _polarBearMarker.Title = "Hydrant# " + HydrantNbr;
-                _polarBearMarker.Snippet = Location;
-                _polarBearMarker.ShowInfoWindow();
+                _lastMarker.Title = "Hydrant# " + HydrantNbr;
+                _lastMarker.Snippet = Location;
+                _lastMarker.ShowInfoWindow();
             }
             catch (Exception)
             {

@@ -23,7 +23,7 @@ namespace RemoteInspection.MonoAndroid
     public class HydrantMapView : BaseView<HydrantMapViewModel>, ILocationListener, IOnMapReadyCallback
     {
         GoogleMap _map;
-        Marker _polarBearMarker;
+        Marker _lastMarker;
         LatLng[] LocationForCustomIconMarkers;
         List<LatLng> Latlong = new List<LatLng>();
         public static string RegNo, Location, BusinessName;
@@ -409,7 +409,7 @@ namespace RemoteInspection.MonoAndroid
                         BitmapDescriptor icon = BitmapDescriptorFactory.FromResource(Resource.Drawable.flag);
                         // The last created marker is kept so that the info-window code can reach
                         // it.
-                        _polarBearMarker = _map.AddMarker(new MarkerOptions()
+                        _lastMarker = _map.AddMarker(new MarkerOptions()
                             .SetPosition(LocationForCustomIconMarkers[i])
                             .InvokeIcon(icon)
                             .Draggable(true));
@@ -788,10 +788,10 @@ namespace RemoteInspection.MonoAndroid
 
                 _map.MarkerDrag += _map_MarkerDrag;
                 _map.MarkerDragEnd += MarkerDragEnd;
-                _polarBearMarker = e.Marker;
+                _lastMarker = e.Marker;
                 // Positions are appended for the whole drag, starting with where the marker was
                 // picked up.
-                Latlong.Add(_polarBearMarker.Position);
+                Latlong.Add(_lastMarker.Position);
             }
             catch (System.Exception TEx)
             {
@@ -803,7 +803,7 @@ namespace RemoteInspection.MonoAndroid
             try
             {
                 Geocoder geocoder = new Geocoder(this, Java.Util.Locale.Default);
-                _polarBearMarker = e.Marker;
+                _lastMarker = e.Marker;
                 if (Latlong != null && Latlong.Count > 0)
                 {
                     if (progressDialog != null)
@@ -859,8 +859,8 @@ namespace RemoteInspection.MonoAndroid
             {
                 // This fires continuously while the marker moves, adding one entry per event to
                 // the shared list.
-                _polarBearMarker = MarkerDragEventArgs.Marker;
-                Latlong.Add(_polarBearMarker.Position);
+                _lastMarker = MarkerDragEventArgs.Marker;
+                Latlong.Add(_lastMarker.Position);
             }
             catch (System.Exception TEx)
             {
@@ -871,15 +871,15 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = markerClickEventArgs.Marker;
+                _lastMarker = markerClickEventArgs.Marker;
                 // The title and snippet are only refreshed when an address is known. Otherwise the
                 // info window shows whatever was set before.
                 if (!string.IsNullOrEmpty(ViewModel.Location))
                 {
-                    _polarBearMarker.Title = ViewModel.Location;
-                    _polarBearMarker.Snippet = ViewModel.Latitude + " " + ViewModel.Longitude;
+                    _lastMarker.Title = ViewModel.Location;
+                    _lastMarker.Snippet = ViewModel.Latitude + " " + ViewModel.Longitude;
                 }
-                _polarBearMarker.ShowInfoWindow();
+                _lastMarker.ShowInfoWindow();
             }
             catch (System.Exception TEx)
             {
@@ -892,9 +892,9 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (!string.IsNullOrEmpty(ViewModel.Location))
                 {
-                    _polarBearMarker.Title = ViewModel.Location;
+                    _lastMarker.Title = ViewModel.Location;
                 }
-                _polarBearMarker.ShowInfoWindow();
+                _lastMarker.ShowInfoWindow();
             }
             catch (System.Exception TEx)
             {

@@ -37,7 +37,7 @@ namespace RemoteInspection.MonoAndroid
         RegistrationDtlsViewModel objRegistrationDtlsViewModel;
         private GoogleMap _map;
         private MapFragment _mapFragment;
-        private Marker _polarBearMarker;
+        private Marker _lastMarker;
         private LatLng[] LocationForCustomIconMarkers;
 
         List<LatLng> Latlong = new List<LatLng>();
@@ -872,7 +872,7 @@ namespace RemoteInspection.MonoAndroid
                     for (int i = 0; i <= LocationForCustomIconMarkers.Length - 1; i++)
                     {
                         BitmapDescriptor icon = BitmapDescriptorFactory.FromResource(Resource.Drawable.nj_marker);
-                        _polarBearMarker = _map.AddMarker(new MarkerOptions().SetPosition(LocationForCustomIconMarkers[i]).InvokeIcon(icon).Draggable(true));
+                        _lastMarker = _map.AddMarker(new MarkerOptions().SetPosition(LocationForCustomIconMarkers[i]).InvokeIcon(icon).Draggable(true));
                         // These handlers are subscribed inside the loop and again on every call,
                         // and AddMarkersToMap runs on each resume, reset and location fix; removing
                         // before adding keeps exactly one subscription per handler.
@@ -932,11 +932,11 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = e.Marker;
+                _lastMarker = e.Marker;
                 // The position at drag start is recorded before any MarkerDrag positions, so for a
                 // drag with no intermediate events the start position is what MarkerDragEnd writes
                 // back.
-                Latlong.Add(_polarBearMarker.Position);
+                Latlong.Add(_lastMarker.Position);
             }
             catch (Exception ex)
             {
@@ -948,7 +948,7 @@ namespace RemoteInspection.MonoAndroid
 
             try
             {
-                _polarBearMarker = e.Marker;
+                _lastMarker = e.Marker;
                 // Latlong accumulates every position seen since the first drag start and is never
                 // cleared here, so this loop simply ends with the last recorded entry in the view
                 // model and text fields; earlier drags stay in the list and are replayed each
@@ -971,10 +971,10 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = MarkerDragEventArgs.Marker;
+                _lastMarker = MarkerDragEventArgs.Marker;
                 // Every intermediate drag position is appended to Latlong, so the list grows with
                 // each drag for the life of the screen.
-                Latlong.Add(_polarBearMarker.Position);
+                Latlong.Add(_lastMarker.Position);
             }
             catch (Exception ex)
             {
@@ -985,13 +985,13 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                _polarBearMarker = markerClickEventArgs.Marker;
+                _lastMarker = markerClickEventArgs.Marker;
                 if (AppGlobal.SelectedRegistrationData != null)
                 {
-                    _polarBearMarker.Title = AppGlobal.SelectedRegistrationData.BusinessName;
-                    _polarBearMarker.Snippet = AppGlobal.SelectedRegistrationData.Location + "[Reg# " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + " ]";
+                    _lastMarker.Title = AppGlobal.SelectedRegistrationData.BusinessName;
+                    _lastMarker.Snippet = AppGlobal.SelectedRegistrationData.Location + "[Reg# " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + " ]";
                 }
-                _polarBearMarker.ShowInfoWindow();
+                _lastMarker.ShowInfoWindow();
             }
             catch (Exception ex)
             {
@@ -1004,10 +1004,10 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (AppGlobal.SelectedRegistrationData != null)
                 {
-                    _polarBearMarker.Title = AppGlobal.SelectedRegistrationData.BusinessName;
-                    _polarBearMarker.Snippet = AppGlobal.SelectedRegistrationData.Location + "[Reg# " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + " ]";
+                    _lastMarker.Title = AppGlobal.SelectedRegistrationData.BusinessName;
+                    _lastMarker.Snippet = AppGlobal.SelectedRegistrationData.Location + "[Reg# " + AppGlobal.SelectedRegistrationData.RegNo.ToString() + " ]";
                 }
-                _polarBearMarker.ShowInfoWindow();
+                _lastMarker.ShowInfoWindow();
             }
             catch (Exception ex)
             {
