@@ -1218,8 +1218,8 @@ namespace RemoteInspection.MonoAndroid
                                     // value holds minutes. Integer division drops the remainder
                                     // before the float assignment. A float's ToString contains no
                                     // ':', so hr[0] is the whole formatted number.
-                                    float gg1 = ViewModel.objIsEditBelriniaActivity.Hours / 60;
-                                    string[] hr = gg1.ToString().Split(':');
+                                    float wholeHours = ViewModel.objIsEditBelriniaActivity.Hours / 60;
+                                    string[] hr = wholeHours.ToString().Split(':');
                                     if (hr[0] != null)
                                     {
                                         // Example: a stored 150 gives 150 / 60 = 2, then 2 * 60 =
@@ -1234,8 +1234,8 @@ namespace RemoteInspection.MonoAndroid
                                 {
                                     // For a value without a colon, minutes are shown as decimal
                                     // hours. Example: 90 gives "1.5".
-                                    float g1 = (float.Parse(ViewModel.objIsEditBelriniaActivity.Hours.ToString())) / 60;
-                                    Hours_txt.Text = g1.ToString();
+                                    float decimalHours = (float.Parse(ViewModel.objIsEditBelriniaActivity.Hours.ToString())) / 60;
+                                    Hours_txt.Text = decimalHours.ToString();
                                 }
                             }
                         }
@@ -1714,11 +1714,11 @@ namespace RemoteInspection.MonoAndroid
             {
                 ZENDATROLog.Debug("Login", "Checking Netwok work availablity");
                 ConnectivityManager CM = (ConnectivityManager)this.GetSystemService(Context.ConnectivityService);
-                NetworkInfo.State four = CM.GetNetworkInfo(ConnectivityType.Wifi).GetState();
+                NetworkInfo.State wifi = CM.GetNetworkInfo(ConnectivityType.Wifi).GetState();
                 NetworkInfo info = CM.ActiveNetworkInfo;
                 // Network counts as reachable if the active network is connected or Wi-Fi reports
                 // Connected. The result is also stored in AppGlobal.IsNetworkReachable.
-                if (info != null && info.IsConnected || (four == NetworkInfo.State.Connected))
+                if (info != null && info.IsConnected || (wifi == NetworkInfo.State.Connected))
                 {
                     AppGlobal.IsNetworkReachable = true;
                     return true;

@@ -626,17 +626,17 @@ namespace RemoteInspection.MonoAndroid
             {
                 // e.Position indexes objCodedList directly. This is valid because the adapter was
                 // built from this same list instance.
-                Coded ceh = objCodedList[e.Position];
+                Coded objCoded = objCodedList[e.Position];
                 if (LookupCount == 1)
                 {
-                    ViewModel.ActivityPFID = ceh.CreatedPFID;
-                    PF_txt1.Text = ceh.CodeValue;
-                    PF_txt2.Text = ceh.Description;
+                    ViewModel.ActivityPFID = objCoded.CreatedPFID;
+                    PF_txt1.Text = objCoded.CodeValue;
+                    PF_txt2.Text = objCoded.Description;
                 }
                 else if (LookupCount == 8)
                 {
-                    ViewModel.ActivityType = ceh.CodeValue;
-                    ViewModel.ActivityTypeDesc = ceh.Description;
+                    ViewModel.ActivityType = objCoded.CodeValue;
+                    ViewModel.ActivityTypeDesc = objCoded.Description;
                     // Changing the activity type clears any chosen paint color in both branches,
                     // so a color never outlives the type it was picked for. Only type "37" shows
                     // the hydrant_dtls_4 section.
@@ -655,13 +655,13 @@ namespace RemoteInspection.MonoAndroid
                 }
                 else if (LookupCount == 9)
                 {
-                    ViewModel.Color = ceh.CodeValue;
-                    ViewModel.ColorDesc = ceh.Description;
+                    ViewModel.Color = objCoded.CodeValue;
+                    ViewModel.ColorDesc = objCoded.Description;
                 }
 
                 else if (LookupCount == 10)
                 {
-                    ViewModel.An8 = ceh.Description;
+                    ViewModel.An8 = objCoded.Description;
                 }
                 dialog.Dismiss();
             }

@@ -1350,20 +1350,20 @@ namespace RemoteInspection.MonoAndroid
                     // The report always goes to the same file in the Download folder. Any earlier
                     // copy is deleted first, so only the latest report is kept.
                     String filepath = Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator + "Download";
-                    String blepath = filepath + Java.IO.File.Separator + "InspectionResult.pdf";
+                    String pdfFilePath = filepath + Java.IO.File.Separator + "InspectionResult.pdf";
                     if (!Directory.Exists(filepath))
                     {
                         Directory.CreateDirectory(filepath);
                     }
-                    if (File.Exists(blepath))
+                    if (File.Exists(pdfFilePath))
                     {
-                        File.Delete(blepath);
+                        File.Delete(pdfFilePath);
                     }
                     IsReportClicked = true;
                     // PDFRpt is Base64 text. Text that is not valid Base64 throws and is reported
                     // through the catch below.
-                    File.WriteAllBytes(blepath, Convert.FromBase64String(ViewModel.PDFRpt));
-                    Java.IO.File f = new Java.IO.File(blepath);
+                    File.WriteAllBytes(pdfFilePath, Convert.FromBase64String(ViewModel.PDFRpt));
+                    Java.IO.File f = new Java.IO.File(pdfFilePath);
                     Android.Net.Uri p = Android.Net.Uri.FromFile(f);
                     f.Dispose();
                     intent = new Intent(Intent.ActionView);
