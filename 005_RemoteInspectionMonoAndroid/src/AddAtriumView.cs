@@ -324,7 +324,7 @@ namespace RemoteInspection.MonoAndroid
                 ok.Visibility = ViewStates.Gone;
                 yesno.Visibility = ViewStates.Visible;
                 Button cancel = (Button)dialog.FindViewById(Resource.Id.logoncancel);
-                cancel.Click += vc;
+                cancel.Click += cancel_Click;
                 dialog.Show();
             }
             catch (Exception)
@@ -368,7 +368,7 @@ namespace RemoteInspection.MonoAndroid
 
             }
         }
-        void vc(object c, EventArgs e)
+        void cancel_Click(object c, EventArgs e)
         {
             dialog.Dismiss();
         }

@@ -303,7 +303,7 @@ namespace RemoteInspection.MonoAndroid
                 ok.Visibility = ViewStates.Gone;
                 yesno.Visibility = ViewStates.Visible;
                 Button cancel = (Button)dialog.FindViewById(Resource.Id.logoncancel);
-                cancel.Click += vd;
+                cancel.Click += cancel_Click;
                 dialog.Show();
             }
             catch
@@ -328,7 +328,7 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.NotifyErrorToUI(ex.Message);
             }
         }
-        void vd(object c, EventArgs e)
+        void cancel_Click(object c, EventArgs e)
         {
             dialog.Dismiss();
         }
