@@ -535,8 +535,8 @@ namespace RemoteInspection.MonoAndroid
 
                 Button OK = (Button)dialog.FindViewById(Resource.Id.button1);
 
-                // lw dismisses whatever the dialog field points to when it is tapped.
-                OK.Click += lw;
+                // OK_Click dismisses whatever the dialog field points to when it is tapped.
+                OK.Click += OK_Click;
 
                 dialog.Show();
             }
@@ -690,7 +690,7 @@ namespace RemoteInspection.MonoAndroid
             }
         }
 
-        private void lw(object c, EventArgs e)
+        private void OK_Click(object c, EventArgs e)
         {
             dialog.Dismiss();
         }

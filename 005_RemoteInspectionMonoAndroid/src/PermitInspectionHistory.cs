@@ -235,7 +235,7 @@ namespace RemoteInspection.MonoAndroid
 
 					// A new dialog and button are made on each tap, so this handler is attached
 					// once per dialog.
-					btn_cancel.Click += pb;
+					btn_cancel.Click += btn_cancel_Click;
 					PermitReasonDialog.Show();
 				}
 			}
@@ -319,7 +319,7 @@ namespace RemoteInspection.MonoAndroid
 				layout_OkCancel.Visibility = ViewStates.Gone;
 				layout_Ok.Visibility = ViewStates.Visible;
 				var _btnOk = (Button)dialog.FindViewById(Resource.Id.dialog_btn_Ok);
-				_btnOk.Click += pc;
+				_btnOk.Click += btnOk_Click;
 				dialog.Show();
 			}
 			catch (Exception ex)
@@ -356,14 +356,14 @@ namespace RemoteInspection.MonoAndroid
 		#region ---dialog events ---
 		public PermitInspectionHistory() { }
 
-		void pb(object sender, EventArgs e)
+		void btn_cancel_Click(object sender, EventArgs e)
 		{
 			try { PermitReasonDialog.Cancel(); }
 			catch (Exception ex) { this.ViewModel.PermitInsErrorAlert(ex.Message); }
 		}
 
 
-		void pc(object sender, EventArgs e)
+		void btnOk_Click(object sender, EventArgs e)
 		{ dialog.Dismiss(); }
 		#endregion
 

@@ -366,7 +366,7 @@ namespace RemoteInspection.MonoAndroid
       }
     }
     #endregion
-    void sh(object c, EventArgs e)
+    void startIns_Click(object c, EventArgs e)
     {
       try
       {
@@ -768,7 +768,7 @@ namespace RemoteInspection.MonoAndroid
 
         // Each alert builds a new dialog, so this handler is attached to a fresh OK button every
         // time.
-        ok.Click += si;
+        ok.Click += ok_Click;
 
         dialog.Show();
       }
@@ -1156,7 +1156,7 @@ namespace RemoteInspection.MonoAndroid
     /// <summary>
     /// Closes whichever dialog the shared field currently holds.
     /// </summary>
-    void si(object c, EventArgs e)
+    void ok_Click(object c, EventArgs e)
     {
       dialog.Dismiss();
     }
