@@ -31,7 +31,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
             {
                 if (objBelriniaActPocket != null)
                 {
-                    objBelriniaActPocketList.Add((BelriniaActPocket)objBelriniaActPocket);
+                    objBelriniaActPocketList.Add(objBelriniaActPocket);
                 }
             }
             catch (Exception ex)

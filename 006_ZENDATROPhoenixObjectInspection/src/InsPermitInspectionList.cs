@@ -38,7 +38,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
             {
                 // List counts are never negative, so this branch never runs; the range check below
                 // does the work.
-                if ((((Int32)(this.Count)) == -1))
+                if (this.Count == -1)
                 {
                     return null;
                 }

@@ -34,7 +34,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
             get
             {
                 // Count can't be -1, so only the range check below ever returns null.
-                if ((((Int32)(this.Count)) == -1))
+                if (this.Count == -1)
                 {
                     return null;
                 }
