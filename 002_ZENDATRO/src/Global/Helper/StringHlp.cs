@@ -475,7 +475,7 @@ namespace ZENDATRO.Global.Helper
         /// <returns>Represending Boolean Yes or No</returns>
         public static Int16 GetIsInt16(String str)
         {
-            return (Int16)GetIsInt16(str, "Y");
+            return GetIsInt16(str, "Y");
         }
 
         /// <summary>

@@ -43,17 +43,17 @@ namespace ZENDATRO.Global.Helper
             // calculate the correct set of letters to id the 100,000 meter square.
             switch (sq_id)
             {
-                case 1: coordinates = Convert.ToString(EWLetters14[(int)col]) + Convert.ToString(NSLetters135[row]);
+                case 1: coordinates = Convert.ToString(EWLetters14[col]) + Convert.ToString(NSLetters135[row]);
                     break;
-                case 2: coordinates = Convert.ToString(EWLetters25[(int)col]) + Convert.ToString(NSLetters246[row]);
+                case 2: coordinates = Convert.ToString(EWLetters25[col]) + Convert.ToString(NSLetters246[row]);
                     break;
-                case 3: coordinates = Convert.ToString(EWLetters36[(int)col]) + Convert.ToString(NSLetters135[row]);
+                case 3: coordinates = Convert.ToString(EWLetters36[col]) + Convert.ToString(NSLetters135[row]);
                     break;
-                case 4: coordinates = Convert.ToString(EWLetters14[(int)col]) + Convert.ToString(NSLetters246[row]);
+                case 4: coordinates = Convert.ToString(EWLetters14[col]) + Convert.ToString(NSLetters246[row]);
                     break;
-                case 5: coordinates = Convert.ToString(EWLetters25[(int)col]) + Convert.ToString(NSLetters135[row]);
+                case 5: coordinates = Convert.ToString(EWLetters25[col]) + Convert.ToString(NSLetters135[row]);
                     break;
-                case 0: coordinates = Convert.ToString(EWLetters36[(int)col]) + Convert.ToString(NSLetters246[row]);
+                case 0: coordinates = Convert.ToString(EWLetters36[col]) + Convert.ToString(NSLetters246[row]);
                     break;
                 default:
                     throw new Exception("USNG: Entered Latitude and Longitude value is wrong to convert USNG");
