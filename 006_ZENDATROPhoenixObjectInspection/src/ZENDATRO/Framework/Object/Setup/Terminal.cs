@@ -159,9 +159,7 @@ namespace ZENDATRO.Framework.Object.Setup
             {
                 // Null and "" both count as not set. A string of spaces has a length above zero
                 // and counts as set.
-                bool retVal = _ZetronDevice == null || (_ZetronDevice != null && _ZetronDevice.Length <= 0);
-
-                return retVal;
+                return _ZetronDevice == null || (_ZetronDevice != null && _ZetronDevice.Length <= 0);
             }
         }
 
@@ -178,8 +176,7 @@ namespace ZENDATRO.Framework.Object.Setup
 			{
 				// Only Int64.MinValue (-9223372036854775808) means not set. 0 and other negative
 				// IDs are treated as real values.
-				bool retVal = (_TerminalID == System.Int64.MinValue);
-				return retVal;
+				return (_TerminalID == System.Int64.MinValue);
 			}
 		}
 		public int JurisID
@@ -193,8 +190,7 @@ namespace ZENDATRO.Framework.Object.Setup
 			{
 				// Only int.MinValue (-2147483648) means not set, so a JurisID of 0 reads as a real
 				// jurisdiction.
-				bool retVal = (_JurisID == int.MinValue);
-				return retVal;
+				return (_JurisID == int.MinValue);
 			}
 		}
 		public string TerminalName
@@ -208,8 +204,7 @@ namespace ZENDATRO.Framework.Object.Setup
 			{
 				// This uses the same null-or-empty rule as every string field here. The check does
 				// not trim, so " " is a set name.
-				bool retVal = (_TerminalName == null || (_TerminalName!=null && _TerminalName.Length<=0));
-				return retVal;
+				return (_TerminalName == null || (_TerminalName!=null && _TerminalName.Length<=0));
 			}
 		}
 		public string Description
@@ -221,8 +216,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_Description == null || (_Description!=null && _Description.Length<=0));
-				return retVal;
+				return (_Description == null || (_Description!=null && _Description.Length<=0));
 			}
 		}
 		public string Location
@@ -234,8 +228,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_Location == null || (_Location!=null && _Location.Length<=0));
-				return retVal;
+				return (_Location == null || (_Location!=null && _Location.Length<=0));
 			}
 		}
 		public string DeviceName
@@ -247,8 +240,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_DeviceName == null || (_DeviceName!=null && _DeviceName.Length<=0));
-				return retVal;
+				return (_DeviceName == null || (_DeviceName!=null && _DeviceName.Length<=0));
 			}
 		}
 		public string IPAddr
@@ -260,8 +252,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IPAddr == null || (_IPAddr!=null && _IPAddr.Length<=0));
-				return retVal;
+				return (_IPAddr == null || (_IPAddr!=null && _IPAddr.Length<=0));
 			}
 		}
 		public int ListenPort
@@ -275,8 +266,7 @@ namespace ZENDATRO.Framework.Object.Setup
 			{
 				// The only test is against the sentinel. A port of 0, a negative port or one above
 				// 65535 still reports as set.
-				bool retVal = (_ListenPort == int.MinValue);
-				return retVal;
+				return (_ListenPort == int.MinValue);
 			}
 		}
 		public short IsActive
@@ -288,8 +278,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsActive == System.Int16.MinValue);
-				return retVal;
+				return (_IsActive == System.Int16.MinValue);
 			}
 		}
 		public DateTime InActiveDttm
@@ -303,8 +292,7 @@ namespace ZENDATRO.Framework.Object.Setup
 			{
 				// DateTime equality compares ticks only, so DateTime.MinValue with any Kind reads
 				// as not set.
-				bool retVal = (_InActiveDttm == DateTime.MinValue);
-				return retVal;
+				return (_InActiveDttm == DateTime.MinValue);
 			}
 		}
 		public short IsCad
@@ -316,8 +304,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsCad == System.Int16.MinValue);
-				return retVal;
+				return (_IsCad == System.Int16.MinValue);
 			}
 		}
 		public short IsPrimary
@@ -329,8 +316,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsPrimary == System.Int16.MinValue);
-				return retVal;
+				return (_IsPrimary == System.Int16.MinValue);
 			}
 		}
 		public string e911Position
@@ -342,8 +328,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_e911Position == null || (_e911Position!=null && _e911Position.Length<=0));
-				return retVal;
+				return (_e911Position == null || (_e911Position!=null && _e911Position.Length<=0));
 			}
 		}
 		public string NCICOri
@@ -355,8 +340,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_NCICOri == null || (_NCICOri!=null && _NCICOri.Length<=0));
-				return retVal;
+				return (_NCICOri == null || (_NCICOri!=null && _NCICOri.Length<=0));
 			}
 		}
 		public string NCICPSN
@@ -368,8 +352,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_NCICPSN == null || (_NCICPSN!=null && _NCICPSN.Length<=0));
-				return retVal;
+				return (_NCICPSN == null || (_NCICPSN!=null && _NCICPSN.Length<=0));
 			}
 		}
 		public string NCICWksName
@@ -381,8 +364,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_NCICWksName == null || (_NCICWksName!=null && _NCICWksName.Length<=0));
-				return retVal;
+				return (_NCICWksName == null || (_NCICWksName!=null && _NCICWksName.Length<=0));
 			}
 		}
 		public short IsRcvUnSol
@@ -394,8 +376,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsRcvUnSol == System.Int16.MinValue);
-				return retVal;
+				return (_IsRcvUnSol == System.Int16.MinValue);
 			}
 		}
 		public short IsRcvUndel
@@ -407,8 +388,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsRcvUndel == System.Int16.MinValue);
-				return retVal;
+				return (_IsRcvUndel == System.Int16.MinValue);
 			}
 		}
 		public short IsPolDispatch
@@ -420,8 +400,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsPolDispatch == System.Int16.MinValue);
-				return retVal;
+				return (_IsPolDispatch == System.Int16.MinValue);
 			}
 		}
 		public short IsPolRcvCall
@@ -433,8 +412,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsPolRcvCall == System.Int16.MinValue);
-				return retVal;
+				return (_IsPolRcvCall == System.Int16.MinValue);
 			}
 		}
 		public short IsFireDispatch
@@ -446,8 +424,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsFireDispatch == System.Int16.MinValue);
-				return retVal;
+				return (_IsFireDispatch == System.Int16.MinValue);
 			}
 		}
 		public short IsFireRcvCall
@@ -459,8 +436,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsFireRcvCall == System.Int16.MinValue);
-				return retVal;
+				return (_IsFireRcvCall == System.Int16.MinValue);
 			}
 		}
 		public short IsEMSDispatch
@@ -472,8 +448,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsEMSDispatch == System.Int16.MinValue);
-				return retVal;
+				return (_IsEMSDispatch == System.Int16.MinValue);
 			}
 		}
 		public short IsEMSRcvCall
@@ -485,8 +460,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsEMSRcvCall == System.Int16.MinValue);
-				return retVal;
+				return (_IsEMSRcvCall == System.Int16.MinValue);
 			}
 		}
 		public long CreatedPFID
@@ -498,8 +472,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_CreatedPFID == System.Int64.MinValue);
-				return retVal;
+				return (_CreatedPFID == System.Int64.MinValue);
 			}
 		}
 		public DateTime CreatedDttm
@@ -511,8 +484,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_CreatedDttm == DateTime.MinValue);
-				return retVal;
+				return (_CreatedDttm == DateTime.MinValue);
 			}
 		}
 		public long ModifiedPFID
@@ -524,8 +496,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_ModifiedPFID == System.Int64.MinValue);
-				return retVal;
+				return (_ModifiedPFID == System.Int64.MinValue);
 			}
 		}
 		public DateTime ModifiedDttm
@@ -537,8 +508,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_ModifiedDttm == DateTime.MinValue);
-				return retVal;
+				return (_ModifiedDttm == DateTime.MinValue);
 			}
 		}
 		public string Custom1
@@ -550,8 +520,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_Custom1 == null || (_Custom1!=null && _Custom1.Length<=0));
-				return retVal;
+				return (_Custom1 == null || (_Custom1!=null && _Custom1.Length<=0));
 			}
 		}
 		public string Custom2
@@ -563,8 +532,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_Custom2 == null || (_Custom2!=null && _Custom2.Length<=0));
-				return retVal;
+				return (_Custom2 == null || (_Custom2!=null && _Custom2.Length<=0));
 			}
 		}
 		public string DefaultPrinter
@@ -576,8 +544,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_DefaultPrinter == null || (_DefaultPrinter!=null && _DefaultPrinter.Length<=0));
-				return retVal;
+				return (_DefaultPrinter == null || (_DefaultPrinter!=null && _DefaultPrinter.Length<=0));
 			}
 		}
 		public short IsPolACD
@@ -589,8 +556,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsPolACD == System.Int16.MinValue);
-				return retVal;
+				return (_IsPolACD == System.Int16.MinValue);
 			}
 		}
 		public short IsFireACD
@@ -602,8 +568,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsFireACD == System.Int16.MinValue);
-				return retVal;
+				return (_IsFireACD == System.Int16.MinValue);
 			}
 		}
 		public short IsEMSACD
@@ -615,8 +580,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsEMSACD == System.Int16.MinValue);
-				return retVal;
+				return (_IsEMSACD == System.Int16.MinValue);
 			}
 		}
 		public string BarCodePrinter
@@ -628,8 +592,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_BarCodePrinter == null || (_BarCodePrinter!=null && _BarCodePrinter.Length<=0));
-				return retVal;
+				return (_BarCodePrinter == null || (_BarCodePrinter!=null && _BarCodePrinter.Length<=0));
 			}
 		}
 		public string IdentixLoc
@@ -641,8 +604,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IdentixLoc == null || (_IdentixLoc!=null && _IdentixLoc.Length<=0));
-				return retVal;
+				return (_IdentixLoc == null || (_IdentixLoc!=null && _IdentixLoc.Length<=0));
 			}
 		}
 		public string ReceiptPrt
@@ -654,8 +616,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_ReceiptPrt == null || (_ReceiptPrt!=null && _ReceiptPrt.Length<=0));
-				return retVal;
+				return (_ReceiptPrt == null || (_ReceiptPrt!=null && _ReceiptPrt.Length<=0));
 			}
 		}
 		public string ValidPrt
@@ -667,8 +628,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_ValidPrt == null || (_ValidPrt!=null && _ValidPrt.Length<=0));
-				return retVal;
+				return (_ValidPrt == null || (_ValidPrt!=null && _ValidPrt.Length<=0));
 			}
 		}
 		public int ProductID
@@ -680,8 +640,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_ProductID == int.MinValue);
-				return retVal;
+				return (_ProductID == int.MinValue);
 			}
 		}
 		public short IsFingerprint
@@ -693,8 +652,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsFingerprint == System.Int16.MinValue);
-				return retVal;
+				return (_IsFingerprint == System.Int16.MinValue);
 			}
 		}
 		public string POSMaxChar
@@ -706,8 +664,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_POSMaxChar == null || (_POSMaxChar!=null && _POSMaxChar.Length<=0));
-				return retVal;
+				return (_POSMaxChar == null || (_POSMaxChar!=null && _POSMaxChar.Length<=0));
 			}
 		}
 		
@@ -720,8 +677,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_IsOtherRcvCall == System.Int16.MinValue);
-				return retVal;
+				return (_IsOtherRcvCall == System.Int16.MinValue);
 			}
 		}
 
@@ -734,8 +690,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_DefBookmark == null || (_DefBookmark!=null && _DefBookmark.Length<=0));
-				return retVal;
+				return (_DefBookmark == null || (_DefBookmark!=null && _DefBookmark.Length<=0));
 			}
 		}
 
@@ -748,8 +703,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_CheckPrinterPrt == null || (_CheckPrinterPrt!=null && _CheckPrinterPrt.Length<=0));
-				return retVal;
+				return (_CheckPrinterPrt == null || (_CheckPrinterPrt!=null && _CheckPrinterPrt.Length<=0));
 			}
 		}
 	}
@@ -814,8 +768,7 @@ namespace ZENDATRO.Framework.Object.Setup
 		{
 			get            
 			{
-				bool retVal = (_JurisID == int.MinValue);
-				return retVal;
+				return (_JurisID == int.MinValue);
 			}
 		}
 	}
