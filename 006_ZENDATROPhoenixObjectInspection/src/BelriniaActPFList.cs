@@ -50,7 +50,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
                 if (index < 0 || index >= objBelriniaActPFList.Count)
                     return null;
 
-                return (BelriniaActPF)objBelriniaActPFList[index];
+                return objBelriniaActPFList[index];
             }
         }
     }

@@ -46,7 +46,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
                 if (index < 0 || index >= objBelriniaQAAnsList.Count)
                     return null;
 
-                return (BelriniaQAAns)objBelriniaQAAnsList[index];
+                return objBelriniaQAAnsList[index];
             }
         }
     }

@@ -67,7 +67,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 				{
 					return null;
 				}
-                return (BelriniaQAAnsMaster)objBelriniaQAAnsMasterList[index];
+                return objBelriniaQAAnsMasterList[index];
             }
 		}
 	}//End of BelriniaQAAnsMasterList	

@@ -64,7 +64,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 					return null;
 				}
                 // The cast is redundant because the list is already typed.
-                return (BelriniaQAForm)objBelriniaQAFormList[index];
+                return objBelriniaQAFormList[index];
 			}
 		}
 	}//End of BelriniaQAFormList

@@ -65,7 +65,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 				{
 					return null;
 				}
-                return (BelriniaQAQnPromptCtrl)objBelriniaQAQnPromptCtrlList[index];
+                return objBelriniaQAQnPromptCtrlList[index];
             }
 		}
 	}//End of BelriniaQAQnPromptCtrlList

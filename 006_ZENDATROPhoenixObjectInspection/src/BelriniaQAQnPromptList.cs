@@ -63,7 +63,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 				{
 					return null;
 				}
-				return (BelriniaQAQnPrompt)objBelriniaQAQnPromptList[index];
+				return objBelriniaQAQnPromptList[index];
 			}
 		}
 	}//End of BelriniaQAQnPromptList

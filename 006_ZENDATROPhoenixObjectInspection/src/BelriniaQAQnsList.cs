@@ -62,7 +62,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 				{
 					return null;
 				}
-                return (BelriniaQAQns)objBelriniaQAQnsList[index];
+                return objBelriniaQAQnsList[index];
             }
 		}
 	}//End of BelriniaQAQnsList

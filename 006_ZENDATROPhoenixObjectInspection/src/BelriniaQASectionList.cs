@@ -62,7 +62,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 				{
 					return null;
 				}
-                return (BelriniaQASection)objBelriniaQASectionList[index];
+                return objBelriniaQASectionList[index];
             }
 		}
 	}//End of BelriniaQASectionList

@@ -48,7 +48,7 @@ namespace ZENDATRO.Phoenix.Object.Inspection
 			{
 				if (Count == -1 || index < 0 || index >= objCodedList.Count)
 					return null;
-				return (Coded)objCodedList[index];
+				return objCodedList[index];
 			}
 		}
 	}

@@ -752,7 +752,7 @@ namespace ZENDATRO.Framework.Object.Setup
 				// a 3-item list gives null, so callers must null-check each lookup.
 				if (Count == -1 || index < 0 || index >= objTerminalList.Count)
 					return null;
-				return (Terminal)objTerminalList[index];
+				return objTerminalList[index];
 			}
 		}
 		public int JurisID
