@@ -98,7 +98,7 @@ namespace RemoteInspection.BL
                 txtMaster.TxtDttm = objTxtDtl.TxtDttm;
                 txtMaster.PFID = objTxtDtl.CreatedPFID;
                 // Every master row written here gets record type 24.
-                txtMaster.RecType = 24;
+                txtMaster.RecType = (short)TxtMaster.RecordType.Registration;
                 txtMaster.RefID = RegID;
                 txtMaster.IsCriticalFlag = objTxtDtl.IsCriticalFlag;
 
