@@ -385,8 +385,8 @@ namespace RemoteInspection.BL
         {
             try
             {
-                InsFloorDB bLogic = new InsFloorDB();
-                return bLogic.IsExistFloorCode(FloorDesc,RegID);
+                InsFloorDB objInsFloorDB = new InsFloorDB();
+                return objInsFloorDB.IsExistFloorCode(FloorDesc,RegID);
             }
             catch (Exception ex)
             {

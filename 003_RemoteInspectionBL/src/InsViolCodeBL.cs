@@ -271,11 +271,11 @@ namespace RemoteInspection.BL
 
             try
             {
-                int objInt = objViolCodeDB.GetMaxIndexInsCodeBook(ViolBookID);
+                int iMaxIndex = objViolCodeDB.GetMaxIndexInsCodeBook(ViolBookID);
                 // A DB result of int.MinValue falls through to the return below, which gives the
                 // same int.MinValue.
-                if (objInt != int.MinValue)
-                    return objInt;
+                if (iMaxIndex != int.MinValue)
+                    return iMaxIndex;
             }
             catch (ZENDATROException ZENDATROEx)
             { throw ZENDATROEx; }
