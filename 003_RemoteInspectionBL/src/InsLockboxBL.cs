@@ -128,8 +128,7 @@ namespace RemoteInspection.BL
             InsLockboxDB objInsLockBoxDB = new InsLockboxDB();
             try
             {
-                int SeqNo = objInsLockBoxDB.GetSquenceNo(RegID);
-                return SeqNo;
+                return objInsLockBoxDB.GetSquenceNo(RegID);
             }
             catch (Exception objException)
             {
@@ -151,8 +150,7 @@ namespace RemoteInspection.BL
             InsLockboxDB objInsLockBoxDB = new InsLockboxDB();
             try
             {
-                InsLockboxList objInsLockBoxList = objInsLockBoxDB.SelectAllLockboxByList(RegID, JurisID);
-                return objInsLockBoxList;
+                return objInsLockBoxDB.SelectAllLockboxByList(RegID, JurisID);
             }
             catch (ZENDATROException objZENDATROException) { throw objZENDATROException; }
             catch (Exception objException) { throw objException; }
@@ -172,8 +170,7 @@ namespace RemoteInspection.BL
             InsLockboxDB objInsLockBoxDB = new InsLockboxDB();
             try
             {
-                InsLockboxList objInsLockBoxList = objInsLockBoxDB.SelectAllLockboxByList16(RegID, JurisID);
-                return objInsLockBoxList;
+                return objInsLockBoxDB.SelectAllLockboxByList16(RegID, JurisID);
             }
             catch (ZENDATROException objZENDATROException) { throw objZENDATROException; }
             catch (Exception objException) { throw objException; }

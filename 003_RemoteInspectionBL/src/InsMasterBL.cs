@@ -493,8 +493,7 @@ namespace RemoteInspection.BL
             InsMasterDB objInsMasterDB = new InsMasterDB();
             try
             {
-                InsMasterList objInsMasterList = objInsMasterDB.SelectAllParentRegistrationList(index,ParentRegID ,RegID);
-                return objInsMasterList;
+                return objInsMasterDB.SelectAllParentRegistrationList(index,ParentRegID ,RegID);
             }
             catch (Exception objException)
             {

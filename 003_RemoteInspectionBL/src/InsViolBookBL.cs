@@ -157,8 +157,7 @@ namespace RemoteInspection.BL
             InsViolBookDB objInsBookDB = new InsViolBookDB();
             try
             {
-                InsViolBookList objInsViolBookList = objInsBookDB.GetInsViolBookName();
-                return objInsViolBookList;
+                return objInsBookDB.GetInsViolBookName();
             }
             catch (Exception Ex)
             { throw Ex; }
