@@ -14,7 +14,7 @@ namespace RemoteInspection.Tests
 
     /// <summary>
     /// A fresh device database on a temp file, made through the code's own path (DALUtil.DeviceDBName,
-    /// DALUtil.InitializeDB) and, once 004 ships it, the device database schema.
+    /// DALUtil.InitializeDB) and, when it is there, 004's device database schema.
     /// </summary>
     public static class TestDB
     {
