@@ -331,7 +331,6 @@ namespace RemoteInspection.DB
                 objParamList.Add("IHDeadLineDate", objInsViolation.IHDeadLineDate, objInsViolation.IHDeadLineDateIsNull);
                 objParamList.Add("IHDeadLineTime", objInsViolation.IHDeadLineTime, objInsViolation.IHDeadLineTimeIsNull);
                 //PHOENIX - 4904
-                //// Added to résoudre issue found in PHOENIX-2727 during Unit Test to issue with Insert
                 objParamList.Add("IsTimeExt", objInsViolation.IsTimeExt);
                 objParamList.Add("TimeExtDttm", objInsViolation.TimeExtDttm);
 
@@ -451,7 +450,6 @@ namespace RemoteInspection.DB
                 objParamList.Add("IHDeadLineDate", objInsViolation.IHDeadLineDate, objInsViolation.IHDeadLineDateIsNull);
                 objParamList.Add("IHDeadLineTime", objInsViolation.IHDeadLineTime, objInsViolation.IHDeadLineTimeIsNull);
 
-                // Added to résoudre issue found in PHOENIX-2727 during Unit Test to issue with Insert
                 objParamList.Add("IsTimeExt", objInsViolation.IsTimeExt);
                 objParamList.Add("TimeExtDttm", objInsViolation.TimeExtDttm);
 
