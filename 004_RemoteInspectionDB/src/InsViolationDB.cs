@@ -75,7 +75,6 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("IsPrintViolDescr", objInsViolation.IsPrintViolDescr, objInsViolation.IsPrintViolDescrIsNull);
                 objDALParamsInsViolation.Add("IsRecurring", objInsViolation.IsRecurring, objInsViolation.IsRecurringIsNull);
                 objDALParamsInsViolation.Add("ViolDescr", objInsViolation.ViolDescr, objInsViolation.ViolDescrIsNull);
-                // PHOENIX - 705
                 objDALParamsInsViolation.Add("DeviceDB", objInsViolation.IsDeviceDB, objInsViolation.IsDeviceDBIsNull);
 
                 objDALParamsInsViolation.Add("IsImminentHazard", objInsViolation.IsImminentHazard, objInsViolation.IsImminentHazardIsNull);
@@ -90,7 +89,6 @@ namespace RemoteInspection.DB
                 // Severity is filled from SeverityCode, so the column name and the property name
                 // differ.
                 objDALParamsInsViolation.Add("Severity", objInsViolation.SeverityCode, objInsViolation.SeverityCodeIsNull);
-                //PHOENIX - 2316
                 objDALParamsInsViolation.Add("IsTimeExt", objInsViolation.IsTimeExt, objInsViolation.IsIsTimeExtIsNull);
                 objDALParamsInsViolation.Add("TimeExtDttm", objInsViolation.TimeExtDttm, objInsViolation.TimeExtDttmIsNull);
 
@@ -161,7 +159,6 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("IsPrintViolDescr", objInsViolation.IsPrintViolDescr, objInsViolation.IsPrintViolDescrIsNull);
                 objDALParamsInsViolation.Add("IsRecurring", objInsViolation.IsRecurring, objInsViolation.IsRecurringIsNull);
                 objDALParamsInsViolation.Add("ViolDescr", objInsViolation.ViolDescr, objInsViolation.ViolDescrIsNull);
-                // PHOENIX - 705
                 objDALParamsInsViolation.Add("DeviceDB", objInsViolation.IsDeviceDB, objInsViolation.IsDeviceDBIsNull);
 
                 objDALParamsInsViolation.Add("IsImminentHazard", objInsViolation.IsImminentHazard, objInsViolation.IsImminentHazardIsNull);
@@ -174,7 +171,6 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolation.Add("IHDeadLineTime", objInsViolation.IHDeadLineTime, objInsViolation.IHDeadLineTimeIsNull);
 
                 objDALParamsInsViolation.Add("Severity", objInsViolation.SeverityCode, objInsViolation.SeverityCodeIsNull);
-                //PHOENIX - 2316
                 objDALParamsInsViolation.Add("IsTimeExt", objInsViolation.IsTimeExt, objInsViolation.IsIsTimeExtIsNull);
                 objDALParamsInsViolation.Add("TimeExtDttm", objInsViolation.TimeExtDttm, objInsViolation.TimeExtDttmIsNull);
 
@@ -192,7 +188,6 @@ namespace RemoteInspection.DB
             }
         }
 
-        //PHOENIX-3110
         /// <summary>
         /// Insert the violation sequence columns RegID, ViolSeqNo, InsType and InsDueID
         /// </summary>
@@ -220,7 +215,6 @@ namespace RemoteInspection.DB
                 objDALParamsInsViolSeq = null;
             }
         }
-        //PHOENIX-3110
 
         public Int64 InsertDeviceViolations(ref DALUtil objDAL, Phoenix.Inspection.InsViolation objInsViolation)
         {
@@ -320,7 +314,6 @@ namespace RemoteInspection.DB
                 objParamList.Add("IsRecurring", objInsViolation.IsRecurring, objInsViolation.IsRecurringIsNull);
                 objParamList.Add("ViolDescr", objInsViolation.ViolDescr, objInsViolation.ViolDescrIsNull);
 
-                // PHOENIX - 705
                 objParamList.Add("DeviceDB", objInsViolation.IsDeviceDB, objInsViolation.IsDeviceDBIsNull);
 
                 objParamList.Add("IsImminentHazard", objInsViolation.IsImminentHazard, objInsViolation.IsImminentHazardIsNull);
@@ -330,7 +323,6 @@ namespace RemoteInspection.DB
                 objParamList.Add("IHRemoved", objInsViolation.IHRemoved, objInsViolation.IHRemovedIsNull);
                 objParamList.Add("IHDeadLineDate", objInsViolation.IHDeadLineDate, objInsViolation.IHDeadLineDateIsNull);
                 objParamList.Add("IHDeadLineTime", objInsViolation.IHDeadLineTime, objInsViolation.IHDeadLineTimeIsNull);
-                //PHOENIX - 4904
                 objParamList.Add("IsTimeExt", objInsViolation.IsTimeExt);
                 objParamList.Add("TimeExtDttm", objInsViolation.TimeExtDttm);
 
@@ -439,7 +431,6 @@ namespace RemoteInspection.DB
                 objParamList.Add("IsRecurring", objInsViolation.IsRecurring, objInsViolation.IsRecurringIsNull);
                 objParamList.Add("ViolDescr", objInsViolation.ViolDescr, objInsViolation.ViolDescrIsNull);
 
-                // PHOENIX - 705
                 objParamList.Add("DeviceDB", objInsViolation.IsDeviceDB, objInsViolation.IsDeviceDBIsNull);
 
                 objParamList.Add("IsImminentHazard", objInsViolation.IsImminentHazard, objInsViolation.IsImminentHazardIsNull);
