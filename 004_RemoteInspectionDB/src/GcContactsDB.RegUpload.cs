@@ -28,7 +28,7 @@ namespace RemoteInspection.DB
                 string SafePremise = EscapeSqlLiteral(Premise);
                 string SafeAptNo = EscapeSqlLiteral(APtNo);
 
-                //Bag 18302 - included DOBDttm, Gender, NameState and GCcontID
+                //included DOBDttm, Gender, NameState and GCcontID
                 SQLSelect = "Select GC.GCContactID,GC.JurisID,GC.StreetID,GC.Premise,GC.AptNo,GC.ProductID,GC.RefType,GC.RefID,";
                 SQLSelect += "GC.Relation,GC.RelationDescr,GC.OrderNo,GC.NameTitle,GC.FirstName,GC.MiddleName,GC.LastName,GC.NameSuffix,";
                 SQLSelect += "GC.FullName,GC.NameStreetID,GC.NamePremisNo,GC.NameAptNo,GC.NameAddress1,GC.NameAddress2,GC.NameCity,GC.NameState,GC.NameZip,GC.DOBDttm,";
@@ -51,9 +51,9 @@ namespace RemoteInspection.DB
                 // an empty-string AptNo are left out.
                 SQLWhere = SQLWhere + "  case when ('" + SafeAptNo + "' is null or '" + SafeAptNo + "' = '' ) then (GC.AptNo is null) else " +
                     " ('" + SafeAptNo + "' = GC.AptNo) end ";
-                //Bag 18422 - Open Contact window and search with Ref ID. If new contact hasn't been replicated yet, won't be able to search for it and will receive error caused by lack of null value. 
+                //Open Contact window and search with Ref ID. If new contact hasn't been replicated yet, won't be able to search for it and will receive error caused by lack of null value. 
                 //Resolution: Include > 0 case
-                SQLWhere = SQLWhere + "  and (RegID = " + RegID.ToString() + " or RegID is null or RegID < 0)"; //Bag 29597
+                SQLWhere = SQLWhere + "  and (RegID = " + RegID.ToString() + " or RegID is null or RegID < 0)";
 
                 // Only rows whose DeviceDB is nonzero are gathered for upload.
                 SQLWhere += "  and GC.DeviceDB != 0 ";
@@ -151,7 +151,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(Reader.GetValue(40)))
                             GCContacts.SSNo = Reader.GetString(40);              // VARCHAR2(11) 
                         if (DALUtil.IsValueNull(Reader.GetValue(41)))
-                            GCContacts.IsPrimaryContact = Reader.GetInt16(41);    //Bag 18300
+                            GCContacts.IsPrimaryContact = Reader.GetInt16(41);
                         if (DALUtil.IsValueNull(Reader.GetValue(42)))
                             GCContacts.IsNoticeID = Reader.GetInt16(42);          //[IsNoticeID] [tinyint] NOT NULL  
 
@@ -178,7 +178,7 @@ namespace RemoteInspection.DB
                             {
                                 // The same DALUtil is passed by ref, so phone lookups share this
                                 // method's connection while the outer reader is still open.
-                                GCContacts.GcPhoneNoList = GetPhoneNbrToUpload(ref Util, GCContacts.GCContactID, GCContacts.JurisID); //bug 18632
+                                GCContacts.GcPhoneNoList = GetPhoneNbrToUpload(ref Util, GCContacts.GCContactID, GCContacts.JurisID);
                             }
                             catch (Exception ex)
                             {
