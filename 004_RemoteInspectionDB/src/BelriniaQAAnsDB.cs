@@ -186,11 +186,11 @@ namespace RemoteInspection.DB
 		          if(!objReader.IsDBNull(7))
                       objBelriniaQAAns.CreatedPFID = objReader.GetInt64(7);
 		          if(!objReader.IsDBNull(8))
-                      objBelriniaQAAns.CreatedDttm = (DateTime)objReader.GetDateTime(8);
+                      objBelriniaQAAns.CreatedDttm = objReader.GetDateTime(8);
 		          if(!objReader.IsDBNull(9))
                       objBelriniaQAAns.ModifiedPFID = objReader.GetInt64(9);
 		          if(!objReader.IsDBNull(10))
-                      objBelriniaQAAns.ModifiedDttm = (DateTime)objReader.GetDateTime(10);
+                      objBelriniaQAAns.ModifiedDttm = objReader.GetDateTime(10);
 		         } 
             }
             // The reader is closed here only when the DAL uses the global connection. Any other
@@ -330,14 +330,14 @@ namespace RemoteInspection.DB
                         if (!objReader.IsDBNull(8))
                             objBelriniaQAAns.CreatedPFID = objReader.GetInt64(8);
                         if (!objReader.IsDBNull(9))
-                            objBelriniaQAAns.CreatedDttm = (DateTime)objReader.GetDateTime(9);
+                            objBelriniaQAAns.CreatedDttm = objReader.GetDateTime(9);
                         if (!objReader.IsDBNull(10))
                             objBelriniaQAAns.ModifiedPFID = objReader.GetInt64(10);
                         if (!objReader.IsDBNull(11))
-                            objBelriniaQAAns.ModifiedDttm = (DateTime)objReader.GetDateTime(11);
+                            objBelriniaQAAns.ModifiedDttm = objReader.GetDateTime(11);
                         // DeviceDB is read only by the set-level selects and not by Select(long).
                         if (!objReader.IsDBNull(12))
-                            objBelriniaQAAns.isDeviceDB = (Int16)objReader.GetInt16(12);
+                            objBelriniaQAAns.isDeviceDB = objReader.GetInt16(12);
                         objBelriniaQAAnsList.Add(objBelriniaQAAns);
                     }
                 }
@@ -438,13 +438,13 @@ namespace RemoteInspection.DB
                          if (!objReader.IsDBNull(8))
                              objBelriniaQAAns.CreatedPFID = objReader.GetInt64(8);
                          if (!objReader.IsDBNull(9))
-                             objBelriniaQAAns.CreatedDttm = (DateTime)objReader.GetDateTime(9);
+                             objBelriniaQAAns.CreatedDttm = objReader.GetDateTime(9);
                          if (!objReader.IsDBNull(10))
                              objBelriniaQAAns.ModifiedPFID = objReader.GetInt64(10);
                          if (!objReader.IsDBNull(11))
-                             objBelriniaQAAns.ModifiedDttm = (DateTime)objReader.GetDateTime(11);
+                             objBelriniaQAAns.ModifiedDttm = objReader.GetDateTime(11);
                          if (!objReader.IsDBNull(12))
-                             objBelriniaQAAns.isDeviceDB = (Int16)objReader.GetInt16(12);
+                             objBelriniaQAAns.isDeviceDB = objReader.GetInt16(12);
                          objBelriniaQAAnsList.Add(objBelriniaQAAns);
                      }
                  }

@@ -28,7 +28,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALParamList pList = new DALParamList();
-                pList.Add("GcContRelationID", (long)objGcContRelation.GcContRelationID, objGcContRelation.GcContRelationIDIsNull);
+                pList.Add("GcContRelationID", objGcContRelation.GcContRelationID, objGcContRelation.GcContRelationIDIsNull);
                 pList.Add("JurisID", objGcContRelation.JurisID, objGcContRelation.JurisIDIsNull);
                 pList.Add("GCContactID", objGcContRelation.GCContactID, objGcContRelation.GCContactIDIsNull);
                 pList.Add("Relation", objGcContRelation.Relation, objGcContRelation.RelationIsNull);
@@ -58,7 +58,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALParamList pList = new DALParamList();
-                pList.Add("GcContRelationID", (long)objGcContRelation.GcContRelationID, objGcContRelation.GcContRelationIDIsNull);
+                pList.Add("GcContRelationID", objGcContRelation.GcContRelationID, objGcContRelation.GcContRelationIDIsNull);
                 pList.Add("JurisID", objGcContRelation.JurisID, objGcContRelation.JurisIDIsNull);
                 pList.Add("GCContactID", objGcContRelation.GCContactID, objGcContRelation.GCContactIDIsNull);
                 pList.Add("Relation", objGcContRelation.Relation, objGcContRelation.RelationIsNull);

@@ -52,7 +52,7 @@ namespace RemoteInspection.DB
                         objCheckListCat = new InsCheckListCat();
 
                         if (!objIDRCheckListCat.IsDBNull(0))
-                        { objCheckListCat.CheckListCatID = (Int64)objIDRCheckListCat.GetInt64(0); }
+                        { objCheckListCat.CheckListCatID = objIDRCheckListCat.GetInt64(0); }
 
                         if (!objIDRCheckListCat.IsDBNull(1))
                         { objCheckListCat.CheckListID = objIDRCheckListCat.GetInt64(1); }

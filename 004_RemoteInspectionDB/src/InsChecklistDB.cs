@@ -45,10 +45,10 @@ namespace RemoteInspection.DB
                         objCheckList = new InsCheckList();
 
                         if (!objIDRCheck.IsDBNull(0))
-                        { objCheckList.CheckListID = (Int64)objIDRCheck.GetInt64(0); }
+                        { objCheckList.CheckListID = objIDRCheck.GetInt64(0); }
 
                         if (!objIDRCheck.IsDBNull(1))
-                        { objCheckList.JurisID = (int)objIDRCheck.GetInt32(1); }
+                        { objCheckList.JurisID = objIDRCheck.GetInt32(1); }
 
                         if (!objIDRCheck.IsDBNull(2))
                         { objCheckList.CheckListName = objIDRCheck.GetString(2); }

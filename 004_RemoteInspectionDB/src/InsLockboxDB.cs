@@ -468,12 +468,12 @@ namespace RemoteInspection.DB
                        
                         if (DALUtil.IsValueNull(objReader.GetValue(2)))
                         {
-                            objInsLockbox.JurisID = (int)Convert.ToInt32(objReader.GetValue(2));
+                            objInsLockbox.JurisID = Convert.ToInt32(objReader.GetValue(2));
                         }
 
                         if (DALUtil.IsValueNull(objReader.GetValue(3)))
                         {
-                            objInsLockbox.SeqNo = (short)Convert.ToInt16(objReader.GetValue(3));
+                            objInsLockbox.SeqNo = Convert.ToInt16(objReader.GetValue(3));
                         }
 
                         if (DALUtil.IsValueNull(objReader.GetValue(4)))
@@ -707,12 +707,12 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(objReader.GetValue(2)))
                         {
-                            objInsLockbox.JurisID = (int)Convert.ToInt32(objReader.GetValue(2));
+                            objInsLockbox.JurisID = Convert.ToInt32(objReader.GetValue(2));
                         }
 
                         if (DALUtil.IsValueNull(objReader.GetValue(3)))
                         {
-                            objInsLockbox.SeqNo = (short)Convert.ToInt16(objReader.GetValue(3));
+                            objInsLockbox.SeqNo = Convert.ToInt16(objReader.GetValue(3));
                         }
 
                         if (DALUtil.IsValueNull(objReader.GetValue(4)))

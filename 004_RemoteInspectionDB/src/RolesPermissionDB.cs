@@ -107,19 +107,19 @@ namespace RemoteInspection.DB
                         objRolesPermission = new RolesPermission();
                         if (DALUtil.IsValueNull(objReader.GetValue(0)))
                         {
-                            objRolesPermission.KAdd = (int)objReader.GetInt32(0);
+                            objRolesPermission.KAdd = objReader.GetInt32(0);
                         }
                         if (DALUtil.IsValueNull(objReader.GetValue(1)))
                         {
-                            objRolesPermission.KChange = (int)objReader.GetInt32(1);
+                            objRolesPermission.KChange = objReader.GetInt32(1);
                         }
                         if (DALUtil.IsValueNull(objReader.GetValue(2)))
                         {
-                            objRolesPermission.Inquiry = (int)objReader.GetInt32(2);
+                            objRolesPermission.Inquiry = objReader.GetInt32(2);
                         }
                         if (DALUtil.IsValueNull(objReader.GetValue(3)))
                         {
-                            objRolesPermission.Remove = (int)objReader.GetInt32(3);
+                            objRolesPermission.Remove = objReader.GetInt32(3);
                         }
                         returnRolesPermissionList.Add(objRolesPermission);
                     }
