@@ -336,7 +336,7 @@ namespace RemoteInspection.DB
                             // Inspectors are fetched for each history by its own InsHistoryID. The
                             // permit overload instead uses one permitDtlID for every history.
                             lstInsHistoryTemp[i].objInsInspectorList = objInsInspectorDB.SelectInspectorList(lstInsHistoryTemp[i].InsHistoryID);
-                            objInspectionPacket.ListInsHist.Add((InsHistory)lstInsHistoryTemp[i]);
+                            objInspectionPacket.ListInsHist.Add(lstInsHistoryTemp[i]);
                         }
                     }
                     //End of Insertion for inserting Inspector List in InspectionDetails 03-09-2015               
@@ -372,7 +372,7 @@ namespace RemoteInspection.DB
                         ZENDATROLog.Debug("objInsDueList Count is:" + objInsDueList.Count.ToString(), "InspectionPackedDB");
                         for (i = 0; i < objInsDueList.Count; i++)
                         {
-                            objInspectionPacket.ListInsdue.Add((InsDue)objInsDueList[i]);
+                            objInspectionPacket.ListInsdue.Add(objInsDueList[i]);
                         }
                     }
                 }
@@ -417,7 +417,7 @@ namespace RemoteInspection.DB
                             {
                                 ViolationList = ViolationList + "," + objInsViolationList[i].ViolationID.ToString();
                             }
-                            objInspectionPacket.ListInsViolation.Add((InsViolation)objInsViolationList[i]);
+                            objInspectionPacket.ListInsViolation.Add(objInsViolationList[i]);
                         }
                     }
                 }
@@ -550,7 +550,7 @@ namespace RemoteInspection.DB
                             // Every history gets the same inspector list, keyed by permitDtlID
                             // rather than by its own history id.
                             lstInsHistoryTemp[i].objInsInspectorList = objInsInspectorDB.SelectInspectorListwithRefID(permitDtlID);
-                            objInspectionPacket.ListInsHist.Add((InsHistory)lstInsHistoryTemp[i]);
+                            objInspectionPacket.ListInsHist.Add(lstInsHistoryTemp[i]);
                         }
                     }
                 }
@@ -569,7 +569,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < objInsDueList.Count; i++)
                         {
-                          objInspectionPacket.ListInsdue.Add((InsDue)objInsDueList[i]);
+                          objInspectionPacket.ListInsdue.Add(objInsDueList[i]);
                         }
                     }
                 }
@@ -596,7 +596,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < objInsPermitInspectionList.Count; i++)
                         {
-                            objInspectionPacket.ListInsPermitInspection.Add((InsPermitInspection)objInsPermitInspectionList[i]);
+                            objInspectionPacket.ListInsPermitInspection.Add(objInsPermitInspectionList[i]);
                         }
                     }
                 }
@@ -626,7 +626,7 @@ namespace RemoteInspection.DB
                         objInspectionPacket.ListInsPermitInsReason = new InsPermitInsReasonList();
                         for (i = 0; i < objInsPermitInsReasonList.Count; i++)
                         {
-                            objInspectionPacket.ListInsPermitInsReason.Add((InsPermitInsReason)objInsPermitInsReasonList[i]);
+                            objInspectionPacket.ListInsPermitInsReason.Add(objInsPermitInsReasonList[i]);
                         }
                     }
                 }
@@ -708,7 +708,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < lstInsHistoryTemp.Count; i++)
                         {
-                            objInspectionPacket.ListInsHist.Add((InsHistory)lstInsHistoryTemp[i]);
+                            objInspectionPacket.ListInsHist.Add(lstInsHistoryTemp[i]);
                         }
                     }
                 }
@@ -727,7 +727,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < objInsDueList.Count; i++)
                         {
-                            objInspectionPacket.ListInsdue.Add((InsDue)objInsDueList[i]);
+                            objInspectionPacket.ListInsdue.Add(objInsDueList[i]);
                         }
                     }
                 }
@@ -753,7 +753,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < objInsPermitInspectionList.Count; i++)
                         {
-                            objInspectionPacket.ListInsPermitInspection.Add((InsPermitInspection)objInsPermitInspectionList[i]);
+                            objInspectionPacket.ListInsPermitInspection.Add(objInsPermitInspectionList[i]);
                         }
                     }
                 }
@@ -780,7 +780,7 @@ namespace RemoteInspection.DB
                         objInspectionPacket.ListInsPermitInsReason = new InsPermitInsReasonList();
                         for (i = 0; i < objInsPermitInsReasonList.Count; i++)
                         {
-                            objInspectionPacket.ListInsPermitInsReason.Add((InsPermitInsReason)objInsPermitInsReasonList[i]);
+                            objInspectionPacket.ListInsPermitInsReason.Add(objInsPermitInsReasonList[i]);
                         }
                     }
                 }
@@ -860,7 +860,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < lstInsHistoryTemp.Count; i++)
                         {
-                            objInspectionPacket.ListInsHist.Add((InsHistory)lstInsHistoryTemp[i]);
+                            objInspectionPacket.ListInsHist.Add(lstInsHistoryTemp[i]);
                         }
                     }
                 }
@@ -879,7 +879,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < objInsDueList.Count; i++)
                         {
-                            objInspectionPacket.ListInsdue.Add((InsDue)objInsDueList[i]);
+                            objInspectionPacket.ListInsdue.Add(objInsDueList[i]);
                         }
                     }
                 }
@@ -905,7 +905,7 @@ namespace RemoteInspection.DB
                     {
                         for (i = 0; i < objInsPermitInspectionList.Count; i++)
                         {
-                            objInspectionPacket.ListInsPermitInspection.Add((InsPermitInspection)objInsPermitInspectionList[i]);
+                            objInspectionPacket.ListInsPermitInspection.Add(objInsPermitInspectionList[i]);
                         }
                     }
                 }
@@ -932,7 +932,7 @@ namespace RemoteInspection.DB
                         objInspectionPacket.ListInsPermitInsReason = new InsPermitInsReasonList();
                         for (i = 0; i < objInsPermitInsReasonList.Count; i++)
                         {
-                            objInspectionPacket.ListInsPermitInsReason.Add((InsPermitInsReason)objInsPermitInsReasonList[i]);
+                            objInspectionPacket.ListInsPermitInsReason.Add(objInsPermitInsReasonList[i]);
                         }
                     }
                 }
@@ -1014,7 +1014,7 @@ namespace RemoteInspection.DB
                         objInspectionPacket.ListInsHist = new InsHistoryList();
                         for (i = 0; i < lstInsHistoryTemp.Count; i++)
                         {
-                            objInspectionPacket.ListInsHist.Add((InsHistory)lstInsHistoryTemp[i]);
+                            objInspectionPacket.ListInsHist.Add(lstInsHistoryTemp[i]);
                         }
                     }
                 }
@@ -1041,7 +1041,7 @@ namespace RemoteInspection.DB
                         objInspectionPacket.ListInsdue = new InsDueList();
                         for (i = 0; i < objInsDueList.Count; i++)
                         {
-                            objInspectionPacket.ListInsdue.Add((InsDue)objInsDueList[i]);
+                            objInspectionPacket.ListInsdue.Add(objInsDueList[i]);
                         }
                     }
                 }
@@ -1072,7 +1072,7 @@ namespace RemoteInspection.DB
                         objInspectionPacket.ListHydrantTest = new HydrantTestList();
                         for (i = 0; i < objHydrantTestList.Count; i++)
                         {
-                            objInspectionPacket.ListHydrantTest.Add((HydrantTest)objHydrantTestList[i]);
+                            objInspectionPacket.ListHydrantTest.Add(objHydrantTestList[i]);
                         }
                     }
                 }
