@@ -21,39 +21,39 @@ namespace RemoteInspection.DB
             // concatenated into the SQL.
             StringBuilder sbSql = new StringBuilder(@" select ParamID, ParamValue, DefaultValue from ParameterName where ParamID in (3123) and JurisID=" +JurisID.ToString());
 
-            IDataReader log = null;
+            IDataReader reader = null;
             InsParameter item = null;
             InsParameterList col = null;
 
             try
             {
-                log = new DALUtil().GetCursor(sbSql.ToString());
-                if(log != null)
+                reader = new DALUtil().GetCursor(sbSql.ToString());
+                if(reader != null)
                 {
                     col = new InsParameterList();
                     // Each row becomes a new InsParameter. A column that is not assigned keeps the
                     // object's default value.
-                    while(log.Read())
+                    while(reader.Read())
                     {
                         item = new InsParameter();
-                        if(DALUtil.IsValueNull(log.GetValue(0)))
+                        if(DALUtil.IsValueNull(reader.GetValue(0)))
                         {
                             // The column is read as a 32-bit integer and widened to long to fit
                             // ParamID.
-                            item.ParamID = (long) log.GetInt32(0);
+                            item.ParamID = (long) reader.GetInt32(0);
                         }
-                        if(DALUtil.IsValueNull(log.GetValue(1)))
+                        if(DALUtil.IsValueNull(reader.GetValue(1)))
                         {
-                            item.ParamValue = log.GetString(1);
+                            item.ParamValue = reader.GetString(1);
                         }
-                        if (DALUtil.IsValueNull(log.GetValue(2)))
+                        if (DALUtil.IsValueNull(reader.GetValue(2)))
                         {
-                            item.DefaultValue = log.GetString(2);
+                            item.DefaultValue = reader.GetString(2);
                         }
                         col.Add(item);
                     }
                 }
-                if(!log.IsClosed) log.Close();
+                if(!reader.IsClosed) reader.Close();
             }
             catch(ZENDATROException ex)
             {
@@ -77,7 +77,7 @@ namespace RemoteInspection.DB
             // value equals the trimmed ParamValue. Returns null when no row matches and "" when
             // that CodeValue is NULL.
             StringBuilder sbSql = null;
-            IDataReader log = null;
+            IDataReader reader = null;
             string value = null;
             
             try
@@ -89,24 +89,24 @@ namespace RemoteInspection.DB
                 sbSql.Append("trim(CodeValue)=trim('"+(ParamValue ?? "").Replace("'", "''")+"') and isActive = 1 and CodeID = "+CodeID.ToString()+"");
 
 
-                log = objDALConnect.GetCursor(sbSql.ToString());
+                reader = objDALConnect.GetCursor(sbSql.ToString());
                 // Only the first matching row is read, and any further matches are ignored.
-                if (log != null && log.Read())
+                if (reader != null && reader.Read())
                 {
 
 
 
-                    if (!log.IsDBNull(0))
+                    if (!reader.IsDBNull(0))
                     {
-                        value = log.GetString(0);
+                        value = reader.GetString(0);
 
                     }
                     else
                         value = "";
                 }
 
-                if (!log.IsClosed)
-                    log.Close();
+                if (!reader.IsClosed)
+                    reader.Close();
             }
             catch (ZENDATROException ex)
             {
@@ -182,22 +182,22 @@ namespace RemoteInspection.DB
             // of the values is whatever order the database returns.
             sbSql.Append(@" select ParamValue from ParameterName where ParamID in (1521,1522,1523,1524,1525,1526,1527,1528) ");
 
-            IDataReader log = null;
+            IDataReader reader = null;
             InsParameter item = null;
             string strMapParam = null;
 
             try
             {
 
-                log = new DALUtil().GetCursor(sbSql.ToString());
-                if (log != null)
+                reader = new DALUtil().GetCursor(sbSql.ToString());
+                if (reader != null)
                 {
-                    while (log.Read())
+                    while (reader.Read())
                     {
                         item = new InsParameter();
-                        if (DALUtil.IsValueNull(log.GetValue(0)))
+                        if (DALUtil.IsValueNull(reader.GetValue(0)))
                         {
-                            item.ParamValue = log.GetString(0);
+                            item.ParamValue = reader.GetString(0);
                         }
                         // Each value is followed by a comma, so the rows "a", "b" and "c" give
                         // "a,b,c,". A value that was not set adds an empty segment, and the result
@@ -205,7 +205,7 @@ namespace RemoteInspection.DB
                         strMapParam = strMapParam + item.ParamValue + ",";
                     }
                 }
-                if (!log.IsClosed) log.Close();
+                if (!reader.IsClosed) reader.Close();
             }
             catch (ZENDATROException ex)
             {
