@@ -497,7 +497,7 @@ namespace RemoteInspection.DB
 
         public InsStandpipeList SelectAllStandpipeList(ref DALUtil objDAL, Int64 RegID, int JurisID)
         {
-            InsStandpipeList objAlarmPostList = null;
+            InsStandpipeList objInsStandpipeList = null;
             IDataReader readerRes = null;
             // DISTINCT removes identical rows that would appear if one code value had more than
             // one matching entry within a jurisdiction. ORDER BY SeqNo fixes the list order shown
@@ -514,12 +514,12 @@ namespace RemoteInspection.DB
                 // The caller's DALUtil is used, so this read runs on the caller's connection.
                 readerRes = objDAL.GetCursor(sbSql.ToString());
 
-                objAlarmPostList = null;
+                objInsStandpipeList = null;
                 if (readerRes != null)
                 {
                     // The list is created as soon as a reader exists, so "no rows" gives an empty
                     // list rather than null.
-                    objAlarmPostList = new InsStandpipeList();
+                    objInsStandpipeList = new InsStandpipeList();
 
                     while (readerRes.Read())
                     {
@@ -589,7 +589,7 @@ namespace RemoteInspection.DB
                         if (DALUtil.IsValueNull(readerRes.GetValue(29)))
                             objInsStandpipe.IsFDCConnection = Convert.ToInt16(readerRes.GetValue(29));
 
-                        objAlarmPostList.Add(objInsStandpipe);
+                        objInsStandpipeList.Add(objInsStandpipe);
                     }
                 }
                 // As in Select, the reader is closed only under a global connection.
@@ -612,7 +612,7 @@ namespace RemoteInspection.DB
                 sbSql = null;
                 readerRes = null;
             }
-            return objAlarmPostList;
+            return objInsStandpipeList;
         }//End of the SelectAllStandpipeList function
 
 
