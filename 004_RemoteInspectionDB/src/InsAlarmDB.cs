@@ -734,7 +734,7 @@ namespace RemoteInspection.DB
         /// </summary>
         public List<InsAlarm> SelectAllAlarmByList(Int64 RegID)
         {
-            List<InsAlarm> listInsReg = null;
+            List<InsAlarm> listInsAlarm = null;
             StringBuilder sSQL = null;
             InsAlarm objAlarm = null;
             IDataReader reader = null;
@@ -748,11 +748,11 @@ namespace RemoteInspection.DB
                    " FROM  InsAlarm  WHERE RegID = " + RegID.ToString() + " AND DeviceDB > 0 ");
 
                 DALUtil objDAL = new DALUtil();
-                listInsReg = null;
+                listInsAlarm = null;
                 reader = objDAL.GetCursor(sSQL.ToString());
                 if (reader != null)
                 {
-                    listInsReg = new List<InsAlarm>();
+                    listInsAlarm = new List<InsAlarm>();
                     while (reader.Read())
                     {
                         objAlarm = new InsAlarm();
@@ -834,7 +834,7 @@ namespace RemoteInspection.DB
                         }
                         // Each row gets a fresh InsAlarm, so the items in the list never share
                         // state.
-                        listInsReg.Add(objAlarm);
+                        listInsAlarm.Add(objAlarm);
                     }
 
                 }
@@ -856,7 +856,7 @@ namespace RemoteInspection.DB
                 sSQL = null;
                 objAlarm = null;
             }
-            return listInsReg;
+            return listInsAlarm;
         }
 
         #endregion "Get"
