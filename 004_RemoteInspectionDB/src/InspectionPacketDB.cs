@@ -1059,7 +1059,7 @@ namespace RemoteInspection.DB
                     objHydrantTestList = objHydranttestDB.GetCompletedHydrantTestList(RefID);
                     // Element zero is read only when the list has rows, so a hydrant with no test
                     // rows gives a packet without tests.
-                    long test = (objHydrantTestList != null && objHydrantTestList.Count > 0) ? objHydrantTestList[0].HydrantTestID : long.MinValue;
+                    long firstHydrantTestID = (objHydrantTestList != null && objHydrantTestList.Count > 0) ? objHydrantTestList[0].HydrantTestID : long.MinValue;
                 }
                 catch (Exception ex)
                 {
@@ -1153,12 +1153,12 @@ namespace RemoteInspection.DB
         {
             InspectionPacket objInspectionPacket = new InspectionPacket();
             int i = 0;
-            HydrantDB objHydranttestBD = new HydrantDB();
+            HydrantDB objHydrantDB = new HydrantDB();
             HydrantList objHydrantList = null;
             
             try
             {
-                objHydrantList = objHydranttestBD.GetCompletedHydrantList(HydrantID);
+                objHydrantList = objHydrantDB.GetCompletedHydrantList(HydrantID);
             }
             catch (Exception ex)
             {
@@ -1193,12 +1193,12 @@ namespace RemoteInspection.DB
         {
             InspectionPacket objInspectionPacket = new InspectionPacket();
             int i = 0;
-            HydrantDB objHydranttestBD = new HydrantDB();
+            HydrantDB objHydrantDB = new HydrantDB();
             HydrantList objHydrantList = null;
 
             try
             {
-                objHydrantList = objHydranttestBD.GetAddHydrantList(HydrantID);
+                objHydrantList = objHydrantDB.GetAddHydrantList(HydrantID);
             }
             catch (Exception ex)
             {
