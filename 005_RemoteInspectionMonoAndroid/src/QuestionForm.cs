@@ -20,7 +20,7 @@ namespace RemoteInspection.MonoAndroid
         public EventHandler ClickHandler;
         public EventHandler ButtonClickHandler;
         public EventHandler LinearClickHandler;
-        public EventHandler<Android.Text.TextChangedEventArgs> TCCahngeHandler; //*UAT-1848
+        public EventHandler<Android.Text.TextChangedEventArgs> TCCahngeHandler;
         public BelriniaQAQns objBelriniaQAQns = new BelriniaQAQns();
         private Context context;
         private List<BelriniaQAQnPrompt> objTempBelriniaQAQnPrompt;
@@ -32,7 +32,7 @@ namespace RemoteInspection.MonoAndroid
         private Dictionary<long, List<PositionValue>> dictPromptQustn;
         public BelriniaQASectionList objBelriniaSectionList;
         ImageView objImageView;
-        public Button btn_coded,btn_dt,btn_dttime, btn_Controldt; //*UAT-1942
+        public Button btn_coded,btn_dt,btn_dttime, btn_Controldt;
         private View view;
         public TextView text_no, text_question, text_choicequestion, text_Multiquestion,section_text;
         public CheckBox chk_yes, chk_no;
@@ -74,7 +74,6 @@ namespace RemoteInspection.MonoAndroid
            et_mline = (EditText)view.FindViewById(Resource.Id.et_multi_line);
            et_txt = (EditText)view.FindViewById(Resource.Id.et_input);
            txtdt = (EditText)view.FindViewById(Resource.Id.txt_dt);
-            //*UAT-1942
             btn_Controldt = (Button)view.FindViewById(Resource.Id.btn_Controldt);
            txt_desc = (EditText)view.FindViewById(Resource.Id.txt_desc);
            txt_codeDescription = (EditText)view.FindViewById(Resource.Id.et_codedescription);

@@ -550,7 +550,6 @@ namespace RemoteInspection.VM
                 objInsViolationBL = new InsViolationBL();
                 try
                 {
-                    // bugid 42948 
                     if (AppGlobal.DBVersion && AppGlobal.UniqueViolSeqNo == Convert.ToString("1"))
                     {
                         objInsViolationList = objInsViolationBL.GetViolationList(AppGlobal.SelectedRegistration, InspectionTypes, AppGlobal.CustomInspectionTypes);
@@ -1647,7 +1646,7 @@ namespace RemoteInspection.VM
                     return long.MinValue;
                 }
 
-                //Due to BugID 48524,Checking first parm value then Defaultvalue
+                //Checking first parm value then Defaultvalue
                 if (objinsobj.ParamValue != null)
                 {
                     IsDefaultChecklistParamSet = true;
