@@ -60,5 +60,12 @@ namespace RemoteInspection.Tests.Foundation
             Assert.Equal(DateTime.MinValue, ZENDATROHlp.CVDttm(""));
             Assert.Equal(int.MinValue, ZENDATROHlp.CVI32("abc"));
         }
+
+        [Fact]
+        public void ADecimalFieldReadsAsAnIntegerOrTheMarker()
+        {
+            Assert.Equal(12, ZENDATROHlp.CVI32(false, 12.0m));
+            Assert.Equal(int.MinValue, ZENDATROHlp.CVI32(false, 12.5m));
+        }
     }
 }

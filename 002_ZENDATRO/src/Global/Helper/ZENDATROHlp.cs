@@ -358,7 +358,13 @@ namespace ZENDATRO.Global.Helper
             if (IsNumeric(objValue.ToString()) == false)
                 return int.MinValue;
 
-            return System.Convert.ToInt32(objValue.ToString(), 10);
+            // The text comes from ToString in the current culture, so it is read back in that
+            // culture. A fraction of zeros, as a decimal field gives for 12.0, reads as 12; any
+            // other fraction returns the marker, as in CVI32(string).
+            int iValue;
+            if (int.TryParse(objValue.ToString(), NumberStyles.Integer | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out iValue) == false)
+                return int.MinValue;
+            return iValue;
         }
         /// <summary>
         /// Get a boolean value from converting an input object value
