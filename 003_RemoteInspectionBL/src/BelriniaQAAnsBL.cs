@@ -299,7 +299,7 @@ namespace RemoteInspection.BL
 
 
         /// <summary>
-        /// The parameter is passed on to the same BelriniaQAAnsDB.Delete that Delete(long) uses.
+        /// Deletes every answer of the answer set whose AnsMasterID is passed in AnsID.
         /// </summary>
         public void DeleteByAnsMasterID(long AnsID)
         {
@@ -309,7 +309,7 @@ namespace RemoteInspection.BL
 
                         try
                         {
-                            objBelriniaQAAnsDB.Delete(ref objDal, AnsID);
+                            objBelriniaQAAnsDB.DeleteByAnsMasterID(ref objDal, AnsID);
                         }
                         catch (ZENDATROException ex)
                         {

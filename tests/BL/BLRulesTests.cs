@@ -55,6 +55,21 @@ namespace RemoteInspection.Tests.BL
             Assert.Equal(3, new BelriniaQAQnsBL().SelectQnandAnsID(set).Count);
         }
 
+        [Fact]
+        public void QAFormReset_DeletesEveryAnswerOfTheSet_AndNoOther()
+        {
+            NewDB();
+            BelriniaQAAnsMasterBL masters = new BelriniaQAAnsMasterBL();
+            BelriniaQAAnsBL answers = new BelriniaQAAnsBL();
+            answers.InsertDeviceQA(Answers(11, 12), new BelriniaQAAnsMaster { JurisID = 1001, QAFormID = 3, RefID = 500 }, 0);
+            answers.InsertDeviceQA(Answers(11), new BelriniaQAAnsMaster { JurisID = 1001, QAFormID = 3, RefID = 501 }, 0);
+            long set = masters.IsAnsMasterIDExists(500, 3), other = masters.IsAnsMasterIDExists(501, 3);
+
+            answers.DeleteByAnsMasterID(set);
+            Assert.Equal(0L, Convert.ToInt64(new DALUtil().GetUniq("select count(*) from BelriniaQAAns where AnsMasterID = " + set)));
+            Assert.Equal(1L, Convert.ToInt64(new DALUtil().GetUniq("select count(*) from BelriniaQAAns where AnsMasterID = " + other)));
+        }
+
         private static BelriniaQAAnsList Answers(params long[] qnIDs)
         {
             BelriniaQAAnsList list = new BelriniaQAAnsList();
