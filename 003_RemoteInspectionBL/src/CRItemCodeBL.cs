@@ -68,8 +68,8 @@ namespace RemoteInspection.BL
             }
         }
         /// <summary>
-        /// Updates the item code row and then inserts a fresh invoice link built from the same
-        /// fields. The two writes run without Begin/Commit.
+        /// Updates the item code row and then replaces its invoice link with one built from the
+        /// same fields. The writes run without Begin/Commit.
         /// </summary>
         public void Update(CRItemCode objCRItemCode)
         {
@@ -86,8 +86,10 @@ namespace RemoteInspection.BL
                     CRInvoiceItem.InvoiceTypeID = objCRItemCode.InvoiceTypeID;
                     CRInvoiceItem.ItemCodeID = objCRItemCode.ItemCodeID;
                     CRInvoiceItem.JurisID = objCRItemCode.JurisID;
-                    // This is an Insert, not an Update, of the invoice link. The existing
-                    // ItemCodeID is used as it is and no counter is read here.
+                    // The item code's old link is deleted before the new one is inserted, so
+                    // each update leaves one link. The existing ItemCodeID is used as it is and
+                    // no counter is read here.
+                    objCRInvoiceItemDB.DeleteByItemCodeID(ref objDALUtil, objCRItemCode.ItemCodeID);
                     objCRInvoiceItemDB.Insert(ref objDALUtil, CRInvoiceItem);
                 }
                 catch (ZENDATROException objZENDATROException)

@@ -149,6 +149,35 @@ namespace RemoteInspection.DB
             }
         }
 
+        /// <summary>
+        /// Deletes the invoice links of one item code.
+        /// </summary>
+        /// <param name="objDAL">The obj DAL.</param>
+        /// <param name="ItemCodeID">The item code ID.</param>
+        /// <exception cref="ZENDATROException">Rethrow exception <c>ZENDATROException</c> thrown within the try area.</exception>
+        /// <exception cref="System.Exception">Rethrow exception <c>System.Exception</c> thrown within the try area.</exception>
+        public void DeleteByItemCodeID(ref DALUtil objDAL, long ItemCodeID)
+        {
+            DALWhereList objWhere = new DALWhereList();
+            try
+            {
+                objWhere.Add("ItemCodeID", Operator.EQ, ItemCodeID);
+                objDAL.Delete("CRInvoiceItem", objWhere);
+            }
+            catch (ZENDATROException)
+            {
+                throw;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                objWhere = null;
+            }
+        }
+
 
 
         /// <summary>

@@ -91,6 +91,20 @@ namespace RemoteInspection.Tests.BL
         }
 
         [Fact]
+        public void ItemCodeUpdate_KeepsOneInvoiceLink_WithTheNewInvoiceType()
+        {
+            NewDB();
+            CRItemCodeBL bl = new CRItemCodeBL();
+            CRItemCode code = new CRItemCode { JurisID = 1001, ItemCode = "TENT", InvoiceTypeID = 4 };
+            bl.Insert(code);
+            code.InvoiceTypeID = 5;
+            bl.Update(code);
+            bl.Update(code);
+            Assert.Equal(1L, Convert.ToInt64(new DALUtil().GetUniq("select count(*) from CRInvoiceItem where ItemCodeID = " + code.ItemCodeID)));
+            Assert.Equal(5L, Convert.ToInt64(new DALUtil().GetUniq("select InvoiceTypeID from CRInvoiceItem where ItemCodeID = " + code.ItemCodeID)));
+        }
+
+        [Fact]
         public void ViolationsToCarryOver_OnlyOpenOnesOfTheChosenTypes_AndAFailedReadGivesNull()
         {
             NewDB();
