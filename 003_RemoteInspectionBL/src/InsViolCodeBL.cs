@@ -177,15 +177,14 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// ViolBookID is accepted but not passed on, so this returns the same list as the overload
-        /// with no parameters.
+        /// Returns the codes of the violation book ViolBookID.
         /// </summary>
         public InsViolCodeList GetViolCodeList(long ViolBookID)
         {
             InsViolCodeDB objViolCodeDB = new InsViolCodeDB();
             try
             {
-                return objViolCodeDB.GetViolCodeList();
+                return objViolCodeDB.GetViolCodeList(ViolBookID);
             }
             catch (ZENDATROException ZENDATROEx)
             { throw ZENDATROEx; }

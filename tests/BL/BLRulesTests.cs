@@ -105,6 +105,16 @@ namespace RemoteInspection.Tests.BL
         }
 
         [Fact]
+        public void ViolationCodesOfABook_OnlyThatBooksCodes()
+        {
+            NewDB();
+            new DALUtil().Execute("INSERT INTO InsViolCode (ViolCodeID, JurisID, ViolBookID, ViolCode) VALUES (1, 1001, 5, 'F-101'), (2, 1001, 6, 'F-202')");
+            InsViolCodeList list = new InsViolCodeBL().GetViolCodeList(6);
+            Assert.Equal(1, list.Count);
+            Assert.Equal("F-202", list[0].ViolCode);
+        }
+
+        [Fact]
         public void ViolationsToCarryOver_OnlyOpenOnesOfTheChosenTypes_AndAFailedReadGivesNull()
         {
             NewDB();
