@@ -47,12 +47,11 @@ public CRInvoiceDtl this[int index]
  }
 }
 /// <summary>
-/// List.Sort uses the default comparer. CRInvoiceDtl does not implement IComparable, so with two or
-/// more items this throws InvalidOperationException.
+/// Sorts the lines by InvoiceDtlID; CRInvoiceDtl has no default comparer of its own.
 /// </summary>
 public void Sort()
 {
- objCRInvoiceDtlList.Sort();
+ objCRInvoiceDtlList.Sort((x, y) => x.InvoiceDtlID.CompareTo(y.InvoiceDtlID));
 }
 
 }

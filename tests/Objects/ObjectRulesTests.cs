@@ -33,5 +33,16 @@ namespace RemoteInspection.Tests.Objects
             violation.TimeExtDttm = new DateTime(2026, 1, 5);
             Assert.False(violation.IsIsTimeExtIsNull || violation.TimeExtDttmIsNull);
         }
+
+        [Fact]
+        public void InvoiceLinesSortByTheirDetailId()
+        {
+            CRInvoiceDtlList lines = new CRInvoiceDtlList();
+            lines.Add(new CRInvoiceDtl { InvoiceDtlID = 12, ItemDescr = "Second" });
+            lines.Add(new CRInvoiceDtl { InvoiceDtlID = 11, ItemDescr = "First" });
+            lines.Sort();
+            Assert.Equal("First", lines[0].ItemDescr);
+            Assert.Equal("Second", lines[1].ItemDescr);
+        }
     }
 }
