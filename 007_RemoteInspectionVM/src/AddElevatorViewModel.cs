@@ -330,6 +330,12 @@ namespace RemoteInspection.VM
             bool saved = false;
             try
             {
+                if (objInsElevator == null)
+                {
+                    NotifyElevatorLoadFinished();
+                    return;
+                }
+
                 if (AppGlobal.IsEditSystem)
                 {
                     try
@@ -407,8 +413,7 @@ namespace RemoteInspection.VM
 
                     // No room code (the empty string that Reset assigns, or none picked) is stored
                     // as long.MinValue, "no room". A non-numeric code makes Convert.ToInt64 throw,
-                    // and the catch at the end of this method then returns the object with only
-                    // the fields set before this line.
+                    // and the catch at the end of this method then reports it and returns null.
                     objInsElevator.ElevRoomID = !string.IsNullOrEmpty(ElevatorRoomCode) ? Convert.ToInt64(ElevatorRoomCode) : long.MinValue;
                     objInsElevator.InsLastDttm = LastInsDttm;
                     objInsElevator.ElevRegNbr = ElevatorRegNo;
@@ -456,9 +461,10 @@ namespace RemoteInspection.VM
                     objInsElevator.IsDeviceDB = (short)1;
                     }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                NotifyErrorToUI(ex.Message);
+                objInsElevator = null;
             }
             return objInsElevator;
         }

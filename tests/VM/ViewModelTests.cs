@@ -164,6 +164,22 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
+        public void Elevator_ARoomCodeThatIsNoNumberIsReportedAndNoPartlyFilledElevatorSaved()
+        {
+            SignedInWithRegistration();
+            AppGlobal.IsEditSystem = false;
+            AddElevatorViewModel elevator = new AddElevatorViewModel { ElevatorLocation = "Shaft A", ElevatorRoomCode = "R1", ElevatorRegNo = "E-77" };
+            bool done = false, error = false;
+            elevator.evtLoadElevatorFinished += () => done = true;
+            elevator.evtElevatorError += () => error = true;
+            elevator.cmdXmitClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => done, 10000));
+            Assert.True(error);
+            InsElevList saved = new InsElevatorBL().SelectAllElevByList(10, 1001);
+            Assert.True(saved == null || saved.Count == 0);
+        }
+
+        [Fact]
         public void Upload_LeavesAnInspectionInProgress()
         {
             SignedInWithRegistration();
