@@ -281,8 +281,13 @@ namespace RemoteInspection.VM
         private void HandlefrwsNotesDownloadCompleted(System.Tuple<bool, System.Exception, object> args)
         {
             // Detach before any other work. The finally block below drops the service instance, so
-            // the handler would be useless afterwards anyway.
-            objFRS_WSInt.frwsNotesDownloadCompleted -= HandlefrwsNotesDownloadCompleted;
+            // the handler would be useless afterwards anyway. The field is already null when the
+            // screen paused (RemoveWSEvents) or another download finished first; the reply is
+            // still stored.
+            if (objFRS_WSInt != null)
+            {
+                objFRS_WSInt.frwsNotesDownloadCompleted -= HandlefrwsNotesDownloadCompleted;
+            }
 
             try
             {

@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Belrinia.Global.Device.DAL;
+using InspectionServer;
 using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
@@ -177,6 +182,55 @@ namespace RemoteInspection.Tests.VM
             Assert.True(error);
             InsElevList saved = new InsElevatorBL().SelectAllElevByList(10, 1001);
             Assert.True(saved == null || saved.Count == 0);
+        }
+
+        // The app's UI loop: web replies are posted to it and run when the test runs them.
+        class UiLoop : SynchronizationContext
+        {
+            public readonly BlockingCollection<Action> Posted = new BlockingCollection<Action>();
+            public override void Post(SendOrPostCallback d, object state) { Posted.Add(() => d(state)); }
+            public override SynchronizationContext CreateCopy() { return this; }
+        }
+
+        [Fact]
+        public void Notes_LeavingTheScreenWhileTheDownloadIsOnItsWayDoesNotCrashWhenItArrives()
+        {
+            SignedInWithRegistration();
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            SynchronizationContext context = SynchronizationContext.Current;
+            UiLoop loop = new UiLoop();
+            SynchronizationContext.SetSynchronizationContext(loop);
+            try
+            {
+                using (HttpServer server = new HttpServer(port, Store.Load(Path.Combine(TestDB.Root, "stubs", "InspectionServer", "seed.xml"), data), null))
+                {
+                    server.Start();
+                    new SettingViewModel { URL = "127.0.0.1:" + port, InstanceDBName = "FireDB", TerminalName = "T1" }.cmdXmitClicked.Execute(null);
+                    AppGlobal.IsNetworkReachable = true;
+                    AppGlobal.UserName = "inspector";
+                    AppGlobal.Pwd = "fire2026";
+                    NotesViewModel notes = new NotesViewModel();
+                    bool done = false;
+                    notes.evtLoadingNotesFinished += () => done = true;
+                    notes.InitializeWSEvents();
+                    notes.cmdGetNotesList.Execute(null);
+                    // The screen pauses (NotesView.OnPause) just after the download was asked for.
+                    IsSessionActiveDelegate paused = null;
+                    paused = (active, err) => { AppGlobal._appGlobal.evtIsSessionActiveDelegate -= paused; notes.RemoveWSEvents(); };
+                    AppGlobal._appGlobal.evtIsSessionActiveDelegate += paused;
+                    Action reply;
+                    Assert.True(SpinWait.SpinUntil(() => { if (loop.Posted.TryTake(out reply)) reply(); return done; }, 20000), notes.ErrorMessage);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                Directory.Delete(data, true);
+            }
         }
 
         [Fact]
