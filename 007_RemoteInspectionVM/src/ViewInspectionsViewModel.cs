@@ -1301,6 +1301,10 @@ namespace RemoteInspection.VM
                     // string.
                     objFRS_WSInt.GetPermitReport(AppGlobal.CurrentRptHistoryID.ToString(), AppGlobal.objCurLogOn.iJurisID, AppGlobal.InstanceDBName, AppGlobal.objCurLogOn.sSessionID,null,AppGlobal.objCurLogOn.PFID);
                 }
+                else
+                {
+                    ErrorNavagation(objErr);
+                }
 
 
 

@@ -184,6 +184,31 @@ namespace RemoteInspection.Tests.VM
             Assert.True(saved == null || saved.Count == 0);
         }
 
+        static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void PermitCertificate_AServerThatDoesNotAnswerIsReported()
+        {
+            SignedInWithRegistration();
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            // Nothing listens on this port.
+            new SettingViewModel { URL = "127.0.0.1:" + FreePort(), InstanceDBName = "FireDB", TerminalName = "T1" }.cmdXmitClicked.Execute(null);
+            ViewInspectionsViewModel view = new ViewInspectionsViewModel();
+            bool alert = false;
+            view.evtPageNavagationAlert += () => alert = true;
+            view.GetPermitCertificate();
+            Assert.True(SpinWait.SpinUntil(() => alert, 20000));
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+
         // The app's UI loop: web replies are posted to it and run when the test runs them.
         class UiLoop : SynchronizationContext
         {
@@ -196,10 +221,7 @@ namespace RemoteInspection.Tests.VM
         public void Notes_LeavingTheScreenWhileTheDownloadIsOnItsWayDoesNotCrashWhenItArrives()
         {
             SignedInWithRegistration();
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             SynchronizationContext context = SynchronizationContext.Current;
             UiLoop loop = new UiLoop();
