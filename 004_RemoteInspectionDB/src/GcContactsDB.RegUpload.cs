@@ -55,8 +55,9 @@ namespace RemoteInspection.DB
                 //Resolution: Include > 0 case
                 SQLWhere = SQLWhere + "  and (RegID = " + RegID.ToString() + " or RegID is null or RegID < 0)";
 
-                // Only rows whose DeviceDB is nonzero are gathered for upload.
-                SQLWhere += "  and GC.DeviceDB != 0 ";
+                // Only rows whose DeviceDB is nonzero and not 4 (marked uploaded) are gathered
+                // for upload.
+                SQLWhere += "  and GC.DeviceDB != 0 and GC.DeviceDB != 4 ";
 
                 Reader = Util.GetCursor(SQLSelect + SQLWhere);
                 if (Reader != null)
@@ -267,8 +268,8 @@ namespace RemoteInspection.DB
         }
 
         /// <summary>
-        /// Reports whether any contact still has a DeviceDB above zero, meaning it has changes not
-        /// yet uploaded. Only the first row is examined.
+        /// Reports whether any contact still has a DeviceDB above zero other than 4 (marked
+        /// uploaded), meaning it has changes not yet uploaded. Only the first row is examined.
         /// </summary>
         public bool IsContactListModified()
         {
@@ -277,7 +278,7 @@ namespace RemoteInspection.DB
             IDataReader Reader = null;
             try
             {
-                Reader = Util.GetCursor("Select DeviceDB from GcContacts where DeviceDB > 0");
+                Reader = Util.GetCursor("Select DeviceDB from GcContacts where DeviceDB > 0 and DeviceDB != 4");
                 if (Reader != null)
                 {
                     if (Reader.Read())

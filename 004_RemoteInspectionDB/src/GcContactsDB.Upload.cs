@@ -170,11 +170,11 @@ namespace RemoteInspection.DB
                pstrSQL += " From GcContacts GC left outer join Insmaster IM on   GC.StreetID = IM.StreetID   and ";
                pstrSQL += "  case when (GC.Premise is null or GC.Premise=''  ) then (IM.Premise is null or IM.Premise='') else  (IM.Premise = GC.Premise) end  and ";
                pstrSQL += "  case when (GC.AptNo is null or GC.AptNo='' ) then (IM.AptNo is null or IM.AptNo='' ) else  (IM.AptNo =GC.AptNo ) end  ";
-               // Contacts marked INACTIVE are never returned. Of the rest, a row is kept when its
-               // RegID equals the joined master's RegID, or is null, or is negative. When no
-               // master row joins, IM.RegID is null and the equality fails, so only null or
-               // negative RegIDs survive.
-               pstrSQL += "  where GC.DeviceDB != " + (short)enumDeviceDB.INACTIVE + " and (GC.RegID = IM.RegID OR GC.RegID is Null or GC.RegID < 0 )";
+               // Contacts marked INACTIVE, or 4 (marked uploaded), are never returned. Of the
+               // rest, a row is kept when its RegID equals the joined master's RegID, or is null,
+               // or is negative. When no master row joins, IM.RegID is null and the equality
+               // fails, so only null or negative RegIDs survive.
+               pstrSQL += "  where GC.DeviceDB != " + (short)enumDeviceDB.INACTIVE + " and GC.DeviceDB != 4 and (GC.RegID = IM.RegID OR GC.RegID is Null or GC.RegID < 0 )";
 
                 IDataReader objReader = objDALContext.GetCursor(pstrSQL);             
 

@@ -35,6 +35,27 @@ namespace RemoteInspection.Tests.DB
         }
 
         [Fact]
+        public void Contacts_MarkedUploaded_AreNotGatheredAgain()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            GcContactsDB contacts = new GcContactsDB();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, StreetID = 3, Premise = "9" });
+            contacts.Insert(ref dal, new GcContacts { GCContactID = 40, JurisID = 1, StreetID = 3, Premise = "9", RefID = 40, RegID = 10,
+                LastName = "O'Brien", FullName = "O'Brien, Ann", IsActive = "1", IsDeviceDB = 1 }, 1);
+            GcContactsList upload = contacts.GetRegContactsToUpload(10, 3, "9", "", 1);
+            Assert.Equal(1, upload.Count);
+            Assert.Equal(40, upload[0].GCContactID);
+            Assert.Equal(1, contacts.GetContactsToUpload(1).Count);
+            Assert.True(contacts.IsContactListModified());
+
+            contacts.UpdateUploadedContact();
+            Assert.Equal(0, contacts.GetRegContactsToUpload(10, 3, "9", "", 1).Count);
+            Assert.Equal(0, contacts.GetContactsToUpload(1).Count);
+            Assert.False(contacts.IsContactListModified());
+        }
+
+        [Fact]
         public void FloorsSystemsHydrantsPermits_SaveThenReadBack()
         {
             TestDB.Create();
