@@ -76,9 +76,7 @@ namespace RemoteInspection.DB
                 objDALParamList.Add("ModifiedDttm", DateTime.Now, DALDBType.DateTime, 0);
                 objDALParamList.Add("Custom1", objCRItemInspection.Custom1, objCRItemInspection.Custom1IsNull);
                 objDALParamList.Add("ReInsDays", objCRItemInspection.ReInspectDays, objCRItemInspection.ReInspectDaysIsNull);
-                // The WHERE value is taken from ItemCodeID even though the column it is compared
-                // against is ItemInsID.
-                objDALWhereList.Add("ItemInsID", Operator.EQ, objCRItemInspection.ItemCodeID);
+                objDALWhereList.Add("ItemInsID", Operator.EQ, objCRItemInspection.ItemInsID);
                 objDAL.Update("CRItemInspection", objDALParamList, objDALWhereList);
             }
             catch (ZENDATROException ex)

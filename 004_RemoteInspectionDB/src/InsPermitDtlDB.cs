@@ -186,9 +186,7 @@ namespace RemoteInspection.DB
             try
             {
                 DALWhereList whereList = new DALWhereList();
-                // Rows are matched on PermitID using the value passed in, so every detail line
-                // whose PermitID equals it is removed, not only one line.
-                whereList.Add("PermitID",Operator.EQ,PermitDtlID);
+                whereList.Add("PermitDtlID",Operator.EQ,PermitDtlID);
 
                 objDAL.Delete("InsPermitDtl",whereList);
             }

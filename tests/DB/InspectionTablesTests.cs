@@ -32,5 +32,22 @@ namespace RemoteInspection.Tests.DB
             Assert.Equal("Kitchen", viol.ViolLocation);
             Assert.Equal(20, viol.InsDueID);
         }
+
+        [Fact]
+        public void PermitRows_UpdateAndDeleteTouchOnlyTheRowPassed()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new CRItemInspectionDB().Insert(ref dal, new CRItemInspection { ItemInsID = 40, ItemCodeID = 41, JurisID = 1, PermitInsType = "Tent", InsDueDays = 5 });
+            new CRItemInspectionDB().Update(ref dal, new CRItemInspection { ItemInsID = 40, ItemCodeID = 41, JurisID = 1, PermitInsType = "Tent", InsDueDays = 9 });
+            Assert.Equal(9, new CRItemInspectionDB().Select(40).InsDueDays);
+
+            InsPermitDtlDB details = new InsPermitDtlDB();
+            details.Insert(ref dal, new InsPermitDtl { PermitDtlID = 50, PermitID = 1, JurisID = 1, PermitNo = 2027000001 });
+            details.Insert(ref dal, new InsPermitDtl { PermitDtlID = 51, PermitID = 1, JurisID = 1, PermitNo = 2027000001 });
+            details.Delete(ref dal, 50);
+            Assert.Null(details.Select(50));
+            Assert.NotNull(details.Select(51));
+        }
     }
 }
