@@ -638,17 +638,14 @@ namespace RemoteInspection.DB
                             if (_objCoded.Description.Contains("Systems"))
                             {
                                 _objCoded.Description = _objCoded.Description.Replace("Systems", "");
-                                // Replace("s", "") removes every lowercase 's' anywhere in the
-                                // text, not only at the end. For example, "Fire Hoses" becomes
-                                // "Fire Hoe". Uppercase 'S' is kept.
-                                _objCoded.Description = _objCoded.Description.Replace("s", string.Empty);
+                                _objCoded.Description = _objCoded.Description.TrimEnd('s');
                             }
                             else if (_objCoded.CodeValue == "9")
                             {
                                 _objCoded.Description = _objCoded.Description;
                             }
                             else if (_objCoded.CodeValue != "17") // description for insptn table 17 has extra 's'
-                                _objCoded.Description = _objCoded.Description.Replace("s", string.Empty); // remove the extra 'S' only if that is system type
+                                _objCoded.Description = _objCoded.Description.TrimEnd('s'); // remove the extra 'S' only if that is system type
                         }
                         _objCodedList.Add(_objCoded);
 

@@ -46,6 +46,20 @@ namespace RemoteInspection.Tests.DB
         }
 
         [Fact]
+        public void ManualInspectionTypes_DropOnlyATrailingS()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            Code(dal, "10", "Annual inspections", 1);
+            Code(dal, "12", "Hose Systems", 1);
+
+            CodedList types = new CodedDB().GetManualInsptnType(1, "2911", false);
+            string[] descr = { types[0].Description, types[1].Description };
+            Assert.Contains("Annual inspection", descr);
+            Assert.Contains("Hose ", descr);
+        }
+
+        [Fact]
         public void Due_CountersFollowStatus_AndRevertReopensAllButInspected()
         {
             TestDB.Create();
