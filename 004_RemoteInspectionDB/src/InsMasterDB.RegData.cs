@@ -193,9 +193,7 @@ namespace RemoteInspection.DB
                         // matches the trimmed BuildStatus for this jurisdiction.
                         if (DALUtil.IsValueNull(regReader.GetValue(63))) objMaster.BuildingStatusDesc = regReader.GetString(63);
 
-                        // This also writes NextInsDttm, from column 64, NextDueDttm. It runs after
-                        // the read of column 13, so it wins whenever both columns pass the check.
-                        if (DALUtil.IsValueNull(regReader.GetValue(64))) objMaster.NextInsDttm = Convert.ToDateTime(regReader.GetValue(64));
+                        if (DALUtil.IsValueNull(regReader.GetValue(64))) objMaster.NextDueDttm = Convert.ToDateTime(regReader.GetValue(64));
 
                         // TotalBalance is kept as text, not parsed into a number.
                         if (DALUtil.IsValueNull(regReader.GetValue(65))) objMaster.TotalBalance = regReader.GetString(65);

@@ -1,3 +1,4 @@
+using System;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
@@ -17,6 +18,18 @@ namespace RemoteInspection.Tests.DB
             new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, RegNo = 10, Location = "9 RIVER RD", City = "Springfield", State = "IL" });
 
             Assert.Equal("9 RIVER RD", new InsMasterDB().GetRegData(10, 1).Location);
+        }
+
+        [Fact]
+        public void RegistrationWithBothNextDates_KeepsEachInItsOwnField()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, RegNo = 10, NextInsDttm = new DateTime(2027, 1, 15), NextDueDttm = new DateTime(2027, 3, 1) });
+
+            InsMaster reg = new InsMasterDB().GetRegData(10, 1);
+            Assert.Equal(new DateTime(2027, 1, 15), reg.NextInsDttm.Date);
+            Assert.Equal(new DateTime(2027, 3, 1), reg.NextDueDttm.Date);
         }
     }
 }
