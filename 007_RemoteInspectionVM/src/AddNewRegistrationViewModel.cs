@@ -3504,7 +3504,7 @@ namespace RemoteInspection.VM
                             {
                                 try
                                 {
-                                    objinsPermitDtlBL.Delete(objDownloadedInsPacket.ListInsPermitDtl[i].PermitID);
+                                    objinsPermitDtlBL.Delete(objDownloadedInsPacket.ListInsPermitDtl[i].PermitDtlID);
                                 }
                                 catch (Exception ex)
                                 {

@@ -463,7 +463,7 @@ namespace RemoteInspection.VM
                         {
                             try
                             {
-                                objInsPermitDtlBLLoc.Delete(objDownloadedInsPacket.ListInsPermitDtl[i].PermitID);
+                                objInsPermitDtlBLLoc.Delete(objDownloadedInsPacket.ListInsPermitDtl[i].PermitDtlID);
                             }
                             catch (Exception exMsg)
                             {
@@ -757,7 +757,7 @@ namespace RemoteInspection.VM
                             {
                                 try
                                 {
-                                    objInsPermitDtlBLLoc.Delete(objDownloadedInsPacket.ListInsPermitDtl[i].PermitID);
+                                    objInsPermitDtlBLLoc.Delete(objDownloadedInsPacket.ListInsPermitDtl[i].PermitDtlID);
                                 }
                                 catch (Exception exMsg)
                                 {
