@@ -1007,11 +1007,12 @@ namespace RemoteInspection.MonoAndroid
                             
                             ChecklistActionAdapter.CategoryDesc = "";
                         
+                            // CallLocationLookUP recreates the selected and code-value arrays
+                            // empty, so it runs before the prefill below writes them.
+                            CallLocationLookUP();
                             // Prefills the location from the first saved slot whose action belongs
-                            // to this category, so a reopened category keeps its location. The
-                            // selected and code-value arrays are written here before
-                            // CallLocationLookUP recreates them as empty arrays, so those two
-                            // writes do not persist; only the text box keeps the value.
+                            // to this category, so a reopened category keeps its location, both
+                            // the text and the code value.
                             if (objInsActionList != null && objInsActionList.Count > 0)
                             {
                                     for (int i = 0; i < objInsActionList.Count; i++)
@@ -1025,7 +1026,7 @@ namespace RemoteInspection.MonoAndroid
                                             {
                                                 ac_vidlocation.Text = objCheckListData[i].sLocation;
                                                 this.selectedLocation[0] = objCheckListData[i].sLocation;
-                                                this.sLocationcValue[0] = objCheckListData[i].sLocation;
+                                                this.sLocationcValue[0] = objCheckListData[i].sLocationDesc;
                                                 ChecklistActionAdapter.CategoryDesc = ac_vidlocation.Text;
                                                 break;
                                             }
@@ -1042,7 +1043,6 @@ namespace RemoteInspection.MonoAndroid
                             btn_mlok.Click += delegate {
                                     bindingData.Dismiss();
                             };
-                            CallLocationLookUP();
                             CallActionList(CateoryValue);
                         }
                         catch (Exception ex)

@@ -33,6 +33,21 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void AnActionCheckedAgainInAReopenedChecklistCategoryKeepsItsLocation()
+        {
+            using (var device = new DeviceSession())
+            {
+                // Lobby picked for the category's action; the category reopened, its action unticked and ticked again.
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started.Take(8)).ToArray(),
+                    "click btn_checklist", "wait", "wait", "click btn_categoryName 0", "wait", "click btn_vidlocationlookup", "wait", "item lv_srhcriteria 0",
+                    "check chk_action", "dialog btn_mlok", "click btn_categoryName 0", "wait", "check chk_action", "check chk_action", "dialog btn_mlok",
+                    "click btn_chksavereturn", "wait", "wait", "screen", "item pi_list 0", "wait", "wait", "screen");
+                Assert.Contains("txt_irlocation TextView \"Lobby\"", shown);
+                Assert.Contains("ac_vidlocation AutoCompleteTextView \"Lobby\"", shown.Substring(shown.LastIndexOf("activity ViolationDtls")));
+            }
+        }
+
+        [Fact]
         public void AStartedInspectionCanNoLongerBeMarkedNoEntryOrCancelled()
         {
             using (var device = new DeviceSession())
