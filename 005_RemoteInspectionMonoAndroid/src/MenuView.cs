@@ -1250,6 +1250,11 @@ namespace RemoteInspection.MonoAndroid
                     {
                         this.activity_log.Enabled = true;
                     }
+                    this.btn_InspectionGrouplookup.Enabled = true;
+                    this.btn_due.Enabled = true;
+                    this.btn_fdate.Enabled = true;
+                    this.btn_tdate.Enabled = true;
+                    this.btn_reset.Enabled = true;
 
                 }
                 catch (Exception ex)
