@@ -873,13 +873,13 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                if (chk_wda.Checked)
+                if (not_mail.Checked)
                 {
-                    ViewModel.IsPaper = 1;
+                    ViewModel.IsNotificationEmail = 1;
                 }
                 else
                 {
-                    ViewModel.IsPaper = 0;
+                    ViewModel.IsNotificationEmail = 0;
                 }
             }
             catch (Exception ex)
