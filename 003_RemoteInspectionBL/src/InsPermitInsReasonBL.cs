@@ -155,8 +155,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// Removes rows through the DB layer's Delete, the same call InsertByList uses with a
-        /// PermitInspectionID. The argument is passed as given.
+        /// Removes the one reason whose ID is given; the other reasons of its inspection stay.
         /// </summary>
         public void Delete(Int64 PermitInsReasonID)
         {
@@ -166,7 +165,7 @@ namespace RemoteInspection.BL
                 try
                 {
                     InsPermitInsReasonDB objInsPermitInsReasonDB = new InsPermitInsReasonDB();
-                    objInsPermitInsReasonDB.Delete(ref objDALUtil, PermitInsReasonID);
+                    objInsPermitInsReasonDB.DeleteByReasonID(ref objDALUtil, PermitInsReasonID);
                 }
                 catch (ZENDATROException kpiex)
                 {

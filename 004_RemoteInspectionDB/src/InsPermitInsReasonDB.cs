@@ -119,6 +119,27 @@ namespace RemoteInspection.DB
 				throw generalEx; 
 			}
 		}
+
+        /// <summary>
+        /// Removes the one reason whose ID is PermitInsReasonID.
+        /// </summary>
+        public void DeleteByReasonID(ref DALUtil objDAL, long PermitInsReasonID)
+		{
+			try
+			{
+				DALWhereList whereList = new DALWhereList();
+				whereList.Add("PermitInsReasonID", Operator.EQ, PermitInsReasonID);
+			    objDAL.Delete("InsPermitInsReason", whereList);
+			}
+			catch (ZENDATROException kEx)
+			{
+				throw kEx;
+			}
+			catch (System.Exception generalEx)
+			{
+				throw generalEx; 
+			}
+		}
 		
         /// <summary>
         /// Reads one reason by its own ID. Returns null when no row matches. Unlike the list reads,

@@ -70,6 +70,21 @@ namespace RemoteInspection.Tests.BL
             Assert.Equal(1L, Convert.ToInt64(new DALUtil().GetUniq("select count(*) from BelriniaQAAns where AnsMasterID = " + other)));
         }
 
+        [Fact]
+        public void PermitReasonDelete_RemovesThatReasonOnly()
+        {
+            NewDB();
+            InsPermitInsReasonBL bl = new InsPermitInsReasonBL();
+            InsPermitInsReason gone = new InsPermitInsReason { JurisID = 1001, PermitInspectionID = 700, Reason = "A" };
+            InsPermitInsReason kept = new InsPermitInsReason { JurisID = 1001, PermitInspectionID = 700, Reason = "B" };
+            bl.Insert(gone);
+            bl.Insert(kept);
+
+            bl.Delete(gone.PermitInsReasonID);
+            Assert.Null(bl.Select(gone.PermitInsReasonID));
+            Assert.Equal("B", bl.Select(kept.PermitInsReasonID).Reason);
+        }
+
         private static BelriniaQAAnsList Answers(params long[] qnIDs)
         {
             BelriniaQAAnsList list = new BelriniaQAAnsList();
