@@ -195,15 +195,26 @@ namespace RemoteInspection.BL
 
            if (objBelriniaQAQnPromptCtrlList != null)
            {
-               // The delete runs before the inserts and there is no rollback, so a failed insert
-               // leaves the prompt with only part of its controls.
-               objBelriniaQAQnPromptCtrlDB.DelPromptCtrl(PromptID);
+               // The delete and the inserts run in one transaction (every DALUtil shares it), so a
+               // failed insert rolls the delete back and the prompt keeps the controls it had.
+               DALUtil objTransDal = new DALUtil();
+               objTransDal.Begin();
+               try
+               {
+                   objBelriniaQAQnPromptCtrlDB.DelPromptCtrl(PromptID);
 
-               for (int i = 0; i < objBelriniaQAQnPromptCtrlList.Count; i++) {
-                   BelriniaQAQnPromptCtrl BelriniaQAQnPromptCtrl = objBelriniaQAQnPromptCtrlList[i];
-                   // A new DALUtil is created for each insert and is never closed in this method.
-                   DALUtil objDal = new DALUtil();
-                   objBelriniaQAQnPromptCtrlDB.Insert(ref objDal, BelriniaQAQnPromptCtrl);
+                   for (int i = 0; i < objBelriniaQAQnPromptCtrlList.Count; i++) {
+                       BelriniaQAQnPromptCtrl BelriniaQAQnPromptCtrl = objBelriniaQAQnPromptCtrlList[i];
+                       // A new DALUtil is created for each insert and is never closed in this method.
+                       DALUtil objDal = new DALUtil();
+                       objBelriniaQAQnPromptCtrlDB.Insert(ref objDal, BelriniaQAQnPromptCtrl);
+                   }
+                   objTransDal.Commit();
+               }
+               catch (Exception)
+               {
+                   objTransDal.Abort();
+                   throw;
                }
            
            }

@@ -85,6 +85,25 @@ namespace RemoteInspection.Tests.BL
             Assert.Equal("B", bl.Select(kept.PermitInsReasonID).Reason);
         }
 
+        [Fact]
+        public void PromptControlsReplace_AFailedInsertKeepsTheOldControls()
+        {
+            NewDB();
+            BelriniaQAQnPromptCtrlBL bl = new BelriniaQAQnPromptCtrlBL();
+            BelriniaQAQnPromptCtrlList old = new BelriniaQAQnPromptCtrlList();
+            old.Add(new BelriniaQAQnPromptCtrl { QnPromptCtrlID = 1, JurisID = 1001, QnPromptID = 40, QnID = 1 });
+            old.Add(new BelriniaQAQnPromptCtrl { QnPromptCtrlID = 2, JurisID = 1001, QnPromptID = 40, QnID = 2 });
+            bl.Manage(old, 40);
+            // the store refuses the second new control
+            new DALUtil().Execute("CREATE TRIGGER Full BEFORE INSERT ON BelriniaQAQnPromptCtrl WHEN NEW.QnID = 99 BEGIN SELECT RAISE(ABORT, 'full'); END");
+            BelriniaQAQnPromptCtrlList replace = new BelriniaQAQnPromptCtrlList();
+            replace.Add(new BelriniaQAQnPromptCtrl { QnPromptCtrlID = 3, JurisID = 1001, QnPromptID = 40, QnID = 3 });
+            replace.Add(new BelriniaQAQnPromptCtrl { QnPromptCtrlID = 4, JurisID = 1001, QnPromptID = 40, QnID = 99 });
+
+            Assert.ThrowsAny<Exception>(() => bl.Manage(replace, 40));
+            Assert.Equal("1,2", new DALUtil().GetUniq("select group_concat(QnID) from (select QnID from BelriniaQAQnPromptCtrl where QnPromptID = 40 order by QnID)"));
+        }
+
         private static BelriniaQAAnsList Answers(params long[] qnIDs)
         {
             BelriniaQAAnsList list = new BelriniaQAAnsList();

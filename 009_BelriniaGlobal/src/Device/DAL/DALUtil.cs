@@ -161,8 +161,13 @@ namespace Belrinia.Global.Device.DAL
        
 
         //Transaction Methods
+        /// <summary>
+        /// Opens the shared transaction on the current connection; every command built until
+        /// Commit or Abort joins it, whichever DALUtil builds it.
+        /// </summary>
         public void Begin(IsolationLevel objIsolationLevel)
         {
+            objTrans = objConn.BeginTransaction(objIsolationLevel);
         }
 
         public void Begin()
@@ -173,10 +178,19 @@ namespace Belrinia.Global.Device.DAL
 
         public void Commit()
         {
+            IDbTransaction objDone = objTrans;
+            objTrans = null;
+            if (objDone != null) objDone.Commit();
         }
 
+        /// <summary>
+        /// Rolls the shared transaction back; with none open it does nothing.
+        /// </summary>
         public void Abort()
         {
+            IDbTransaction objDone = objTrans;
+            objTrans = null;
+            if (objDone != null) objDone.Rollback();
         }
                
         //---------------- Query Preparation methods --------------
