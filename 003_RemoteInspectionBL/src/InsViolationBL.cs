@@ -1067,9 +1067,9 @@ namespace RemoteInspection.BL
 		}
 
 		/// <summary>
-		/// Fills an InsViolationHist from the violation, with the id taken from ZENDATROCounter on
-		/// the caller's DALUtil. The counter value is consumed even though the object goes no
-		/// further than this method.
+		/// Fills an InsViolationHist from the violation and inserts it on the caller's DALUtil.
+		/// InsViolationHistDB.Insert draws the row's id from ZENDATROCounter again, so the id
+		/// drawn here is replaced and its counter value goes unused.
 		/// </summary>
 		public void CreateViolHistory(InsViolation objInsViolation, ref DALUtil objDAL)
 		{
@@ -1103,6 +1103,7 @@ namespace RemoteInspection.BL
 				objInsViolationHist.IsInspected = objInsViolation.IsInspected;
 				objInsViolationHist.IsAppReq = objInsViolation.IsAppReq;
 				objInsViolationHist.IsApproved = objInsViolation.IsApproved;  
+				new InsViolationHistDB().Insert(ref objDAL, objInsViolationHist);
 			}
 			catch (Exception ex)
 			{

@@ -104,6 +104,15 @@ namespace RemoteInspection.Tests.BL
             Assert.Equal("1,2", new DALUtil().GetUniq("select group_concat(QnID) from (select QnID from BelriniaQAQnPromptCtrl where QnPromptID = 40 order by QnID)"));
         }
 
+        [Fact]
+        public void ViolationHistory_IsStored()
+        {
+            NewDB();
+            DALUtil dal = new DALUtil();
+            new InsViolationBL().CreateViolHistory(new InsViolation { ViolationID = 5, RegID = 10, JurisID = 1001, Reason = "Blocked exit" }, ref dal);
+            Assert.Equal("Blocked exit", new DALUtil().GetUniq("select Reason from InsViolationHist where ViolationID = 5"));
+        }
+
         private static BelriniaQAAnsList Answers(params long[] qnIDs)
         {
             BelriniaQAAnsList list = new BelriniaQAAnsList();
