@@ -62,6 +62,13 @@ namespace RemoteInspection.Tests.Foundation
         }
 
         [Fact]
+        public void AnEmptyUnitIsOutsideANumberRange()
+        {
+            Assert.False(ZENDATRO.Phoenix.Helper.GeoHlp.CheckRange("", "1", "10"));
+            Assert.True(ZENDATRO.Phoenix.Helper.GeoHlp.CheckRange("5", "1", "10"));
+        }
+
+        [Fact]
         public void ADecimalFieldReadsAsAnIntegerOrTheMarker()
         {
             Assert.Equal(12, ZENDATROHlp.CVI32(false, 12.0m));

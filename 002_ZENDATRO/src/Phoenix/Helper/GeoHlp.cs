@@ -123,7 +123,9 @@ namespace ZENDATRO.Phoenix.Helper
                 if (AptEndRange != string.Empty && AptEndRange != null)
                     numEndAptRange = Convert.ToInt64(getNumber(AptEndRange));
 
-                long numAptNo = Convert.ToInt64(getNumber(AptNo));
+                long numAptNo = long.MinValue;
+                if (AptNo != string.Empty && AptNo != null)
+                    numAptNo = Convert.ToInt64(getNumber(AptNo));
                 if (numAptNo >= numStartAptRange && numAptNo <= numEndAptRange)
                 {
                     MatchFound = true;
