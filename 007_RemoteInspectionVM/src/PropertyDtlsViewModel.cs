@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using ZENDATRO.Phoenix.Object.Inspection;
 using RemoteInspection.BL;
 using MvvmCross;
@@ -770,10 +771,10 @@ namespace RemoteInspection.VM
                 // zero.
                 objInsMaster.TotalSqFeet = string.IsNullOrEmpty(TotSqFeet) ? int.MinValue : Convert.ToInt32(TotSqFeet);
                 objInsMaster.ValidCO = ValidCO;
-                // The date is parsed from the "MM-dd-yy" text written on load, so the result
-                // depends on the device culture's date parsing. An empty box is stored as
-                // DateTime.MinValue, which the load side turns back into an empty string.
-                objInsMaster.ValidCODttm = !string.IsNullOrEmpty(ValidCODtmm) ? Convert.ToDateTime(ValidCODtmm) : DateTime.MinValue;
+                // The "MM-dd-yy" text written on load and by the date picker is read the same way
+                // under any culture; other text is parsed with the current culture. An empty box is
+                // stored as DateTime.MinValue, which the load side turns back into an empty string.
+                objInsMaster.ValidCODttm = !string.IsNullOrEmpty(ValidCODtmm) ? (DateTime.TryParseExact(ValidCODtmm, "MM-dd-yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime validCODttm) ? validCODttm : Convert.ToDateTime(ValidCODtmm)) : DateTime.MinValue;
                 // The value 2 is written to IsDeviceDB on every save from this screen.
                 objInsMaster.IsDeviceDB = 2;
                 try

@@ -1,3 +1,13 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using Belrinia.Global.Device.DAL;
+using MvvmCross;
+using MvvmCross.Navigation;
+using RemoteInspection.BL;
+using RemoteInspection.DB;
+using RemoteInspection.VM;
+using ZENDATRO.Phoenix.Object.Inspection;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -68,6 +78,42 @@ namespace RemoteInspection.Tests.App
                 string floors = LastScreen(shown, "AddFloorsView");
                 Assert.Contains("txt_ffloor TextView \"Second floor\"  txt_flength TextView \"20\"  txt_fwidth TextView \"30\"  txt_fheight TextView \"0\"  txt_fsqfeet TextView \"600\"", floors);
                 Assert.Contains("txt_fffgpm TextView \"100\"", floors);
+            }
+        }
+    }
+
+    /// <summary>Job 10's save on a device whose culture puts the day before the month.</summary>
+    [Collection("In process")]
+    public class PropertyDetailsCultureTests
+    {
+        [Fact]
+        public void APickedCertificateDateIsSavedAsPickedUnderADayMonthCulture()
+        {
+            TestDB.Create();
+            Mvx.RegisterSingleton<IMvxNavigationService>(new RemoteInspection.Tests.VM.Navigation());
+            AppGlobal.GetInstance();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1001, RegNo = 500 });
+            AppGlobal.SelectedRegistration = 10;
+            AppGlobal.SelectedRegistrationData = new InsMaster { RegID = 10, JurisID = 1001 };
+            CultureInfo before = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                // The date picker's text for 15 March 2024.
+                PropertyDtlsViewModel property = new PropertyDtlsViewModel { ValidCODtmm = new DateTime(2024, 3, 15).ToString("MM-dd-yy") };
+                bool saved = false;
+                string alert = null;
+                property.evtPropertyDtlsUpdateFinish += () => saved = true;
+                property.evtPageNavagationAlert += () => alert = property.NavagationErrorMsg;
+                property.cmdUpdatePropertyDtls.Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => saved || alert != null, 30000));
+                Assert.Null(alert);
+                Assert.Equal(new DateTime(2024, 3, 15), new InsMasterBL().GetPropertyDtls(10, 1001).ValidCODttm);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = before;
             }
         }
     }
