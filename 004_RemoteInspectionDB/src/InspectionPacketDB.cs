@@ -2418,11 +2418,11 @@ namespace RemoteInspection.DB
                 objRegWhereList.Add("@RegID", Operator.EQ, RegID);
                 objDAL.InsertEx("delete from GcAddrFlag" + RegAddressFilter("GcAddrFlag"), objRegWhereList);
                 objDAL.InsertEx("delete from GchazmatFlag" + RegAddressFilter("GchazmatFlag"), objRegWhereList);
-                // This runs after the TxtDtl update above has set DeviceDb to 0 for this RefID. It
-                // therefore removes only rows of other RefIDs that still have devicedb = 1. Moving
-                // it before the update would also delete this registration's device-made detail
-                // rows.
-                objDAL.Execute("delete from TxtDtl where devicedb=1");
+                // This removes the device-made detail rows of this registration's notes and of the
+                // flags deleted above; those of other registrations' notes and of flags still on
+                // the device stay until their own upload.
+                objDAL.InsertEx("delete from TxtDtl where devicedb=1 and not exists (select 1 from TxtMaster TM where TM.TxtID = TxtDtl.RefID and TM.RefID is not @RegID)" +
+                    " and not exists (select 1 from GcAddrFlag GF where GF.AddrFlagID = TxtDtl.RefID) and not exists (select 1 from GchazmatFlag GH where GH.HazMatFlagID = TxtDtl.RefID)", objRegWhereList);
             }
             catch (ZENDATROException ex)
             {

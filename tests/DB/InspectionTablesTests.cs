@@ -49,5 +49,19 @@ namespace RemoteInspection.Tests.DB
             Assert.Null(details.Select(50));
             Assert.NotNull(details.Select(51));
         }
+
+        [Fact]
+        public void ResettingAnUploadedRegistration_KeepsTheUnsentNotesOfAnother()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            dal.Execute("insert into TxtMaster (TxtID, RefID, JurisID, RecType, DeviceDB) values (80, 10, 1, 23, 1), (81, 11, 1, 23, 1)");
+            dal.Execute("insert into TxtDtl (RefID, JurisID, Rectype, Txt, DeviceDB) values (80, 1, 23, 'Sent note', 1), (81, 1, 23, 'Unsent note', 1)");
+
+            new InspectionPacketDB().ResetReg(10);
+
+            Assert.Empty(new TxtDtlDB().SelectByList(10));
+            Assert.Equal("Unsent note", Assert.Single(new TxtDtlDB().SelectByList(11)).Txt);
+        }
     }
 }
