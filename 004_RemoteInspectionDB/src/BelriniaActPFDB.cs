@@ -203,17 +203,15 @@ namespace RemoteInspection.DB
          DALWhereList objWhrLst = new DALWhereList();
          try
          {
-            // Values are passed as strings without null flags, so unset fields are written as the
-            // text of their default value rather than as DB nulls.
-            objPrmLst.Add("PFID", objBelriniaActPF.PFID.ToString());
-            objPrmLst.Add("HoursWrk", objBelriniaActPF.HoursWrk.ToString());
-            // StartTime and EndTime go through ToString with the current culture and no
-            // DALDBType.DateTime, unlike Insert and Update.
-            objPrmLst.Add("StartTime", objBelriniaActPF.StartTime.ToString());
-            objPrmLst.Add("EndTime", objBelriniaActPF.EndTime.ToString());
-            // The where value is the activity id as text, so every BelriniaActPF row of that activity
-            // gets the same PFID, hours and times, not just one staff row.
-            objWhrLst.Add("BelriniaActivityID", Operator.EQ, ActivityID.ToString());
+            // Values keep their null flags, as in Update, so unset fields are written as DB nulls.
+            objPrmLst.Add("PFID", objBelriniaActPF.PFID, objBelriniaActPF.PFIDIsNull);
+            objPrmLst.Add("HoursWrk", objBelriniaActPF.HoursWrk, objBelriniaActPF.HoursWrkIsNull);
+            objPrmLst.Add("StartTime", objBelriniaActPF.StartTime, objBelriniaActPF.StartTimeIsNull, DALDBType.DateTime);
+            objPrmLst.Add("EndTime", objBelriniaActPF.EndTime, objBelriniaActPF.EndTimeIsNull, DALDBType.DateTime);
+            // Only the staff row of this PFID in the activity is changed, not the activity's other
+            // staff rows.
+            objWhrLst.Add("BelriniaActivityID", Operator.EQ, ActivityID);
+            objWhrLst.Add("PFID", Operator.EQ, objBelriniaActPF.PFID);
             objDAL.Update("BelriniaActPF", objPrmLst, objWhrLst);
          }
          catch (ZENDATROException knex) { throw knex; }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
 using ZENDATRO.Phoenix.Object.Inspection;
@@ -62,6 +64,21 @@ namespace RemoteInspection.Tests.DB
 
             Assert.Empty(new TxtDtlDB().SelectByList(10));
             Assert.Equal("Unsent note", Assert.Single(new TxtDtlDB().SelectByList(11)).Txt);
+        }
+
+        [Fact]
+        public void ActivityStaffRow_UpdateChangesOnlyThatMembersRow()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new BelriniaActPFDB().InsertDeviceActivityLog(new BelriniaActPF { BelriniaActivityID = 5, PFID = 7, HoursWrk = 60, JurisID = 1, IsDeviceDB = 1 });
+            new BelriniaActPFDB().InsertDeviceActivityLog(new BelriniaActPF { BelriniaActivityID = 5, PFID = 8, HoursWrk = 60, JurisID = 1, IsDeviceDB = 1 });
+
+            new BelriniaActPFDB().DeviceUpdateActivityLog(ref dal, new BelriniaActPF { PFID = 8, HoursWrk = 90 }, 5);
+
+            List<BelriniaActPF> staff = new BelriniaActivityDB().GetMultipleActPFList(5).objBelriniaActPFList;
+            Assert.Equal(60, staff.Single(pf => pf.PFID == 7).HoursWrk);
+            Assert.Equal(90, staff.Single(pf => pf.PFID == 8).HoursWrk);
         }
     }
 }
