@@ -1489,9 +1489,9 @@ namespace RemoteInspection.VM
         {
             try
             {
-                // Runs both for a user delete and after the upload reply. It deletes only when an
-                // entry is loaded for edit and has a positive ID. It then reloads, clears, closes
-                // progress and reports, in that order.
+                // Runs both for a user delete and after a successful upload reply. It deletes only
+                // when an entry is loaded for edit and has a positive ID. It then reloads, clears,
+                // closes progress and reports, in that order.
                 if (IsEditActivityLog)//wether Delete on Edit or not has to check.
                 {
                     if (BelriniaActivityID > 0)
@@ -1683,6 +1683,13 @@ namespace RemoteInspection.VM
 
             try
             {
+                // A failed upload deletes nothing: the progress is finished and the error shown.
+                if (!args.Item1 || args.Item2 != null || !(bool)args.Item3)
+                {
+                    UploadingActivityLogFinish("");
+                    ActivityLogErrorAlert(args.Item2 != null ? args.Item2.Message : " Upload failed ");
+                    return;
+                }
                 BeginAsync(() =>
                 {
                     ActivityCheck1();
