@@ -2194,16 +2194,12 @@ namespace RemoteInspection.VM
 
                                     try
                                     {
-                                        // When a manual-type list exists, GetLatestDueID is never
-                                        // called, even if the code is not in that list; InsDueID
-                                        // then stays at its default.
-                                        if (AppGlobal.ManualInsTypesList != null)
+                                        // A code in the manual-type list gets no due (InsDueID -1);
+                                        // any other code takes the latest due of its type.
+                                        if (AppGlobal.ManualInsTypesList != null && AppGlobal.ManualInsTypesList.Contains(InspectionViolSeqTypeCode))
                                         {
-                                            if (AppGlobal.ManualInsTypesList.Contains(InspectionViolSeqTypeCode))
-                                            {
-                                                objInsVioltn.IsManual = 1;
-                                                objInsVioltn.InsDueID = -1;
-                                            }
+                                            objInsVioltn.IsManual = 1;
+                                            objInsVioltn.InsDueID = -1;
                                         }
                                         else
                                         {

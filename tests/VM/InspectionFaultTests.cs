@@ -144,6 +144,22 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
+        public void ANewViolationTakesTheLatestDueOfItsTypeWhenTheTypeIsNotManual()
+        {
+            Start(10);
+            // An earlier violation of type 1 on due 20; only type 7 is manual; the violation screen's pause left -2.
+            new DALUtil().Execute("INSERT INTO InsViolation (ViolationID, RegID, InsType, InsDueID) VALUES (900, 10, '1', 20)");
+            AppGlobal.ManualInsTypesList = "7,";
+            AppGlobal.InspectionType = -2;
+            SaveViolation();
+            using (IDataReader reader = new DALUtil().GetCursor("SELECT InsDueID, IsManual FROM InsViolation WHERE RegID = 10 AND ViolationID <> 900"))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("20 0", reader.GetValue(0) + " " + reader.GetValue(1));
+            }
+        }
+
+        [Fact]
         public void TheNextStartedInspectionStampsItsDueWithItsOwnHistory()
         {
             Start(10);
