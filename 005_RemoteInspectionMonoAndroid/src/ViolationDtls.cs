@@ -3191,9 +3191,8 @@ namespace RemoteInspection.MonoAndroid
                 Gv_ViolationAction.Adapter = null;
                 Index = 0;
                 PageIndex = 0;
-                // The position is passed as the second argument here, while the page buttons pass
-                // a row offset (a multiple of 25).
-                ViewModel.FilterInsCodeBook(items[selectedid].ViolBookID, selectedid);
+                // The new book is shown from its first row, the offset the page buttons then move by 25.
+                ViewModel.FilterInsCodeBook(items[selectedid].ViolBookID, PageIndex);
                 AppGlobal.SelectedCodeBookID = items[selectedid].ViolBookID;
                 AppGlobal.SelectedCodeBookName = items[selectedid].BookName;
                 _preferences.Edit().PutLong("SelectedCodeBookID", AppGlobal.SelectedCodeBookID).Commit();
