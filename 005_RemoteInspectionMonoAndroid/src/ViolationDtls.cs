@@ -782,6 +782,11 @@ namespace RemoteInspection.MonoAndroid
                 img_violation.Click += img_violation_Click;
                 img_category.Click += img_category_Click;
                 img_action.Click += img_action_Click;
+                // A pause without the camera cleared the pictures folder, so it is set again here.
+                if (IsThereAnAppToTakePictures())
+                {
+                    CreateDirectoryForPictures();
+                }
                 try
                 {
                     // This lets the view model decide whether the screen is editing an existing
