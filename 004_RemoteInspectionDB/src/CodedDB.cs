@@ -18,7 +18,7 @@ namespace RemoteInspection.DB
 	{
         /// <summary>
         /// Defaults to active-only codes. sActive stays empty, and SelectCodedValue reads an empty
-        /// sActive as "active only" when it builds a TableDB.
+        /// sActive as "active only".
         /// </summary>
         public CodedDB()
         {
@@ -127,9 +127,9 @@ namespace RemoteInspection.DB
 					// start building the where clause
 					objDALWhereList.Add("JurisID", Operator.EQ, JurisID);
 					objDALWhereList.Add("CodeID", Operator.EQ, CodeID);
-					// Always filters on IsActive = "1" here, whatever _objIsActive says. The
-					// active/all setting only reaches the TableDB branch.
-					objDALWhereList.Add("IsActive", Operator.EQ, "1");
+					// Filters on IsActive = "1" only for active-only codes (empty sActive).
+					if (String.IsNullOrEmpty(sActive))
+						objDALWhereList.Add("IsActive", Operator.EQ, "1");
 
 					if (!string.IsNullOrEmpty(CodeValue))
 					{

@@ -46,6 +46,18 @@ namespace RemoteInspection.Tests.DB
         }
 
         [Fact]
+        public void Coded_AllCodesInstance_ReturnsInactiveCodesToo()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            Code(dal, "1", "Annual", 1);
+            Code(dal, "21", "Alarm Retest", 0);
+
+            Assert.Equal(2, new CodedDB(ActiveCoded.Both).SelectCodedValue(1, "2911", "", "", "", "").Count);
+            Assert.Equal(1, new CodedDB(ActiveCoded.OnlyIsActive).SelectCodedValue(1, "2911", "", "", "", "").Count);
+        }
+
+        [Fact]
         public void ManualInspectionTypes_DropOnlyATrailingS()
         {
             TestDB.Create();
