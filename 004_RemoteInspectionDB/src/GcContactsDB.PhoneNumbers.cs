@@ -420,7 +420,7 @@ namespace RemoteInspection.DB
 			}
 			catch (Exception)
 			{
-
+				throw;
 			}
 			return objContRelationList;
 		}

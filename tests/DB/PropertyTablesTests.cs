@@ -56,6 +56,15 @@ namespace RemoteInspection.Tests.DB
         }
 
         [Fact]
+        public void ContactRelations_AReadErrorIsNotAnEmptyList()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            dal.Execute("insert into GcContRelation (GcContRelationID, JurisID, GCContactID, Relation, CreatedDttm) values (45, 1, 40, 'OWN', 'n/a')");
+            Assert.Throws<FormatException>(() => new GcContactsDB().GetContactNameRelation(ref dal, 40));
+        }
+
+        [Fact]
         public void FloorsSystemsHydrantsPermits_SaveThenReadBack()
         {
             TestDB.Create();
