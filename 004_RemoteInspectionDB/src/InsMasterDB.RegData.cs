@@ -206,7 +206,7 @@ namespace RemoteInspection.DB
                     }
                 }
                 // The reader is closed here only when the DAL uses a global connection.
-                if (objDAL.UseGlobalConnection && !regReader.IsClosed) regReader.Close();
+                if (objDAL.UseGlobalConnection && regReader != null && !regReader.IsClosed) regReader.Close();
             }
             catch (ZENDATROException ex)
             {
