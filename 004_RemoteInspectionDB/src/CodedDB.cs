@@ -309,9 +309,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                // This runs after the read loop and assumes _objCursor is non-null. If GetCursor
-                // returned null, this line throws NullReferenceException.
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -367,7 +365,7 @@ namespace RemoteInspection.DB
 
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -416,7 +414,7 @@ namespace RemoteInspection.DB
 
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -466,7 +464,7 @@ namespace RemoteInspection.DB
                         _ApprovalStatus = string.Empty;
 
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -517,7 +515,7 @@ namespace RemoteInspection.DB
                         
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -651,7 +649,7 @@ namespace RemoteInspection.DB
 
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -702,7 +700,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -758,7 +756,7 @@ namespace RemoteInspection.DB
                         }
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -846,7 +844,7 @@ namespace RemoteInspection.DB
                             _Customname =  _objCursor.GetString(1);
                         }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -894,7 +892,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1212,7 +1210,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1257,7 +1255,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1304,7 +1302,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1349,7 +1347,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1439,7 +1437,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1494,7 +1492,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1621,7 +1619,7 @@ namespace RemoteInspection.DB
                             _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1709,7 +1707,7 @@ namespace RemoteInspection.DB
                         _objCodedList.Add(_objCoded);
                     }
                 }
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1749,7 +1747,7 @@ namespace RemoteInspection.DB
 
                 }
 
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
@@ -1790,7 +1788,7 @@ namespace RemoteInspection.DB
 
                 }
 
-                if (_objDAL.UseGlobalConnection && !_objCursor.IsClosed)
+                if (_objDAL.UseGlobalConnection && _objCursor != null && !_objCursor.IsClosed)
                 {
                     _objCursor.Close();
                 }
