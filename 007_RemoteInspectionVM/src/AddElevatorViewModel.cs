@@ -566,11 +566,15 @@ namespace RemoteInspection.VM
                 KeyInfo = (objEditInsElevator.KeyInfoIsNull ? "" : objEditInsElevator.KeyInfo);
                 SprinklerSystemCode = objEditInsElevator.SprinkSystem;
                 SprinklerSystemDescr = objEditInsElevator.SprinkSystemDesc;
-                // long.MinValue means no room is assigned, so the previous ElevatorRoomCode is
-                // kept.
+                // long.MinValue means no room is assigned, so the code is cleared and the previous
+                // record's room is not saved into this one.
                 if (objEditInsElevator.ElevRoomID != long.MinValue)
                 {
                     ElevatorRoomCode = Convert.ToString(objEditInsElevator.ElevRoomID);
+                }
+                else
+                {
+                    ElevatorRoomCode = "";
                 }
                 ElevatorRoomDescr = objEditInsElevator.ElevRoomDesc;
                 Notes = (objEditInsElevator.NotesIsNull ? "" : objEditInsElevator.Notes);

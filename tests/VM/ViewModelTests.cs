@@ -184,6 +184,33 @@ namespace RemoteInspection.Tests.VM
             Assert.True(saved == null || saved.Count == 0);
         }
 
+        [Fact]
+        public void Elevator_OneWithoutARoomPickedAfterOneWithARoomIsSavedWithoutARoom()
+        {
+            SignedInWithRegistration();
+            DALUtil dal = new DALUtil();
+            new InsElevatorDB().Insert(ref dal, new InsElevator { ElevatorID = 1, RegID = 10, JurisID = 1001, SeqNo = 1, ElevLocation = "Shaft A", ElevRoomID = 5 });
+            new InsElevatorDB().Insert(ref dal, new InsElevator { ElevatorID = 2, RegID = 10, JurisID = 1001, SeqNo = 2, ElevLocation = "Shaft B" });
+            AddElevatorViewModel elevator = new AddElevatorViewModel();
+            bool done = false;
+            elevator.evtLoadElevatorFinished += () => done = true;
+            elevator.cmdGetElevatorList.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => done, 10000));
+            // Shaft A picked from the list, then Shaft B, which is saved as it is
+            AppGlobal.IsEditSystem = true;
+            foreach (int i in new[] { 0, 1 })
+            {
+                elevator.CurrentElevatorIndex = i;
+                elevator.cmdEditElevatorRoom.Execute(null);
+            }
+            done = false;
+            elevator.cmdXmitClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => done, 10000));
+            InsElevList saved = new InsElevatorBL().SelectAllElevByList(10, 1001);
+            Assert.Equal("Shaft B", saved[1].ElevLocation);
+            Assert.Equal(long.MinValue, saved[1].ElevRoomID);
+        }
+
         static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
