@@ -554,11 +554,15 @@ namespace RemoteInspection.VM
                 ElevatorLocation = (objEditInsElevator.ElevLocationIsNull ? "" : objEditInsElevator.ElevLocation);
                 SprinklerTypeCode = objEditInsElevator.SprinkType;
                 SprinklerTypeDescr = objEditInsElevator.SprinkDesc;
-                // DateTime.MinValue means no inspection date, so the current LastInsDttm is kept
-                // instead of being overwritten.
+                // DateTime.MinValue means no inspection date, so LastInsDttm is cleared and the
+                // previous record's date is not saved into this one.
                 if (objEditInsElevator.InsLastDttm != DateTime.MinValue)
                 {
                     LastInsDttm = objEditInsElevator.InsLastDttm;
+                }
+                else
+                {
+                    LastInsDttm = DateTime.MinValue;
                 }
                 StandbyPower = Convert.ToInt16(objEditInsElevator.IsStandBy);
                 Recall =  Convert.ToInt16(objEditInsElevator.IsRecall);

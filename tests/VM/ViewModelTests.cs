@@ -185,11 +185,11 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
-        public void Elevator_OneWithoutARoomPickedAfterOneWithARoomIsSavedWithoutARoom()
+        public void Elevator_OneWithoutARoomOrDatePickedAfterOneWithThemIsSavedWithoutThem()
         {
             SignedInWithRegistration();
             DALUtil dal = new DALUtil();
-            new InsElevatorDB().Insert(ref dal, new InsElevator { ElevatorID = 1, RegID = 10, JurisID = 1001, SeqNo = 1, ElevLocation = "Shaft A", ElevRoomID = 5 });
+            new InsElevatorDB().Insert(ref dal, new InsElevator { ElevatorID = 1, RegID = 10, JurisID = 1001, SeqNo = 1, ElevLocation = "Shaft A", ElevRoomID = 5, InsLastDttm = new DateTime(2024, 5, 1) });
             new InsElevatorDB().Insert(ref dal, new InsElevator { ElevatorID = 2, RegID = 10, JurisID = 1001, SeqNo = 2, ElevLocation = "Shaft B" });
             AddElevatorViewModel elevator = new AddElevatorViewModel();
             bool done = false;
@@ -209,6 +209,7 @@ namespace RemoteInspection.Tests.VM
             InsElevList saved = new InsElevatorBL().SelectAllElevByList(10, 1001);
             Assert.Equal("Shaft B", saved[1].ElevLocation);
             Assert.Equal(long.MinValue, saved[1].ElevRoomID);
+            Assert.Equal(DateTime.MinValue, saved[1].InsLastDttm);
         }
 
         static int FreePort()
