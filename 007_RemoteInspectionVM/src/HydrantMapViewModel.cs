@@ -375,16 +375,16 @@ namespace RemoteInspection.VM
             objHydrant = new Hydrant();
             try
             {
-                // && binds tighter than ||, so a Location alone passes this check. With empty
-                // coordinates, Convert.ToDecimal(null) then gives 0, while an empty string throws.
+                // && binds tighter than ||, so a Location alone passes this check. A coordinate
+                // left empty then stays unset (decimal.MinValue) rather than being saved as 0.
                 if (!string.IsNullOrEmpty(Latitude) && !string.IsNullOrEmpty(Longitude) || !string.IsNullOrEmpty(Location))
                 {
                     // Records added from the app are always marked as device records (1).
                     DeviceDB = 1;
                     objHydrant.JurisID = AppGlobal.objCurLogOn.iJurisID;
                     objHydrant.Location = Location;
-                    objHydrant.Longitude = Convert.ToDecimal(Longitude);
-                    objHydrant.Latitude = Convert.ToDecimal(Latitude);
+                    objHydrant.Longitude = !string.IsNullOrEmpty(Longitude) ? Convert.ToDecimal(Longitude) : decimal.MinValue;
+                    objHydrant.Latitude = !string.IsNullOrEmpty(Latitude) ? Convert.ToDecimal(Latitude) : decimal.MinValue;
                     objHydrant.IsAvailable = 1;
                     objHydrant.IsService = 0;
                     objHydrant.ISDryHydrant = 0;

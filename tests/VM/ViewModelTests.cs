@@ -212,6 +212,31 @@ namespace RemoteInspection.Tests.VM
             Assert.Equal(DateTime.MinValue, saved[1].InsLastDttm);
         }
 
+        [Fact]
+        public void HydrantMap_AHydrantAddedWithItsLocationAloneIsSavedWithoutCoordinates()
+        {
+            new DALUtil().Execute("INSERT INTO BigCounter (CounterID) VALUES (1)");
+            AppGlobal.objCurLogOn = new LogOnResponse { PFID = 502, iJurisID = 1001, sSessionID = "S1" };
+            AppGlobal.IsEditHydrant = false;
+            HydrantMapViewModel map = new HydrantMapViewModel { Location = "Oak St and Elm St" };
+            bool done = false;
+            map.evtUpdateRegLocFinish += () => done = true;
+            try
+            {
+                map.cmdUpdateHydrantClicked.Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => done, 10000));
+            }
+            finally
+            {
+                // The save switches the app to hydrant edit mode; the other tests start without it.
+                AppGlobal.IsEditHydrant = false;
+            }
+            Hydrant saved = new HydrantBL().GetupdatedHydrantList(AppGlobal.SelectedRegistration);
+            Assert.Equal("Oak St and Elm St", saved.Location);
+            Assert.True(saved.LatitudeIsNull);
+            Assert.True(saved.LongitudeIsNull);
+        }
+
         static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
