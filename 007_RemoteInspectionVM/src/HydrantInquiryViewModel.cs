@@ -412,9 +412,10 @@ namespace RemoteInspection.VM
             objHydrantBL = new HydrantBL();
             try
             {
-                // No count is taken here, so after filtering MaxIndex still holds whatever the
-                // last due, done or all load set. CurrentIndex and OrderBy are passed through
-                // unchanged for paging and sorting.
+                // The filter takes no count of its own: MaxIndex is set from the rows it returned,
+                // so the pager is not offered from the unfiltered list's count, and TotalCount asks
+                // the next due, done or all load to count again. CurrentIndex and OrderBy are
+                // passed through unchanged for paging and sorting.
                 objHydrantList = objHydrantBL.FilterHydrant(AppGlobal.objCurLogOn.iJurisID,
                     HydrantNbr,
                     IsAvailable,
@@ -430,6 +431,8 @@ namespace RemoteInspection.VM
                     CurrentIndex,
                     OrderBy,
                     IsFilterForDueIspection);
+                MaxIndex = CurrentIndex + (objHydrantList != null ? objHydrantList.Count : 0);
+                TotalCount = true;
                 LoadHydrantDataFinish();
             }
             catch (Exception ex)

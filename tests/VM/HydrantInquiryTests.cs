@@ -11,16 +11,20 @@ using Xunit;
 
 namespace RemoteInspection.Tests.VM
 {
-    /// <summary>The hydrant inquiry's due list, over the real BL/DB on a database from TestDB.Create().</summary>
+    /// <summary>The hydrant inquiry's lists and filter, over the real BL/DB on a database from TestDB.Create().</summary>
     [Collection("In process")]
     public class HydrantInquiryTests
     {
-        [Fact]
-        public void DueListCountsTheHydrantsStillDueOfAllHydrants()
+        public HydrantInquiryTests()
         {
             TestDB.Create();
             Mvx.RegisterSingleton<IMvxNavigationService>(new Navigation());
             AppGlobal.GetInstance();
+        }
+
+        [Fact]
+        public void DueListCountsTheHydrantsStillDueOfAllHydrants()
+        {
             DALUtil dal = new DALUtil();
             foreach (long id in new long[] { 7001, 7002 })
             {
@@ -42,6 +46,34 @@ namespace RemoteInspection.Tests.VM
                 AppGlobal.IsHydrantInspection = false;
             }
             Assert.Equal("Inspections : 1/2", "Inspections : " + AppGlobal.InspectionsDone + "/" + AppGlobal.TotalInspections);
+        }
+
+        [Fact]
+        public void AFilterAfterTheAllListCountsTheHydrantsItFoundAndTheNextListLoadCountsAgain()
+        {
+            DALUtil dal = new DALUtil();
+            foreach (long id in new long[] { 7001, 7002, 8001 })
+                new HydrantDB().Insert(ref dal, new Hydrant { HydrantID = id, JurisID = 1001, HydrantNbr = id.ToString() });
+            AppGlobal.objCurLogOn = new LogOnResponse { PFID = 502, iJurisID = 1001, sSessionID = "S1" };
+            // the filter dialog's start: no flag filter, sorted by hydrant number, over all hydrants
+            HydrantInquiryViewModel inquiry = new HydrantInquiryViewModel { TotalCount = true, IsAvailable = short.MinValue, IsPrivate = short.MinValue, IsDryHydrant = short.MinValue };
+            bool loaded = false;
+            inquiry.evtLoadHydrantDataFinish += () => loaded = true;
+            void Load(MvvmCross.Commands.IMvxCommand command)
+            {
+                loaded = false;
+                command.Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => loaded, 10000));
+            }
+            Load(inquiry.cmdLoadAllHydrant);
+            Assert.Equal(3, inquiry.MaxIndex);
+            inquiry.HydrantNbr = "70";
+            inquiry.OrderBy = "Hydrant#";
+            Load(inquiry.cmdShowClicked);
+            Assert.Equal(2, inquiry.objHydrantList.Count);
+            Assert.Equal(2, inquiry.MaxIndex);
+            Load(inquiry.cmdLoadAllHydrant);
+            Assert.Equal(3, inquiry.MaxIndex);
         }
     }
 }
