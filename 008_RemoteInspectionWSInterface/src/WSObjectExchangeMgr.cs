@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Ctx = ZENDATRO.Global.ClientContext;
 using Ins = ZENDATRO.Phoenix.Object.Inspection;
 using WS = RemoteInspection.WSInterface.Android.phone.elnevex.com;
@@ -575,10 +576,9 @@ namespace RemoteInspection.WSInterface
 
                 objInsViolationWS.AbateDays = objInsViolation.AbateDays;
                 // AbateDttm is turned into a month/day/year string and parsed back, which drops
-                // the time of day, so 15:30 on some day is sent as midnight of that day. The parse
-                // uses the current culture, so this round trip depends on the device locale
-                // reading that pattern.
-                objInsViolationWS.AbateDttm = Convert.ToDateTime(objInsViolation.AbateDttm.ToString("MM/dd/yyyy"));
+                // the time of day, so 15:30 on some day is sent as midnight of that day. Both
+                // sides use the invariant culture, so the device locale does not change the result.
+                objInsViolationWS.AbateDttm = Convert.ToDateTime(objInsViolation.AbateDttm.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 objInsViolationWS.ActRequired = objInsViolation.ActRequired;
                 objInsViolationWS.AddPenaltyAmt = objInsViolation.AddPenaltyAmt;
                 objInsViolationWS.AppDttm = objInsViolation.AppDttm;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -36,6 +37,22 @@ namespace RemoteInspection.Tests.WS
             Assert.Equal(Int16.MinValue, back.ListInsViolation[0].IsTimeExt);
             Assert.Equal("front.jpg", back.ListTxtAttach[0].FileName);
             Assert.Equal(attachment.ZendatroFile, back.ListTxtAttach[0].ZendatroFile);
+        }
+
+        [Fact]
+        public void AViolationAbateDateIsSentTheSameOnADayMonthDevice()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                Proxy.InsViolation sent = WSObjectExchangeMgr.ConvertToWS(new InsViolation { ViolationID = 9, AbateDttm = new DateTime(2026, 3, 15, 15, 30, 0) });
+                Assert.Equal(new DateTime(2026, 3, 15), sent.AbateDttm);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
