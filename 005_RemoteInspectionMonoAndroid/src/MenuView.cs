@@ -10,6 +10,7 @@ using Android.Widget;
 using static Belrinia.Global.Device.State;
 using RemoteInspection.VM;
 using System;
+using System.Globalization;
 
 namespace RemoteInspection.MonoAndroid
 {
@@ -1882,11 +1883,11 @@ namespace RemoteInspection.MonoAndroid
                     if (!String.IsNullOrEmpty(ViewModel.InsDueFromDt))
                     {
                         // The from date is stored as text in "MM-dd-yy" form. Both sides are
-                        // reparsed with Convert.ToDateTime, so the comparison follows the current
-                        // culture's parsing of that text. The picked date is formatted first,
+                        // reparsed with that exact pattern in the invariant culture, so the device
+                        // culture does not swap day and month. The picked date is formatted first,
                         // which drops its time, so a to date equal to the from date is accepted.
                         // When the check fails, InsDueToDt keeps its previous value.
-                        if (Convert.ToDateTime(ViewModel.InsDueFromDt) <= Convert.ToDateTime(date.ToString("MM-dd-yy")))
+                        if (DateTime.ParseExact(ViewModel.InsDueFromDt, "MM-dd-yy", CultureInfo.InvariantCulture) <= DateTime.ParseExact(date.ToString("MM-dd-yy"), "MM-dd-yy", CultureInfo.InvariantCulture))
                         {
                             chk_for_assignedRMS.Checked = false;
                             ViewModel.IncludeAssignments = false;

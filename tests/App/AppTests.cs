@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,6 +9,7 @@ using Android.Widget;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.MonoAndroid;
 using AppGlobal = RemoteInspection.VM.AppGlobal;
+using ZENDATRO.Phoenix.Object.CAD;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -68,6 +70,39 @@ namespace RemoteInspection.Tests.App
             login.FindViewById<Button>(Resource.Id.btn_login).PerformClick();
             Assert.Equal("Required Fields", login.FindViewById<EditText>(Resource.Id.et_username).Error);
             Assert.Null(login.FindViewById<EditText>(Resource.Id.et_password).Error);
+        }
+
+        [Fact]
+        public void MenuDateRangeOnADayMonthDeviceKeepsALaterToDate()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // A logged-in inspector's menu, its local database already there, on a device set to day-month order.
+                new DALUtil().Execute(File.ReadAllText(Path.Combine(TestDB.Root, "004_RemoteInspectionDB", "Schema", "DeviceDB.sql")));
+                AppGlobal._isDBExists = true;
+                AppGlobal.objCurLogOn = new LogOnResponse();
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+                var menu = (MenuView)Host.StartActivity(new Intent(Application.Context, typeof(MenuView)), null, -1);
+                PickDate(menu, Resource.Id.btn_fdate, 20);
+                PickDate(menu, Resource.Id.btn_tdate, 25);
+                Assert.Equal("03-25-26", menu.ViewModel.InsDueToDt);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                AppGlobal._isDBExists = false;
+                AppGlobal.objCurLogOn = null;
+            }
+        }
+
+        /// <summary>Opens the date dialog from the button, sets the picker to that day of March 2026 and taps OK.</summary>
+        static void PickDate(Activity screen, int button, int day)
+        {
+            screen.FindViewById<Button>(button).PerformClick();
+            Dialog dialog = Host.Dialogs.Last();
+            ((DatePicker)dialog.FindViewById(Resource.Id.datePicker1)).UpdateDate(2026, 2, day);
+            ((Button)dialog.FindViewById(Resource.Id.btn_mlok)).PerformClick();
         }
     }
 }
