@@ -1431,11 +1431,11 @@ namespace RemoteInspection.MonoAndroid
         {
             try
             {
-                // The minute is zero-padded and the hour is not. For example, hour 9 and minute 5
-                // give "9:05".
-                var time1 = string.Format("{0}:{1}", hour.ToString(), minute.ToString().PadLeft(2, '0'));
+                // The hour and minute are zero-padded to the "HH:mm" form that UpdateDateDisplay
+                // parses. For example, hour 9 and minute 5 give "09:05".
+                var time1 = string.Format("{0}:{1}", hour.ToString().PadLeft(2, '0'), minute.ToString().PadLeft(2, '0'));
                 var AvailableTime = time1.Split(':');
-                var time2 = string.Format("{0}:{1}", currentDate.Hour.ToString(),
+                var time2 = string.Format("{0}:{1}", currentDate.Hour.ToString().PadLeft(2, '0'),
                                           currentDate.Minute.ToString().PadLeft(2, '0'));
                 var CurrentTime = time2.Split(':');
 
@@ -1572,9 +1572,9 @@ namespace RemoteInspection.MonoAndroid
             {
                 if (Convert.ToDateTime(e.Date.ToShortDateString()) == Convert.ToDateTime(DateTime.Now.ToShortDateString()))
                 {
-                    var time1 = string.Format("{0}:{1}", hour.ToString(), minute.ToString().PadLeft(2, '0'));
+                    var time1 = string.Format("{0}:{1}", hour.ToString().PadLeft(2, '0'), minute.ToString().PadLeft(2, '0'));
                     var AvailableTime = time1.Split(':');
-                    var time2 = string.Format("{0}:{1}", currentDate.Hour.ToString(),
+                    var time2 = string.Format("{0}:{1}", currentDate.Hour.ToString().PadLeft(2, '0'),
                                               currentDate.Minute.ToString().PadLeft(2, '0'));
                     var CurrentTime = time2.Split(':');
 

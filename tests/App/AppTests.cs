@@ -10,6 +10,7 @@ using Belrinia.Global.Device.DAL;
 using RemoteInspection.MonoAndroid;
 using AppGlobal = RemoteInspection.VM.AppGlobal;
 using ZENDATRO.Phoenix.Object.CAD;
+using ZENDATRO.Phoenix.Object.Inspection;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -78,31 +79,69 @@ namespace RemoteInspection.Tests.App
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
-                // A logged-in inspector's menu, its local database already there, on a device set to day-month order.
-                new DALUtil().Execute(File.ReadAllText(Path.Combine(TestDB.Root, "004_RemoteInspectionDB", "Schema", "DeviceDB.sql")));
-                AppGlobal._isDBExists = true;
-                AppGlobal.objCurLogOn = new LogOnResponse();
+                LoggedInWithLocalDatabase();
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
                 var menu = (MenuView)Host.StartActivity(new Intent(Application.Context, typeof(MenuView)), null, -1);
-                PickDate(menu, Resource.Id.btn_fdate, 20);
-                PickDate(menu, Resource.Id.btn_tdate, 25);
+                PickDate(menu, Resource.Id.btn_fdate, Resource.Id.btn_mlok, new DateTime(2026, 3, 20));
+                PickDate(menu, Resource.Id.btn_tdate, Resource.Id.btn_mlok, new DateTime(2026, 3, 25));
                 Assert.Equal("03-25-26", menu.ViewModel.InsDueToDt);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
-                AppGlobal._isDBExists = false;
-                AppGlobal.objCurLogOn = null;
+                LoggedOut();
             }
         }
 
-        /// <summary>Opens the date dialog from the button, sets the picker to that day of March 2026 and taps OK.</summary>
-        static void PickDate(Activity screen, int button, int day)
+        [Fact]
+        public void InspectionStartOpenedBeforeTenFollowsAPickedDate()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                LoggedInWithLocalDatabase();
+                AppGlobal.AllRepositoryList = new RepositoryList();
+                AppGlobal.SelectedRegistrationData = new InsMaster();
+                // The device's zone is one where the clock now reads 9 a.m.
+                int offset = (9 - DateTime.UtcNow.Hour + 24) % 24;
+                if (offset > 14) offset -= 24;
+                Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
+                TimeZoneInfo.ClearCachedData();
+                var screen = (SelectInspections)Host.StartActivity(new Intent(Application.Context, typeof(SelectInspections)), null, -1);
+                PickDate(screen, Resource.Id.btn_date, Resource.Id.btn_dateok, DateTime.Today.AddDays(-3));
+                Assert.Equal(DateTime.Today.AddDays(-3), screen.ViewModel.StartDttm.Date);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+                AppGlobal.AllRepositoryList = null;
+                AppGlobal.SelectedRegistrationData = null;
+                LoggedOut();
+            }
+        }
+
+        /// <summary>An inspector logged in whose local database is already there (a fresh one with 004's tables).</summary>
+        static void LoggedInWithLocalDatabase()
+        {
+            TestDB.Create();
+            AppGlobal._isDBExists = true;
+            AppGlobal.objCurLogOn = new LogOnResponse();
+        }
+
+        static void LoggedOut()
+        {
+            AppGlobal._isDBExists = false;
+            AppGlobal.objCurLogOn = null;
+        }
+
+        /// <summary>Opens the date dialog from the button, sets its date picker to the day and taps the dialog's OK.</summary>
+        static void PickDate(Activity screen, int button, int ok, DateTime day)
         {
             screen.FindViewById<Button>(button).PerformClick();
             Dialog dialog = Host.Dialogs.Last();
-            ((DatePicker)dialog.FindViewById(Resource.Id.datePicker1)).UpdateDate(2026, 2, day);
-            ((Button)dialog.FindViewById(Resource.Id.btn_mlok)).PerformClick();
+            ((DatePicker)dialog.FindViewById(Resource.Id.datePicker1)).UpdateDate(day.Year, day.Month - 1, day.Day);
+            ((Button)dialog.FindViewById(ok)).PerformClick();
         }
     }
 }
