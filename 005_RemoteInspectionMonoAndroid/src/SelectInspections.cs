@@ -548,7 +548,7 @@ namespace RemoteInspection.MonoAndroid
                         // and StartDttm keeps its previous value.
                         if (!string.IsNullOrEmpty(et_currentdate.Text) && !string.IsNullOrEmpty(et_currenttime.Text))
                         {
-                            ViewModel.StartDttm = Convert.ToDateTime(et_currentdate.Text + " " + et_currenttime.Text);
+                            ViewModel.StartDttm = DateTime.ParseExact(et_currentdate.Text + " " + et_currenttime.Text, "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                         }
                     }
                     catch (Exception ex)
@@ -1474,20 +1474,20 @@ namespace RemoteInspection.MonoAndroid
                             if (minute <= currentDate.Minute)
                             {
                                 et_currenttime.Text = time1;
-                                ViewModel.StartDttm = Convert.ToDateTime(et_currentdate.Text + " " + et_currenttime.Text);
+                                ViewModel.StartDttm = DateTime.ParseExact(et_currentdate.Text + " " + et_currenttime.Text, "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                                 UpdateDateDisplay();
                             }
                             else
                             {
                                 et_currenttime.Text = time2;
-                                ViewModel.StartDttm = Convert.ToDateTime(et_currentdate.Text + " " + et_currenttime.Text);
+                                ViewModel.StartDttm = DateTime.ParseExact(et_currentdate.Text + " " + et_currenttime.Text, "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                                 ViewModel.DoNotAllowNavagation("Time should not be greater.");
                             }
                         }
                         else
                         {
                             et_currenttime.Text = time2;
-                            ViewModel.StartDttm = Convert.ToDateTime(et_currentdate.Text + " " + et_currenttime.Text);
+                            ViewModel.StartDttm = DateTime.ParseExact(et_currentdate.Text + " " + et_currenttime.Text, "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                             ViewModel.DoNotAllowNavagation("Time should not be greater.");
                         }
                     }
@@ -1551,7 +1551,7 @@ namespace RemoteInspection.MonoAndroid
                     et_currentdate.Text = DateTime.Now.ToString("MM-dd-yy");
                     et_currenttime.Text = DateTime.Now.ToString("HH:mm");
                     // Round-trips through text, which drops the seconds from date.
-                    date = Convert.ToDateTime(DateTime.Now.ToString("MM-dd-yy HH:mm"));
+                    date = DateTime.ParseExact(DateTime.Now.ToString("MM-dd-yy HH:mm"), "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                     ViewModel.StartDttm = DateTime.ParseExact(DateTime.Now.ToString("MM-dd-yy HH:mm"), "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                     ViewModel.DoNotAllowNavagation("Start date and time should be lesser than the end date and time");
                 }
@@ -1595,14 +1595,14 @@ namespace RemoteInspection.MonoAndroid
                         else
                         {
                             et_currenttime.Text = time2;
-                            ViewModel.StartDttm = Convert.ToDateTime(et_currentdate.Text + " " + et_currenttime.Text);
+                            ViewModel.StartDttm = DateTime.ParseExact(et_currentdate.Text + " " + et_currenttime.Text, "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                             ViewModel.DoNotAllowNavagation("Start date and time should be lesser than the end date and time");
                         }
                     }
                     else
                     {
                         et_currenttime.Text = time2;
-                        ViewModel.StartDttm = Convert.ToDateTime(et_currentdate.Text + " " + et_currenttime.Text);
+                        ViewModel.StartDttm = DateTime.ParseExact(et_currentdate.Text + " " + et_currenttime.Text, "MM-dd-yy HH:mm", CultureInfo.InvariantCulture);
                         ViewModel.DoNotAllowNavagation("Start date and time should be lesser than the end date and time");
                     }
                 }
