@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using RemoteInspection.WSInterface;
@@ -536,10 +537,12 @@ namespace RemoteInspection.VM
                 objBelriniaSearchWebParam.InsGroup = InsGroupCode;
                 objBelriniaSearchWebParam.loginPfid = PFID;
                 objBelriniaSearchWebParam.InsDateType = ScheduledDateCode;
-                // A missing from-date or to-date is sent as DateTime.MinValue. A value that cannot
-                // be parsed throws, is caught below, and leaves the remaining fields unset.
-                objBelriniaSearchWebParam.StartDttm = !string.IsNullOrEmpty(InsDueFromDt) ? Convert.ToDateTime(InsDueFromDt) : DateTime.MinValue;
-                objBelriniaSearchWebParam.EndDttm = !string.IsNullOrEmpty(InsDueToDt) ? Convert.ToDateTime(InsDueToDt) : DateTime.MinValue;
+                // A missing from-date or to-date is sent as DateTime.MinValue. The stored MM-dd-yy
+                // text is read with that pattern in the invariant culture, so a day-month device
+                // does not swap day and month. A value that cannot be parsed throws, is caught
+                // below, and leaves the remaining fields unset.
+                objBelriniaSearchWebParam.StartDttm = !string.IsNullOrEmpty(InsDueFromDt) ? DateTime.ParseExact(InsDueFromDt, "MM-dd-yy", CultureInfo.InvariantCulture) : DateTime.MinValue;
+                objBelriniaSearchWebParam.EndDttm = !string.IsNullOrEmpty(InsDueToDt) ? DateTime.ParseExact(InsDueToDt, "MM-dd-yy", CultureInfo.InvariantCulture) : DateTime.MinValue;
             }
             catch (Exception ex)
             {

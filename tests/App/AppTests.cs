@@ -85,6 +85,9 @@ namespace RemoteInspection.Tests.App
                 PickDate(menu, Resource.Id.btn_fdate, Resource.Id.btn_mlok, new DateTime(2026, 3, 20));
                 PickDate(menu, Resource.Id.btn_tdate, Resource.Id.btn_mlok, new DateTime(2026, 3, 25));
                 Assert.Equal("03-25-26", menu.ViewModel.InsDueToDt);
+                // The dues download's search sends the same dates.
+                menu.ViewModel.GetType().GetMethod("CreateSearchObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(menu.ViewModel, null);
+                Assert.Equal(new DateTime(2026, 3, 25), menu.ViewModel.objBelriniaSearchWebParam.EndDttm);
             }
             finally
             {
