@@ -419,7 +419,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// totalamt is a string and is passed through unparsed. Failures are swallowed.
+        /// totalamt is a string and is passed through unparsed. Failures are rethrown.
         /// </summary>
         public void UpdateSystemPenalty(long InvoiceID, string Notes, DateTime PenaltyStopDttm, string totalamt, long itemcodeid)
         {
@@ -431,7 +431,7 @@ namespace RemoteInspection.BL
             }
             catch (Exception exp)
             {
-                return;
+                throw exp;
             }
             finally
             {
@@ -558,7 +558,7 @@ namespace RemoteInspection.BL
         }
 
         /// <summary>
-        /// Unlike UpdateSystemPenalty, failures here are rethrown.
+        /// Failures are rethrown.
         /// </summary>
         public void RevertSystemPenalty(long InvoiceID)
         {

@@ -105,6 +105,16 @@ namespace RemoteInspection.Tests.BL
         }
 
         [Fact]
+        public void SystemPenaltyUpdate_AFailedWriteIsReported()
+        {
+            NewDB();
+            new DALUtil().Execute("INSERT INTO CRInvoice (InvoiceID, JurisID) VALUES (60, 1001)");
+            // the store refuses the update
+            new DALUtil().Execute("CREATE TRIGGER Full BEFORE UPDATE ON CRInvoice BEGIN SELECT RAISE(ABORT, 'full'); END");
+            Assert.ThrowsAny<Exception>(() => new CRInvoiceBL().UpdateSystemPenalty(60, "Paid late", DateTime.Today, "50", 3));
+        }
+
+        [Fact]
         public void ViolationHistory_IsStored()
         {
             NewDB();
