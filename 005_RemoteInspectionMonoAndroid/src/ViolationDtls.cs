@@ -2287,12 +2287,12 @@ namespace RemoteInspection.MonoAndroid
                 // DateTime.MinValue is shown as an empty deadline.
                 txt_dttm.Text = ViewModel.IHDeadLineDate == DateTime.MinValue ? "" : ViewModel.IHDeadLineDate.ToString("MM-dd-yy");
                 txt_dttmtime.Text = ViewModel.IHDeadLineTime;
-                // IsReInsDttm is cleared and IsTimeExtence is left unchanged, so the picked date
-                // goes to the deadline field unless a granted-until pick has left IsTimeExtence
-                // set.
+                // IsReInsDttm and IsTimeExtence are cleared, so the picked date goes to the
+                // deadline field even after a granted-until pick.
                 btn_date.Click += delegate (object c, EventArgs e)
                 {
                     IsReInsDttm = false;
+                    IsTimeExtence = false;
                     ShowDateTimeDialog();
                 };
                 // Unticking imminent hazard clears the three premises flags at once and writes
