@@ -2379,9 +2379,9 @@ namespace RemoteInspection.MonoAndroid
                 {
                     try
                     {
-                        // Cancel restores the button colour from the last confirmed state, not
-                        // from the boxes in the dialog.
-                        btn_imminent.SetTextColor(IsLocal ? Color.DarkGreen : Color.Black);
+                        // Cancel restores the button colour from the hazard flag in the view
+                        // model, not from the boxes in the dialog.
+                        btn_imminent.SetTextColor(ViewModel.IsImminentHazard > 0 ? Color.DarkGreen : Color.Black);
                         if (dialog != null)
                         {
                             dialog.Dismiss();
@@ -2422,7 +2422,7 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.IsImminentHazard = chk_imminent.Checked == true ? Convert.ToInt16("1") : Convert.ToInt16("0");
                 // IsLocal records that the user has confirmed the dialog, so reopening it keeps
                 // these values instead of reloading the saved violation.
-                IsLocal = chk_imminent.Checked;
+                IsLocal = true;
                 if (!string.IsNullOrEmpty(txt_dttm.Text))
                 {
                     et_vidabtdttm.Text = txt_dttm.Text;
@@ -2456,7 +2456,7 @@ namespace RemoteInspection.MonoAndroid
                     ViewModel.IsPremRemoved = chk_removed.Checked == true ? Convert.ToInt16("1") : Convert.ToInt16("0");
                     et_vidabtdttm.Text = AppGlobal.InsReInsDttm.ToString("MM-dd-yy");
                 }
-                btn_imminent.SetTextColor(IsLocal ? Color.DarkGreen : Color.Black);
+                btn_imminent.SetTextColor(ViewModel.IsImminentHazard > 0 ? Color.DarkGreen : Color.Black);
             }
             catch (Exception ex)
             {

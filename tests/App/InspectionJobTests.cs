@@ -48,6 +48,18 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void AnImminentHazardUntickedOnASavedViolationStaysUntickedWhenReopened()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(Started.Take(12)).ToArray(),
+                    "click btn_imminent", "check chkimminent", "click btn_date", "dialog Dateok", "click btnok", "click btn_vidsavereturn", "wait", "wait",
+                    "item pi_list 0", "wait", "wait", "click btn_imminent", "check chkimminent", "click btnok", "click btn_imminent", "screen");
+                Assert.Contains("chkimminent CheckBox [ ]", shown);
+            }
+        }
+
+        [Fact]
         public void AStartedInspectionCanNoLongerBeMarkedNoEntryOrCancelled()
         {
             using (var device = new DeviceSession())
