@@ -2903,8 +2903,9 @@ namespace RemoteInspection.MonoAndroid
         }
         /// <summary>
         /// Sets the page buttons after a page arrives. A page of fewer than 25 rows is taken as the
-        /// last, so Next is disabled. An empty page steps Index back one. The label shows Index +
-        /// 1, so page 0 reads "1".
+        /// last, so Next is disabled. An empty page steps Index and the row offset back one page and
+        /// keeps the page still shown as the current one. The label shows Index + 1, so page 0 reads
+        /// "1".
         /// </summary>
         private void BindingViolList()
         {
@@ -2936,8 +2937,11 @@ namespace RemoteInspection.MonoAndroid
                 else
                 {
 
-                    // An empty result undoes the forward step that requested it. From page 0 this
-                    // leaves Index at -1, so the label shows 0.
+                    // An empty result undoes the forward step that requested it, so Previous moves
+                    // back from the page still shown. From page 0 this leaves Index at -1, so the
+                    // label shows 0.
+                    PageIndex = PageIndex - 25;
+                    objInsViolCodeList = InsViolCodeListData;
                     if (Index > 1)
                     {
                         Index--;
