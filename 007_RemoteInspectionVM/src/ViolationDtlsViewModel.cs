@@ -1704,14 +1704,13 @@ namespace RemoteInspection.VM
                         if (IsViolationImageUpdate)
                         {
                             DoUpdateAttachments(objInsVioltn.ViolationID);
-                            // The photo is cleared after an update, but not after a fresh
-                            // attachment insert in this branch.
                             ViolationImage = string.Empty;
                         }
 
                         else
                         {
                             DoSaveAttachments(objInsVioltn.ViolationID);
+                            ViolationImage = string.Empty;
                         }
                     }
                     else

@@ -160,6 +160,21 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
+        public void SaveAndDuplicateOfASavedViolationClearsItsNewPhoto()
+        {
+            Start(10);
+            AppGlobal.SelectedViolation = SaveViolation();
+            AppGlobal.IsEditViolation = 1;
+            // A photo held on screen before the saved violation's load finds none stored.
+            ViolationDtlsViewModel edit = new ViolationDtlsViewModel { ViolationImage = "photo" };
+            edit.cmdChkIsFromEdit.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => edit.IsViolationImageExist, 30000));
+            edit.cmdSaveNDuplicateClicked.Execute(null);
+            Assert.True(SpinWait.SpinUntil(() => AppGlobal.IsEditViolation == 0, 30000), edit.NavagationErrorMsg);
+            Assert.Equal("", edit.ViolationImage);
+        }
+
+        [Fact]
         public void TheNextStartedInspectionStampsItsDueWithItsOwnHistory()
         {
             Start(10);
