@@ -2110,10 +2110,8 @@ namespace RemoteInspection.VM
                             }
                             else
                             {
-                                // Every iteration inspects CurrentDueList[0] in the else arm, not
-                                // item i, so with a non-"11" first due the same assignment
-                                // repeats. The last matching due decides the mode, because each
-                                // pass overwrites AppGlobal.InspectionType.
+                                // The last matching due decides the mode, because each pass
+                                // overwrites AppGlobal.InspectionType.
                                 for (int i = 0; i < AppGlobal.CurrentDueList.Count; i++)
                                 {
                                     if (AppGlobal.CurrentDueList[i].InsType == "11")
@@ -2134,7 +2132,7 @@ namespace RemoteInspection.VM
                                             }
                                             else if (string.IsNullOrEmpty(InspectionViolSeqTypeCode))
                                             {
-                                                InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[0].InsSysType;
+                                                InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[i].InsSysType;
                                             }
                                         }
                                         else
@@ -2146,15 +2144,15 @@ namespace RemoteInspection.VM
                                             }
                                             else if (string.IsNullOrEmpty(InspectionViolSeqTypeCode))
                                             {
-                                                InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[0].InsSysType;
+                                                InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[i].InsSysType;
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        if (AppGlobal.CurrentDueList[0].InsType == "10" || AppGlobal.UserInsTypes.Contains(AppGlobal.CurrentDueList[0].InsType))
+                                        if (AppGlobal.CurrentDueList[i].InsType == "10" || AppGlobal.UserInsTypes.Contains(AppGlobal.CurrentDueList[i].InsType))
                                         {
-                                            InspectionTypeCodeOriginalDue = AppGlobal.CurrentDueList[0].InsType;
+                                            InspectionTypeCodeOriginalDue = AppGlobal.CurrentDueList[i].InsType;
                                             AppGlobal.InspectionType = -5;
                                         }
                                     }

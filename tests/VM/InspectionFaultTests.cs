@@ -175,6 +175,16 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
+        public void ANewViolationTakesTheCurrentDueOfType10WhenItIsNotTheFirst()
+        {
+            Start(10);
+            AppGlobal.CurrentDueList.Add(new InsDue { InsDueID = 21, RegID = 10, InsType = "10" });
+            AppGlobal.IsEditViolation = 0;
+            AppGlobal.InspectionType = -2;
+            Assert.Equal(21, new ViolationDtlsViewModel { InspectionTypeCode = "10" }.CreateViolationObj().InsDueID);
+        }
+
+        [Fact]
         public void TheNextStartedInspectionStampsItsDueWithItsOwnHistory()
         {
             Start(10);
