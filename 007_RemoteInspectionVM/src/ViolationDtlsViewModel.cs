@@ -199,7 +199,8 @@ namespace RemoteInspection.VM
         }
         /// <summary>
         /// A finalizer that only nulls references. It runs on the GC thread at an unpredictable
-        /// time and does not unsubscribe from AppGlobal events.
+        /// time and does not unsubscribe from AppGlobal events. Only the screen created last
+        /// resets the shared penalty fields, so an older screen collected later leaves them to it.
         /// </summary>
         ~ViolationDtlsViewModel()
         {
@@ -238,8 +239,11 @@ namespace RemoteInspection.VM
 
             this.evtViolationCodedList1 = null;
 
-            InspectionTypeSelectedFromPenalty = "";
-            IsInspectionTypeDisabledFromPenalty = false;
+            if (ScreenNo == LastScreenNo)
+            {
+                InspectionTypeSelectedFromPenalty = "";
+                IsInspectionTypeDisabledFromPenalty = false;
+            }
 
 
             }
@@ -3224,11 +3228,13 @@ namespace RemoteInspection.VM
         }
 
         /// <summary>
-        /// Static, so these values persist across screen instances until DestoryObjects resets the
-        /// first two. The selected code is never reset there.
+        /// Static, so these values persist across screen instances until DestoryObjects of the
+        /// screen created last resets the first two. The selected code is never reset there.
         /// </summary>
         public static bool IsInspectionTypeDisabledFromPenalty = false;
         public static string InspectionTypeSelectedFromPenalty = "";
+        private static int LastScreenNo;
+        private readonly int ScreenNo = ++LastScreenNo;
 
 
         public static string IsInspectionTypeSelectedCodeFromPenalty = "";

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Belrinia.Global.Device.DAL;
 using InspectionServer;
@@ -20,7 +21,9 @@ namespace RemoteInspection.Tests.VM
     /// <summary>
     /// The faults that jobs 5 and 7 rest on: a violation without a time extension is loaded again and
     /// reaches the server, one upload tap sends every completed inspection, a started inspection's
-    /// due is stamped with its own history, and its minutes are counted across the hour mark.
+    /// due is stamped with its own history, and its minutes are counted across the hour mark; save and
+    /// duplicate drops the saved photo, a new violation takes its own due and a violation screen keeps
+    /// the type the penalty screen hands it.
     /// </summary>
     [Collection("In process")]
     public class InspectionFaultTests
@@ -183,6 +186,24 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.InspectionType = -2;
             Assert.Equal(21, new ViolationDtlsViewModel { InspectionTypeCode = "10" }.CreateViolationObj().InsDueID);
         }
+
+        [Fact]
+        public void AnOlderViolationScreenCollectedLaterLeavesThePenaltyTypeToTheNewOne()
+        {
+            Start(10);
+            LeaveViolationScreen();
+            // The penalty screen hands its inspection type to the violation screen it opens.
+            ViolationDtlsViewModel.InspectionTypeSelectedFromPenalty = "Penalty type";
+            ViolationDtlsViewModel screen = new ViolationDtlsViewModel();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            screen.DoSetInspectionType();
+            ViolationDtlsViewModel.InspectionTypeSelectedFromPenalty = "";
+            Assert.Equal("Penalty type", screen.InspectionType);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void LeaveViolationScreen() => new ViolationDtlsViewModel();
 
         [Fact]
         public void TheNextStartedInspectionStampsItsDueWithItsOwnHistory()
