@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -1888,9 +1889,11 @@ namespace RemoteInspection.VM
                 objInsMaster.AptNo = AptNo;
                 objInsMaster.RangeID = RangeID;
                 objInsMaster.BuildStatus = BuisinessStatusCode;
-                // RegDate is parsed with the current culture. An empty or unparsable value throws.
-                // The error is reported, and the partly filled object is still returned.
-                objInsMaster.RegDttm = System.Convert.ToDateTime(RegDate);
+                // RegDate is read with the M/d/yyyy pattern the date picker writes, in the invariant
+                // culture, so a day-month device neither swaps day and month nor fails on days
+                // above 12. An empty value, which CheckforRegNameInfo keeps out, throws; the error
+                // is reported, and the partly filled object is still returned.
+                objInsMaster.RegDttm = DateTime.ParseExact(RegDate, "M/d/yyyy", CultureInfo.InvariantCulture);
                 objInsMaster.City = AddContactCity;
                 objInsMaster.State = AddContactStateCode;
                 objInsMaster.Zip = AddContactZip;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -101,6 +102,22 @@ namespace RemoteInspection.Tests.VM
             LoginViewModel login = new LoginViewModel { UserName = "", Password = "fire2026" };
             login.cmdLoginClicked.Execute(null);
             Assert.Equal("User Name & Password required.", login.StatusMsg);
+        }
+
+        [Fact]
+        public void AddRegistration_ThePickedDateIsReadAsMonthDayYearOnADayMonthDevice()
+        {
+            AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                Assert.Equal(new DateTime(2026, 12, 25), new AddNewRegistrationViewModel { RegDate = "12/25/2026" }.CreateInsMasterObject().RegDttm);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
