@@ -349,9 +349,9 @@ namespace RemoteInspection.VM
             {
                 objInspectionPacketBL = new InspectionPacketBL();
                 objInsPermitInspectionBL = new InsPermitInspectionBL();
-                // The permit inspection is looked up from the currently selected registration, not
-                // from RefID.
-                objInsPermitInspection = objInsPermitInspectionBL.Select(AppGlobal.SelectedRegistration);
+                // A permit inspection's history RefID is its PermitInspectionID, so the item's own
+                // record is looked up from RefID.
+                objInsPermitInspection = objInsPermitInspectionBL.Select(RefID);
                 long iPermitInspectionID = objInsPermitInspection.PermitInspectionID;
                 if (AppGlobal.Is2018 >= 2 && AppGlobal.Is2018 == 4)
                 {

@@ -7,6 +7,13 @@ namespace RemoteInspection.Tests.App
     public class UploadJobTests
     {
         static readonly string[] Upload = { "click upload_btn", "wait", "dialog ok_btn", "wait", "wait", "wait", "wait", "screen" };
+        // The permit inspection of the South zone passed with its QA form done, back on the list.
+        static readonly string[] PermitInspected = DeviceSession.Downloaded("South zone").Concat(new[]
+        {
+            "click permit_btn", "wait", "wait", "item List_pi 0", "wait", "click btn_inspection", "wait", "wait", "click PI_Pass", "wait",
+            "click qaform", "wait", "wait", "click btn_YES", "click btn_YES 1", "click done_btn", "wait", "wait",
+            "type PIS_RC_Inspectorname Dana Moreno", "click done_btn", "wait", "wait",
+        }).ToArray();
 
         [Fact]
         public void EditedPropertyDetailsGoUpAndTheRegistrationIsKept()
@@ -27,15 +34,23 @@ namespace RemoteInspection.Tests.App
         {
             using (var device = new DeviceSession())
             {
-                string shown = device.Run(DeviceSession.Downloaded("South zone").Concat(new[]
-                {
-                    "click permit_btn", "wait", "wait", "item List_pi 0", "wait", "click btn_inspection", "wait", "wait", "click PI_Pass", "wait",
-                    "click qaform", "wait", "wait", "click btn_YES", "click btn_YES 1", "click done_btn", "wait", "wait",
-                    "type PIS_RC_Inspectorname Dana Moreno", "click done_btn", "wait", "wait", "back", "wait",
-                }).Concat(Upload).ToArray());
+                string shown = device.Run(PermitInspected.Concat(new[] { "back", "wait" }).Concat(Upload).ToArray());
                 Assert.Contains("RetrieveCompletedInspectedPermitID Count is:1", shown);
                 Assert.Contains("All Data Uploaded to server", shown);
                 Assert.Contains("CompletedInspectionCount TextView \"0\"", shown.Substring(shown.LastIndexOf("activity MenuView")));
+            }
+        }
+
+        [Fact]
+        public void APermitInspectionGoesUpAfterARegistrationWasOpened()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(PermitInspected.Concat(new[]
+                {
+                    "item List_pi 0", "wait", "click btn_registration", "wait", "wait", "back", "wait", "wait", "back", "wait",
+                }).Concat(Upload).ToArray());
+                Assert.Contains("All Data Uploaded to server", shown);
             }
         }
 
