@@ -308,7 +308,7 @@ namespace RemoteInspection.VM
                 else if (DBVn == 202002)
                 {
                     AppGlobal.DBVersion = true;
-                    AppGlobal.Is2018 = 2;
+                    AppGlobal.Is2018 = 4;
                 }
                 else if (DBVn.ToString().Contains("2018"))
                 {
@@ -430,8 +430,6 @@ namespace RemoteInspection.VM
                         }
                         else if (DBVn == 202002)
                         {
-                            // This maps 202002 to 4, while CheckDBStatus maps the same value to 2,
-                            // so Is2018 depends on which path set it.
                             AppGlobal.DBVersion = true; AppGlobal.Is2018 = 4;
                         }
                         else

@@ -105,6 +105,21 @@ namespace RemoteInspection.Tests.VM
         }
 
         [Fact]
+        public void Login_DataVersion202002ReadFromTheDeviceSetsTheSameLayoutAsTheWebLogon()
+        {
+            AppGlobal.DBVersionn = 202002;
+            try
+            {
+                new LoginViewModel().CheckDBStatus();
+                Assert.Equal((int)AppData.Is2018.PartialNJ2020, AppGlobal.Is2018);
+            }
+            finally
+            {
+                AppGlobal.Is2018 = 0;
+            }
+        }
+
+        [Fact]
         public void AddRegistration_ThePickedDateIsReadAsMonthDayYearOnADayMonthDevice()
         {
             AppGlobal.objCurLogOn = new LogOnResponse { PFID = 501, iJurisID = 1001, sSessionID = "S1" };
