@@ -822,63 +822,67 @@ namespace RemoteInspection.MonoAndroid
             if (PrintProgress != null) { PrintProgress.Dismiss(); }
             PrintProgress = ProgressDialog.Show(this, "  Setting  ", " loading...", true);
             PrintProgress.SetCanceledOnTouchOutside(false);
-            Geocoder geocoder = new Geocoder(this);
-            XmlDocument doc = null;
-            WebClient client = null;
-            try
+            // The lookup runs off the UI thread, so the screen stays live and the progress dialog shows.
+            System.Threading.Tasks.Task.Run(() =>
             {
-                // When no Geocoder is present, nothing happens: no coordinates are set and no
-                // message is shown. Only an exception leads to the HTTP fallback.
-                if (Geocoder.IsPresent)
-                {
-                    IList<Android.Locations.Address> addresslist = geocoder.GetFromLocationName(txt_location.Text, 1);
-
-                    // An empty result list throws here. That sends the lookup to the HTTP fallback
-                    // in the catch.
-                    ViewModel.Latitude = addresslist[0].Latitude.ToString();
-                    ViewModel.Longitude = addresslist[0].Longitude.ToString();
-                }
-            }
-            catch (System.Exception)
-            {
-                // Fallback used only when the platform Geocoder throws. The address is escaped so
-                // that spaces and symbols stay inside the query value.
-                string url = "http://maps.googleapis.com/maps/api/geocode/xml?address='" + System.Uri.EscapeDataString(txt_location.Text ?? "") + "'&sensor=false";
-                client = new WebClient();
-                doc = new XmlDocument();
-
+                Geocoder geocoder = new Geocoder(this);
+                XmlDocument doc = null;
+                WebClient client = null;
                 try
                 {
-                    string xmlFormat = "";
-                    xmlFormat = client.DownloadString(url);
-                    doc.LoadXml(xmlFormat);
-                    if (!string.IsNullOrEmpty(doc.InnerText))
+                    // When no Geocoder is present, nothing happens: no coordinates are set and no
+                    // message is shown. Only an exception leads to the HTTP fallback.
+                    if (Geocoder.IsPresent)
                     {
-                        // ZERO_RESULTS is checked against the InnerText of the whole document.
-                        // When results exist, the coordinates come from the first result node.
-                        if (doc.InnerText != "ZERO_RESULTS")
-                        {
-                            ViewModel.Latitude = Convert.ToDouble(doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lat").InnerText, System.Globalization.CultureInfo.InvariantCulture).ToString();
-                            ViewModel.Longitude = Convert.ToDouble(doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lng").InnerText, System.Globalization.CultureInfo.InvariantCulture).ToString();
-                        }
-                        else
-                        {
-                            ViewModel.DoNotAllowSetting(" Address is not valid ");
-                        }
+                        IList<Android.Locations.Address> addresslist = geocoder.GetFromLocationName(txt_location.Text, 1);
+
+                        // An empty result list throws here. That sends the lookup to the HTTP fallback
+                        // in the catch.
+                        ViewModel.Latitude = addresslist[0].Latitude.ToString();
+                        ViewModel.Longitude = addresslist[0].Longitude.ToString();
                     }
                 }
-                catch (System.Exception ex)
+                catch (System.Exception)
                 {
-                    ViewModel.DoNotAllowSetting(" Address is not valid " + ex.Message);
+                    // Fallback used only when the platform Geocoder throws. The address is escaped so
+                    // that spaces and symbols stay inside the query value.
+                    string url = "http://maps.googleapis.com/maps/api/geocode/xml?address='" + System.Uri.EscapeDataString(txt_location.Text ?? "") + "'&sensor=false";
+                    client = new WebClient();
+                    doc = new XmlDocument();
+
+                    try
+                    {
+                        string xmlFormat = "";
+                        xmlFormat = client.DownloadString(url);
+                        doc.LoadXml(xmlFormat);
+                        if (!string.IsNullOrEmpty(doc.InnerText))
+                        {
+                            // ZERO_RESULTS is checked against the InnerText of the whole document.
+                            // When results exist, the coordinates come from the first result node.
+                            if (doc.InnerText != "ZERO_RESULTS")
+                            {
+                                ViewModel.Latitude = Convert.ToDouble(doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lat").InnerText, System.Globalization.CultureInfo.InvariantCulture).ToString();
+                                ViewModel.Longitude = Convert.ToDouble(doc.SelectSingleNode("GeocodeResponse/result/geometry/location/lng").InnerText, System.Globalization.CultureInfo.InvariantCulture).ToString();
+                            }
+                            else
+                            {
+                                ViewModel.DoNotAllowSetting(" Address is not valid ");
+                            }
+                        }
+                    }
+                    catch (System.Exception ex)
+                    {
+                        ViewModel.DoNotAllowSetting(" Address is not valid " + ex.Message);
+                    }
                 }
-            }
-            finally
-            {
-                // The progress dialog is always dismissed here, even when the lookup fails.
-                if (PrintProgress != null) { PrintProgress.Dismiss(); }
-                doc = null;
-                client = null;
-            }
+                finally
+                {
+                    // The progress dialog is always dismissed here, even when the lookup fails.
+                    RunOnUiThread(() => { if (PrintProgress != null) { PrintProgress.Dismiss(); } });
+                    doc = null;
+                    client = null;
+                }
+            });
         }
         /// <summary>
         /// One dialog is shared by three confirmations. ButtonType 1 clears local data, 2 clears

@@ -124,6 +124,18 @@ namespace RemoteInspection.Tests.App
             }
         }
 
+        [Fact]
+        public void LatLongLookupReturnsWithItsProgressShownUntilItEnds()
+        {
+            StartApp().FindViewById<Button>(Resource.Id.btn_toolicon).PerformClick();
+            Settle(() => Host.Current is SettingScreen);
+            Host.Current.FindViewById<EditText>(Resource.Id.txt_SetLocAddr).Text = "120 MAIN ST";
+            Host.Current.FindViewById<Button>(Resource.Id.btn_Setting_ll).PerformClick();
+            Assert.IsType<ProgressDialog>(Host.Dialogs.LastOrDefault());
+            Settle(() => Host.Dialogs.Count == 0);
+            Assert.Empty(Host.Dialogs);
+        }
+
         /// <summary>An inspector logged in whose local database is already there (a fresh one with 004's tables).</summary>
         static void LoggedInWithLocalDatabase()
         {
