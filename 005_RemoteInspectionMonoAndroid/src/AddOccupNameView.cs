@@ -754,7 +754,7 @@ namespace RemoteInspection.MonoAndroid
                 {
                      var RegNo = AllParentRegList[i].RegNo;
 
-                    var objInsMaster = ViewModel.objInsMasterList.objInsMasterList.Find(x => x.RegNo != RegNo);
+                    var objInsMaster = ViewModel.objInsMasterList.objInsMasterList.Find(x => x.RegNo == RegNo && x.RegNo != AppGlobal.SelectedRegistrationData.RegNo);
                     // The picker is closed and nulled before the confirmation opens, so the next
                     // click on Parent Registration rebuilds it from the first page.
                     if (ParentRegDialog != null)

@@ -80,6 +80,18 @@ namespace RemoteInspection.Tests.App
                 Assert.Contains("txt_fffgpm TextView \"100\"", floors);
             }
         }
+
+        [Fact]
+        public void TheOnlyOtherRegistrationIsTakenAsTheNewOccupancysParent()
+        {
+            using (var device = new DeviceSession())
+            {
+                string shown = device.Run(DeviceSession.Downloaded("North zone"), "item List_pi 0", "wait", "click btn_registration", "wait", "wait",
+                    "check chk_regclosed", "type et_reasondesc Business sold", "click btn_closedddtm", "dialog OK", "click btn_chocc", "wait", "wait",
+                    "dialog btn_ok", "click btn_chocc", "wait", "wait", "dialog NoParentReg", "click btn_parentreg", "wait", "wait", "item gv_ViewOccuCodes 0", "wait", "screen");
+                Assert.Contains("Do you want to update the parent registration address as the base address?", shown);
+            }
+        }
     }
 
     /// <summary>Job 10's save on a device whose culture puts the day before the month.</summary>
