@@ -89,8 +89,8 @@ namespace RemoteInspection.MonoAndroid
             // Every parameter is marked required, so every label below is drawn in red.
             IsParamReq[position] = "TRUE";
 
-            // Reset before the type branch so a recycled Boolean row does not keep its old tick.
-            ViewHolder.chk_bool.Checked = false;
+            // Set before the type branch from this position's value, so a recycled row shows its own tick.
+            ViewHolder.chk_bool.Checked = ParamValues[position] == "true";
             ViewHolder.chk_bool = rowView.FindViewById<CheckBox>(Resource.Id.chk_bool);
             ViewHolder.chk_yes = rowView.FindViewById<CheckBox>(Resource.Id.chk_yes);
             ViewHolder.chk_no = rowView.FindViewById<CheckBox>(Resource.Id.chk_no);
@@ -186,6 +186,7 @@ namespace RemoteInspection.MonoAndroid
                 ((sender, evtarg) =>
                 {
                     var Checked = (ViewHolder.chk_bool.Checked) ? "true" : "false";
+                    ParamValues[position] = Checked;
                     if (ViewHolder.chk_bool.Checked)
                     {
                         if (evtPromptAdapterCall != null)

@@ -136,6 +136,18 @@ namespace RemoteInspection.Tests.App
             Assert.Empty(Host.Dialogs);
         }
 
+        [Fact]
+        public void ATickedYesNoParameterStaysTickedWhenItsRowIsDrawnAgain()
+        {
+            var login = StartApp();
+            var grid = new GridView(login) { Adapter = new ParamAdapter(login, new[] { "a;T:Boolean;b;N:Signed" }) };
+            grid.LayoutRows();
+            var box = grid.GetChildAt(0).FindViewById<CheckBox>(Resource.Id.chk_bool);
+            box.PerformClick();
+            grid.LayoutRows();
+            Assert.True(box.Checked);
+        }
+
         /// <summary>An inspector logged in whose local database is already there (a fresh one with 004's tables).</summary>
         static void LoggedInWithLocalDatabase()
         {
