@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Belrinia.Global.Device.DAL;
 using RemoteInspection.DB;
+using RemoteInspection.DB.Android;
 using ZENDATRO.Phoenix.Object.Inspection;
 using Xunit;
 
@@ -80,5 +81,20 @@ namespace RemoteInspection.Tests.DB
             Assert.Equal(60, staff.Single(pf => pf.PFID == 7).HoursWrk);
             Assert.Equal(90, staff.Single(pf => pf.PFID == 8).HoursWrk);
         }
+
+        [Fact]
+        public void ApprovalDeviceUpdate_KeepsTheCreationTime()
+        {
+            TestDB.Create();
+            new DALUtil().Execute("insert into BelriniaApproval (ApprovalID, JurisID, CreatedDttm) values (60, 1, '2026-01-05 08:00:00')");
+            BelriniaApproval approval = new BelriniaApprovalDB().Select(60);
+            approval.RptStatus = "A";
+
+            DALUtil dal = new DALUtil();
+            new BelriniaApprovalDB().DeviceUpdateApprovalLog(ref dal, approval);
+
+            Assert.Equal(new DateTime(2026, 1, 5, 8, 0, 0), new BelriniaApprovalDB().Select(60).CreatedDttm);
+        }
+
     }
 }

@@ -375,9 +375,9 @@ namespace RemoteInspection.DB.Android
                 objParamList.Add("IsSign", objBelriniaApproval.IsSign, objBelriniaApproval.IsSignIsNull);
                 objParamList.Add("AppRptData", objBelriniaApproval.AppRptData, objBelriniaApproval.AppRptDataIsNull);
                 objParamList.Add("CreatedPFID", objBelriniaApproval.CreatedPFID);
-                // CreatedDttm is reset to the current local time on each update, the same as in
-                // Update.
-                objParamList.Add("CreatedDttm", DateTime.Now, DALDBType.DateTime, 0);
+                // CreatedDttm and CreatedPFID are taken from the object, the same as in Update, so
+                // they keep the creation values the object carries.
+                objParamList.Add("CreatedDttm", objBelriniaApproval.CreatedDttm, DALDBType.DateTime, 0);
 
                 // The match is by ApprovalID only. The body is the same as Update, so changes to
                 // one should be made to the other as well.
