@@ -96,5 +96,16 @@ namespace RemoteInspection.Tests.DB
             Assert.Equal(new DateTime(2026, 1, 5, 8, 0, 0), new BelriniaApprovalDB().Select(60).CreatedDttm);
         }
 
+        [Fact]
+        public void ApprovalDeviceUpdate_StoresTheLockingMember()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            dal.Execute("insert into BelriniaApproval (ApprovalID, JurisID) values (61, 1)");
+
+            new BelriniaApprovalDB().DeviceUpdateApprovalLog(ref dal, new BelriniaApproval { ApprovalID = 61, JurisID = 1, LockPFID = 9 });
+
+            Assert.Equal(9, new BelriniaApprovalDB().Select(61).LockPFID);
+        }
     }
 }

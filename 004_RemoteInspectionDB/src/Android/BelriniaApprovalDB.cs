@@ -307,9 +307,9 @@ namespace RemoteInspection.DB.Android
                 objParamList.Add("AppDttm", objBelriniaApproval.AppDttm, objBelriniaApproval.AppDttmIsNull);
                 objParamList.Add("SecondAppPFID", objBelriniaApproval.SecondAppPFID, objBelriniaApproval.SecondAppPFIDIsNull);
                 objParamList.Add("SecondAppDttm", objBelriniaApproval.SecondAppDttm, objBelriniaApproval.SecondAppDttmIsNull);
-                // Same as Insert: LockDttm is gated by LockPFIDIsNull, and LockPFID is not
-                // written.
-                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockPFIDIsNull);
+                // LockPFID and LockDttm are each written with their own null flag, the same as in Insert.
+                objParamList.Add("LockPFID", objBelriniaApproval.LockPFID, objBelriniaApproval.LockPFIDIsNull);
+                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockDttmIsNull);
                 objParamList.Add("RejCount", objBelriniaApproval.RejCount, objBelriniaApproval.RejCountIsNull);
                 objParamList.Add("SvrPFID", objBelriniaApproval.SvrPFID, objBelriniaApproval.SvrPFIDIsNull);
                 objParamList.Add("SvrDiv", objBelriniaApproval.SvrDiv, objBelriniaApproval.SvrDivIsNull);
@@ -363,9 +363,9 @@ namespace RemoteInspection.DB.Android
                 objParamList.Add("AppDttm", objBelriniaApproval.AppDttm, objBelriniaApproval.AppDttmIsNull);
                 objParamList.Add("SecondAppPFID", objBelriniaApproval.SecondAppPFID, objBelriniaApproval.SecondAppPFIDIsNull);
                 objParamList.Add("SecondAppDttm", objBelriniaApproval.SecondAppDttm, objBelriniaApproval.SecondAppDttmIsNull);
-                // Same as Insert: LockDttm is gated by LockPFIDIsNull, and LockPFID is not
-                // written.
-                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockPFIDIsNull);
+                // LockPFID and LockDttm are each written with their own null flag, the same as in Insert.
+                objParamList.Add("LockPFID", objBelriniaApproval.LockPFID, objBelriniaApproval.LockPFIDIsNull);
+                objParamList.Add("LockDttm", objBelriniaApproval.LockDttm, objBelriniaApproval.LockDttmIsNull);
                 objParamList.Add("RejCount", objBelriniaApproval.RejCount, objBelriniaApproval.RejCountIsNull);
                 objParamList.Add("SvrPFID", objBelriniaApproval.SvrPFID, objBelriniaApproval.SvrPFIDIsNull);
                 objParamList.Add("SvrDiv", objBelriniaApproval.SvrDiv, objBelriniaApproval.SvrDivIsNull);
