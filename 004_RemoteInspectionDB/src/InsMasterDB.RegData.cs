@@ -78,6 +78,8 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(regReader.GetValue(4))) objMaster.BuildStatus = regReader.GetString(4);
 
+                        if (DALUtil.IsValueNull(regReader.GetValue(5))) objMaster.RegDttm = Convert.ToDateTime(regReader.GetValue(5));
+
                         if (DALUtil.IsValueNull(regReader.GetValue(6))) objMaster.Location = regReader.GetString(6);
 
                         if (DALUtil.IsValueNull(regReader.GetValue(7))) objMaster.StreetID = regReader.GetInt64(7);
@@ -152,8 +154,13 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(regReader.GetValue(40))) objMaster.CreatedPFID = regReader.GetInt64(40);
 
-                        // Custom1 is gated on columns 41, 43 and 44 together and is read from 44.
-                        if (DALUtil.IsValueNull(regReader.GetValue(41)) && DALUtil.IsValueNull(regReader.GetValue(43)) && DALUtil.IsValueNull(regReader.GetValue(44))) objMaster.Custom1 = regReader.GetString(44);
+                        if (DALUtil.IsValueNull(regReader.GetValue(41))) objMaster.CreatedDttm = Convert.ToDateTime(regReader.GetValue(41));
+
+                        if (DALUtil.IsValueNull(regReader.GetValue(42))) objMaster.ModifiedPFID = regReader.GetInt64(42);
+
+                        if (DALUtil.IsValueNull(regReader.GetValue(43))) objMaster.ModifiedDttm = Convert.ToDateTime(regReader.GetValue(43));
+
+                        if (DALUtil.IsValueNull(regReader.GetValue(44))) objMaster.Custom1 = regReader.GetString(44);
 
                         if (DALUtil.IsValueNull(regReader.GetValue(45))) objMaster.Custom2 = regReader.GetString(45);
 

@@ -31,5 +31,21 @@ namespace RemoteInspection.Tests.DB
             Assert.Equal(new DateTime(2027, 1, 15), reg.NextInsDttm.Date);
             Assert.Equal(new DateTime(2027, 3, 1), reg.NextDueDttm.Date);
         }
+
+        [Fact]
+        public void RegistrationWithoutModifiedDttm_KeepsItsStampsAndCustom1()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, RegNo = 10, RegDttm = new DateTime(2020, 5, 4), ModifiedPFID = 7, Custom1 = "C1" });
+            dal.Execute("update InsMaster set ModifiedDttm = null");
+
+            InsMaster reg = new InsMasterDB().GetRegData(10, 1);
+            Assert.Equal("C1", reg.Custom1);
+            Assert.Equal(7, reg.ModifiedPFID);
+            Assert.NotEqual(DateTime.MinValue, reg.CreatedDttm);
+            Assert.Equal(new DateTime(2020, 5, 4), reg.RegDttm.Date);
+        }
+
     }
 }
