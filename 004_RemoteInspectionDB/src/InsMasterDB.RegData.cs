@@ -172,8 +172,9 @@ namespace RemoteInspection.DB
 
                         if (DALUtil.IsValueNull(regReader.GetValue(49))) objMaster.OtherMonth = regReader.GetString(49);
 
-                        // TrussRoof is gated on columns 50 and 51 and is read from 51.
-                        if (DALUtil.IsValueNull(regReader.GetValue(50)) && DALUtil.IsValueNull(regReader.GetValue(51))) objMaster.TrussRoof = regReader.GetString(51);
+                        if (DALUtil.IsValueNull(regReader.GetValue(50))) objMaster.InspectedDttm = Convert.ToDateTime(regReader.GetValue(50));
+
+                        if (DALUtil.IsValueNull(regReader.GetValue(51))) objMaster.TrussRoof = regReader.GetString(51);
 
                         if (DALUtil.IsValueNull(regReader.GetValue(52))) objMaster.City = regReader.GetString(52);
 

@@ -47,5 +47,16 @@ namespace RemoteInspection.Tests.DB
             Assert.Equal(new DateTime(2020, 5, 4), reg.RegDttm.Date);
         }
 
+        [Fact]
+        public void RegistrationTrussRoofAndInspectedDttm_AreEachRead()
+        {
+            TestDB.Create();
+            DALUtil dal = new DALUtil();
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 10, JurisID = 1, RegNo = 10, TrussRoof = "Y" });
+            new InsMasterDB().Insert(ref dal, new InsMaster { RegID = 11, JurisID = 1, RegNo = 11, InspectedDttm = new DateTime(2026, 2, 1) });
+
+            Assert.Equal("Y", new InsMasterDB().GetRegData(10, 1).TrussRoof);
+            Assert.Equal(new DateTime(2026, 2, 1), new InsMasterDB().GetRegData(11, 1).InspectedDttm.Date);
+        }
     }
 }
