@@ -671,7 +671,7 @@ namespace RemoteInspection.VM
                                                 if (!string.IsNullOrEmpty(InspectionViolSeqTypeCode))
                                                     InspectionViolSeqTypeCode = InspectionViolSeqTypeCode;
                                                 else
-                                                    InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[0].InsSysType;
+                                                    InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[j].InsSysType;
                                             }
                                         }
                                         else
@@ -686,17 +686,16 @@ namespace RemoteInspection.VM
                                                 if (!string.IsNullOrEmpty(InspectionViolSeqTypeCode))
                                                     InspectionViolSeqTypeCode = InspectionViolSeqTypeCode;
                                                 else
-                                                    InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[0].InsSysType;
+                                                    InspectionViolSeqTypeCode = AppGlobal.CurrentDueList[j].InsSysType;
                                             }
                                         }
                                         continue;
                                     }
-                                    // This checks due [0], not due [j], on every pass, so the
-                                    // result depends only on the first due; -5 links the violation
-                                    // to a due of the same type further down.
-                                    if (AppGlobal.CurrentDueList[0].InsType == "10" || AppGlobal.UserInsTypes.Contains(AppGlobal.CurrentDueList[0].InsType))
+                                    // -5 links the violation to a due of the same type further
+                                    // down.
+                                    if (AppGlobal.CurrentDueList[j].InsType == "10" || AppGlobal.UserInsTypes.Contains(AppGlobal.CurrentDueList[j].InsType))
                                     {
-                                        InspectionTypeCodeOriginalDue = AppGlobal.CurrentDueList[0].InsType;
+                                        InspectionTypeCodeOriginalDue = AppGlobal.CurrentDueList[j].InsType;
                                         AppGlobal.InspectionType = -5;
                                     }
                                 }

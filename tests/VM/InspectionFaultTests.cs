@@ -22,8 +22,8 @@ namespace RemoteInspection.Tests.VM
     /// The faults that jobs 5 and 7 rest on: a violation without a time extension is loaded again and
     /// reaches the server, one upload tap sends every completed inspection, a started inspection's
     /// due is stamped with its own history, and its minutes are counted across the hour mark; save and
-    /// duplicate drops the saved photo, a new violation takes its own due and a violation screen keeps
-    /// the type the penalty screen hands it.
+    /// duplicate drops the saved photo, a new violation, also from the checklist, takes its own due and
+    /// a violation screen keeps the type the penalty screen hands it.
     /// </summary>
     [Collection("In process")]
     public class InspectionFaultTests
@@ -185,6 +185,22 @@ namespace RemoteInspection.Tests.VM
             AppGlobal.IsEditViolation = 0;
             AppGlobal.InspectionType = -2;
             Assert.Equal(21, new ViolationDtlsViewModel { InspectionTypeCode = "10" }.CreateViolationObj().InsDueID);
+        }
+
+        [Fact]
+        public void AChecklistViolationOfType10TakesItsCurrentDueWhenItIsNotTheFirst()
+        {
+            Start(10);
+            AppGlobal.CurrentDueList.Add(new InsDue { InsDueID = 21, RegID = 10, InsType = "10" });
+            AppGlobal.InspectionType = -2;
+            // Type 10 picked on the checklist, one action ticked, Save and Return.
+            new ViolationCheckListViewModel { InspectionTypeCode = "10", IntimateCount = 1 }.InsertViolationFromUI(new[] { new CheckListData() });
+            Assert.True(SpinWait.SpinUntil(() => navigation.Shown.Count > 0, 30000));
+            using (IDataReader reader = new DALUtil().GetCursor("SELECT InsDueID FROM InsViolation WHERE RegID = 10"))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("21", reader.GetValue(0).ToString());
+            }
         }
 
         [Fact]
