@@ -21,6 +21,7 @@ namespace RemoteInspection.MonoAndroid
         string[] ParamNames;
         string[] ParamTypes;
         string[] IsParamReq;
+        string[] ParamValues;
 
         public static event PromptAdapterCall evtPromptAdapterCall;
         public static event ViewContactAdapterCall evtViewContactAdapterCall;
@@ -30,11 +31,12 @@ namespace RemoteInspection.MonoAndroid
             this.objactivity = objactivity;
             this.items = items;
 
-            // These arrays are filled by position during GetView, so an entry stays null until its
-            // row has been shown.
+            // These arrays are filled by position during GetView, and ParamValues when a yes/no box
+            // is clicked, so an entry stays null until then.
             ParamNames = new string[items.Length];
             ParamTypes = new string[items.Length];
             IsParamReq = new string[items.Length];
+            ParamValues = new string[items.Length];
         }
 
         public override long GetItemId(int position)
@@ -214,8 +216,8 @@ namespace RemoteInspection.MonoAndroid
 
                 ViewHolder.chk_yes.Click -= ViewHolder.ClickHandler;
                 ViewHolder.chk_no.Click -= ViewHolder.ClickHandler;
-                ViewHolder.chk_yes.Checked = false;
-                ViewHolder.chk_no.Checked = false;
+                ViewHolder.chk_yes.Checked = ParamValues[position] == "true";
+                ViewHolder.chk_no.Checked = ParamValues[position] == "false";
 
                     // This reports only a tick that is being set. Clearing a box sends nothing, so
                     // a parameter can end up with neither yes nor no ticked and the host is not
@@ -249,6 +251,7 @@ namespace RemoteInspection.MonoAndroid
                                 }
                             }
                         }
+                        ParamValues[position] = ViewHolder.chk_yes.Checked ? "true" : ViewHolder.chk_no.Checked ? "false" : null;
                     };
                     ViewHolder.chk_yes.Click += ViewHolder.ClickHandler;
                     ViewHolder.chk_no.Click += ViewHolder.ClickHandler;

@@ -1,4 +1,7 @@
 using System.Linq;
+using Android.App;
+using Android.Widget;
+using RemoteInspection.MonoAndroid;
 using Xunit;
 
 namespace RemoteInspection.Tests.App
@@ -89,6 +92,24 @@ namespace RemoteInspection.Tests.App
                 Assert.DoesNotMatch("btn_activitytype Button .*\\(disabled\\)", inspection);
                 Assert.Contains("btn_quit Button \"\" (disabled)", inspection);
             }
+        }
+    }
+
+    /// <summary>Job 20's parameter dialog: its rows as the list draws them (this server's reports ask for none).</summary>
+    [Collection("In process")]
+    public class PermitReportParameterTests
+    {
+        [Fact]
+        public void ATickedYesNoParameterStaysTickedWhenItsRowIsDrawnAgain()
+        {
+            Host.AppAssembly = typeof(Login).Assembly;
+            var report = new PermitReport();
+            var grid = new GridView(report) { Adapter = new PermitParamAdapter(report, new[] { "a;T:Boolean;b;N:Signed" }) };
+            grid.LayoutRows();
+            var yes = grid.GetChildAt(0).FindViewById<CheckBox>(Resource.Id.cbbyes);
+            yes.PerformClick();
+            grid.LayoutRows();
+            Assert.True(yes.Checked);
         }
     }
 }
