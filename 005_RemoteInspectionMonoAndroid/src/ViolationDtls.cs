@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -1687,9 +1688,9 @@ namespace RemoteInspection.MonoAndroid
                 // parsed.
                 if (!string.IsNullOrEmpty(ViewModel.TimeExtDttm) && ViewModel.TimeExtDttm != "01-01-01")
                 {
-                    nullvalue_DTTM = Convert.ToDateTime(ViewModel.TimeExtDttm);
-                    // Convert.ToDateTime parses with the current culture, so the stored text must
-                    // be in a form that culture accepts.
+                    nullvalue_DTTM = DateTime.ParseExact(ViewModel.TimeExtDttm, "MM-dd-yy", CultureInfo.InvariantCulture);
+                    // The view model and the granted-until picker both store the date as MM-dd-yy,
+                    // so it is read with that pattern under any culture.
                     ViewModel.TimeExtDttm = (nullvalue_DTTM != DateTime.MinValue ? nullvalue_DTTM.ToString("MM-dd-yy") : "");
                 }
                 if (ViewModel.Status == 0)
@@ -1776,7 +1777,8 @@ namespace RemoteInspection.MonoAndroid
                 EnableStatus();
                 // AbateDate is shown as MM-dd-yy. The placeholder "01-01-01" and any text that
                 // parses to DateTime.MinValue are replaced by today's date. Empty or null is
-                // copied as is.
+                // copied as is. A loaded violation stores MM-dd-yy, read under any culture; a new
+                // one holds the reinspection date in the current culture's short form.
                 if (!string.IsNullOrEmpty(ViewModel.AbateDate))
                 {
                     if (ViewModel.AbateDate == "01-01-01")
@@ -1785,7 +1787,7 @@ namespace RemoteInspection.MonoAndroid
                     }
                     else
                     {
-                        DateTime nullvalue_DTTM = Convert.ToDateTime(ViewModel.AbateDate);
+                        DateTime nullvalue_DTTM = DateTime.TryParseExact(ViewModel.AbateDate, "MM-dd-yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(ViewModel.AbateDate);
                         if (nullvalue_DTTM == DateTime.MinValue)
                         {
                             et_vidabtdttm.Text = System.DateTime.Now.ToString("MM-dd-yy");
@@ -2415,9 +2417,10 @@ namespace RemoteInspection.MonoAndroid
                 ViewModel.IsPremClosed = chk_closed.Checked == true ? Convert.ToInt16("1") : Convert.ToInt16("0");
                 ViewModel.IsPremRemoved = chk_removed.Checked == true ? Convert.ToInt16("1") : Convert.ToInt16("0");
                 ViewModel.IHRemoved = txt_removeddesc.Text;
-                // The deadline text must parse with the current culture. Callers only reach this
-                // line with non-empty text.
-                ViewModel.IHDeadLineDate = Convert.ToDateTime(txt_dttm.Text);
+                // The deadline is written as MM-dd-yy, so it is read with that pattern under any
+                // culture; other typed text must parse with the current culture. Callers only
+                // reach this line with non-empty text.
+                ViewModel.IHDeadLineDate = DateTime.TryParseExact(txt_dttm.Text, "MM-dd-yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime deadline) ? deadline : Convert.ToDateTime(txt_dttm.Text);
                 ViewModel.IHDeadLineTime = txt_dttmtime.Text;
                 ViewModel.IsImminentHazard = chk_imminent.Checked == true ? Convert.ToInt16("1") : Convert.ToInt16("0");
                 // IsLocal records that the user has confirmed the dialog, so reopening it keeps

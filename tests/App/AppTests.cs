@@ -97,6 +97,36 @@ namespace RemoteInspection.Tests.App
         }
 
         [Fact]
+        public void AHazardDeadlinePickedOnADayMonthDeviceIsKeptAsPicked()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                LoggedInWithLocalDatabase();
+                AppGlobal.AllRepositoryList = new RepositoryList();
+                AppGlobal.SelectedRegistrationData = new InsMaster();
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+                var screen = (ViolationDtls)Host.StartActivity(new Intent(Application.Context, typeof(ViolationDtls)), null, -1);
+                screen.FindViewById<Button>(Resource.Id.btn_imminent).PerformClick();
+                Dialog hazard = Host.Dialogs.Last();
+                ((CheckBox)hazard.FindViewById(Resource.Id.chkimminent)).PerformClick();
+                ((Button)hazard.FindViewById(Resource.Id.btn_date)).PerformClick();
+                Dialog picker = Host.Dialogs.Last();
+                ((DatePicker)picker.FindViewById(Resource.Id.datePicker1)).UpdateDate(2026, 11, 17);
+                ((Button)picker.FindViewById(Resource.Id.Dateok)).PerformClick();
+                ((Button)hazard.FindViewById(Resource.Id.btnok)).PerformClick();
+                Assert.Equal(new DateTime(2026, 12, 17), screen.ViewModel.IHDeadLineDate);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                AppGlobal.AllRepositoryList = null;
+                AppGlobal.SelectedRegistrationData = null;
+                LoggedOut();
+            }
+        }
+
+        [Fact]
         public void InspectionStartOpenedBeforeTenFollowsAPickedDate()
         {
             string zone = Environment.GetEnvironmentVariable("TZ");
