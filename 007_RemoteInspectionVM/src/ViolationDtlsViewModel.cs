@@ -8,6 +8,7 @@ using static Belrinia.Global.Device.State;
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace RemoteInspection.VM
@@ -78,6 +79,10 @@ namespace RemoteInspection.VM
         private DateTime _ViolabateDate;
         private DateTime _EndDttm = DateTime.Now.AddDays(1);
         private string _abateDate;
+        // AbateDate is written as MM-dd-yy by the screen and the loaders, MM-dd-yy HH:mm from a
+        // severity's days and MM-dd-yyyy for an abated violation; it is read in these forms under
+        // any culture, and a new violation's reinspection date in the current culture's short form.
+        private static readonly string[] AbateDateFormats = { "MM-dd-yy", "MM-dd-yy HH:mm", "MM-dd-yyyy" };
 
         private short _status;
         private short _isrecurring;
@@ -1915,20 +1920,20 @@ namespace RemoteInspection.VM
                         if (Status == 1)
                         {
                             // Status 1 forces the abate date to the inspection start date.
-                            // AbateDate must be set before the Convert.ToDateTime(AbateDate) call
-                            // further down so that the override reaches the record.
+                            // AbateDate must be set before it is read further down so that the
+                            // override reaches the record.
                             AbateDate = AppGlobal.InsStartDttm.ToString("MM-dd-yyyy");
                             ViolAbateDate = AppGlobal.InsStartDttm;
                         }
                         if (!string.IsNullOrEmpty(TimeExtDttm))
                         {
-                            EditobjInsVioltn.TimeExtDttm = Convert.ToDateTime(TimeExtDttm);
+                            EditobjInsVioltn.TimeExtDttm = DateTime.ParseExact(TimeExtDttm, "MM-dd-yy", CultureInfo.InvariantCulture);
                         }
 
-                        // Convert.ToDateTime throws FormatException on an empty or unparsable
-                        // AbateDate; the outer catch then returns a partly filled object. A null
-                        // AbateDate yields DateTime.MinValue instead.
-                        EditobjInsVioltn.AbateDttm = Convert.ToDateTime(AbateDate);
+                        // An empty or unparsable AbateDate throws FormatException; the outer catch
+                        // then returns a partly filled object. A null AbateDate yields
+                        // DateTime.MinValue instead.
+                        EditobjInsVioltn.AbateDttm = DateTime.TryParseExact(AbateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(AbateDate);
                         EditobjInsVioltn.InsType = InspectionTypeCode;
                         EditobjInsVioltn.Custom2 = InspectionType;
                         EditobjInsVioltn.IsDeviceDB = (short)1;
@@ -1970,11 +1975,11 @@ namespace RemoteInspection.VM
                         }
                         EditobjInsVioltn.IsTimeExt = IsTimeExt;
 
-                        EditobjInsVioltn.AbateDttm = Convert.ToDateTime(AbateDate);
+                        EditobjInsVioltn.AbateDttm = DateTime.TryParseExact(AbateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(AbateDate);
 
                         if (!string.IsNullOrEmpty(TimeExtDttm))
                         {
-                            EditobjInsVioltn.TimeExtDttm = Convert.ToDateTime(TimeExtDttm);
+                            EditobjInsVioltn.TimeExtDttm = DateTime.ParseExact(TimeExtDttm, "MM-dd-yy", CultureInfo.InvariantCulture);
                         }
 
                         // Convert.ToDecimal(null) returns 0, but an empty string throws. So an
@@ -2308,7 +2313,7 @@ namespace RemoteInspection.VM
                         ViolAbateDate = AppGlobal.InsStartDttm;
                     }
 
-                    objInsVioltn.AbateDttm = Convert.ToDateTime(AbateDate);
+                    objInsVioltn.AbateDttm = DateTime.TryParseExact(AbateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(AbateDate);
 
                     // New records only set penalties when text is present, so an empty amount is
                     // skipped rather than throwing as it does in the edit path.
@@ -2356,7 +2361,7 @@ namespace RemoteInspection.VM
                     objInsVioltn.CheckListID = AppGlobal.CurrentChecklistID;
                     if (!string.IsNullOrEmpty(TimeExtDttm))
                     {
-                        objInsVioltn.TimeExtDttm = Convert.ToDateTime(TimeExtDttm);
+                        objInsVioltn.TimeExtDttm = DateTime.ParseExact(TimeExtDttm, "MM-dd-yy", CultureInfo.InvariantCulture);
                     }
                 }
                 return objInsVioltn;

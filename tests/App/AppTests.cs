@@ -116,6 +116,7 @@ namespace RemoteInspection.Tests.App
                 ((Button)picker.FindViewById(Resource.Id.Dateok)).PerformClick();
                 ((Button)hazard.FindViewById(Resource.Id.btnok)).PerformClick();
                 Assert.Equal(new DateTime(2026, 12, 17), screen.ViewModel.IHDeadLineDate);
+                Assert.Equal(new DateTime(2026, 12, 17), screen.ViewModel.CreateViolationObj().AbateDttm);
             }
             finally
             {
