@@ -83,6 +83,10 @@ namespace RemoteInspection.VM
         // severity's days and MM-dd-yyyy for an abated violation; it is read in these forms under
         // any culture, and a new violation's reinspection date in the current culture's short form.
         private static readonly string[] AbateDateFormats = { "MM-dd-yy", "MM-dd-yy HH:mm", "MM-dd-yyyy" };
+        private static DateTime ReadAbateDate(string abateDate)
+        {
+            return DateTime.TryParseExact(abateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(abateDate);
+        }
 
         private short _status;
         private short _isrecurring;
@@ -1933,7 +1937,7 @@ namespace RemoteInspection.VM
                         // An empty or unparsable AbateDate throws FormatException; the outer catch
                         // then returns a partly filled object. A null AbateDate yields
                         // DateTime.MinValue instead.
-                        EditobjInsVioltn.AbateDttm = DateTime.TryParseExact(AbateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(AbateDate);
+                        EditobjInsVioltn.AbateDttm = ReadAbateDate(AbateDate);
                         EditobjInsVioltn.InsType = InspectionTypeCode;
                         EditobjInsVioltn.Custom2 = InspectionType;
                         EditobjInsVioltn.IsDeviceDB = (short)1;
@@ -1975,7 +1979,7 @@ namespace RemoteInspection.VM
                         }
                         EditobjInsVioltn.IsTimeExt = IsTimeExt;
 
-                        EditobjInsVioltn.AbateDttm = DateTime.TryParseExact(AbateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(AbateDate);
+                        EditobjInsVioltn.AbateDttm = ReadAbateDate(AbateDate);
 
                         if (!string.IsNullOrEmpty(TimeExtDttm))
                         {
@@ -2313,7 +2317,7 @@ namespace RemoteInspection.VM
                         ViolAbateDate = AppGlobal.InsStartDttm;
                     }
 
-                    objInsVioltn.AbateDttm = DateTime.TryParseExact(AbateDate, AbateDateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime abateDttm) ? abateDttm : Convert.ToDateTime(AbateDate);
+                    objInsVioltn.AbateDttm = ReadAbateDate(AbateDate);
 
                     // New records only set penalties when text is present, so an empty amount is
                     // skipped rather than throwing as it does in the edit path.
